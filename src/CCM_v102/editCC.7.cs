@@ -1,0 +1,1272 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using System.Drawing;
+using System.ComponentModel;
+using System.Drawing.Printing;
+using System.Drawing.Drawing2D;
+using System.Runtime.InteropServices;
+using Excel  = Microsoft.Office.Interop.Excel;
+
+namespace CCM_v102
+{
+    public partial class editCC : System.Windows.Forms.Form
+    {        
+        /// <summary>
+        /// Pressing the mouse only records intent in flags; the move, pan, zoom or multi-select
+        /// they name is carried out later from these flags, so each branch sets exactly one mode.
+        /// Nothing happens unless a tree is selected in lvDR.
+        /// </summary>
+        private void tbDR_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            DesignSolution ds;
+            // A copy pending from copySelected is dropped on any new press.
+            DRcopy = false;
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            {
+                // The location is boxed as ValueType because findDR has an overload for a point as
+                // well as one for a Guid, and point1 keeps the press position for the later drag.
+                ValueType point = (ValueType)e.Location;
+                point1 = point;
+                ds = findDR(point);
+                if (ds != null)
+                {
+                    // A hidden item is treated as empty canvas, so it can neither be dragged nor
+                    // right-clicked into a branch selection.
+                    if (ds.hiddenDR)
+                    {
+                        ds = null;
+                    }
+                }
+                // Right button on empty canvas starts a rubber-band multi-select.
+                if (e.Button == System.Windows.Forms.MouseButtons.Right && ds == null)
+                {
+                    DRMultiSelect = true;
+                }
+                else if (e.Button == System.Windows.Forms.MouseButtons.Right && ds != null)
+                {
+                    // Right button on an item replaces the current selection with that item's
+                    // whole branch and moves the branch as one block.
+                    activeCluster.arrayDR[DR_Index].unSelectedAll();
+                    activeCluster.arrayDR[DR_Index].selectBranch(ds);
+                    DRMultiAreSelected = true;
+                    DRMoved = true;
+                    DRMultiSelect = false;
+                    dsMove = ds;
+                    DRDSMove = true;
+                }
+                else if (e.Button == System.Windows.Forms.MouseButtons.Left && ModifierKeys == Keys.Shift)
+                {
+                    ShiftLMBZoom = true;
+                }
+                else if (ds != null)
+                {
+                    // A left press on an item only marks a tentative move; it becomes a move once
+                    // the mouse actually travels.
+                    dsMove = ds;
+                    DRDSMoveTentative = true;
+                }
+                else
+                {
+                    // A left press on empty canvas marks a tentative pan of the view.
+                    DRviewMoveTentative = true;
+                }
+                // Focus goes to the tab so that later wheel and key events reach this diagram.
+                tbDR.Focus();
+            }
+            return;
+        }
+
+
+        /// <summary>
+        /// Zooms around the mouse pointer, so the point under the cursor stays fixed on screen.
+        /// </summary>
+        private void tbDR_MouseWheel(object sender, System.Windows.Forms.MouseEventArgs e)
+
+        {
+            float oldScale = scaleDR;
+            // The step is divided by the current scale, so at high zoom (small track values) a
+            // wheel notch moves the track bar less. Example: Delta 120 at scale 2 gives a step of
+            // 30.
+            double delta = e.Delta * 0.5 / oldScale;
+            // The track value is clamped to the bar's range before use; scale is always 200
+            // divided by that value, so a value of 100 means scale 2.
+            trackDR.Value = Math.Min(Math.Max(trackDR.Value - (int)delta, trackDR.Minimum), trackDR.Maximum);
+            scaleDR = Convert.ToSingle(200.0 / trackDR.Value);
+            float movemouse_x = e.X;
+            float movemouse_y = e.Y;
+            float newScale = scaleDR;
+            // Shifts the translation by how far the mouse position moves in model units between
+            // the old and new scale. Example: mouse x 400, old scale 1, new scale 2 gives 400 -
+            // 200 = 200 subtracted from translateDR_X.
+            translateDR_X -= (float)((double)(float)((double)movemouse_x / (double)oldScale - (double)movemouse_x / (double)newScale));
+            translateDR_Y -= (float)((double)(float)((double)movemouse_y / (double)oldScale - (double)movemouse_y / (double)newScale));
+
+            Component localCC = activeCluster;
+            DesignRepresentation[] localDR = localCC.arrayDR;
+            // The new scale is stored on the tree only when DR_Index is within range, which keeps
+            // an empty or just-shrunk tree list from throwing. The translation is kept only in the
+            // form's fields here.
+            int m = localDR.Length;
+            if (m > 0)
+            {
+                int n = DR_Index;
+                if (m > n)
+                {
+                    localDR[n].Scale = newScale;
+                }
+            }
+            bufferedPanel.Refresh();
+        }        
+        /// <summary>
+        /// Recursively sets hiddenDR on everything below parentDS that is linked by a CON, ISB or
+        /// VER connection. A child whose own children are already collapsed is hidden, but the walk
+        /// stops at it so its subtree keeps its own state.
+        /// </summary>
+        private void toggleVisibilityDownwards(DesignSolution parentDS, bool hidden)
+        {
+            DesignSolution ds;
+            ParameterMap map;
+            Guid parentDSID = parentDS.ID;
+            ParameterMap[] localParameterMap = activeCluster.arrayDR[DR_Index].arrayDRconnections;
+            int n = 0;
+            if (0 < localParameterMap.Length)
+            {
+                do
+                {
+                    map = localParameterMap[n];
+                    if (map.GetParentParameterID() == parentDSID)
+                    {
+                        DRConnectionType DRConnection = map.DRconnection;
+                        // Only these three kinds of connection count as hierarchy; INT, OPT, UNI
+                        // and the other links between items are not followed.
+                        if (DRConnection == DRConnectionType.CON || DRConnection == DRConnectionType.ISB || DRConnection == DRConnectionType.VER)
+                        {
+                            Guid guid = map.GetTargetParameter();
+                            ds = findDR(guid);
+                            if (ds != null)
+                            {
+                                ds.hiddenDR = hidden;
+                                if (!ds.hiddenChildrenDR)
+                                {
+                                    toggleVisibilityDownwards(ds, hidden);
+                                }
+                            }
+                        }
+                    }
+                    // ASO runs in the other direction, from the associated item to parentDS, so
+                    // the item at the parent end is hidden with it. ASO items are not recursed
+                    // into.
+                    if (map.GetTargetParameter() == parentDSID && map.DRconnection == DRConnectionType.ASO)
+                    {
+                        Guid parentParameterID = map.GetParentParameterID();
+                        ds = findDR(parentParameterID);
+                        if (ds != null)
+                        {
+                            ds.hiddenDR = hidden;
+                        }
+                    }
+                    n++;
+                } while (n < localParameterMap.Length);
+            }
+        }    
+
+        /// <summary>
+        /// Finds an item by ID among the DS, FR and C lists of the current tree, in that order.
+        /// Constraints are searched only while cbShowContraints is checked, so a hidden constraint
+        /// is reported as not found. An empty Guid or a cluster with no trees gives null.
+        /// </summary>
+        private DesignSolution findDR(Guid g)
+        {
+            if (g != Guid.Empty)
+            {
+                DesignRepresentation[] registerTreeObjects = activeCluster.arrayDR;
+                     
+                if (registerTreeObjects != null && registerTreeObjects.Length > 0)
+                {
+                    // This assumes DR_Index is a valid index whenever the cluster has at least one
+                    // tree.
+                    DesignRepresentation localDR = activeCluster.arrayDR[DR_Index];
+                    DesignSolution[] localDRusesDS = localDR.arrayDRusesDS;
+                    for (int i = 0; i < localDRusesDS.Length; i++)
+                    {
+                        DesignSolution ds = localDRusesDS[i];
+                        if (ds.ID == g)
+                        {
+                            return ds;
+                        }
+                    }
+                    DesignSolution[] localDRusesFR = activeCluster.arrayDR[DR_Index].arrayDRusesFR;
+                    for (int j = 0; j < localDRusesFR.Length; j++)
+                    {
+                        DesignSolution fr = localDRusesFR[j];
+                        if (fr.ID == g)
+                        {
+                            return fr;
+                        }
+                    }
+                    if (cbShowContraints.Checked)
+                    {
+                        DesignSolution[] localDRusesC = activeCluster.arrayDR[DR_Index].arrayDRusesC;
+                        for (int k = 0; k < localDRusesC.Length; k++)
+                        {
+                            DesignSolution c = localDRusesC[k];
+                            if (c.ID == g)
+                            {
+                                return c;
+                            }
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The loop reads the INT targets of ds but keeps nothing, and the method always returns
+        /// true.
+        /// </summary>
+        private bool selectChildren(DesignSolution ds)
+        {
+            ParameterMap map;
+            ParameterMap[] localParameterMap = activeCluster.arrayDR[DR_Index].arrayDRconnections;
+            int n = 0;
+            if (0 < localParameterMap.Length)
+            {
+                do
+                {
+                    map = localParameterMap[n];
+                    Guid parentParameterID = map.GetParentParameterID();
+                    if (ds.ID == parentParameterID && map.DRconnection == DRConnectionType.INT)
+                    {
+                        Guid targetParameter = map.GetTargetParameter();
+                    }
+                    n++;
+                } while (n < localParameterMap.Length);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Finds a connection by ID in the current tree. VER and ASO connections involve
+        /// constraints, so while constraints are hidden they give null, as though they did not
+        /// exist.
+        /// </summary>
+        private ParameterMap findPM(Guid g)
+        {
+            ParameterMap map;
+            ParameterMap[] localParameterMap = activeCluster.arrayDR[DR_Index].arrayDRconnections;
+            int n = 0;
+            if (0 < localParameterMap.Length)
+            {
+                do
+                {
+                    map = localParameterMap[n];
+                    if (map.ID == g)
+                    {
+                        DRConnectionType DRConnection = map.DRconnection;
+                        if (DRConnection == DRConnectionType.VER || DRConnection == DRConnectionType.ASO)
+                        {
+                            if (!cbShowContraints.Checked)
+                            {
+                                return null;
+                            }
+                        }
+                        return map;
+                    }
+                    n++;
+                } while (n < localParameterMap.Length);
+            }
+            return null;
+        }
+
+        private void bnFRnew_Click(object sender, EventArgs e)
+        {
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            {
+                NameDialog nameDialog = new NameDialog("New FR");
+                if (nameDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    DesignRepresentation localDR = activeCluster.arrayDR[DR_Index];
+                    // A tree loaded without any FR list gets an empty array first, so AddDRusesFR
+                    // has something to grow.
+                    if (localDR.arrayDRusesFR == null)
+                    {
+                        localDR.arrayDRusesFR = new DesignSolution[0];
+                    }
+                    DesignSolution ds = new DesignSolution(nameDialog.OutData);
+                    // The new FR is registered both on the cluster and on the current tree.
+                    activeCluster.AddFR(ds);
+                    activeCluster.arrayDR[DR_Index].AddDRusesFR(ds);
+                    // It is placed at a random offset of 10 to 149 from the visible top-left, so
+                    // that several new FRs do not stack on one spot. The offset is subtracted
+                    // because translation is negative for a view that is panned right.
+                    ds.posX = randObj.Next(10, 150) - (int)(double)translateDR_X;
+                    ds.posY = randObj.Next(10, 150) - (int)(double)translateDR_Y;
+                }
+                RefreshFRTab();
+                bufferedPanel.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// Links the selected item to connectTo, choosing the connection type from what is selected
+        /// and what kind of node connectTo is. It returns 1 when the target is the selected item
+        /// itself, 0 when no valid link can be made (the selection is then cleared), and 2 after a
+        /// link has been added, with the selection cleared.
+        /// </summary>
+        private int MakeNewConnection(DesignSolution connectTo)
+        {
+            DesignRepresentation localDR = activeCluster.arrayDR[DR_Index];
+            DRType dRtype = localDR.getDRType(connectTo);
+            bool found = false;
+            DesignSolution[] localUseDS = localDR.arrayDRusesDS;
+            int m = 0;
+            int n = localUseDS.Length;
+            if (0 < n)
+            {
+                do
+                {
+                    // found ends true if connectTo is a DS in this tree; DS-to-DS links are INT or
+                    // OPT, and otherwise the type comes from dRtype.
+                    found = (localUseDS[m] == connectTo ? true : found);
+                    m++;
+                } while (m < n);
+            }
+            DesignSolution connectFrom = null;
+            DRConnectionType cType = default(DRConnectionType);
+            DesignSolution[] ds4array = localDR.arrayDRusesDS;
+            int ds4length = ds4array.Length;
+            int ds4index = 0;
+            // mark is the numeric DRType of connectTo. 0 marks an FR or constraint target, 1 a CON
+            // target and 2 a VER target, as the branches below use it.
+            long mark = (long)dRtype;
+            if (0 < ds4length)
+            {
+                do
+                {
+                    DesignSolution ds = ds4array[ds4index];
+                    // Each selected DS overwrites connectFrom, so with several DS selected the
+                    // last one in the list wins.
+                    if (ds.DRselected)
+                    {
+                        connectFrom = ds;
+                        if (connectTo == ds)
+                        {
+                            return 1;
+                        }
+                        else if (found)
+                        {
+                            // A target marked isCO is linked as an option, OPT, with none of the
+                            // INT checks.
+                            if (connectTo.isCO)
+                            {
+                                cType = DRConnectionType.OPT;
+                            }
+                            else
+                            {
+                                Guid fromDSid = ds.ID;
+                                Guid connectToid = connectTo.ID;
+                                // An INT link is refused when either end is a CE.
+                                if (ds.isCE() || connectTo.isCE())
+                                {
+                                    connectFrom = null;
+                                }
+                                ParameterMap[] localParameterMap = localDR.arrayDRconnections;
+                                int n2 = 0;
+                                if (0 < localParameterMap.Length)
+                                {
+                                    do
+                                    {
+                                        ParameterMap map = localParameterMap[n2];
+                                        Guid parentParameterID = map.GetParentParameterID();
+                                        // An INT link is allowed only between leaves. If either
+                                        // end is already the parent of a CON link, connectFrom is
+                                        // cleared and the refusal is logged.
+                                        if (fromDSid == parentParameterID || connectToid == parentParameterID)
+                                        {
+                                            if (map.DRconnection == DRConnectionType.CON)
+                                            {
+                                                connectFrom = null;
+                                                model.Log("Both DS are not at lowest level. Not possible to connect with iw", LogLevel.ERROR);
+                                            }
+                                        }
+                                        n2++;
+                                    } while (n2 < localParameterMap.Length);
+                                }
+                                cType = DRConnectionType.INT;
+                            }
+                        }
+                        else if (mark == 1L)
+                        {
+                            cType = DRConnectionType.CON;
+                        }
+                        else if (mark == 2L)
+                        {
+                            cType = DRConnectionType.VER;
+                        }
+                        else
+                        {
+                            connectFrom = null;
+                        }
+                    }
+                    ds4index++;
+                } while (ds4index < ds4length);
+            }
+            // A selected FR overrides any DS chosen above. To a target with mark 0 it gives ISB,
+            // or UNI if the target is already solved by an ISB; to any other target the link is
+            // refused.
+            DesignSolution[] usedFR = localDR.arrayDRusesFR;
+            DesignSolution ds3;
+            for (int fr = 0; fr < usedFR.Length; fr++)
+            {
+                ds3 = usedFR[fr];
+                if (ds3.DRselected)
+                {
+                    connectFrom = ds3;
+                    if (mark == 0L)
+                    {
+                        bool alreadySolved = false;
+                        ParameterMap[] localParameterMap2 = localDR.arrayDRconnections;
+                        int n3 = 0;
+                        if (0 < localParameterMap2.Length)
+                        {
+                            ParameterMap map2;
+                            Guid connectToID;
+                            do
+                            {
+                                map2 = localParameterMap2[n3];
+                                connectToID = connectTo.ID;
+                                if (map2.GetTargetParameter() == connectToID && map2.DRconnection == DRConnectionType.ISB)
+                                {
+                                    alreadySolved = true;
+                                    break;
+                                }
+                                n3++;
+                            } while (n3 < localParameterMap2.Length);
+                        }
+                        cType = alreadySolved ? DRConnectionType.UNI : DRConnectionType.ISB;
+                    }
+                    else if (ds3 != connectTo)
+                    {
+                        connectFrom = null;
+                    }
+                }
+            }
+            // A selected constraint overrides both and becomes an ASO link to a target with mark
+            // 0; to any other target the link is refused.
+            DesignSolution[] usedC = localDR.arrayDRusesC;
+            int c = 0;
+            int n4 = usedC.Length;
+            if (0 < n4)
+            {
+                DesignSolution dscon;
+                do
+                {
+                    dscon = usedC[c];
+                    if (dscon.DRselected)
+                    {
+                        connectFrom = dscon;
+                        if (mark == 0L)
+                        {
+                            cType = DRConnectionType.ASO;
+                        }
+                        else if (dscon != connectTo)
+                        {
+                            connectFrom = null;
+                        }
+                    }
+                    c++;
+                } while (c < n4);
+            }
+            // This catches a selected FR or constraint clicked on itself, which the checks above
+            // let through.
+            if (connectTo == connectFrom)
+            {
+                return 1;
+            }
+            if (connectFrom == null)
+            {
+                deSelectDRs();
+                return 0;
+            }
+            Guid connectFromID = connectFrom.ID;
+            Guid connectToID_ = connectTo.ID;
+            bool setExtIA = false;
+            // A copied item is stored by its modelID, the ID of the item it copies, and the link
+            // is marked external.
+            if (connectFrom.DRcopy)
+            {
+                connectFromID = connectFrom.modelID;
+                setExtIA = true;
+            }
+            if (connectTo.DRcopy)
+            {
+                connectToID_ = connectTo.modelID;
+                setExtIA = true;
+            }
+            ParameterMap map3 = new ParameterMap(connectFromID, "DR map");
+            map3.SetTargetParameter(connectToID_);
+            map3.DRconnection = cType;
+            map3.externalIA = setExtIA;
+            bool handledIWear = false;
+            // If the reverse INT link already exists, that link is flagged as coupled instead of a
+            // second map being added.
+            if (cType == DRConnectionType.INT)
+            {
+                Guid tmpguid = connectTo.ID;
+                Guid tmpguid1 = connectFrom.ID;
+                ParameterMap[] localParameterMap3 = localDR.arrayDRconnections;
+                int n5 = 0;
+                if (0 < localParameterMap3.Length)
+                {
+                    Guid parentParameterID2;
+                    Guid targetParameter;
+                    do
+                    {
+                        ParameterMap pm = localParameterMap3[n5];
+                        parentParameterID2 = pm.parentParameterID;
+                        targetParameter = pm.targetParameter;
+                        if (parentParameterID2 == tmpguid && targetParameter == tmpguid1 && pm.DRconnection == DRConnectionType.INT)
+                        {
+                            pm.coupledIW = true;
+                            handledIWear = true;
+                        }
+                        n5++;
+                    } while (n5 < localParameterMap3.Length);
+                }
+            }
+            // For a copied end, the map records the CE chain from that end's own CE up to, but not
+            // including, the first CE it shares with the other end. The chain walk stops after 100
+            // steps, so a cycle in the CE parents cannot loop forever.
+            DesignSolution fromCEDS = model.findFirstCommonCE(localDR, connectTo, connectFrom);
+            if (connectTo.DRcopy)
+            {
+                DesignSolution CEDS = localDR.getCEforDS(connectTo);
+                if (CEDS != null && CEDS != fromCEDS)
+                {
+                    if (CEDS.DRcopy)
+                    {
+                        Guid guid = CEDS.modelID;
+                        map3.targetParameterCEID = guid;
+                        map3.addTargetParameterCEID(CEDS.modelID);
+                    }
+                    else
+                    {
+                        Guid guid2 = CEDS.ID;
+                        map3.targetParameterCEID = guid2;
+                        Guid guid3 = CEDS.ID;
+                        map3.addTargetParameterCEID(guid3);
+                    }
+                    int n1 = 0;
+                    do
+                    {
+                        CEDS = localDR.getCEforDS(CEDS);
+                        if (CEDS == null || (fromCEDS != null && CEDS == fromCEDS))
+                        {
+                            break;
+                        }
+                        if (CEDS.DRcopy)
+                        {
+                            map3.addTargetParameterCEID(CEDS.modelID);
+                        }
+                        else
+                        {
+                            Guid guid4 = CEDS.ID;
+                            map3.addTargetParameterCEID(guid4);
+                        }
+                        n1++;
+                    } while (n1 < 100);
+                }
+            }
+            if (connectFrom.DRcopy)
+            {
+                DesignSolution CEDS2 = localDR.getCEforDS(connectFrom);
+                if (CEDS2 != null && CEDS2 != fromCEDS)
+                {
+                    if (CEDS2.DRcopy)
+                    {
+                        Guid guid5 = CEDS2.modelID;
+                        map3.parentParameterCEID = guid5;
+                        map3.addParentParameterCEID(CEDS2.modelID);
+                    }
+                    else
+                    {
+                        Guid guid6 = CEDS2.ID;
+                        map3.parentParameterCEID = guid6;
+                        Guid guid7 = CEDS2.ID;
+                        map3.addParentParameterCEID(guid7);
+                    }
+                    int n2 = 0;
+                    do
+                    {
+                        CEDS2 = localDR.getCEforDS(CEDS2);
+                        if (CEDS2 == null || (fromCEDS != null && CEDS2 == fromCEDS))
+                        {
+                            break;
+                        }
+                        if (CEDS2.DRcopy)
+                        {
+                            map3.addParentParameterCEID(CEDS2.modelID);
+                        }
+                        else
+                        {
+                            Guid guid8 = CEDS2.ID;
+                            map3.addParentParameterCEID(guid8);
+                        }
+                        n2++;
+                    } while (n2 < 100);
+                }
+            }
+            bool setLastMapValue = false;
+            // Only INT and UNI may join two copies. Any other type returns 0 with the selection
+            // still in place.
+            if (connectTo.DRcopy && connectFrom.DRcopy)
+            {
+                switch (cType)
+                {
+                    case DRConnectionType.INT:
+                    case DRConnectionType.UNI:
+                        {
+                            // With no common component the map stays in this tree. Otherwise it is
+                            // stored in the first tree of the common component, and a copy that
+                            // uses local IDs and ends in the common CE is added here.
+                            Component ccfromCC = model.findFirstCommonCC(localDR, connectTo, connectFrom);
+                            if (ccfromCC == null)
+                            {
+                                localDR.AddDRParameterMap(map3);
+                                Guid id = activeCluster.GetID();
+                                map3.residentCC = id;
+                                setLastMapValue = true;
+                            }
+                            else
+                            {
+                                DesignRepresentation[] drInCC = ccfromCC.arrayDR;
+                                if (drInCC.Length > 0)
+                                {
+                                    drInCC[0].AddDRParameterMap(map3);
+                                    Guid id2 = ccfromCC.GetID();
+                                    map3.residentCC = id2;
+                                    ParameterMap map = new ParameterMap(map3, true);
+                                    map.DRcopy = true;
+                                    Guid[] parentCE = map.arrayParentParameterCEID;
+                                    if (parentCE != null && parentCE.Length > 0)
+                                    {
+                                        Guid guid9 = fromCEDS.ID;
+                                        map.addParentParameterCEID(guid9);
+                                    }
+                                    parentCE = map.arrayTargetParameterCEID;
+                                    if (parentCE != null && parentCE.Length > 0)
+                                    {
+                                        Guid guid10 = fromCEDS.ID;
+                                        map.addTargetParameterCEID(guid10);
+                                    }
+                                    Guid guid11 = connectFrom.ID;
+                                    map.parentParameterID = guid11;
+                                    Guid guid12 = connectTo.ID;
+                                    map.targetParameter = guid12;
+                                    localDR.AddDRParameterMap(map);
+                                    DesignSolution[] localDRusesDS2 = localDR.arrayDRusesDS;
+                                    int n3 = 0;
+                                    if (0 < localDRusesDS2.Length)
+                                    {
+                                        do
+                                        {
+                                            DesignSolution u = localDRusesDS2[n3];
+                                            if (u.modelID == fromCEDS.modelID)
+                                            {
+                                                // mapu is built and filled in but never added to any
+                                                // tree.
+                                                ParameterMap mapu = new ParameterMap(map3, true);
+                                                mapu.DRcopy = true;
+                                                Guid[] parentCE2 = mapu.arrayParentParameterCEID;
+                                                if (parentCE2 != null && parentCE2.Length > 0)
+                                                {
+                                                    Guid ID = u.ID;
+                                                    mapu.addParentParameterCEID(ID);
+                                                }
+                                                parentCE2 = mapu.arrayTargetParameterCEID;
+                                                if (parentCE2 != null && parentCE2.Length > 0)
+                                                {
+                                                    Guid ID2 = u.ID;
+                                                    mapu.addTargetParameterCEID(ID2);
+                                                }
+                                                mapu.parentParameterID = connectFrom.modelID;
+                                                mapu.targetParameter = connectTo.modelID;
+                                            }
+                                            n3++;
+                                        } while (n3 < localDRusesDS2.Length);
+                                    }
+                                    setLastMapValue = true;
+                                }
+                            }
+                            break;
+                        }
+                    default:
+                        {
+                            return 0;
+                        }
+                }
+            }
+            else
+            {
+                Guid id4 = activeCluster.GetID();
+                map3.residentCC = id4;
+            }
+            // A map goes in only if no coupled reverse was flagged, no equal map exists and the
+            // copy branch has not stored it already.
+            if (!handledIWear && !localDR.PMexists(map3) && !setLastMapValue)
+            {
+                localDR.AddDRParameterMap(map3);
+            }
+            // Only hierarchy links (CON, ISB) change the tree's layout, so only they trigger
+            // auto-arrange.
+            if (cType == DRConnectionType.CON || cType == DRConnectionType.ISB)
+            {
+                if (localDR.autoArrange)
+                {
+                    autoArrange();
+                }
+            }
+            deSelectDRs();
+            return 2;
+        }
+
+        /// <summary>
+        /// Clears DRselected on every item and connection of the current tree; if there are no
+        /// trees or DR_Index is out of range, it does nothing.
+        /// </summary>
+        private void deSelectDRs()
+        {
+            DesignSolution[] localUseDS;
+            DesignSolution[] localUseFR;
+            DesignSolution[] localUseC;
+            ParameterMap[] localParameterMap;
+            DesignRepresentation[] registerTreeObjects = activeCluster.arrayDR;
+            
+            if (registerTreeObjects != null)
+            {
+                int x = registerTreeObjects.Length;
+                if (x > 0)
+                {
+                    int y = DR_Index;
+                    if (y < x)
+                    {
+                        localUseDS = registerTreeObjects[y].arrayDRusesDS;
+                        int x4 = 0;
+                        if (0 < localUseDS.Length)
+                        {
+                            do
+                            {
+                                localUseDS[x4].DRselected = false;
+                                x4++;
+                            } while (x4 < localUseDS.Length);
+                        }
+                        localUseFR = activeCluster.arrayDR[DR_Index].arrayDRusesFR;
+                        int x3 = 0;
+                        if (0 < localUseFR.Length)
+                        {
+                            do
+                            {
+                                localUseFR[x3].DRselected = false;
+                                x3++;
+                            } while (x3 < localUseFR.Length);
+                        }
+                        localUseC = activeCluster.arrayDR[DR_Index].arrayDRusesC;
+                        int x2 = 0;
+                        if (0 < localUseC.Length)
+                        {
+                            do
+                            {
+                                localUseC[x2].DRselected = false;
+                                x2++;
+                            } while (x2 < localUseC.Length);
+                        }
+                        localParameterMap = activeCluster.arrayDR[DR_Index].arrayDRconnections;
+                        int x1 = 0;
+                        if (0 < localParameterMap.Length)
+                        {
+                            do
+                            {
+                                localParameterMap[x1].DRselected = false;
+                                x1++;
+                            } while (x1 < localParameterMap.Length);
+                        }
+                    }
+                }
+            }
+        }
+        private void bnNewDR_Click(object sender, System.EventArgs e)
+        {
+            NameDialog nameDialog = new NameDialog("New EF-M tree");
+            if (nameDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                DesignRepresentation dr = new DesignRepresentation(nameDialog.OutData);
+                activeCluster.AddDR(dr);
+                RefreshDRTab();
+            }
+            return;
+        }        
+        /// <summary>
+        /// Loads the chosen tree's settings into the controls and the form's view fields.
+        /// </summary>
+        private void lvDR_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            DesignSolution[] localDRusesDS1;
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            {
+                int x3 = lvDR.SelectedIndices[0];
+                DR_Index = x3;
+                lbDRName.Text = activeCluster.arrayDR[x3].Name;
+                activeCluster.arrayDR[DR_Index].unSelectedAll();
+                cbShowContraints.Checked = activeCluster.arrayDR[DR_Index].showConstraints;
+                cbShowShadowsDR.Checked = activeCluster.arrayDR[DR_Index].showShadows;
+                cbShowTRL.Checked = activeCluster.arrayDR[DR_Index].showTRL;
+                cbAutoArrange.Checked = activeCluster.arrayDR[DR_Index].autoArrange;
+                DesignSolution[] localDRusesDS = activeCluster.arrayDR[DR_Index].arrayDRusesDS;
+                // Every tree must have a DRtop DS at index 0. Older files without one get a
+                // default top DS, and the user is asked to connect it.
+                if (localDRusesDS.Length == 0 || !localDRusesDS[0].DRtop)
+                {
+                    DesignSolution ds = new DesignSolution(bnName.Text);
+                    ds.DRtop = true;
+                    ds.posX = 100 - (int)(double)activeCluster.arrayDR[DR_Index].translateX;
+                    ds.posY = 100 - (int)(double)activeCluster.arrayDR[DR_Index].translateY;
+                    MessageBox.Show("Top DS is added for compability. Make sure top DS named as CC and representing CC, is connected to top node", "Top DS added",
+                        MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    activeCluster.arrayDR[DR_Index].AddDRusesTopDS(ds);
+                }
+                localDRusesDS1 = activeCluster.arrayDR[DR_Index].arrayDRusesDS;
+                if (localDRusesDS1.Length > 0)
+                {
+                    DesignSolution top = localDRusesDS1[0];
+                    // Layouts with the top node below 2000 come from the old coordinate origin;
+                    // all items are moved by 10000 and the translation is moved back by the same
+                    // amount, so on screen nothing moves. Once moved, the top sits at or above
+                    // 10000 and this runs only once.
+                    if (top.posX < 2000 && top.posY < 2000)
+                    {
+                        int j;
+                        int i;
+                        DesignSolution[] dsarray = localDRusesDS1;
+                        j = 0;
+                        if (0 < dsarray.Length)
+                        {
+                            do
+                            {
+                                DesignSolution ds2 = dsarray[j];
+                                ds2.posX += 10000;
+                                ds2.posY += 10000;
+                                j++;
+                            } while (j < dsarray.Length);
+                        }
+                        DesignSolution[] localDRusesFR = activeCluster.arrayDR[DR_Index].arrayDRusesFR;
+                        i = 0;
+                        if (0 < localDRusesFR.Length)
+                        {
+                            do
+                            {
+                                DesignSolution ds4 = localDRusesFR[i];
+                                ds4.posX += 10000;
+                                ds4.posY += 10000;
+                                i++;
+                            } while (i < localDRusesFR.Length);
+                        }
+                        DesignSolution[] localDRusesC = activeCluster.arrayDR[DR_Index].arrayDRusesC;
+                        int x = 0;
+                        if (0 < localDRusesC.Length)
+                        {
+                            do
+                            {
+                                DesignSolution ds3 = localDRusesC[x];
+                                ds3.posX += 10000;
+                                ds3.posY += 10000;
+                                x++;
+                            } while (x < localDRusesC.Length);
+                        }
+                        activeCluster.arrayDR[DR_Index].translateX -= 10000f;
+                        activeCluster.arrayDR[DR_Index].translateY -= 10000f;
+                    }
+                }
+                scaleDR = activeCluster.arrayDR[DR_Index].Scale;
+                // The track bar is set back from the scale as 200 / scale, clamped to its range.
+                // Example: scale 0.5 gives 400.
+                trackDR.Value = Math.Min(Math.Max((int)(200.0 / (double)scaleDR), trackDR.Minimum), trackDR.Maximum);
+                int xyz = DR_Index;
+                Component ccobj = activeCluster;
+
+                translateDR_X = ccobj.arrayDR[xyz].translateX;
+                translateDR_Y = ccobj.arrayDR[xyz].translateY;
+            }
+            else if (!this.isInstanceiated)
+            {
+                scaleDR = 1f;
+                translateDR_X = 0f;
+                translateDR_Y = 0f;
+                cbShowContraints.Checked = true;
+                cbShowShadowsDR.Checked = true;
+            }
+            bufferedPanel.Refresh();
+            return;
+        }        
+
+        private void bnDeleteDR_Click(object sender, System.EventArgs e)
+        {
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            {
+                // DR_Index is not changed here; RefreshDRTab decides what is selected next.
+                activeCluster.DeleteDR(DR_Index);
+                lbDRName.Text = "";
+                RefreshDRTab();
+            }
+            return;
+        }        
+
+        private void bnEditDRName_Click(object sender, System.EventArgs e)
+        {
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            {
+                NameDialog nameDialog = new NameDialog("Edit DR name");
+                nameDialog.tbName.Text = activeCluster.arrayDR[DR_Index].Name;
+                if (nameDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    activeCluster.arrayDR[DR_Index].Name = nameDialog.OutData;
+                    RefreshDRTab();
+                }
+            }
+            return;
+        }
+
+        private void bnAddCE_Click(object sender, System.EventArgs e)
+        {
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            {
+                int selectedDRindex = lvDR.SelectedIndices[0];
+
+                // The cluster is passed so the dialog can list CEs that are already found.
+                NameDialog nameDialog = new NameDialog("Get CE", this.activeCluster);    // send cc to find already found CEs
+                if (nameDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK && nameDialog.cbDS.SelectedIndex != -1)
+                {
+                    // The chosen CE object itself is added to the tree, not a copy, so its new
+                    // position is also set on that shared object.
+                    DesignSolution ds =  nameDialog.arraySelectableDS[nameDialog.cbDS.SelectedIndex];
+                    activeCluster.arrayDR[selectedDRindex].AddDRusesDS(ds);
+                    
+                    ds.posX = 100 - (int)translateDR_X;
+                    ds.posY = 100 - (int)translateDR_Y;
+                }
+            }
+            bufferedPanel.Refresh();
+            return;
+        }
+
+        private void bnZoomIn_Click(object sender, System.EventArgs e)
+        {
+            // The zoom buttons step by 0.05 with no bound, so zooming out past zero gives a zero
+            // or negative scale, and the track bar is not updated.
+            activeCluster.arrayDR[DR_Index].Scale = activeCluster.arrayDR[DR_Index].Scale + 0.05f;
+            this.scaleDR = activeCluster.arrayDR[DR_Index].Scale;
+            this.bufferedPanel.Refresh();
+            return;
+        }
+
+        private void bnZoomOut_Click(object sender, System.EventArgs e)
+        {
+            activeCluster.arrayDR[DR_Index].Scale = activeCluster.arrayDR[DR_Index].Scale - 0.05f;
+            this.scaleDR = activeCluster.arrayDR[DR_Index].Scale;
+            this.bufferedPanel.Refresh();
+        }
+
+        private void bnResetScale_Click(object sender, System.EventArgs e)
+        {
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            {
+                activeCluster.arrayDR[DR_Index].Scale = 1f;
+                // Reset puts the view at the -20000 offset that matches the moved coordinate
+                // range.
+                activeCluster.arrayDR[DR_Index].translateX = -20000f;
+                translateDR_X = -20000f;
+                activeCluster.arrayDR[DR_Index].translateY = -20000f;
+                translateDR_Y = -20000f;
+                scaleDR = activeCluster.arrayDR[DR_Index].Scale;
+                bufferedPanel.Refresh();
+            }
+        }
+
+        private void bnDeleteDRitem_Click(object sender, System.EventArgs e)
+        {
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            {
+                this.deleteSelected();
+                bufferedPanel.Refresh();
+            }
+            return;
+        }        
+
+        /// <summary>
+        /// Deletes every selected DS, FR, constraint and connection in the current tree. The loops
+        /// step forward only when nothing is deleted, because each delete shrinks the array; the
+        /// array is read again on every pass.
+        /// </summary>
+        private void deleteSelected()
+        {
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            {
+                ParameterMap map;
+                int i;
+                int j;
+                int x;
+                for (x = 0; x < activeCluster.arrayDR[DR_Index].arrayDRusesDS.Length; )
+                {
+                    DesignRepresentation dr = activeCluster.arrayDR[DR_Index];
+                    if (dr.arrayDRusesDS[x].DRselected)
+                    {
+                        dr.DeleteUsedDS(x);
+                        continue;
+                    }
+                    x++;
+                }
+                for (j = 0; j < activeCluster.arrayDR[DR_Index].arrayDRusesFR.Length; )
+                {
+                    DesignRepresentation fR = activeCluster.arrayDR[DR_Index];
+                    if (fR.arrayDRusesFR[j].DRselected)
+                    {
+                        fR.DeleteUsedFR(j);
+                        continue;
+                    }
+                    j++;
+                }
+                for (i = 0; i < activeCluster.arrayDR[DR_Index].arrayDRusesC.Length; )
+                {
+                    DesignRepresentation dr1 = activeCluster.arrayDR[DR_Index];
+                    if (dr1.arrayDRusesC[i].DRselected)
+                    {
+                        dr1.DeleteUsedC(i);
+                        continue;
+                    }
+                    i++;
+                }
+                for (int z = 0; z < activeCluster.arrayDR[DR_Index].arrayDRconnections.Length; )
+                {
+                    map = activeCluster.arrayDR[DR_Index].arrayDRconnections[z];
+                    if (map.DRselected)
+                    {
+                        // A copied INT link also has a twin in its resident component, which is
+                        // removed there by model ID.
+                        if (map.DRconnection == DRConnectionType.INT && map.DRcopy)
+                        {
+                            Component ccForPM = model.getCCfromID(map.residentCC);
+                            if (ccForPM != null)
+                            {
+                                DesignRepresentation[] dr1 = ccForPM.arrayDR;
+                                int n = 0;
+                                if (0 < dr1.Length)
+                                {
+                                    do
+                                    {
+                                        dr1[n].DeleteUsedPMfrommodelID(map);
+                                        n++;
+                                    } while (n < dr1.Length);
+                                }
+                            }
+                        }
+                        activeCluster.arrayDR[DR_Index].DeleteUsedPM(map);
+                        continue;
+                    }
+                    z++;
+                }
+                // Marks the tree's formulas as out of date after any delete.
+                DRformulasValid = false;
+                if (activeCluster.arrayDR[DR_Index].autoArrange)
+                {
+                    autoArrange();
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Duplicates each selected DS and FR 100 units down and to the right and selects the
+        /// copies for dragging. Constraints and connections are not copied.
+        /// </summary>
+        private void copySelected()
+        {
+            DesignRepresentation[] localDRs = activeCluster.arrayDR;
+            if (localDRs != null)
+            {
+                int localDR_count = localDRs.Length;
+                if (localDR_count > 0)
+                {
+                    int DRindex = DR_Index;
+                    if (DRindex < localDR_count)
+                    {
+                        bool copy = false;
+                        DesignSolution[] localUseDS = localDRs[DRindex].arrayDRusesDS;
+                        int j = 0;
+                        if (0 < localUseDS.Length)
+                        {
+                            do
+                            {
+                                DesignSolution ds2 = localUseDS[j];
+                                if (ds2.DRselected == true)
+                                {
+                                    // A copy is registered on the cluster with AddDS, even for an
+                                    // FR, and the original is deselected so only the copy moves.
+                                    DesignSolution ds = new DesignSolution(ds2, true);           // true makes a copy
+                                    ds.posX = ds.posX + 100;
+                                    ds.posY = ds.posY + 100;
+                                    activeCluster.AddDS(ds);
+                                    activeCluster.arrayDR[DR_Index].AddDRusesDS(ds);
+                                    ds2.DRselected = false;
+                                    copy = true;
+                                }
+                                j++;
+                            } while (j < localUseDS.Length);
+                        }
+                        DesignSolution[] localUseFR = activeCluster.arrayDR[DR_Index].arrayDRusesFR;
+                        int i = 0;
+                        if (0 < localUseFR.Length)
+                        {
+                            do
+                            {
+                                DesignSolution ds2 = localUseFR[i];
+                                if (ds2.DRselected == true)
+                                {
+                                    DesignSolution ds = new DesignSolution(ds2, true);           // true makes a copy
+                                    ds.posX = ds.posX + 100;
+                                    ds.posY = ds.posY + 100;
+                                    activeCluster.AddDS(ds);
+                                    activeCluster.arrayDR[DR_Index].AddDRusesFR(ds);
+                                    ds2.DRselected = false;
+                                    copy = true;
+                                }
+                                i++;
+                            } while (i < localUseFR.Length);
+                        }
+                        if (copy)
+                        {
+                            // These flags make the next drag move the copies; the next mouse press
+                            // clears DRcopy.
+                            this.DRMultiAreSelected = true;
+                            this.DRcopy = true;
+                        }
+                        RefreshDSTab();
+                    }
+                }
+            }
+        }        
+
+        private void bnNewConstraint_Click(object sender, System.EventArgs e)
+        {
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            {
+                DesignSolution ds;
+                NameDialog nameDialog = new NameDialog("New Constraint");
+                if (nameDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    DesignRepresentation dr = activeCluster.arrayDR[DR_Index];
+                    if (dr.arrayDRusesC == null)
+                    {
+                        dr.arrayDRusesC = new DesignSolution[0];
+                    }
+                    ds = new DesignSolution(nameDialog.OutData);
+                    activeCluster.AddC(ds);
+                    activeCluster.arrayDR[DR_Index].AddDRusesC(ds);
+                    ds.posX = 100 - (int)(double)translateDR_X;
+                    ds.posY = 100 - (int)(double)translateDR_Y;
+                }
+                RefreshCTab();
+                bufferedPanel.Refresh();
+            }
+            return;
+        }
+
+        private void bnDSMdsTofr_Click(object sender, EventArgs e)
+        {
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            {
+                int selectedDRIndex = DR_Index;
+                if (selectedDRIndex != -1)
+                {
+                   DSMatrix m = new DSMatrix(activeCluster.arrayDR[selectedDRIndex], DSMType.DStoFR, model);
+                    m.Text = "Axiomatic matrix";
+                    m.Show();
+                }
+            }
+        }
+
+        private void bnDSMdsTods_Click_1(object sender, EventArgs e)
+        {
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            {
+                int selectedDRIndex = DR_Index;
+                if (selectedDRIndex != -1)
+                {
+                    DSMatrix m = new DSMatrix(activeCluster.arrayDR[selectedDRIndex], DSMType.DStoDS, model);
+                    m.Show();
+                }
+            }
+        }
+
+        /// <summary>
+        /// These write to the cluster's DS list by the lvDS index, so they assume lvDS lists
+        /// arrayDS in the same order.
+        /// </summary>
+        private void cbTRL_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (lvDS.SelectedItems != null && lvDS.SelectedItems.Count > 0)
+            {
+                int selectedDSindex = lvDS.SelectedIndices[0];
+                activeCluster.arrayDS[selectedDSindex].TRL = cbTRL.SelectedIndex;
+            }
+        }
+
+        private void cbExecutable_CheckedChanged(object sender, EventArgs e)
+        {
+            if (lvDS.SelectedItems != null && lvDS.SelectedItems.Count > 0)
+            {
+                int selectedDSindex = lvDS.SelectedIndices[0];
+                activeCluster.arrayDS[selectedDSindex].Excecutable = cbExecutable.Checked;
+            }
+        }
+        private void tbDR_Resize(object sender, EventArgs e)
+        {
+            System.Drawing.Size bpSize = new Size();
+            bpSize.Width = this.tbDR.Width;
+            bpSize.Height = this.tbDR.Height;
+            bufferedPanel.Size = bpSize;
+            bufferedPanel.Refresh();
+        }
+
+        private void trackDR_Scroll(object sender, System.EventArgs e)
+        {
+            // The same scale rule as the wheel, scale = 200 / track value. Example: 50 gives 4.
+            float num = Convert.ToSingle(200.0 / (float)this.trackDR.Value);
+            this.scaleDR = num;
+            DesignRepresentation[] localDRs = activeCluster.arrayDR;
+            if (localDRs != null)
+            {
+                int localDR_index = this.DR_Index;
+                if (localDR_index < localDRs.Length)
+                {
+                    localDRs[localDR_index].Scale = num;
+                }
+            }
+            this.bufferedPanel.Refresh();
+            return;
+        }
+
+        private void bnPrintDR_Click(object sender, EventArgs e)
+        {
+            printDocumentDR.Print();    // send print to printdocument
+        }
+
+        private void printDocumentDR_PrintPage(object sender, PrintPageEventArgs e)
+        {
+            // only for test
+            Font myFont1 = new Font(new FontFamily("Arial"), 10, FontStyle.Bold);
+            SolidBrush br = new SolidBrush(Color.Black);
+            // The printout is only a placeholder line; the diagram itself is not printed.
+            e.Graphics.DrawString("TEST - Not implemented yet", myFont1, br, 10, 10);
+        }
+    }
+}

@@ -1,0 +1,856 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+
+public partial class Model
+{
+    public void CreateInstances()
+    {
+        bool flag = false;
+        CSdoCIParameters = new CCParameter[0];
+        Component[] array = Components;
+        //We will sort through all parameters in the CS's DS, and then extract only those who is strings which have sweepable or a "synonym configuration". Synonym configurations are parameters with an input delimited string. 
+        for (int i = 0; i < array.Length; i++)
+        {
+            DesignSpace[] array2 = array[i].arrayCIDS;
+            for (int j = 0; j < array2.Length; j++)
+            {
+                CCParameter[] array3 = array2[j].arrayParameters;
+                for (int k = 0; k < array3.Length; k++)
+                {
+                    CCParameter cCParameter = array3[k];
+                    string stringValue = cCParameter.GetStringValue();
+                    // IndexOf(...) > 0 requires the delimiter after the first character, so a
+                    // value starting with ":" or ";" is not treated as a set. A value holding both
+                    // ":" and ";" is added twice, once per check.
+                    if (stringValue != null && stringValue.IndexOf(":") > 0)
+                    {
+                        if (CSdoCIParameters.Length == 0)
+                        {
+                            Log("Parameter Set generates multiple instances", LogLevel.Hint);
+                        }
+                        Array.Resize(ref CSdoCIParameters, CSdoCIParameters.Length + 1);
+                        CSdoCIParameters[CSdoCIParameters.Length - 1] = cCParameter;
+                        flag = true;
+                    }
+                    // This check runs independently of the ":" check above; a value matching both
+                    // enters CSdoCIParameters twice, and the loop below gives the second copy
+                    // another ":" range entry, since the ":" branch is tested first.
+                    if (stringValue != null && stringValue.IndexOf(";") > 0)
+                    {
+                        if (CSdoCIParameters.Length == 0)
+                        {
+                            Log("Parameter Set generates multiple instances", LogLevel.Hint);
+                        }
+                        Array.Resize(ref CSdoCIParameters, CSdoCIParameters.Length + 1);
+                        CSdoCIParameters[CSdoCIParameters.Length - 1] = cCParameter;
+                        flag = true;
+                    }
+                }
+            }
+        }
+        startExcel();
+        SetiCCs = new Component[0][];
+        InstanceComponents = new Component[0];
+        posX = 10000;
+        posY = 10000;
+        iLog("Starting instanciation....", LogLevel.Info);
+        // flag is true exactly when CSdoCIParameters is non-empty, so this branch only runs when
+        // at least one parameter holds a ":" range or ";" list.
+        if (flag)
+        {
+            startInstance = new double[0];
+            endInstance = new double[0];
+            stepInstance = new double[0];
+            orginalString = new string[0];
+            arrayInstance = new string[0][];
+            CCParameter[] cSdoCIParameters = CSdoCIParameters;
+            //Start foreach loop of all CI parameters which we saved from before.
+            foreach (CCParameter cCParameter2 in cSdoCIParameters)
+            {
+                //If delimiter is ":", create array for each step for defined CI parameter, which tell it's range and step.
+                if (cCParameter2.GetStringValue().Contains(":"))
+                {
+                    string stringValue = cCParameter2.GetStringValue();
+                    double num;
+                    double num2;
+                    double num3;
+                    //Try to seperate and populate the array for each step.
+                    try
+                    {
+                        // Parsing goes through Convert.ToDecimal, which reads the text with the
+                        // current culture, so the decimal separator follows the machine's regional
+                        // settings.
+                        num = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(0, stringValue.IndexOf(":"))));
+                        num2 = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(stringValue.LastIndexOf(":") + 1)));
+                        // For "a:b:c" this length plus LastIndexOf is the count of characters
+                        // strictly between the two colons, so num3 is the middle field. Example:
+                        // "0:1:5" gives IndexOf 1, LastIndexOf 3, length -2, substring (2, 1) =
+                        // "1", so start 0, step 1, end 5. With a single colon ("2:7") the count is
+                        // -1 and Substring throws ArgumentOutOfRangeException, which the
+                        // FormatException handler below does not catch.
+                        int length = -1 - stringValue.IndexOf(":");
+                        num3 = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(stringValue.IndexOf(":") + 1, stringValue.LastIndexOf(":") + length)));
+                    }
+                    //Stop and set all values for each step in the parameter array to 0 if convert method fail.
+                    catch (FormatException)
+                    {
+                        MessageBox.Show("Parameter " + cCParameter2.GetName() + " is not formatted correctly, e.g. 0:1:5", "Syntax error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        num = 0.0;
+                        num2 = 0.0;
+                        num3 = 0.0;
+                    }
+                    //Save all values from the parameter to their respective step arrays which we will use in future calculations.
+                    Array.Resize(ref startInstance, startInstance.Length + 1);
+                    startInstance[startInstance.Length - 1] = num;
+                    Array.Resize(ref endInstance, endInstance.Length + 1);
+                    endInstance[endInstance.Length - 1] = num2;
+                    Array.Resize(ref stepInstance, stepInstance.Length + 1);
+                    stepInstance[stepInstance.Length - 1] = num3;
+                    Array.Resize(ref orginalString, orginalString.Length + 1);
+                    orginalString[orginalString.Length - 1] = stringValue;
+                    Array.Resize(ref arrayInstance, arrayInstance.Length + 1);
+                    // Range parameters get an empty value list so arrayInstance stays aligned with
+                    // the other step arrays by index.
+                    arrayInstance[arrayInstance.Length - 1] = new string[0];
+                }
+                else
+                {
+                    //If the delimiter is ";" instead of ":" we will not seperate the "instances" by a range, but instead we will loop each instance and 
+                    //save the 'new' instance into the arrayInstance.
+                    if (!cCParameter2.GetStringValue().Contains(";"))
+                    {
+                        continue;
+                    }
+                    string stringValue2 = cCParameter2.GetStringValue();
+                    Array.Resize(ref arrayInstance, arrayInstance.Length + 1);
+                    arrayInstance[arrayInstance.Length - 1] = new string[0];
+                    // num4 pins the row for this parameter; arrayInstance may be resized again for
+                    // later parameters, but this index stays valid.
+                    int num4 = arrayInstance.Length - 1;
+                    int num5 = 0;
+                    //Here we loop to save each instance into the arrayInstance.
+                    if (num5 < stringValue2.Length)
+                    {
+                        string item;
+                        do
+                        {
+                            int num6 = stringValue2.IndexOf(";", num5);
+                            // A ";" at position 0 can never reach here (the value was only
+                            // collected when IndexOf(";") > 0), and later searches start at num5 >
+                            // 0, so a returned 0 cannot occur; -1 means no delimiter left.
+                            // Example: "a;b;c" yields "a", "b", "c". A trailing ";" adds no empty
+                            // item, but ";;" in the middle adds an empty one.
+                            if (num6 > 0)
+                            {
+                                item = stringValue2.Substring(num5, num6 - num5);
+                                num5 = num6 + 1;
+                            }
+                            else
+                            {
+                                item = stringValue2.Substring(num5, stringValue2.Length - num5);
+                                num5 = stringValue2.Length;
+                            }
+                            Array.Resize(ref arrayInstance[num4], arrayInstance[num4].Length + 1);
+                            arrayInstance[num4][arrayInstance[num4].Length - 1] = item;
+                        }
+                        while (num5 < stringValue2.Length);
+                    }
+                    //And here we save all defaults (Zero values) the start of CI parameter's range and its range and step.
+                    Array.Resize(ref startInstance, startInstance.Length + 1);
+                    startInstance[startInstance.Length - 1] = 0.0;
+                    Array.Resize(ref endInstance, endInstance.Length + 1);
+                    endInstance[endInstance.Length - 1] = 0.0;
+                    Array.Resize(ref stepInstance, stepInstance.Length + 1);
+                    stepInstance[stepInstance.Length - 1] = 0.0;
+                    Array.Resize(ref orginalString, orginalString.Length + 1);
+                    orginalString[orginalString.Length - 1] = stringValue2;
+                }
+            }
+            SetiCCs = new Component[0][];
+            //Generate all instances for the CI parameters we are dealing with utilising the arrays we generated in the previous
+            //action.
+            createMatrixInstances(0);
+            // The loop starts at 1, so SetiCCs[0] is not instantiated, connected or laid out here.
+            for (int num7 = 1; num7 < SetiCCs.Length; num7++)
+            {
+                //Check if the SetiCCs that we generated is not to big.
+                if (SetiCCs.Length >= 5000)
+                {
+                    //If true exit this while loop.
+                    break;
+                }
+                //Get next instance to work with.
+                InstanceComponents = SetiCCs[num7];
+                //Here we restart level- or instance variables.
+                level = InstanceComponents.Length - 1;
+                for (int j = 0; j < InstanceComponents.Length; j++)
+                {
+                    Instanceiate(InstanceComponents[j]);
+                }
+                reConnectGlobal(InstanceComponents);
+                connectIAexternal();
+                connectIA();
+                updateIWparentCEParameters();
+                Log("Connections done!");
+                // Grid layout: num8 is the column height, the floor of the square root of the set
+                // size. Example: 10 components give num8 = 3, so component 7 has num10 = 1, X =
+                // 2*170 + 201*50 = 10390, Y = 1*170 + 10000 = 10170. Odd rows shift X by 50. An
+                // empty set gives num8 = 0 and the division throws, but the loop body is not
+                // entered then.
+                int num8 = (int)Math.Sqrt(InstanceComponents.Length);
+                int num9 = 0;
+                Component[] array4 = InstanceComponents;
+                foreach (Component cC in array4)
+                {
+                    int num10 = num9 % num8;
+                    cC.setX(num9 / num8 * 170 + (num10 % 2 + 200) * 50);
+                    cC.setY(num10 * 170 + 10000);
+                    num9++;
+                }
+                if (!CheckAllMaps())
+                {
+                    Log("Parameter Maps are not complete and missing parameters!", LogLevel.Warning);
+                }
+                // The set is written back because the calls above may have replaced
+                // InstanceComponents.
+                SetiCCs[num7] = InstanceComponents;
+            }
+            //At he end of our calculations we want to reset all the parameters which we modified or generated in the cow of calculations.
+            CCParameter[] cSdoCIParameters2 = CSdoCIParameters;
+            // Restores each swept parameter's original text by position; this depends on
+            // orginalString having one entry per CSdoCIParameters entry in the same order, which
+            // holds only when no parameter was collected twice.
+            for (int k = 0; k < cSdoCIParameters2.Length; k++)
+            {
+                cSdoCIParameters2[k].SetValue(orginalString[k]);
+            }
+        }
+        else
+        {
+            //If there are no parameters with delimited string settings, create just one instance of the current CC.
+            string empty = "";
+            int y = posY;
+            int num11 = posX;
+            // Only the first component is instantiated in this branch; Components must be
+            // non-empty or this throws.
+            Component currentCC = Components[0];
+            addInstance(ref InstanceComponents, currentCC, num11, y, empty, Guid.Empty);
+            CreateOneInstance();
+            //The "extra" compared to the if method - adding the created instance to our SetiCC-array and reconnects global connections
+            //of all the instances in the array, and the connects the instances to eachother inside the if their respective
+            //instance array.
+            if (SetiCCs.Length > 1)
+            {
+                SetiCCs[0] = InstanceComponents;
+                for (int l = 1; l < SetiCCs.Length; l++)
+                {
+                    if (SetiCCs.Length >= 5000)
+                    {
+                        break;
+                    }
+                    InstanceComponents = SetiCCs[l];
+                    level = InstanceComponents.Length - 1;
+                    for (int m = 0; m < InstanceComponents.Length; m++)
+                    {
+                        Instanceiate(InstanceComponents[m]);
+                    }
+                    reConnectGlobal(InstanceComponents);
+                    connectIAexternal();
+                    connectIA();
+                    // Unlike the swept branch, updateIWparentCEParameters is not called for these
+                    // sets.
+                    Log("Connections done!");
+                    int num12 = (int)Math.Sqrt(InstanceComponents.Length);
+                    int num13 = 0;
+                    Component[] array5 = InstanceComponents;
+                    foreach (Component cC2 in array5)
+                    {
+                        int num14 = num13 % num12;
+                        cC2.setX(num13 / num12 * 170 + (num14 % 2 + 200) * 50);
+                        cC2.setY(num14 * 170 + 10000);
+                        num13++;
+                    }
+                    if (!CheckAllMaps())
+                    {
+                        Log("Parameter Maps are not complete and missing parameters!", LogLevel.Warning);
+                    }
+                    SetiCCs[l] = InstanceComponents;
+                }
+            }
+        }
+        //An if statement which checks if we generated instances with sweepable parameters. If true reconnects all instances in each array of the
+        //SetiCCs 2D array with reconnectGlobal.
+        if (SetiCCs.Length > 1)
+        {
+            Component[][] setiCCs = SetiCCs;
+            for (int n = 0; n < setiCCs.Length; n++)
+            {
+                Component[] newDataRow = setiCCs[n];
+                InstanceComponents = newDataRow;
+                reConnectGlobal(newDataRow);
+            }
+        }
+        else
+        {
+            //If false only reconnect our saved instances in our InstanceComponents array.
+            reConnectGlobal(InstanceComponents);
+        }
+        PutLogToGUI();
+    }
+
+    /// <summary>
+    /// Expects InstanceComponents[0] to exist; it becomes the root tree node. level and
+    /// instanceLevel are reset to 0 first so instantiation starts at the top.
+    /// </summary>
+    public void CreateOneInstance()
+    {
+        level = 0;
+        instanceLevel = 0;
+        //Check InstanceComponents for Name
+        if (InstanceComponents[0].iName != null && InstanceComponents[0].iName != "")
+        {
+            Component cC = InstanceComponents[0];
+            InstanceComponents[0].tnCC = new TreeNode("CC: " + cC.GetName() + " - " + cC.iName);
+        }
+        else
+        {
+            InstanceComponents[0].tnCC = new TreeNode("CC: " + InstanceComponents[0].GetName());
+        }
+        treeViewCC.Nodes.Add(InstanceComponents[0].tnCC);
+        //Start time
+        DateTime now = DateTime.Now;
+
+        Instanceiate(InstanceComponents[0]);
+        //generate stats
+        TimeSpan timeSpan = DateTime.Now - now;
+        Log("Instanciation done!", LogLevel.Info);
+        Log("Connect IA to IF");
+        reConnectGlobal(InstanceComponents);
+        connectIAexternal();
+        connectIA();
+        updateIWparentCEParameters();
+        Log("Connections done!");
+        // Same grid layout as in CreateInstances, written with the terms in a different order.
+        int num = (int)Math.Sqrt(InstanceComponents.Length);
+        int num2 = 0;
+        //Adjust the instance postion in the GUI after instanciation.
+        foreach (Component cC in InstanceComponents)
+        {
+            int num3 = num2 % num;
+            cC.setX((num3 % 2 + 200) * 50 + num2 / num * 170);
+            cC.setY(num3 * 170 + 10000);
+            num2++;
+        }
+        if (!CheckAllMaps())
+        {
+            Log("Parameter Maps are not complete and missing parameters!", LogLevel.Warning);
+        }
+        // Timing is logged at Warning level, so it appears wherever warnings are shown.
+        Log("Excecution time Create One Instace: " + Convert.ToString(timeSpan.TotalMilliseconds) + "ms", LogLevel.Warning);
+    }
+
+    /// <summary>
+    /// Runs each region's formulas, marks targets whose composition parameter reads as false, then
+    /// deletes marked design spaces until a full pass finds none.
+    /// </summary>
+    public void executeDRFormulas(Component instanciateCC)
+    {
+        DiagramRegion[] arrayDR = instanciateCC.arrayDR;
+        for (int i = 0; i < arrayDR.Length; i++)
+        {
+            DiagramRegion dR = arrayDR[i];
+            dR.unSelectedAll();
+            ParameterMap[] arrayDRconnections = dR.arrayDRconnections;
+            for (int j = 0; j < arrayDRconnections.Length; j++)
+            {
+                ParameterMap parameterMap = arrayDRconnections[j];
+                if (parameterMap.formula != null && parameterMap.formula != "")
+                {
+                    ExecuteParameterMap(parameterMap);
+                    CCParameter compositionParameter = parameterMap.CompositionParameter;
+                    // Only these exact spellings count as false, English and Swedish variants in
+                    // three casings; any other text, including "no" or "0.0", leaves the target
+                    // kept.
+                    if (compositionParameter != null && (compositionParameter.GetStringValue() == "0" || parameterMap.CompositionParameter.GetStringValue() == "false" || parameterMap.CompositionParameter.GetStringValue() == "False" || parameterMap.CompositionParameter.GetStringValue() == "FALSE" || parameterMap.CompositionParameter.GetStringValue() == "falskt" || parameterMap.CompositionParameter.GetStringValue() == "Falskt" || parameterMap.CompositionParameter.GetStringValue() == "FALSKT"))
+                    {
+                        Guid targetParameter = parameterMap.GetTargetParameter();
+                        DesignSpace dSinDR = getDSinDR(targetParameter, dR);
+                        if (dSinDR != null)
+                        {
+                            propagateMarkInDR(dSinDR, dR);
+                            // propagateMarkInDR already sets DRselected on dSinDR at its end, so
+                            // this assignment repeats it.
+                            dSinDR.DRselected = true;
+                        }
+                    }
+                }
+            }
+            // Repeats until a pass deletes nothing, because the Delete calls change the region's
+            // arrays during the pass and later marked entries may only be reached on a fresh read.
+            // A marked design space that none of the Delete calls removes from these arrays would
+            // keep the loop running forever.
+            while (true)
+            {
+                bool flag = true;
+                DesignSpace[] arrayDRusesDS = dR.arrayDRusesDS;
+                for (int k = 0; k < arrayDRusesDS.Length; k++)
+                {
+                    DesignSpace dS = arrayDRusesDS[k];
+                    if (dS.DRselected)
+                    {
+                        deletePMforIF(dS);
+                        dR.DeleteUsedDS(dS);
+                        dR.DeleteUsedFR(dS);
+                        dR.DeleteUsedC(dS);
+                        // A design space that is none of these four kinds is removed from the
+                        // region but not from the component.
+                        if (dS.isCE())
+                        {
+                            instanciateCC.DeleteCS(dS);
+                        }
+                        else if (getDSType(dS) == DSType.IFparameters)
+                        {
+                            instanciateCC.DeleteIF(dS);
+                        }
+                        else if (getDSType(dS) == DSType.IAparameters)
+                        {
+                            instanciateCC.DeleteIA(dS);
+                        }
+                        else if (getDSType(dS) == DSType.parameter)
+                        {
+                            instanciateCC.DeleteCI(dS);
+                        }
+                        flag = false;
+                    }
+                }
+                DesignSpace[] arrayDRusesFR = dR.arrayDRusesFR;
+                foreach (DesignSpace dS2 in arrayDRusesFR)
+                {
+                    if (dS2.DRselected)
+                    {
+                        deletePMforIF(dS2);
+                        dR.DeleteUsedDS(dS2);
+                        dR.DeleteUsedFR(dS2);
+                        dR.DeleteUsedC(dS2);
+                        instanciateCC.DeleteFR(dS2);
+                        flag = false;
+                    }
+                }
+                DesignSpace[] arrayDRusesC = dR.arrayDRusesC;
+                foreach (DesignSpace dS3 in arrayDRusesC)
+                {
+                    if (dS3.DRselected)
+                    {
+                        deletePMforIF(dS3);
+                        dR.DeleteUsedDS(dS3);
+                        dR.DeleteUsedFR(dS3);
+                        dR.DeleteUsedC(dS3);
+                        instanciateCC.DeleteC(dS3);
+                        flag = false;
+                    }
+                }
+                if (flag)
+                {
+                    break;
+                }
+            }
+        }
+    }
+
+    //Calculate formula found on a design rule
+    public void calcDRFormulas(Component currentCC)
+    {
+        // The return value of startExcel is ignored here, unlike the parameterless overload, so
+        // formulas run even if Excel failed to start.
+        startExcel();
+        DiagramRegion[] arrayDR = currentCC.arrayDR;
+        for (int i = 0; i < arrayDR.Length; i++)
+        {
+            ParameterMap[] arrayDRconnections = arrayDR[i].arrayDRconnections;
+            for (int j = 0; j < arrayDRconnections.Length; j++)
+            {
+                ParameterMap parameterMap = arrayDRconnections[j];
+                if (parameterMap.formula != null && parameterMap.formula != "")
+                {
+                    ExecuteModelSelfExistParameterMap(parameterMap);
+                }
+            }
+        }
+    }
+
+    //Another calc formulas! This one calculates design rules for all components
+    public void calcDRFormulas()
+    {
+        if (startExcel())
+        {
+            Component[] cCs = Components;
+            for (int i = 0; i < cCs.Length; i++)
+            {
+                calcDRFormulas(cCs[i]);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Recurses only along equal and ConditionalEqual links. A cycle of such links within the
+    /// region would recurse without end, since nothing records visited nodes.
+    /// </summary>
+    public void propagateDeleteInDR(DesignSpace ds, DiagramRegion dr)
+    {
+        ParameterMap[] arrayDRconnections = dr.arrayDRconnections;
+        for (int i = 0; i < arrayDRconnections.Length; i++)
+        {
+            ParameterMap parameterMap = arrayDRconnections[i];
+            if (parameterMap.GetParentParameterID() == ds.ID)
+            {
+                DRConnectionType dRconnection = parameterMap.DRconnection;
+                if (dRconnection == DRConnectionType.equal || dRconnection == DRConnectionType.ConditionalEqual)
+                {
+                    Guid targetParameter = parameterMap.GetTargetParameter();
+                    DesignSpace dSinDR = getDSinDR(targetParameter, dr);
+                    if (dSinDR != null)
+                    {
+                        propagateDeleteInDR(dSinDR, dr);
+                    }
+                }
+            }
+        }
+        deletePMforIF(ds);
+    }
+
+    /// <summary>
+    /// Same traversal as propagateDeleteInDR but marks instead of deleting; the mark is set after
+    /// the children, so a cycle of equal links is not stopped by it.
+    /// </summary>
+    public void propagateMarkInDR(DesignSpace ds, DiagramRegion dr)
+    {
+        ParameterMap[] arrayDRconnections = dr.arrayDRconnections;
+        for (int i = 0; i < arrayDRconnections.Length; i++)
+        {
+            ParameterMap parameterMap = arrayDRconnections[i];
+            if (parameterMap.GetParentParameterID() == ds.ID)
+            {
+                DRConnectionType dRconnection = parameterMap.DRconnection;
+                if (dRconnection == DRConnectionType.equal || dRconnection == DRConnectionType.ConditionalEqual)
+                {
+                    Guid targetParameter = parameterMap.GetTargetParameter();
+                    DesignSpace dSinDR = getDSinDR(targetParameter, dr);
+                    if (dSinDR != null)
+                    {
+                        propagateMarkInDR(dSinDR, dr);
+                    }
+                }
+            }
+        }
+        ds.DRselected = true;
+    }
+
+    //Finds the parameter the through a specific design rule uses in one of three lists; each for a different parameter 
+    //type. 
+    public DesignSpace getDSinDR(Guid g, DiagramRegion dr)
+    {
+        if (dr != null)
+        {
+            DesignSpace[] arrayDRusesDS = dr.arrayDRusesDS;
+            for (int i = 0; i < arrayDRusesDS.Length; i++)
+            {
+                DesignSpace dS = arrayDRusesDS[i];
+                if (dS.ID == g)
+                {
+                    return dS;
+                }
+            }
+            DesignSpace[] arrayDRusesFR = dr.arrayDRusesFR;
+            for (int j = 0; j < arrayDRusesFR.Length; j++)
+            {
+                DesignSpace dS2 = arrayDRusesFR[j];
+                if (dS2.ID == g)
+                {
+                    return dS2;
+                }
+            }
+            DesignSpace[] arrayDRusesC = dr.arrayDRusesC;
+            for (int k = 0; k < arrayDRusesC.Length; k++)
+            {
+                DesignSpace dS3 = arrayDRusesC[k];
+                if (dS3.ID == g)
+                {
+                    return dS3;
+                }
+            }
+            return null;
+        }
+        return null;
+    }
+
+    public void FindCISets()
+    {
+        setParameters = new CCParameter[0];
+        start = new double[0];
+        end = new double[0];
+        step = new double[0];
+        indexSet = 0;
+        Component[] array = InstanceComponents;
+        for (int i = 0; i < array.Length; i++)
+        {
+            DesignSpace[] array2 = array[i].arrayCIDS;
+            for (int j = 0; j < array2.Length; j++)
+            {
+                CCParameter[] array3 = array2[j].arrayParameters;
+                for (int k = 0; k < array3.Length; k++)
+                {
+                    CCParameter cCParameter = array3[k];
+                    if (!(cCParameter.GetStringValue() == null) && cCParameter.GetStringValue().Contains(":"))
+                    {
+                        string stringValue = cCParameter.GetStringValue();
+                        // Unlike CreateInstances, values are truncated to int, so "0:0.5:2" gives
+                        // a step of 0. This parse has no error handling, so malformed text throws.
+                        int num = (int)Convert.ToDouble(stringValue.Substring(0, stringValue.IndexOf(":")));
+                        int num2 = (int)Convert.ToDouble(stringValue.Substring(stringValue.LastIndexOf(":") + 1));
+                        int length = -1 - stringValue.IndexOf(":");
+                        int num3 = (int)Convert.ToDouble(stringValue.Substring(stringValue.IndexOf(":") + 1, stringValue.LastIndexOf(":") + length));
+                        Array.Resize(ref setParameters, setParameters.Length + 1);
+                        setParameters[setParameters.Length - 1] = cCParameter;
+                        Array.Resize(ref start, start.Length + 1);
+                        start[start.Length - 1] = num;
+                        Array.Resize(ref end, end.Length + 1);
+                        end[end.Length - 1] = num2;
+                        Array.Resize(ref step, step.Length + 1);
+                        step[step.Length - 1] = num3;
+                        indexSet++;
+                    }
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Collects the ancestor chains of both design spaces, excluding the design spaces themselves,
+    /// and returns the component of the nearest ancestor of ds1 that is also an ancestor of ds2.
+    /// Returns null if either input is null or no ancestor is shared.
+    /// </summary>
+    public Component findFirstCommonCC(DiagramRegion dr, DesignSpace ds1, DesignSpace ds2)
+    {
+        DesignSpace dS = ds1;
+        List<DesignSpace> list = new List<DesignSpace>();
+        if (ds1 != null)
+        {
+            do
+            {
+                dS = dr.CEParent(dS);
+                if (dS != null)
+                {
+                    list.Add(dS);
+                    continue;
+                }
+                break;
+            }
+            while (dS != null);
+        }
+        DesignSpace dS2 = ds2;
+        List<DesignSpace> list2 = new List<DesignSpace>();
+        if (ds2 != null)
+        {
+            do
+            {
+                dS2 = dr.CEParent(dS2);
+                if (dS2 != null)
+                {
+                    list2.Add(dS2);
+                    continue;
+                }
+                break;
+            }
+            while (dS2 != null);
+        }
+        Component result = null;
+        using (List<DesignSpace>.Enumerator enumerator = list.GetEnumerator())
+        {
+            while (enumerator.MoveNext())
+            {
+                DesignSpace current = enumerator.Current;
+                if (!list2.Contains(current))
+                {
+                    continue;
+                }
+                result = getCCfromID(current.CSID);
+                break;
+            }
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Same search as findFirstCommonCC but returns the shared design space itself.
+    /// </summary>
+    public DesignSpace findFirstCommonCE(DiagramRegion dr, DesignSpace ds1, DesignSpace ds2)
+    {
+        DesignSpace dS = ds1;
+        List<DesignSpace> list = new List<DesignSpace>();
+        if (ds1 != null)
+        {
+            do
+            {
+                dS = dr.CEParent(dS);
+                if (dS != null)
+                {
+                    list.Add(dS);
+                    continue;
+                }
+                break;
+            }
+            while (dS != null);
+        }
+        DesignSpace dS2 = ds2;
+        List<DesignSpace> list2 = new List<DesignSpace>();
+        if (ds2 != null)
+        {
+            do
+            {
+                dS2 = dr.CEParent(dS2);
+                if (dS2 != null)
+                {
+                    list2.Add(dS2);
+                    continue;
+                }
+                break;
+            }
+            while (dS2 != null);
+        }
+        DesignSpace result = null;
+        using (List<DesignSpace>.Enumerator enumerator = list.GetEnumerator())
+        {
+            while (enumerator.MoveNext())
+            {
+                DesignSpace current = enumerator.Current;
+                if (!list2.Contains(current))
+                {
+                    continue;
+                }
+                result = current;
+                break;
+            }
+        }
+        return result;
+    }
+
+    public void ConfigureDerivates()
+    {
+        FindCISets();
+        int indexSet;
+        // NumParameterSets and the local copy both take the count FindCISets just produced.
+        NumParameterSets = (indexSet = this.indexSet);
+        if (indexSet > 0)
+        {
+            levelSetParameter = 0;
+            ConfigureAllSetParameters(setParameters[0], 0);
+        }
+        else
+        {
+            ConfigureDerivateInstance();
+        }
+    }
+
+    public bool FMExecute(Component[] FMExec_iCCs)
+    {
+        Component[] array = FMExec_iCCs;
+        foreach (Component cC in array)
+        {
+            DiagramRegion[] arrayDR = cC.arrayDR;
+            if (arrayDR != null)
+            {
+                DiagramRegion[] array2 = arrayDR;
+                foreach (DiagramRegion dR in array2)
+                {
+                    DesignSpace[] arrayDRusesC = dR.arrayDRusesC;
+                    if (arrayDRusesC != null)
+                    {
+                        DesignSpace[] array3 = arrayDRusesC;
+                        // The loop variable is unused, so the connection scan repeats once per
+                        // entry in arrayDRusesC.
+                        foreach (DesignSpace _ in array3)
+                        {
+                            ParameterMap[] arrayDRconnections = dR.arrayDRconnections;
+                            foreach (ParameterMap parameterMap in arrayDRconnections)
+                            {
+                                // Only TrueFalse links whose formula parses to an integer below 1
+                                // cause a deletion; a non-integer formula makes Convert.ToInt32
+                                // throw.
+                                if (parameterMap.DRconnection != DRConnectionType.TrueFalse || parameterMap.formula == null || !(parameterMap.formula != "") || Convert.ToInt32(parameterMap.formula) >= 1)
+                                {
+                                    continue;
+                                }
+                                int num = -1;
+                                int num2 = 0;
+                                DesignSpace[] arrayDS = cC.arrayDS;
+                                // Finds the last design space whose modelID matches the target,
+                                // not the first.
+                                while (num2 < arrayDS.Length)
+                                {
+                                    DesignSpace dS = arrayDS[num2];
+                                    num = ((parameterMap.targetParameter != dS.modelID) ? num : num2);
+                                    num2++;
+                                }
+                                if (num > -1)
+                                {
+                                    CCParameter[] arrayParameters = cC.arrayDS[num].arrayParameters;
+                                    for (int j = 0; j < arrayParameters.Length; j++)
+                                    {
+                                        DeleteParameter(FMExec_iCCs, arrayParameters[j]);
+                                    }
+                                    string name = cC.arrayDS[num].Name;
+                                    iLog("Design solution: " + name + " does not meet requirement: " + parameterMap.name + " and is ignored");
+                                    // The parameters are removed from all instance components
+                                    // before the design space itself is deleted.
+                                    cC.DeleteDS(num);
+                                }
+                                int num3 = -1;
+                                DesignSpace[] arrayCSDS = cC.arrayCSDS;
+                                int num4 = 0;
+                                while (num4 < arrayCSDS.Length)
+                                {
+                                    DesignSpace dS2 = arrayCSDS[num4];
+                                    num3 = ((parameterMap.targetParameter != dS2.modelID) ? num3 : num4);
+                                    num4++;
+                                }
+                                if (num3 <= -1)
+                                {
+                                    continue;
+                                }
+                                CCParameter[] arrayParameters2 = cC.arrayCSDS[num3].arrayParameters;
+                                for (int k = 0; k < arrayParameters2.Length; k++)
+                                {
+                                    DeleteParameter(FMExec_iCCs, arrayParameters2[k]);
+                                }
+                                string name2 = cC.arrayCSDS[num3].Name;
+                                iLog("Design solution: " + name2 + " does not meet requirement: " + parameterMap.name + " and is ignored");
+                                cC.DeleteCS(num3);
+                            }
+                        }
+                    }
+                    DesignSpace[] arrayDRusesFR = dR.arrayDRusesFR;
+                    if (arrayDRusesFR == null)
+                    {
+                        continue;
+                    }
+                    DesignSpace[] array4 = arrayDRusesFR;
+                    foreach (DesignSpace ds in array4)
+                    {
+                        // A requirement with no matching design solution aborts at once, leaving
+                        // currentFMExec_iCCs unchanged while the deletions already made stay in
+                        // place.
+                        if (countFRforMultiDS(ds, dR) < 1)
+                        {
+                            return false;
+                        }
+                    }
+                }
+            }
+        }
+        // currentFMExec_iCCs is only updated when every requirement still has a design solution.
+        currentFMExec_iCCs = FMExec_iCCs;
+        return true;
+    }
+}
