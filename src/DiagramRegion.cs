@@ -799,6 +799,16 @@ public partial class DiagramRegion
         return null;
     }
 
+    public DesignSpace getDSfromDRarray(Guid g)
+    {
+        return getDS(g);
+    }
+
+    public DesignSpace getDSfromDRarrayModelID(Guid g)
+    {
+        return getDSbyModelID(g);
+    }
+
     public DesignSpace getDSbyModelID(Guid g)
     {
         foreach (DesignSpace check in arrayDRusesDS)
@@ -1315,6 +1325,30 @@ public partial class DiagramRegion
 
         arrayDRusesC[index] = arrayDRusesC[arrayDRusesC.Length - 1];
         Array.Resize<DesignSpace>(ref arrayDRusesC, arrayDRusesC.Length - 1);
+    }
+
+    public void DeleteUsedFR(DesignSpace frDelete)
+    {
+        int index = Array.FindIndex(arrayDRusesFR, fr => fr.ID == frDelete.ID);
+        if (index >= 0)
+            DeleteUsedFR(index);
+    }
+
+    public void DeleteUsedFR(int index)
+    {
+        Guid fg = arrayDRusesFR[index].ID;
+        int j = 0;
+        //delete PM that are connected to fr
+        while (j < arrayDRconnections.Length)
+        {
+            if (arrayDRconnections[j].GetParentParameterID() == fg || arrayDRconnections[j].GetTargetParameter() == fg)
+                DeleteUsedPM(j);
+            else
+                j++;
+        }
+
+        arrayDRusesFR[index] = arrayDRusesFR[arrayDRusesFR.Length - 1];
+        Array.Resize<DesignSpace>(ref arrayDRusesFR, arrayDRusesFR.Length - 1);
     }
 
     /// <summary>

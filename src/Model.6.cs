@@ -315,20 +315,16 @@ public partial class Model
 
 
     /// <summary>
-    /// Waits up to 100 × 200 ms (20 s) for the realization file, then copies row 2 values into
-    /// parameters whose names match the row 1 headers. Returns false on timeout or on abort.
+    /// Waits up to 100 × 200 ms (20 s) for the realization file. Returns false on timeout or on
+    /// abort.
     /// </summary>
-    public bool ReadExcelSheet(DesignSpace ds)
+    private bool WaitForRealizationFile(DesignSpace ds)
     {
-        int cols;
-        bool fileFound = false;
-
         for (int imsi = 100; imsi > 0; imsi--)
         {
             if (System.IO.File.Exists(ds.RealizationPath))
             {
-                fileFound = true;
-                break;
+                return true;
             }
             // True when imsi is a multiple of 10, so progress is logged every tenth attempt (about
             // every 2 s).
@@ -343,8 +339,56 @@ public partial class Model
                 return false;
             }
         }
+        return false;
+    }
 
-        if (!fileFound)
+    /// <summary>
+    /// The .csv counterpart of ReadExcelSheet: waits for the realization file, then copies the
+    /// values of line 2 into the parameters whose names stand in line 1. Fields are separated by
+    /// ';' or, where the first line has none, by ','.
+    /// </summary>
+    public bool ReadCSV(DesignSpace ds)
+    {
+        if (!WaitForRealizationFile(ds))
+        {
+            return false;
+        }
+        string[] lines = System.IO.File.ReadAllLines(ds.RealizationPath);
+        if (lines.Length < 2)
+        {
+            return false;
+        }
+        char separator = lines[0].IndexOf(';') >= 0 ? ';' : ',';
+        string[] names = lines[0].Split(separator);
+        string[] values = lines[1].Split(separator);
+        for (int i = 0; i < names.Length && i < values.Length; i++)
+        {
+            foreach (CCParameter tmpParameter in ds.arrayParameters)
+            {
+                if (tmpParameter.GetName() == names[i].Trim())
+                {
+                    tmpParameter.SetValue(values[i].Trim());
+                }
+            }
+        }
+        return true;
+    }
+
+    //The text of the script at the design space's realization path
+    public string ReadScriptFile(DesignSpace ds)
+    {
+        return System.IO.File.ReadAllText(ds.RealizationPath);
+    }
+
+    /// <summary>
+    /// Waits for the realization file, then copies row 2 values into
+    /// parameters whose names match the row 1 headers. Returns false on timeout or on abort.
+    /// </summary>
+    public bool ReadExcelSheet(DesignSpace ds)
+    {
+        int cols;
+
+        if (!WaitForRealizationFile(ds))
         {
             return false;
         }

@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using TELBEZA.lib.IPRSS;
 using System.Drawing.Drawing2D;
-using TelbezaLicensingLibrary;
 
 public class Sketch
     {
@@ -88,6 +86,47 @@ public class Sketch
 //********   METHODS
 //***********************************       
             
+        /// <summary>
+        /// Creates the pens, caps and images the drawing code reads. No art exists: the images are
+        /// plain drawn boxes.
+        /// </summary>
+        public Sketch(Model m)
+        {
+            this.model = m;
+            elements = new Element[0];
+            textBGBrush = BrushConn;
+            GraphicsPath hook = new GraphicsPath();
+            hook.AddLines(new Point[] { new Point(-3, -4), new Point(0, 0), new Point(3, -4) });
+            HookCap = new CustomLineCap(null, hook);
+            smallHookCap = new CustomLineCap(null, hook);
+            blackPen = new Pen(Color.Black, 1.5f);
+            IFPen = new Pen(Color.RoyalBlue, 1.5f);
+            whitePen = new Pen(Color.White, 1.5f);
+            selectPen = new Pen(Color.Firebrick, 2f);
+            smallblackPen = new Pen(Color.Black, 1f);
+            arrowPen = new Pen(Color.Black, ArrowWidth);
+            arrowPen.CustomEndCap = HookCap;
+            arrowPenIW = new Pen(Color.DarkGreen, ArrowWidth);
+            arrowPenIW.CustomEndCap = HookCap;
+            arrowPenGrey = new Pen(Color.Gray, ArrowWidth);
+            arrowPenGrey.CustomEndCap = HookCap;
+            smallarrowPen = new Pen(Color.Black, smallArrowWidth);
+            smallarrowPen.CustomEndCap = smallHookCap;
+            bezPen = new Pen(Color.Black, 1.2f);
+            bezPenGrey = new Pen(Color.Gray, 1.2f);
+            imageShadowDR = PlainImage(Color.FromArgb(60, Color.Gray));
+            imageSelectDR = PlainImage(Color.FromArgb(90, Color.LightBlue));
+        }
+
+        private static Bitmap PlainImage(Color color)
+        {
+            Bitmap image = new Bitmap(DSwidth, DSheight);
+            using (Graphics g = Graphics.FromImage(image))
+            using (SolidBrush fill = new SolidBrush(color))
+                g.FillRectangle(fill, 0, 0, DSwidth, DSheight);
+            return image;
+        }
+
         /// <summary>
         /// Add an element to the list of drawn elements
         /// </summary>

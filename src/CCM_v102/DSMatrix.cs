@@ -619,6 +619,30 @@ namespace CCM_v102
 		}
 
 		/// <summary>
+		/// Marks, in the current CO column, every row DS that a connection links with the CO.
+		/// </summary>
+		private void findCOstoDS(Guid coID)
+		{
+			foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+			{
+				Guid other = parameterMap.GetParentParameterID() == coID ? parameterMap.GetTargetParameter() : (parameterMap.GetTargetParameter() == coID ? parameterMap.GetParentParameterID() : Guid.Empty);
+				DesignSolution ds = this.getDS(other);
+				if (ds != null && !ds.isCO)
+				{
+					this.matrix[this.currentDScol, ds.DSMrow] = true;
+				}
+			}
+		}
+
+		/// <summary>
+		/// True when the ID is one of the tree's design solutions, false for an FR or C.
+		/// </summary>
+		private bool isDS(Guid guidDS)
+		{
+			return this.getDS(guidDS) != null;
+		}
+
+		/// <summary>
 		/// For a non-DS node, this follows the first TO connection that targets it, walking up
 		/// toward its parent. A non-DS with no such parent counts as a connected top FR. For a DS,
 		/// it follows its first isb connection; a DS without one returns false.

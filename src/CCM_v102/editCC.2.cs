@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.DirectoryServices;
-using IPS_ZMQ;
 
 
 namespace CCM_v102

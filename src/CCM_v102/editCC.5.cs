@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Security.Principal;
 using System.DirectoryServices;
 using System.Collections.Generic;
-using TreeksLicensingLibrary;
 using Excel = Microsoft.Office.Interop.Excel;
 
 

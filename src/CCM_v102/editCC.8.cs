@@ -1,5 +1,4 @@
 using System;
-using IPS_ZMQ;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.XPath;

@@ -6,7 +6,6 @@ using System.Resources;
 using System.Reflection;
 using System.Drawing;
 
-using IPS_ZMQ;
 using System.Drawing.Drawing2D;
 
 

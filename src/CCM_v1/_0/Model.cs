@@ -2,8 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 
-namespace CCM_v1._0
-{
     public partial class Model
     {
         /* One of the main methods of the program. Multiple instantiation of a CC can be created. 
@@ -859,4 +857,3 @@ namespace CCM_v1._0
             }
         }
     }
-}
