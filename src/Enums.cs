@@ -112,15 +112,14 @@ public enum LogLevel
     ExitFlag
 }
 
-//Direction of a parameter map
+//Direction of a parameter map: NONE (Both) writes the result into the parent parameter, INPUT
+//(ParentToDR) into the target parameter, DRToModelSelf into the composition parameter
 [Serializable]
 public enum MapDirection
 {
-    NONE,
-    INPUT, Input = INPUT,
+    NONE, Both = NONE,
+    INPUT, Input = INPUT, ParentToDR = INPUT,
     Output,
-    ParentToDR,
-    Both,
     DRToModelSelf
 }
 

@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+public class ModelTests
+{
+    static Model NewModel()
+    {
+        Model m = new Model(new RichTextBox(), new ToolStripStatusLabel(), new TreeView());
+        m.Components = new Component[0];
+        m.InstanceComponents = new Component[0];
+        m.SetiCCs = new Component[0][];
+        return m;
+    }
+
+    [Fact]
+    public void AddNewCC_component_takes_and_drops_design_solutions()
+    {
+        Model m = NewModel();
+        Component cc = m.AddNewCC("Pump");
+        DesignSpace a = new DesignSpace("A"), b = new DesignSpace("B");
+        cc.AddDS(a);
+        cc.AddDS(b);
+        cc.DeleteDS(a);
+        Assert.Same(cc, m.Components[0]);
+        Assert.Equal(new[] { b }, cc.arrayDS);
+        cc.DeleteDS(0);
+        Assert.Empty(cc.arrayDS);
+    }
+
+    [Fact]
+    public void ReadCSV_sets_the_same_named_parameters()
+    {
+        string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+        File.WriteAllText(path, "Mass;Length\n12,5;3\n");
+        DesignSpace ds = new DesignSpace("Read");
+        ds.RealizationPath = path;
+        ds.AddParameter(new CCParameter("Length", "real", null));
+        ds.AddParameter(new CCParameter("Mass", "real", null));
+        Assert.True(NewModel().ReadCSV(ds));
+        Assert.Equal("3", ds.arrayParameters[0].GetStringValue());
+        Assert.Equal("12,5", ds.arrayParameters[1].GetStringValue());
+        File.Delete(path);
+    }
+
+    [Fact]
+    public void ExecuteParameterMap_evaluates_the_formula_through_Excel_into_the_parent_parameter()
+    {
+        Model m = NewModel();
+        Component cc = new Component("Beam");
+        DesignSpace ds = new DesignSpace("Section");
+        CCParameter a = new CCParameter("a", "real", "2"), b = new CCParameter("b", "real", "3"), area = new CCParameter("area", "real", null);
+        ds.AddParameter(a);
+        ds.AddParameter(b);
+        ds.AddParameter(area);
+        ParameterMap map = new ParameterMap(area.GetID(), "area map");
+        map.formula = "=B1*B2";
+        map.arrayGuidSelectedParameters = new[] { a.GetID(), b.GetID() };
+        ds.AddParameterMap(map);
+        cc.AddDS(ds);
+        m.InstanceComponents = new[] { cc };
+        Assert.True(m.startExcel());
+        m.ExecuteParameterMap(map);
+        Assert.Equal("6", area.GetStringValue());
+        Assert.Equal("2", a.GetStringValue());
+    }
+}
