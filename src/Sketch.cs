@@ -162,9 +162,23 @@ public class Sketch
             
         }
 
+        /// <summary>
+        /// Draws the shown components (the instances once they are created, else the components)
+        /// as named boxes, scaled by scaleRate^InstanceLevel as DrawConnection does, then their
+        /// connections.
+        /// </summary>
         public void Draw(Graphics g)
         {
-
+            Component[] arrayCCs = (model.showCCs != null && model.showCCs.Length > 0) ? model.showCCs : model.Components;
+            foreach (Component cc in arrayCCs)
+            {
+                float scale = (float)Math.Pow(scaleRate, cc.InstanceLevel);
+                Rectangle box = new Rectangle(cc.getX(), cc.getY(), (int)(CCwidth * scale), (int)(CCheight * scale));
+                g.FillRectangle(brushDS, box);
+                g.DrawRectangle(blackPen, box);
+                g.DrawString(cc.GetName(), font, brush, box);
+            }
+            DrawAllConnections(g, arrayCCs, CCType.All, ArrowFilter.All);
         }
 
 
