@@ -116,8 +116,381 @@ namespace CCM_v102
                     localDR[n].Scale = newScale;
                 }
             }
+            showScaleDR();
             bufferedPanel.Refresh();
         }        
+
+        // The last mouse position a drag, pan, shift-zoom or rubber band has been carried to, in
+        // panel coordinates; null between gestures. The rubber band runs from point1 to here.
+        private Point? DRlastMouse;
+
+        /// <summary>
+        /// The tree shown on the canvas, or null when no tree is selected in lvDR or DR_Index is
+        /// out of range.
+        /// </summary>
+        private DesignRepresentation currentDR()
+        {
+            DesignRepresentation[] localDRs = activeCluster.arrayDR;
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0 && localDRs != null && DR_Index >= 0 && DR_Index < localDRs.Length)
+            {
+                return localDRs[DR_Index];
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// With a type chosen in cbInterfaces (index 0 is "No filter"), an interface or interaction
+        /// is shown only when its "Type" parameter has that value; one without a type is hidden.
+        /// Items that are neither are always shown.
+        /// </summary>
+        private bool passesInterfaceFilter(DesignSolution ds)
+        {
+            if (cbInterfaces.SelectedIndex <= 0)
+            {
+                return true;
+            }
+            if (ds.arrayParameters != null)
+            {
+                foreach (CCParameter p in ds.arrayParameters)
+                {
+                    if (p.GetName() == "Type")
+                    {
+                        return p.GetStringValue() == cbInterfaces.SelectedItem.ToString();
+                    }
+                }
+            }
+            bool isInterface = (activeCluster.arrayIFDS != null && Array.IndexOf(activeCluster.arrayIFDS, ds) >= 0)
+                || (activeCluster.arrayIADS != null && Array.IndexOf(activeCluster.arrayIADS, ds) >= 0);
+            return !isInterface;
+        }
+
+        /// <summary>
+        /// The items of one list that are drawn: not hidden by a collapsed branch and passing the
+        /// interface filter.
+        /// </summary>
+        private DesignSolution[] shownDR(DesignSolution[] items)
+        {
+            DesignSolution[] shown = new DesignSolution[0];
+            if (items != null)
+            {
+                foreach (DesignSolution ds in items)
+                {
+                    if (!ds.hiddenDR && passesInterfaceFilter(ds))
+                    {
+                        Array.Resize(ref shown, shown.Length + 1);
+                        shown[shown.Length - 1] = ds;
+                    }
+                }
+            }
+            return shown;
+        }
+
+        /// <summary>
+        /// Every drawn item of the tree in drawing order: DS, FR, then C while cbShowContraints is
+        /// checked.
+        /// </summary>
+        private DesignSolution[] shownDRitems(DesignRepresentation localDR)
+        {
+            DesignSolution[] constraints = cbShowContraints.Checked ? shownDR(localDR.arrayDRusesC) : new DesignSolution[0];
+            return shownDR(localDR.arrayDRusesDS).Concat(shownDR(localDR.arrayDRusesFR)).Concat(constraints).ToArray();
+        }
+
+        /// <summary>
+        /// Finds the drawn item whose box holds a point of the panel, or null on empty canvas. The
+        /// point is taken back to model units the way the items are drawn, screen = (pos +
+        /// translate) * scale. The last hit in drawing order wins, so the box drawn on top is
+        /// found.
+        /// </summary>
+        private DesignSolution findDR(ValueType point)
+        {
+            DesignSolution found = null;
+            DesignRepresentation localDR = currentDR();
+            if (localDR != null && point is Point)
+            {
+                Point p = (Point)point;
+                float x = p.X / scaleDR - translateDR_X;
+                float y = p.Y / scaleDR - translateDR_Y;
+                foreach (DesignSolution ds in shownDRitems(localDR))
+                {
+                    if (x >= ds.posX && x < ds.posX + Sketch.DSwidth && y >= ds.posY && y < ds.posY + Sketch.DSheight)
+                    {
+                        found = ds;
+                    }
+                }
+            }
+            return found;
+        }
+
+        /// <summary>
+        /// Draws the selected tree. When bnToClipboard has asked for a snapshot, the same drawing
+        /// is made into bitmap first, at scale 1 and shifted by snapX/snapY so the top-left item
+        /// sits at the image origin, and the bitmap is put on the clipboard.
+        /// </summary>
+        private void tbDR_Paint_1(object sender, PaintEventArgs e)
+        {
+            Graphics g = e.Graphics;
+            g.Clear(Color.White);
+            DesignRepresentation localDR = currentDR();
+            if (localDR == null)
+            {
+                return;
+            }
+            if (takeSnap && bitmap != null)
+            {
+                takeSnap = false;
+                using (Graphics snap = Graphics.FromImage(bitmap))
+                {
+                    snap.Clear(Color.White);
+                    drawDR(snap, localDR, 1f, snapX, snapY);
+                }
+                Clipboard.SetImage(bitmap);
+            }
+            drawDR(g, localDR, scaleDR, translateDR_X, translateDR_Y);
+            // The rubber band is drawn in panel coordinates, on top of the tree.
+            if (DRMultiSelect && DRlastMouse.HasValue && point1 != null)
+            {
+                Point a = (Point)point1;
+                Point b = DRlastMouse.Value;
+                Rectangle band = Rectangle.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
+                using (Pen bandPen = new Pen(Color.Gray))
+                {
+                    bandPen.DashStyle = DashStyle.Dash;
+                    g.DrawRectangle(bandPen, band);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Draws the tree's items and connections at scale and translation (dx, dy): Sketch draws
+        /// at the raw model positions, so the transform maps them to (pos + translate) * scale.
+        /// </summary>
+        private void drawDR(Graphics g, DesignRepresentation localDR, float scale, float dx, float dy)
+        {
+            // Sketch records a label marker for every connection it draws.
+            sketch.ClearAllElements();
+            g.InterpolationMode = InterpolationMode ? System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic : System.Drawing.Drawing2D.InterpolationMode.Default;
+            g.PixelOffsetMode = PixelOffsetMode ? System.Drawing.Drawing2D.PixelOffsetMode.HighQuality : System.Drawing.Drawing2D.PixelOffsetMode.Default;
+            g.SmoothingMode = SmoothingMode ? System.Drawing.Drawing2D.SmoothingMode.AntiAlias : System.Drawing.Drawing2D.SmoothingMode.Default;
+            GraphicsState state = g.Save();
+            g.ScaleTransform(scale, scale);
+            g.TranslateTransform(dx, dy);
+
+            DesignSolution[] shownDS = shownDR(localDR.arrayDRusesDS);
+            DesignSolution[] shownFR = shownDR(localDR.arrayDRusesFR);
+            DesignSolution[] shownC = cbShowContraints.Checked ? shownDR(localDR.arrayDRusesC) : new DesignSolution[0];
+            if (localDR.showShadows)
+            {
+                sketch.DrawShadowsDS(g, shownDS);
+                sketch.DrawShadowsFR(g, shownFR);
+                sketch.DrawShadowsC(g, shownC);
+            }
+            drawDRboxes(g, shownDS, brushDS, localDR.showTRL);
+            drawDRboxes(g, shownFR, Brushes.AliceBlue, localDR.showTRL);
+            drawDRboxes(g, shownC, Brushes.MistyRose, localDR.showTRL);
+
+            // A connection is drawn only when both its ends are drawn.
+            DesignSolution[] shown = shownDS.Concat(shownFR).Concat(shownC).ToArray();
+            ParameterMap[] localParameterMap = localDR.arrayDRconnections;
+            if (localParameterMap != null)
+            {
+                foreach (ParameterMap map in localParameterMap)
+                {
+                    DesignSolution from = findShownEnd(shown, map.GetParentParameterID());
+                    DesignSolution to = findShownEnd(shown, map.GetTargetParameter());
+                    if (from != null && to != null)
+                    {
+                        sketch.DrawDRConnection(g, from, to, map);
+                    }
+                }
+            }
+            g.Restore(state);
+        }
+
+        /// <summary>
+        /// An end of a connection among the drawn items: by ID, or, for a link made to a copied
+        /// item (MakeNewConnection stores those under the ID of the item copied), by the copy's
+        /// modelID.
+        /// </summary>
+        private static DesignSolution findShownEnd(DesignSolution[] shown, Guid g)
+        {
+            foreach (DesignSolution ds in shown)
+            {
+                if (ds.ID == g)
+                {
+                    return ds;
+                }
+            }
+            foreach (DesignSolution ds in shown)
+            {
+                if (ds.DRcopy && ds.modelID == g)
+                {
+                    return ds;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Draws each item as a DSwidth x DSheight box at its position with its name, and its TRL
+        /// below the name when showTRL is on. A selected item gets a red outline.
+        /// </summary>
+        private void drawDRboxes(Graphics g, DesignSolution[] items, Brush fill, bool showTRL)
+        {
+            foreach (DesignSolution ds in items)
+            {
+                Rectangle box = new Rectangle(ds.posX, ds.posY, Sketch.DSwidth, Sketch.DSheight);
+                g.FillRectangle(fill, box);
+                g.DrawRectangle(ds.DRselected ? Pens.Firebrick : Pens.Black, box);
+                string text = ds.Name + (showTRL ? "\nTRL " + ds.TRL : "");
+                g.DrawString(text, bufferedPanel.Font, Brushes.Black, new RectangleF(box.X + 4, box.Y + 4, box.Width - 8, box.Height - 8));
+            }
+        }
+
+        /// <summary>
+        /// Carries out the gesture tbDR_MouseDown started, step by step from the last position:
+        /// a tentative move becomes a move once the mouse travels; a move shifts the item (or the
+        /// whole selection when it is a multi-selection, e.g. a branch after a right press) by the
+        /// travel in model units; a pan shifts the translation; a shift-drag zooms like the wheel
+        /// about the pressed point, upwards zooming in; a rubber band follows the mouse.
+        /// </summary>
+        private void tbDR_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            DesignRepresentation localDR = currentDR();
+            if (localDR == null)
+            {
+                return;
+            }
+            Point p = e.Location;
+            if (!DRlastMouse.HasValue)
+            {
+                if (!(DRDSMove || DRDSMoveTentative || DRviewMoveTentative || DRMultiSelect || ShiftLMBZoom))
+                {
+                    return;
+                }
+                // A gesture starts at the press. A move set up without a press (imported items
+                // following the mouse) starts where the mouse is.
+                DRlastMouse = (e.Button != MouseButtons.None && point1 != null) ? (Point)point1 : p;
+            }
+            Point last = DRlastMouse.Value;
+            if (p == last)
+            {
+                return;
+            }
+            if (DRDSMoveTentative)
+            {
+                DRDSMoveTentative = false;
+                DRDSMove = true;
+                DRMoved = true;
+                // Dragging an item of a multi-selection moves the selection; any other item
+                // moves alone.
+                DRMultiAreSelected = DRMultiAreSelected && dsMove.DRselected;
+            }
+            if (DRDSMove)
+            {
+                // Whole model units, floored at both ends, so the steps add up to the total travel
+                // divided by the scale.
+                int dx = (int)Math.Floor(p.X / scaleDR) - (int)Math.Floor(last.X / scaleDR);
+                int dy = (int)Math.Floor(p.Y / scaleDR) - (int)Math.Floor(last.Y / scaleDR);
+                DesignSolution[] moving = DRMultiAreSelected ? localDR.getSelected() : new DesignSolution[] { dsMove };
+                foreach (DesignSolution ds in moving)
+                {
+                    if (ds != null)
+                    {
+                        ds.posX += dx;
+                        ds.posY += dy;
+                    }
+                }
+            }
+            else if (DRviewMoveTentative)
+            {
+                translateDR_X += (p.X - last.X) / scaleDR;
+                translateDR_Y += (p.Y - last.Y) / scaleDR;
+            }
+            else if (ShiftLMBZoom && point1 != null)
+            {
+                Point anchor = (Point)point1;
+                tbDR_MouseWheel(sender, new MouseEventArgs(MouseButtons.None, 0, anchor.X, anchor.Y, (last.Y - p.Y) * 10));
+            }
+            DRlastMouse = p;
+            bufferedPanel.Refresh();
+        }
+
+        /// <summary>
+        /// Ends the gesture. A rubber band replaces the selection with the items wholly inside it.
+        /// A press and release on an item without travel is a click: with something selected it
+        /// links the selection to the item, and a click on the selected item itself collapses or
+        /// expands the branch below it; with nothing selected it selects the item. A pan stores
+        /// the translation on the tree. Then every gesture flag is cleared, and after a move the
+        /// tree is auto-arranged when that is on.
+        /// </summary>
+        private void tbDR_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            DesignRepresentation localDR = currentDR();
+            bool bandSelected = false;
+            bool moved = DRMoved;
+            if (localDR != null)
+            {
+                if (DRMultiSelect && point1 != null)
+                {
+                    Point a = (Point)point1;
+                    float left = Math.Min(a.X, e.X) / scaleDR - translateDR_X;
+                    float right = Math.Max(a.X, e.X) / scaleDR - translateDR_X;
+                    float top = Math.Min(a.Y, e.Y) / scaleDR - translateDR_Y;
+                    float bottom = Math.Max(a.Y, e.Y) / scaleDR - translateDR_Y;
+                    localDR.unSelectedAll();
+                    foreach (DesignSolution ds in shownDRitems(localDR))
+                    {
+                        if (ds.posX >= left && ds.posX + Sketch.DSwidth <= right && ds.posY >= top && ds.posY + Sketch.DSheight <= bottom)
+                        {
+                            ds.DRselected = true;
+                            bandSelected = true;
+                        }
+                    }
+                }
+                else if (DRDSMoveTentative && dsMove != null)
+                {
+                    DesignSolution ds = dsMove;
+                    if (localDR.getSelected().Length > 0)
+                    {
+                        if (MakeNewConnection(ds) == 1)
+                        {
+                            ds.hiddenChildrenDR = !ds.hiddenChildrenDR;
+                            toggleVisibilityDownwards(ds, ds.hiddenChildrenDR);
+                        }
+                    }
+                    else
+                    {
+                        ds.DRselected = true;
+                    }
+                }
+                else if (DRviewMoveTentative)
+                {
+                    localDR.translateX = translateDR_X;
+                    localDR.translateY = translateDR_Y;
+                }
+            }
+            DRDSMove = false;
+            DRDSMoveTentative = false;
+            DRMoved = false;
+            DRMultiSelect = false;
+            DRviewMoveTentative = false;
+            ShiftLMBZoom = false;
+            DRMultiAreSelected = bandSelected;
+            DRlastMouse = null;
+            if (moved && localDR != null && localDR.autoArrange)
+            {
+                autoArrange();
+            }
+            bufferedPanel.Refresh();
+        }
+
+        /// <summary>
+        /// Shows the current scale in the tbScale label.
+        /// </summary>
+        private void showScaleDR()
+        {
+            tbScale.Text = scaleDR.ToString("0.0#");
+        }
         /// <summary>
         /// Recursively sets hiddenDR on everything below parentDS that is linked by a CON, ISB or
         /// VER connection. A child whose own children are already collapsed is hidden, but the walk
@@ -906,6 +1279,7 @@ namespace CCM_v102
                 cbShowContraints.Checked = true;
                 cbShowShadowsDR.Checked = true;
             }
+            showScaleDR();
             bufferedPanel.Refresh();
             return;
         }        
@@ -966,6 +1340,7 @@ namespace CCM_v102
             // or negative scale, and the track bar is not updated.
             activeCluster.arrayDR[DR_Index].Scale = activeCluster.arrayDR[DR_Index].Scale + 0.05f;
             this.scaleDR = activeCluster.arrayDR[DR_Index].Scale;
+            showScaleDR();
             this.bufferedPanel.Refresh();
             return;
         }
@@ -974,6 +1349,7 @@ namespace CCM_v102
         {
             activeCluster.arrayDR[DR_Index].Scale = activeCluster.arrayDR[DR_Index].Scale - 0.05f;
             this.scaleDR = activeCluster.arrayDR[DR_Index].Scale;
+            showScaleDR();
             this.bufferedPanel.Refresh();
         }
 
@@ -989,6 +1365,7 @@ namespace CCM_v102
                 activeCluster.arrayDR[DR_Index].translateY = -20000f;
                 translateDR_Y = -20000f;
                 scaleDR = activeCluster.arrayDR[DR_Index].Scale;
+                showScaleDR();
                 bufferedPanel.Refresh();
             }
         }
@@ -1251,6 +1628,7 @@ namespace CCM_v102
                     localDRs[localDR_index].Scale = num;
                 }
             }
+            showScaleDR();
             this.bufferedPanel.Refresh();
             return;
         }

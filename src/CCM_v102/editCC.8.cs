@@ -845,6 +845,7 @@ namespace CCM_v102
                 // presses can reach zero or negative.
                 activeCluster.arrayDR[DR_Index].Scale = activeCluster.arrayDR[DR_Index].Scale - 0.1f;
                 scaleDR = activeCluster.arrayDR[DR_Index].Scale;
+                showScaleDR();
                 bufferedPanel.Refresh();
             }
 
@@ -852,6 +853,7 @@ namespace CCM_v102
             {
                 activeCluster.arrayDR[DR_Index].Scale = activeCluster.arrayDR[DR_Index].Scale + 0.1f;
                 scaleDR = activeCluster.arrayDR[DR_Index].Scale;
+                showScaleDR();
                 bufferedPanel.Refresh();
             }
 

@@ -458,6 +458,7 @@ namespace CCM_v102
                     this.scaleDR = ((float)((200 / ((float)(val)))));
                     this.trackDR.Value = val;
                     this.activeCluster.arrayDR[this.DR_Index].Scale = this.scaleDR;
+                    this.showScaleDR();
 
                     float cS = this.scaleDR;
                     double m = 1d / cS;

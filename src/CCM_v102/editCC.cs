@@ -14,6 +14,52 @@ namespace CCM_v102
 {
 	public partial class editCC : Form
 	{
+		// The component being edited, the model it belongs to and the model's component list.
+		private Component activeCluster;
+		private Model model;
+		private Component[] clusters;
+		private Form parentForm;
+		private CCParameter[] allCCandGlobalParameters;
+		// Distinct "Type" values of all interfaces and interactions, shared by cbIFType/cbIAType.
+		private string[] IFIATypes;
+		private bool isInstanceiated;
+
+		// Diagram (DR) state: the selected DR, its view transform and the painting helpers.
+		private int DR_Index;
+		private float scaleDR = 1f;
+		private float translateDR_X;
+		private float translateDR_Y;
+		private BufferedPanel bufferedPanel;
+		private Sketch sketch;
+		private System.Drawing.SolidBrush brushDS;
+		private System.Drawing.Bitmap imageDS;
+		private System.Random randObj;
+		private bool DRformulasValid;
+
+		// Rendering quality toggles (F1-F3 on the DR page). The names hide the
+		// System.Drawing.Drawing2D enum types of the same name inside this class.
+		private bool InterpolationMode;
+		private bool PixelOffsetMode;
+		private bool SmoothingMode;
+
+		// Snapshot of the diagram taken by the copy-to-clipboard code.
+		private bool takeSnap;
+		private System.Drawing.Bitmap bitmap;
+		private int snapX;
+		private int snapY;
+
+		// Mouse gesture state on the DR page, set in tbDR_MouseDown.
+		private DesignSolution dsMove;
+		private ValueType point1;
+		private bool DRcopy;
+		private bool DRDSMove;
+		private bool DRDSMoveTentative;
+		private bool DRMoved;
+		private bool DRMultiAreSelected;
+		private bool DRMultiSelect;
+		private bool DRviewMoveTentative;
+		private bool ShiftLMBZoom;
+
 		public editCC(Component inputCC, Model m, Form pform)
 		{
 			// Stays false until the last step, so any exception thrown part-way through
@@ -268,15 +314,6 @@ namespace CCM_v102
 			{
 				this.components.Dispose();
 			}
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing)
-			{
-				this.DisposeComponents();
-			}
-			base.Dispose(disposing);
 		}
 	}
 }
