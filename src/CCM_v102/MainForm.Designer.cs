@@ -101,16 +101,20 @@ namespace CCM_v102
             // splitContainer: the instance tree on the left, the canvas and the log on the right
             // 
             this.splitContainer.Dock = DockStyle.Fill;
+            this.splitContainer.FixedPanel = FixedPanel.Panel1;
+            this.splitContainer.Size = new Size(1200, 754);
             this.splitContainer.Name = "splitContainer";
             this.splitContainer.Panel1.Controls.Add(this.treeViewCC);
             this.splitContainer.Panel2.Controls.Add(this.splitCanvasLog);
             this.splitContainer.SplitterDistance = 250;
             this.splitCanvasLog.Dock = DockStyle.Fill;
+            this.splitCanvasLog.FixedPanel = FixedPanel.Panel2;
+            this.splitCanvasLog.Size = new Size(946, 754);
             this.splitCanvasLog.Name = "splitCanvasLog";
             this.splitCanvasLog.Orientation = Orientation.Horizontal;
             this.splitCanvasLog.Panel1.Controls.Add(this.canvas);
             this.splitCanvasLog.Panel2.Controls.Add(this.rtbLog);
-            this.splitCanvasLog.SplitterDistance = 450;
+            this.splitCanvasLog.SplitterDistance = 550;
             // 
             // treeViewCC
             // 

@@ -5,19 +5,10 @@ using Xunit;
 
 public class ModelTests
 {
-    static Model NewModel()
-    {
-        Model m = new Model(new RichTextBox(), new ToolStripStatusLabel(), new TreeView());
-        m.Components = new Component[0];
-        m.InstanceComponents = new Component[0];
-        m.SetiCCs = new Component[0][];
-        return m;
-    }
-
     [Fact]
     public void AddNewCC_component_takes_and_drops_design_solutions()
     {
-        Model m = NewModel();
+        Model m = Ui.NewModel();
         Component cc = m.AddNewCC("Pump");
         DesignSpace a = new DesignSpace("A"), b = new DesignSpace("B");
         cc.AddDS(a);
@@ -38,7 +29,7 @@ public class ModelTests
         ds.RealizationPath = path;
         ds.AddParameter(new CCParameter("Length", "real", null));
         ds.AddParameter(new CCParameter("Mass", "real", null));
-        Assert.True(NewModel().ReadCSV(ds));
+        Assert.True(Ui.NewModel().ReadCSV(ds));
         Assert.Equal("3", ds.arrayParameters[0].GetStringValue());
         Assert.Equal("12,5", ds.arrayParameters[1].GetStringValue());
         File.Delete(path);
@@ -47,7 +38,7 @@ public class ModelTests
     [Fact]
     public void ExecuteParameterMap_evaluates_the_formula_through_Excel_into_the_parent_parameter()
     {
-        Model m = NewModel();
+        Model m = Ui.NewModel();
         Component cc = new Component("Beam");
         DesignSpace ds = new DesignSpace("Section");
         CCParameter a = new CCParameter("a", "real", "2"), b = new CCParameter("b", "real", "3"), area = new CCParameter("area", "real", null);

@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using CCM_v102;
+using Xunit;
+
+public class MainFormTests
+{
+    //A component "Beam" whose design solution computes area = a * b through a map
+    static CCParameter AddBeam(MainForm window)
+    {
+        Component cc = window.NewComponent("Beam");
+        DesignSpace ds = new DesignSpace("Section");
+        CCParameter a = new CCParameter("a", "real", "2"), b = new CCParameter("b", "real", "3"), area = new CCParameter("area", "real", null);
+        ds.AddParameter(a);
+        ds.AddParameter(b);
+        ds.AddParameter(area);
+        ParameterMap map = new ParameterMap(area.GetID(), "area map");
+        map.formula = "=B1*B2";
+        map.arrayGuidSelectedParameters = new[] { a.GetID(), b.GetID() };
+        ds.AddParameterMap(map);
+        cc.AddDS(ds);
+        return area;
+    }
+
+    [Fact]
+    public void Save_then_Open_brings_the_project_back()
+    {
+        MainForm window = new MainForm();
+        AddBeam(window);
+        window.NewComponent("Pump");
+        Component[] saved = window.model.Components;
+        string path = Path.GetTempFileName();
+        window.SaveProject(path);
+        window.NewModel();
+        window.OpenProject(path);
+        File.Delete(path);
+        Component[] opened = window.model.Components;
+        Assert.Equal(2, opened.Length);
+        Assert.Equal(saved[1].GetName(), opened[1].GetName());
+        Assert.Equal(saved[0].GetID(), opened[0].GetID());
+        DesignSpace ds = opened[0].arrayDS[0];
+        Assert.Equal("Section", ds.Name);
+        Assert.Equal(saved[0].arrayDS[0].arrayParameters[1].GetID(), ds.arrayParameters[1].GetID());
+        Assert.Equal("3", ds.arrayParameters[1].GetStringValue());
+        Assert.Equal("=B1*B2", ds.arrayParameterMaps[0].formula);
+        Assert.Equal(0.6f, window.model.scaleRate);
+    }
+
+    [Fact]
+    public void Create_puts_the_instance_tree_into_the_TreeView()
+    {
+        MainForm window = new MainForm();
+        AddBeam(window);
+        window.CreateInstances();
+        Assert.Equal("CC: Beam", window.treeViewCC.Nodes[0].Text);
+        Assert.Same(window.model.InstanceComponents, window.model.showCCs);
+    }
+
+    [Fact]
+    public void Configure_evaluates_the_map_through_Excel()
+    {
+        MainForm window = new MainForm();
+        AddBeam(window);
+        window.CreateInstances();
+        window.Configure();
+        Assert.Equal("6", window.model.InstanceComponents[0].arrayDS[0].arrayParameters[2].GetStringValue());
+        Assert.Equal(1, window.model.derivateID);
+    }
+}

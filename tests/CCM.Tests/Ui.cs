@@ -1,0 +1,74 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// The forms share one WinForms driver, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Ui
+{
+    //A model as the main window makes it: empty component arrays
+    public static Model NewModel()
+    {
+        Model m = new Model(new RichTextBox(), new ToolStripStatusLabel(), new TreeView());
+        m.Components = new Component[0];
+        m.InstanceComponents = new Component[0];
+        m.SetiCCs = new Component[0][];
+        return m;
+    }
+
+    /// <summary>
+    /// Runs trigger; the first modal dialog of type T that it opens is handed to answer, which
+    /// fills it and closes it (e.g. with its OK button).
+    /// </summary>
+    public static void Answer<T>(Action<T> answer, Action trigger) where T : Form
+    {
+        bool answered = false;
+        EventHandler idle = null;
+        idle = delegate
+        {
+            foreach (Form f in Application.OpenForms)
+                if (!answered && f is T && f.Modal && f.Visible)
+                {
+                    answered = true;
+                    answer((T)f);
+                    return;
+                }
+        };
+        Application.Idle += idle;
+        try
+        {
+            trigger();
+        }
+        finally
+        {
+            Application.Idle -= idle;
+        }
+        Assert.True(answered, "no " + typeof(T).Name + " was opened");
+    }
+
+    //A private field of a form, e.g. one of its controls
+    public static T Field<T>(object form, string name)
+    {
+        return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+    }
+
+    //Shows the tab page that holds the button, then clicks it
+    public static void Click(Form form, string button)
+    {
+        Button b = Field<Button>(form, button);
+        for (Control c = b; c != null; c = c.Parent)
+            if (c is TabPage)
+                ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+        b.PerformClick();
+    }
+
+    //The editor as the main window opens it, shown
+    public static CCM_v102.editCC OpenEditor(Model m, Component cc)
+    {
+        CCM_v102.editCC editor = new CCM_v102.editCC(cc, m, new Form());
+        editor.Show();
+        return editor;
+    }
+}
