@@ -233,6 +233,9 @@ namespace CCM_v102
             DesignRepresentation localDR = currentDR();
             if (localDR == null)
             {
+                // With no tree shown there is nothing to snapshot, and a request must not wait
+                // for the next tree.
+                takeSnap = false;
                 return;
             }
             if (takeSnap && bitmap != null)
