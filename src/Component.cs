@@ -58,7 +58,7 @@ public class Component
 
     /// <summary>
     /// Deep copy at (X, Y), made the way DesignSpace copies itself: every design space and tree is
-    /// copied with newid. With newid the copy gets a fresh ID, modelID points at the first model in
+    /// copied with newid, and the copied trees use the copied design spaces. With newid the copy gets a fresh ID, modelID points at the first model in
     /// the chain and cloneID at the component it was copied from.
     /// </summary>
     public Component(Component other, bool newid, int X, int Y)
@@ -80,7 +80,7 @@ public class Component
         arrayCIDS = CopyArray(other.arrayCIDS, newid);
         arrayDR = new DiagramRegion[other.arrayDR.Length];
         for (int i = 0; i < arrayDR.Length; i++)
-            arrayDR[i] = new DiagramRegion(other.arrayDR[i], newid);
+            arrayDR[i] = CopyTree(other, other.arrayDR[i], newid);
         if (newid)
         {
             modelID = other.modelID == Guid.Empty ? other.ID : other.modelID;
@@ -95,6 +95,31 @@ public class Component
         }
         x = X;
         y = Y;
+    }
+
+    //A copy of the tree whose elements and connections are this copy's design spaces where the
+    //tree uses other's own
+    private DiagramRegion CopyTree(Component other, DiagramRegion tree, bool newid)
+    {
+        DiagramRegion copy = new DiagramRegion(tree, newid);
+        System.Collections.Generic.Dictionary<Guid, DesignSpace> copies = new System.Collections.Generic.Dictionary<Guid, DesignSpace>();
+        DesignSpace[][] from = { other.arrayDS, other.arrayFR, other.arrayC, other.arrayIFDS, other.arrayIADS, other.arrayCSDS, other.arrayCIDS };
+        DesignSpace[][] to = { arrayDS, arrayFR, arrayC, arrayIFDS, arrayIADS, arrayCSDS, arrayCIDS };
+        for (int a = 0; a < from.Length; a++)
+            for (int i = 0; i < from[a].Length; i++)
+                copies[from[a][i].ID] = to[a][i];
+        foreach (DesignSpace[] elements in new DesignSpace[][] { copy.arrayDRusesDS, copy.arrayDRusesFR, copy.arrayDRusesC })
+            for (int i = 0; i < elements.Length; i++)
+                if (copies.ContainsKey(elements[i].ID))
+                    elements[i] = copies[elements[i].ID];
+        foreach (ParameterMap connection in copy.arrayDRconnections)
+        {
+            if (copies.ContainsKey(connection.parentParameterID))
+                connection.parentParameterID = copies[connection.parentParameterID].ID;
+            if (copies.ContainsKey(connection.targetParameter))
+                connection.targetParameter = copies[connection.targetParameter].ID;
+        }
+        return copy;
     }
 
     private static DesignSpace[] CopyArray(DesignSpace[] source, bool newid)

@@ -605,12 +605,12 @@ public partial class Model
                     if (!(cCParameter.GetStringValue() == null) && cCParameter.GetStringValue().Contains(":"))
                     {
                         string stringValue = cCParameter.GetStringValue();
-                        // Unlike CreateInstances, values are truncated to int, so "0:0.5:2" gives
-                        // a step of 0. This parse has no error handling, so malformed text throws.
-                        int num = (int)Convert.ToDouble(stringValue.Substring(0, stringValue.IndexOf(":")));
-                        int num2 = (int)Convert.ToDouble(stringValue.Substring(stringValue.LastIndexOf(":") + 1));
+                        // Decimal values as in CreateInstances. This parse has no error handling,
+                        // so malformed text throws.
+                        double num = Convert.ToDouble(stringValue.Substring(0, stringValue.IndexOf(":")));
+                        double num2 = Convert.ToDouble(stringValue.Substring(stringValue.LastIndexOf(":") + 1));
                         int length = -1 - stringValue.IndexOf(":");
-                        int num3 = (int)Convert.ToDouble(stringValue.Substring(stringValue.IndexOf(":") + 1, stringValue.LastIndexOf(":") + length));
+                        double num3 = Convert.ToDouble(stringValue.Substring(stringValue.IndexOf(":") + 1, stringValue.LastIndexOf(":") + length));
                         Array.Resize(ref setParameters, setParameters.Length + 1);
                         setParameters[setParameters.Length - 1] = cCParameter;
                         Array.Resize(ref start, start.Length + 1);
@@ -785,12 +785,11 @@ public partial class Model
                                 int num = -1;
                                 int num2 = 0;
                                 DesignSpace[] arrayDS = cC.arrayDS;
-                                // Finds the last design space whose modelID matches the target,
-                                // not the first.
+                                // Finds the last design space that is the target, not the first.
                                 while (num2 < arrayDS.Length)
                                 {
                                     DesignSpace dS = arrayDS[num2];
-                                    num = ((parameterMap.targetParameter != dS.modelID) ? num : num2);
+                                    num = ((parameterMap.targetParameter != dS.ID) ? num : num2);
                                     num2++;
                                 }
                                 if (num > -1)
@@ -812,7 +811,7 @@ public partial class Model
                                 while (num4 < arrayCSDS.Length)
                                 {
                                     DesignSpace dS2 = arrayCSDS[num4];
-                                    num3 = ((parameterMap.targetParameter != dS2.modelID) ? num3 : num4);
+                                    num3 = ((parameterMap.targetParameter != dS2.ID) ? num3 : num4);
                                     num4++;
                                 }
                                 if (num3 <= -1)

@@ -507,7 +507,9 @@ public partial class Model
                                 // tried again next pass.
                                 if (ReadExcelSheet(Temp))
                                 {
-
+                                    // The read file is removed when asked, so the next derivative
+                                    // waits for a new one.
+                                    if (Temp.EraseAfterRead) { File.Delete(Temp.RealizationPath); }
                                     Temp.realizationType = RealizationType.None;
                                     Temp.arrayParameters[0].SetValue("Done");
                                     Temp.arrayParameters[0].changeFlag = true;
@@ -546,7 +548,7 @@ public partial class Model
                                 // just like the spreadsheet read.
                                 if (ReadCSV(Temp))
                                 {
-
+                                    if (Temp.EraseAfterRead) { File.Delete(Temp.RealizationPath); }
                                     Temp.realizationType = RealizationType.None;
                                     Temp.arrayParameters[0].SetValue("Done");
                                     Temp.arrayParameters[0].changeFlag = true;

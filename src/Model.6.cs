@@ -142,15 +142,14 @@ public partial class Model
 
                 exAppOutput.Workbooks.Add();
 
-                // Counts and deletes sheets of exApp's active workbook, not of the workbook just
-                // added to exAppOutput. Deleting from the highest index down keeps the lower
-                // indices valid.
-                int count = exApp.ActiveWorkbook.Sheets.Count;
+                // Deletes the extra sheets of the workbook just added. Deleting from the highest
+                // index down keeps the lower indices valid.
+                int count = exAppOutput.ActiveWorkbook.Sheets.Count;
                 if (count > 1)
                 {
                     for (int ij = count; ij > 1; ij--)
                     {
-                        ((Excel.Worksheet)exApp.ActiveWorkbook.Sheets[ij]).Delete();
+                        ((Excel.Worksheet)exAppOutput.ActiveWorkbook.Sheets[ij]).Delete();
                     }
                 }
 

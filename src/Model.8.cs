@@ -527,14 +527,13 @@ public partial class Model
                     Log("Added Pro/E parameters for: " + cc.GetName());                                               
                 }
 
-                // The writer is closed after every design space, so each "Pro/E connection" space
-                // reopens and truncates the file; only the last such space of a component remains.
-                if (appended)
-                {
-                    sw.Close();
-                    appended = false;
-                }
+            }
 
+            // The writer is closed once per component, after all its "Pro/E connection" spaces.
+            if (appended)
+            {
+                sw.Close();
+                appended = false;
             }
 
             

@@ -36,8 +36,7 @@ public partial class Model
     }
 
     /// <summary>
-    /// Removes each map whose parent or target is g, or whose first selected parameter is g.
-    /// Selected parameters after the first are not checked.
+    /// Removes each map whose parent or target is g, or that selects g as any of its inputs.
     /// </summary>
     private void RemoveParameterConnectionsInArrayDS(DesignSpace[] arrayDS, Guid g)
     {
@@ -55,13 +54,9 @@ public partial class Model
                 else
                 {
                     Guid[] arrayGuidSelectedParameters = currentParameterMap.arrayGuidSelectedParameters;
-                    if (0 < arrayGuidSelectedParameters.Length)
+                    if (Array.IndexOf(arrayGuidSelectedParameters, g) >= 0)
                     {
-                        Guid id = arrayGuidSelectedParameters[0];
-                        if (g == id)
-                        {
-                            ds.RemoveParameterMap(currentParameterMap);
-                        }
+                        ds.RemoveParameterMap(currentParameterMap);
                     }
 
                 }
@@ -317,6 +312,7 @@ public partial class Model
         {
             string s = Convert.ToString(i);
             p.SetValue(s);
+            p.changeFlag = true;
             if (level < NumParameterSets - 1)
             {
                 int newLevel = level + 1;

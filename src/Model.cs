@@ -93,7 +93,7 @@ public partial class Model
     /// <summary>
     /// Number of leading spreadsheet rows or columns before the parameter data starts.
     /// </summary>
-    public static int offsetExcelParameters = 2;
+    public static int offsetExcelParameters = 5;
 
     /// <summary>
     /// Running maximum starts far below any expected value, so the first real value always replaces

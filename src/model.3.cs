@@ -311,8 +311,7 @@ public partial class Model
 
     /// <summary>
     /// Connections are cleared in each given component before the parameter itself is removed, so
-    /// no design space keeps a reference to the removed ID. This overload covers only the IADS,
-    /// IFDS, DS, CSDS and CIDS groups.
+    /// no design space keeps a reference to the removed ID.
     /// </summary>
     public void DeleteParameter(Component[] ccs, CCParameter p)
     {
@@ -323,14 +322,15 @@ public partial class Model
             RemoveParameterConnectionsInArrayDS(cc.arrayDS,   p.GetID());
             RemoveParameterConnectionsInArrayDS(cc.arrayCSDS, p.GetID());
             RemoveParameterConnectionsInArrayDS(cc.arrayCIDS, p.GetID());
+            RemoveParameterConnectionsInArrayDS(cc.arrayFR, p.GetID());
+            RemoveParameterConnectionsInArrayDS(cc.arrayC, p.GetID());
         }
         // Runs once, after every component has been cleared, so the ID is still valid while
         // connections are being removed.
         RemoveParameter(p.GetID());
     }
     /// <summary>
-    /// Same as the overload above, run over all design components, and it also clears the function
-    /// relation and constraint groups.
+    /// Same as the overload above, run over all design components.
     /// </summary>
     public void DeleteParameter(CCParameter p)
     {
