@@ -541,7 +541,7 @@ public partial class Model
     }
     /// <summary>
     /// Matches on the parameter's GetID() rather than on the stream. A pin with no match anywhere
-    /// returns UD, the same as a pin in arrayDS.
+    /// returns UD, the same as a pin in a non-CO stream of arrayDS.
     /// </summary>
     public DSType getDSType(CCParameter pin)
     {
@@ -553,11 +553,10 @@ public partial class Model
                 // the first comparison rather than returning UD.
                 foreach (CCParameter ccp in ds.arrayParameters)
                 {
-                    // Unlike the other two overloads, a hit in arrayDS always returns UD here;
-                    // isCO is not consulted, so a CO stream's parameter is reported as UD.
+                    // As in the other two overloads, a hit in a CO stream of arrayDS is CO.
                     if (pin.GetID() == ccp.GetID())
                     {
-                        return DSType.UD;
+                        return ds.isCO ? DSType.CO : DSType.UD;
                     }
                 }
             }
@@ -637,7 +636,7 @@ public partial class Model
                     {
                         if (pin.GetID() == ccp.GetID())
                         {
-                            return DSType.UD;
+                            return ds.isCO ? DSType.CO : DSType.UD;
                         }
                     }
                 }
@@ -707,8 +706,8 @@ public partial class Model
     }
 
     /// <summary>
-    /// If a map already exists for p, the existing map is looked up and its result discarded, so pm
-    /// is only added when MapExist(p) is false; ds is untouched in the other case.
+    /// Adds pm to ds. If a map already exists for p, it is removed from ds first, so pm replaces
+    /// it.
     /// </summary>
     public void SetMap(DesignSpace ds, CCParameter p, ParameterMap pm)
     {
@@ -716,11 +715,8 @@ public partial class Model
         // any stream counts as existing here.
         if (MapExist(p))
         {
-            GetMap(p);
+            ds.RemoveParameterMap(GetMap(p));
         }
-        else
-        {
-            ds.AddParameterMap(pm);
-        }
+        ds.AddParameterMap(pm);
     }
 }

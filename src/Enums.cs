@@ -13,10 +13,9 @@ public enum DSType
     IFDS, IF = IFDS, InterfaceFloor = IFDS, IFparameters = IFDS,
     CIDS, CollecterIndividual = CIDS, parameter = CIDS,
     IADS, InterfaceArea = IADS, IAparameters = IADS,
-    FR, FlowReverser = FR,
+    FR, FlowReverser = FR, DRM = FR,
     C, Consumer = C,
-    Costs,
-    DRM
+    Costs
 }
 
 //Type of a component; the values are the ComboBoxCCType indexes 0-3, All is only a filter

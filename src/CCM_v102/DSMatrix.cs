@@ -317,7 +317,7 @@ namespace CCM_v102
 			this.tbLayout.RowStyles.Add(new RowStyle(SizeType.Absolute, headerSize));
 			for (int i = 0; i < this.tbLayout.RowCount; i++)
 			{
-				this.tbLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 40f));
+				this.tbLayout.RowStyles.Add(new RowStyle(SizeType.Absolute, 40f));
 			}
 			this.tbLayout.TabIndex = 0;
 			this.tbLayout.BorderStyle = BorderStyle.Fixed3D;
@@ -590,15 +590,8 @@ namespace CCM_v102
 			{
 				for (int col = 0; col < this.DimensionCol; col++)
 				{
-					if (col == row)
-					{
-						Label diagonalLabel = new Label();
-						diagonalLabel.TextAlign = ContentAlignment.MiddleCenter;
-						diagonalLabel.Text = "-";
-						diagonalLabel.Dock = DockStyle.Fill;
-						this.tbLayout.Controls.Add(diagonalLabel, col + 1, row + 1);
-					}
-					else if (this.matrix[col, row] == exists)
+					// Rows and columns are different items here, so there is no diagonal mark.
+					if (this.matrix[col, row] == exists)
 					{
 						Label cellLabel = new Label();
 						cellLabel.TextAlign = ContentAlignment.MiddleCenter;
@@ -608,7 +601,7 @@ namespace CCM_v102
 					}
 				}
 			}
-			this.groupBox1.Controls.Add(this.tbLayout);
+			base.Controls.Add(this.tbLayout);
 			DesignRepresentation designRepresentation = this.dr;
 			this.arrayRowDS = designRepresentation.arrayDRusesDS;
 			this.arrayColDS = designRepresentation.arrayDRusesDS;
@@ -830,7 +823,7 @@ namespace CCM_v102
 			this.tbLayout.RowStyles.Add(new RowStyle(SizeType.Absolute, headerSize));
 			for (int i = 0; i < this.tbLayout.RowCount; i++)
 			{
-				this.tbLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 40f));
+				this.tbLayout.RowStyles.Add(new RowStyle(SizeType.Absolute, 40f));
 			}
 			this.tbLayout.TabIndex = 0;
 			this.tbLayout.BorderStyle = BorderStyle.Fixed3D;
@@ -1004,6 +997,8 @@ namespace CCM_v102
 				{
 					if (this.matrixDSM[col, row] != null)
 					{
+						// The bool matrix marks the same cells, for the export's ADM pass.
+						this.matrix[col, row] = true;
 						Label cellLabel = new Label();
 						cellLabel.TextAlign = ContentAlignment.MiddleCenter;
 						cellLabel.Text = "X";

@@ -582,9 +582,9 @@ namespace CCM_v102
 						this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(dSCopy);
 						this.model.selectedDS[i] = dSCopy;
 					}
-					else if (dType == DSType.FR)
+					else if (dType == DSType.C)
 					{
-						// The FR type is added to the C list and the DRM type to the FR list,
+						// A constraint is added to the C list, and an FR (DRM) to the FR list,
 						// matching the kind stored for each.
 						this.activeCluster.AddC(dSCopy);
 						this.activeCluster.arrayDR[this.DR_Index].AddDRusesC(dSCopy);

@@ -113,11 +113,13 @@ namespace CCM_v102
 
         /// <summary>
         /// The parameter list and the group caption for the used component are read from the
-        /// current selection. After that, lvUsesCC is cleared and rebuilt.
+        /// current selection. After that, lvUsesCC is cleared and rebuilt, and the same row is
+        /// selected again.
         /// </summary>
         private void RefreshCSTab()
         {
             lvCSParameters.Items.Clear();
+            int selectedIndex = -1;
             
             // List of design solutions
             if(lvUsesCC.SelectedItems != null && lvUsesCC.SelectedItems.Count > 0)
@@ -125,6 +127,7 @@ namespace CCM_v102
                 // The list position doubles as the index into arrayCSDS. This holds because
                 // lvUsesCC is always filled from arrayCSDS in array order.
                 int index = lvUsesCC.SelectedIndices[0];
+                selectedIndex = index;
                 gbCSParameter.Text = activeCluster.arrayCSDS[index].Name;
 
                 foreach (var item in activeCluster.arrayCSDS[index].arrayParameters)
@@ -171,6 +174,8 @@ namespace CCM_v102
             {
                 lvUsesCC.Items.Add(dstmp.Name);
             }
+            if (selectedIndex >= 0)
+                lvUsesCC.Items[selectedIndex].Selected = true;
 
         }
 
@@ -321,20 +326,21 @@ namespace CCM_v102
 
         private void RefreshDRTab()
         {
-            // lvDR is cleared before its selection is read.
+            // The selection is read before lvDR is cleared and is selected again in the rebuilt
+            // list; when the last tree of the list was deleted, the one before it is selected.
+            int index = (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0) ? Math.Min(lvDR.SelectedIndices[0], activeCluster.arrayDR.Length - 1) : -1;
             lvDR.Items.Clear();
 
             // List of design representations
-            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            if (index >= 0)
             {
-                int index = lvDR.SelectedIndices[0];
                 lbDRName.Text = activeCluster.arrayDR[index].Name;
 
                 foreach (DesignRepresentation drtmp in activeCluster.arrayDR)
                 {
                     lvDR.Items.Add(new ListViewItem(drtmp.Name));
                 }
-                lvDS.Items[index].Selected = true;
+                lvDR.Items[index].Selected = true;
                 cbShowContraints.Checked = activeCluster.arrayDR[index].showConstraints;
                 cbShowShadowsDR.Checked = activeCluster.arrayDR[index].showShadows;
                 cbShowTRL.Checked = activeCluster.arrayDR[index].showTRL;
@@ -406,7 +412,7 @@ namespace CCM_v102
         /// </summary>
         private void RefreshCITab()
         {
-            lvReqParameters.Items.Clear();
+            lvParameterSetCI.Items.Clear();
 
             // List of design solutions
             if (lvCI.SelectedItems != null && lvCI.SelectedItems.Count > 0 && lvCI.SelectedIndices[0] < activeCluster.arrayCIDS.Length)
@@ -695,6 +701,7 @@ namespace CCM_v102
                 
                 cbExecutable.Checked = activeCluster.arrayDS[index].Excecutable;
                 cbEraseAfterRead.Checked = activeCluster.arrayDS[index].EraseAfterRead;
+                rtbDSDescription.Text = activeCluster.arrayDS[index].description;
 
                 // The path controls start out disabled and blank. Only the branches below that
                 // need a path turn them back on.
@@ -705,12 +712,15 @@ namespace CCM_v102
                 cbEraseAfterRead.Enabled = false; 
 
                 
-                // Spreadsheet is handled here, apart from the chain below. The final else-if
-                // excludes it so that its index 1 is not overwritten by -1.
+                // Spreadsheet (FreeCAD, whose path is a folder kept in CatiaExcelPath) is handled
+                // here, apart from the chain below. The final else-if excludes it so that its
+                // index 1 is not overwritten by -1.
                 if (activeCluster.arrayDS[index].realizationType == RealizationType.Spreadsheet)
                 {
 
                     cbRealization.SelectedIndex = 1;
+                    bnBrowsePath.Enabled = true;
+                    lbPath.Text = activeCluster.arrayDS[index].CatiaExcelPath;
 
                 }  
                 
@@ -848,7 +858,7 @@ namespace CCM_v102
                         // "Excel" in the mapping column.
                         model.SetMap(formule, formule.arrayParameters[paraID], r.getMap());
                     }
-                    RefreshCRSTab();
+                    RefreshDSTab();
                 }
             }
         }
@@ -1002,7 +1012,7 @@ namespace CCM_v102
                         model.SetMap(formule, formule.arrayParameters[paraID], r.getMap());
 
                     }
-                    RefreshCRSTab();
+                    RefreshCITab();
                 }
             }
         }

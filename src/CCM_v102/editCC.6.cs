@@ -810,7 +810,7 @@ namespace CCM_v102
 
                     activeCluster.DeleteIA(index);
                     lvIADS.Items.RemoveAt(index);
-                    RefreshIATab();
+                    RefreshIADSTab();
                 }
             }
         }

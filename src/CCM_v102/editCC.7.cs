@@ -1489,8 +1489,9 @@ namespace CCM_v102
                                 DesignSolution ds2 = localUseDS[j];
                                 if (ds2.DRselected == true)
                                 {
-                                    // A copy is registered on the cluster with AddDS, even for an
-                                    // FR, and the original is deselected so only the copy moves.
+                                    // A copy is registered on the cluster with AddDS (an FR copy
+                                    // below with AddFR), and the original is deselected so only
+                                    // the copy moves.
                                     DesignSolution ds = new DesignSolution(ds2, true);           // true makes a copy
                                     ds.posX = ds.posX + 100;
                                     ds.posY = ds.posY + 100;
@@ -1514,7 +1515,7 @@ namespace CCM_v102
                                     DesignSolution ds = new DesignSolution(ds2, true);           // true makes a copy
                                     ds.posX = ds.posX + 100;
                                     ds.posY = ds.posY + 100;
-                                    activeCluster.AddDS(ds);
+                                    activeCluster.AddFR(ds);
                                     activeCluster.arrayDR[DR_Index].AddDRusesFR(ds);
                                     ds2.DRselected = false;
                                     copy = true;

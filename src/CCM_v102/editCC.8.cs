@@ -302,7 +302,7 @@ namespace CCM_v102
                         // The list row is removed at the same index as the array entry; this
                         // relies on lvReq rows matching arrayFR order.
                         lvReq.Items.RemoveAt(index);
-                        RefreshIATab();
+                        RefreshFRTab();
                     }
                 }
             }
@@ -873,8 +873,9 @@ namespace CCM_v102
         void cbShowContraints_CheckedChanged(object sender, EventArgs e)
         {
             // Constraint visibility is stored per DR, so switching DRs keeps each DR's own
-            // setting.
-            activeCluster.arrayDR[DR_Index].showConstraints = cbShowContraints.Checked;
+            // setting. As for the other view boxes, it is stored only while a DR is selected.
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+                activeCluster.arrayDR[DR_Index].showConstraints = cbShowContraints.Checked;
             bufferedPanel.Refresh();
         }
 

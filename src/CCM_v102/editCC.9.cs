@@ -86,7 +86,6 @@ namespace CCM_v102
                                         switch (ceType)
                                         {
                                             case DSType.IAIBDS:
-                                            case DSType.IADS:
                                                 this.model.Components[selection].AddDS(b);
                                                 CCParameter[] parArray = b.arrayParameters;
                                                 for (int j = 0; (j < parArray.Length); j = (j + 1))
@@ -94,6 +93,15 @@ namespace CCM_v102
                                                     this.model.DeleteParameter(parArray[j]);
                                                 }
                                                 this.activeCluster.DeleteDS(b);
+                                                break;
+                                            case DSType.IADS:
+                                                this.model.Components[selection].AddIADS(b);
+                                                CCParameter[] parArray4 = b.arrayParameters;
+                                                for (int j = 0; (j < parArray4.Length); j = (j + 1))
+                                                {
+                                                    this.model.DeleteParameter(parArray4[j]);
+                                                }
+                                                this.activeCluster.DeleteIA(b);
                                                 break;
                                             case DSType.IFDS:
                                                 this.model.Components[selection].AddIFDS(b);
@@ -968,7 +976,7 @@ namespace CCM_v102
                         newA.posX = (100 - ((int)(translateDR_X)));
                         newA.posY = (100 - ((int)(translateDR_Y)));
                         this.bufferedPanel.Refresh();
-                        this.RefreshIATab();
+                        this.RefreshIADSTab();
                     }
 
                 }
@@ -1019,6 +1027,15 @@ namespace CCM_v102
                 this.activeCluster.arrayDS[index].EraseAfterRead = this.cbEraseAfterRead.Checked;
             }
 
+        }
+
+        /// <summary>
+        /// Keeps the description of the DS selected in the list
+        /// </summary>
+        private void rtbDSDescription_TextChanged(object sender, System.EventArgs e)
+        {
+            if (this.lvDS.SelectedItems != null && this.lvDS.SelectedItems.Count > 0)
+                this.activeCluster.arrayDS[this.lvDS.SelectedIndices[0]].description = this.rtbDSDescription.Text;
         }
         
         /// <summary>

@@ -810,6 +810,7 @@ namespace CCM_v102
 			this.rtbDSDescription.Size = new System.Drawing.Size(772, 81);
 			this.rtbDSDescription.TabIndex = 0;
 			this.rtbDSDescription.Text = "";
+			this.rtbDSDescription.TextChanged += new System.EventHandler(this.rtbDSDescription_TextChanged);
 			// 
 			// groupBox61
 			// 

@@ -140,12 +140,13 @@ namespace CCM_v102
 						break;
 				}
 				// The component's own GetType returns a string here, so these checks compare text.
-				// Null, empty and unmatched values leave the combo box unselected, apart from
-				// "Single" and "Group".
+				// Null, empty and unmatched values leave the combo box unselected; "Single",
+				// "Group" and "Support" select their item.
 				if (activeCluster.GetType() == null) this.cbType.SelectedIndex = -1;
 				else if (activeCluster.GetType() == "") this.cbType.SelectedIndex = -1;
 				else if (activeCluster.GetType() == "Single") this.cbType.SelectedIndex = 1;
 				else if (activeCluster.GetType() == "Group") this.cbType.SelectedIndex = 2;
+				else if (activeCluster.GetType() == "Support") this.cbType.SelectedIndex = 3;
 
 				this.cbConfigPath.Items.Clear();
 				CCParameter[] ccParams = m.getAllCCandGlobalParameters(activeCluster);
