@@ -26,19 +26,6 @@ public class EditorTabTests
         lv.Items[i].Selected = true;
     }
 
-    //Clicks the button and answers its NameDialog with the name and flags
-    static void Name(editCC e, string button, string name, bool output = false, bool global = false, bool reset = false)
-    {
-        Ui.Answer<NameDialog>(d =>
-        {
-            d.tbName.Text = name;
-            d.cbOutputParameter.Checked = output;
-            d.cbGlobalParameter.Checked = global;
-            d.cbReset.Checked = reset;
-            d.bnOK.PerformClick();
-        }, () => Ui.Click(e, button));
-    }
-
     //Clicks the button and answers its NewVP with the name and global flag
     static void NewVP(editCC e, string button, string name, bool global = false)
     {
@@ -218,9 +205,9 @@ public class EditorTabTests
         Model m = Ui.NewModel();
         Component cc = m.AddNewCC("Pump");
         editCC editor = Ui.OpenEditor(m, cc);
-        Name(editor, "bnNewCI", "Bus");
+        Ui.Name(editor, "bnNewCI", "Bus");
         Pick(editor, "lvCI", 0);
-        Name(editor, "bnEditCIset", "CAN");
+        Ui.Name(editor, "bnEditCIset", "CAN");
         Assert.Equal("CAN", Assert.Single(cc.arrayCIDS).Name);
         Assert.Equal("CAN", F<ListView>(editor, "lvCI").Items[0].Text);
         Yes(editor, "bnDeleteCIset");
@@ -242,15 +229,15 @@ public class EditorTabTests
         editCC editor = Ui.OpenEditor(m, cc);
         Pick(editor, "lvReq", 0);
         Pick(editor, "lvCI", 0);
-        Name(editor, "bnNewCIPara", "Speed", true, true, true);
-        Name(editor, "bnNewCIPara", "Mode");
+        Ui.Name(editor, "bnNewCIPara", "Speed", true, true, true);
+        Ui.Name(editor, "bnNewCIPara", "Mode");
         CCParameter speed = cc.arrayCIDS[0].arrayParameters[0];
         Assert.True(speed.isOutputParameter() && speed.isGlobal() && speed.isReseting());
         Assert.Equal(2, F<ListView>(editor, "lvParameterSetCI").Items.Count);
         Assert.Single(F<ListView>(editor, "lvReqParameters").Items);
 
         Pick(editor, "lvParameterSetCI", 0);
-        Name(editor, "bnEditCIParaName", "Velocity");
+        Ui.Name(editor, "bnEditCIParaName", "Velocity");
         Assert.Equal("Velocity", speed.GetName());
         Assert.False(speed.isOutputParameter() || speed.isGlobal() || speed.isReseting());
 
@@ -271,9 +258,9 @@ public class EditorTabTests
         Model m = Ui.NewModel();
         Component cc = m.AddNewCC("Pump");
         editCC editor = Ui.OpenEditor(m, cc);
-        Name(editor, "bnNewIF", "Flange");
+        Ui.Name(editor, "bnNewIF", "Flange");
         Pick(editor, "lvInterface", 0);
-        Name(editor, "bnRenameIF", "Inlet");
+        Ui.Name(editor, "bnRenameIF", "Inlet");
         DesignSpace inlet = Assert.Single(cc.arrayIFDS);
         Assert.Equal("Inlet", inlet.Name);
         Assert.Equal("Inlet", F<ListView>(editor, "lvInterface").Items[0].Text);
@@ -304,7 +291,7 @@ public class EditorTabTests
         Assert.Equal("Bore", F<ListView>(editor, "lvIFParameters").Items[1].Text);
 
         Pick(editor, "lvIFParameters", 1);
-        Name(editor, "bnEditIFParaName", "Diameter", true, true);
+        Ui.Name(editor, "bnEditIFParaName", "Diameter", true, true);
         Assert.Equal("Diameter", bore.GetName());
         Assert.True(bore.isOutputParameter() && bore.isGlobal());
 
@@ -328,9 +315,9 @@ public class EditorTabTests
         Model m = Ui.NewModel();
         Component cc = m.AddNewCC("Pump");
         editCC editor = Ui.OpenEditor(m, cc);
-        Name(editor, "bnNewIA", "Contact");
+        Ui.Name(editor, "bnNewIA", "Contact");
         Pick(editor, "lvIADS", 0);
-        Name(editor, "bnRenameInterface", "Grip");
+        Ui.Name(editor, "bnRenameInterface", "Grip");
         DesignSpace grip = Assert.Single(cc.arrayIADS);
         Assert.Equal("Grip", grip.Name);
         Assert.Equal("Grip", F<ListView>(editor, "lvIADS").Items[0].Text);
@@ -365,7 +352,7 @@ public class EditorTabTests
         Assert.Equal("Force", F<ListView>(editor, "lvIADSParameters").Items[1].Text);
 
         Pick(editor, "lvIADSParameters", 1);
-        Name(editor, "bnEditIAParaName", "Load");
+        Ui.Name(editor, "bnEditIAParaName", "Load");
         Assert.Equal("Load", force.GetName());
 
         Pick(editor, "lvIADSParameters", 1);
@@ -389,7 +376,7 @@ public class EditorTabTests
         cc.AddDR(new DiagramRegion("Tree"));
         editCC editor = Ui.OpenEditor(m, cc);
         Pick(editor, "lvDR", 0);
-        Name(editor, "bnNewIAfromDR", "Grip");
+        Ui.Name(editor, "bnNewIAfromDR", "Grip");
         Assert.Equal("Grip", Assert.Single(cc.arrayIADS).Name);
         Assert.Equal("Grip", F<ListView>(editor, "lvIADS").Items[0].Text);
         editor.Close();
@@ -403,7 +390,7 @@ public class EditorTabTests
         cc.AddDS(new DesignSpace("Piston"));
         editCC editor = Ui.OpenEditor(m, cc);
         Pick(editor, "lvDS", 0);
-        Name(editor, "bnEditDSname", "Plunger");
+        Ui.Name(editor, "bnEditDSname", "Plunger");
         Assert.Equal("Plunger", Assert.Single(cc.arrayDS).Name);
         Assert.Equal("Plunger", F<ListView>(editor, "lvDS").Items[0].Text);
         Yes(editor, "bnDeleteDS");
@@ -421,13 +408,13 @@ public class EditorTabTests
         cc.AddDS(new DesignSpace("Piston"));
         editCC editor = Ui.OpenEditor(m, cc);
         Pick(editor, "lvDS", 0);
-        Name(editor, "bnNewParameter", "Bore", true);
-        Name(editor, "bnNewParameter", "Stroke");
+        Ui.Name(editor, "bnNewParameter", "Bore", true);
+        Ui.Name(editor, "bnNewParameter", "Stroke");
         CCParameter bore = cc.arrayDS[0].arrayParameters[0];
         Assert.True(bore.isOutputParameter());
 
         Pick(editor, "lvParameterSet", 0);
-        Name(editor, "bnEditDSParaName", "Diameter", false);
+        Ui.Name(editor, "bnEditDSParaName", "Diameter", false);
         Assert.Equal("Diameter", bore.GetName());
         Assert.False(bore.isOutputParameter());
 
@@ -559,9 +546,9 @@ public class EditorTabTests
         Model m = Ui.NewModel();
         Component cc = m.AddNewCC("Pump");
         editCC editor = Ui.OpenEditor(m, cc);
-        Name(editor, "bnNewReq", "Deliver");
+        Ui.Name(editor, "bnNewReq", "Deliver");
         Pick(editor, "lvReq", 0);
-        Name(editor, "bnEditFR", "Lift");
+        Ui.Name(editor, "bnEditFR", "Lift");
         DesignSpace lift = Assert.Single(cc.arrayFR);
         Assert.Equal("Lift", lift.Name);
         Assert.Equal("Lift", F<ListView>(editor, "lvReq").Items[0].Text);
@@ -587,7 +574,7 @@ public class EditorTabTests
         NewVP(editor, "bnNewFRParameter", "Head");
         CCParameter head = Assert.Single(cc.arrayFR[0].arrayParameters);
         Pick(editor, "lvReqParameters", 0);
-        Name(editor, "bnEditFRParameter", "Height");
+        Ui.Name(editor, "bnEditFRParameter", "Height");
         Assert.Equal("Height", head.GetName());
         Pick(editor, "lvReqParameters", 0);
         Map(editor, "bnEditFRParameterMap", "=6");
@@ -606,9 +593,9 @@ public class EditorTabTests
         Model m = Ui.NewModel();
         Component cc = m.AddNewCC("Pump");
         editCC editor = Ui.OpenEditor(m, cc);
-        Name(editor, "bnNewConst", "Size");
+        Ui.Name(editor, "bnNewConst", "Size");
         Pick(editor, "lvC", 0);
-        Name(editor, "bnEditConst", "Mass");
+        Ui.Name(editor, "bnEditConst", "Mass");
         Assert.Equal("Mass", Assert.Single(cc.arrayC).Name);
         Assert.Equal("Mass", F<ListView>(editor, "lvC").Items[0].Text);
         Yes(editor, "bnDeleteConst");
@@ -628,7 +615,7 @@ public class EditorTabTests
         NewVP(editor, "bnNewCParameter", "Max");
         CCParameter max = Assert.Single(cc.arrayC[0].arrayParameters);
         Pick(editor, "lvCParameters", 0);
-        Name(editor, "bnEditCParameter", "Limit");
+        Ui.Name(editor, "bnEditCParameter", "Limit");
         Assert.Equal("Limit", max.GetName());
         Pick(editor, "lvCParameters", 0);
         Map(editor, "bnEditCParameterMap", "=7");

@@ -23,7 +23,7 @@ public class EditorTests
         Model m = Ui.NewModel();
         Component cc = m.AddNewCC("Pump");
         editCC editor = Ui.OpenEditor(m, cc);
-        Ui.Answer<NameDialog>(d => { d.tbName.Text = "Piston"; d.bnOK.PerformClick(); }, () => Ui.Click(editor, "bnNewDS"));
+        Ui.Name(editor, "bnNewDS", "Piston");
         Assert.Equal("Piston", cc.arrayDS[0].Name);
         Assert.Equal("Piston", Ui.Field<ListView>(editor, "lvDS").Items[0].Text);
         editor.Close();

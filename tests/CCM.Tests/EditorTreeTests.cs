@@ -23,12 +23,6 @@ public class EditorTreeTests
         return editor;
     }
 
-    //Clicks the button and answers its NameDialog with a name
-    static void Name(editCC editor, string button, string name)
-    {
-        Ui.Answer<NameDialog>(d => { d.tbName.Text = name; d.bnOK.PerformClick(); }, () => Ui.Click(editor, button));
-    }
-
     //Clicks the button and picks entry index of its NameDialog's list
     static void Pick(editCC editor, string button, int index)
     {
@@ -68,15 +62,6 @@ public class EditorTreeTests
             typeof(Control).GetMethod(on, Any).Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.Right, 1, x, y, 0) });
     }
 
-    static ParameterMap Link(DiagramRegion tree, DesignSpace from, DesignSpace to, DRConnectionType type)
-    {
-        ParameterMap map = new ParameterMap(from.ID, "DR map");
-        map.SetTargetParameter(to.ID);
-        map.DRconnection = type;
-        tree.AddDRParameterMap(map);
-        return map;
-    }
-
     //A new item of the component and the tree, column x and row y to the right of and below the top DS
     static DesignSpace Add(DiagramRegion tree, string name, int x, int y, Action<DesignSpace> toComponent, Action<DesignSpace> toTree)
     {
@@ -100,9 +85,9 @@ public class EditorTreeTests
         DesignSpace fr = Add(tree, "Deliver", 1, 0, cc.AddFR, tree.AddDRusesFR);
         DesignSpace ds = Add(tree, "Piston", 2, 0, cc.AddDS, tree.AddDRusesDS);
         DesignSpace c = Add(tree, "Max size", 3, 0, cc.AddC, tree.AddDRusesC);
-        Link(tree, tree.arrayDRusesDS[0], fr, DRConnectionType.CON);
-        Link(tree, fr, ds, DRConnectionType.ISB);
-        Link(tree, ds, c, DRConnectionType.VER);
+        Ui.Link(tree, tree.arrayDRusesDS[0], fr, DRConnectionType.CON);
+        Ui.Link(tree, fr, ds, DRConnectionType.ISB);
+        Ui.Link(tree, ds, c, DRConnectionType.VER);
         return cc;
     }
 
@@ -121,13 +106,13 @@ public class EditorTreeTests
         ListView trees = Ui.Field<ListView>(editor, "lvDR");
         Label name = Ui.Field<Label>(editor, "lbDRName");
 
-        Name(editor, "bnNewDR", "Flow");
+        Ui.Name(editor, "bnNewDR", "Flow");
         Assert.Equal(new[] { "Main", "Flow" }, cc.arrayDR.Select(t => t.Name));
         Assert.Equal(new[] { "Main", "Flow" }, trees.Items.Cast<ListViewItem>().Select(i => i.Text));
         Assert.Equal(0, Assert.Single(trees.SelectedIndices.Cast<int>()));
 
         trees.Items[1].Selected = true;
-        Name(editor, "bnEditDRName", "Flows");
+        Ui.Name(editor, "bnEditDRName", "Flows");
         Assert.Equal("Flows", cc.arrayDR[1].Name);
         Assert.Equal("Flows", Assert.Single(trees.SelectedItems.Cast<ListViewItem>()).Text);
         Assert.Equal("Flows", name.Text);
@@ -160,12 +145,12 @@ public class EditorTreeTests
         cc.AddDR(tree);
         editCC editor = Open(m, cc);
 
-        Name(editor, "bnFRnew", "Deliver");
-        Name(editor, "bnNewConstraint", "Max size");
-        Name(editor, "bnDRnewDS", "Piston");
-        Name(editor, "bnNewIFfromDR", "Shaft");
-        Name(editor, "bnNewIAfromDR", "Torque");
-        Name(editor, "bnNewCO", "Housing");
+        Ui.Name(editor, "bnFRnew", "Deliver");
+        Ui.Name(editor, "bnNewConstraint", "Max size");
+        Ui.Name(editor, "bnDRnewDS", "Piston");
+        Ui.Name(editor, "bnNewIFfromDR", "Shaft");
+        Ui.Name(editor, "bnNewIAfromDR", "Torque");
+        Ui.Name(editor, "bnNewCO", "Housing");
         Pick(editor, "bnNewCEfromDR", 0);
 
         Assert.Equal("Deliver", Assert.Single(cc.arrayFR).Name);
@@ -349,7 +334,7 @@ public class EditorTreeTests
         Component pump = Pump(m, "Pump", out tree);
         DesignSpace ds = tree.arrayDRusesDS[1];
         DesignSpace seal = Add(tree, "Seal", 3, 1, pump.AddFR, tree.AddDRusesFR);
-        Link(tree, ds, seal, DRConnectionType.CON);
+        Ui.Link(tree, ds, seal, DRConnectionType.CON);
         editCC editor = Open(m, pump);
 
         RightClick(editor, ds);
@@ -475,10 +460,10 @@ public class EditorTreeTests
         DesignSpace top = tree.arrayDRusesDS[0];
         DesignSpace f1 = Add(tree, "F1", 1, 0, cc.AddFR, tree.AddDRusesFR), f2 = Add(tree, "F2", 1, 1, cc.AddFR, tree.AddDRusesFR);
         DesignSpace a = Add(tree, "a", 2, 0, cc.AddDS, tree.AddDRusesDS), b = Add(tree, "b", 2, 1, cc.AddDS, tree.AddDRusesDS);
-        Link(tree, top, f1, DRConnectionType.CON);
-        Link(tree, top, f2, DRConnectionType.CON);
-        Link(tree, f1, a, DRConnectionType.ISB);
-        Link(tree, f2, b, DRConnectionType.ISB);
+        Ui.Link(tree, top, f1, DRConnectionType.CON);
+        Ui.Link(tree, top, f2, DRConnectionType.CON);
+        Ui.Link(tree, f1, a, DRConnectionType.ISB);
+        Ui.Link(tree, f2, b, DRConnectionType.ISB);
         return cc;
     }
 
@@ -517,7 +502,7 @@ public class EditorTreeTests
         Model m = Ui.NewModel();
         DiagramRegion tree;
         Component cc = Matrix(m, out tree);
-        Link(tree, tree.arrayDRusesDS[1], tree.arrayDRusesDS[2], DRConnectionType.INT);
+        Ui.Link(tree, tree.arrayDRusesDS[1], tree.arrayDRusesDS[2], DRConnectionType.INT);
         editCC editor = Open(m, cc);
 
         Ui.Click(editor, "bnDSMdsTods");
@@ -538,7 +523,7 @@ public class EditorTreeTests
         Model m = Ui.NewModel();
         DiagramRegion tree;
         Component cc = Matrix(m, out tree);
-        Link(tree, tree.arrayDRusesDS[1], tree.arrayDRusesFR[1], DRConnectionType.iib);
+        Ui.Link(tree, tree.arrayDRusesDS[1], tree.arrayDRusesFR[1], DRConnectionType.iib);
         editCC editor = Open(m, cc);
 
         Ui.Click(editor, "bnDSMdsTofr");
@@ -563,8 +548,8 @@ public class EditorTreeTests
         DesignSpace piston = Add(tree, "Piston", 1, 1, cc.AddDS, tree.AddDRusesDS);
         DesignSpace housing = Add(tree, "Housing", 2, 0, cc.AddDS, tree.AddDRusesDS), cover = Add(tree, "Cover", 2, 1, cc.AddDS, tree.AddDRusesDS);
         housing.isCO = cover.isCO = true;
-        Link(tree, piston, housing, DRConnectionType.OPT);
-        Link(tree, piston, cover, DRConnectionType.OPT);
+        Ui.Link(tree, piston, housing, DRConnectionType.OPT);
+        Ui.Link(tree, piston, cover, DRConnectionType.OPT);
         editCC editor = Open(m, cc);
         bool shown = false;
         string[] cells = null;

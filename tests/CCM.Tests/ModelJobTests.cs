@@ -71,15 +71,6 @@ public class ModelJobTests : IDisposable
         return map;
     }
 
-    static ParameterMap Link(DiagramRegion dr, DesignSpace from, DesignSpace to, DRConnectionType type)
-    {
-        ParameterMap link = new ParameterMap(from.ID, from.Name + " - " + to.Name);
-        link.targetParameter = to.ID;
-        link.DRconnection = type;
-        dr.AddDRParameterMap(link);
-        return link;
-    }
-
     static string Value(Component cc, string name)
     {
         foreach (DesignSpace[] group in new[] { cc.arrayDS, cc.arrayCIDS, cc.arrayC, cc.arrayFR })
@@ -126,7 +117,7 @@ public class ModelJobTests : IDisposable
         car.AddCSDS(wheels);
         DiagramRegion tree = new DiagramRegion("Car tree");
         tree.AddDRusesDS(wheels);
-        Link(tree, tree.arrayDRusesDS[0], wheels, DRConnectionType.CON);
+        Ui.Link(tree, tree.arrayDRusesDS[0], wheels, DRConnectionType.CON);
         car.AddDR(tree);
 
         CreateInstances();
@@ -148,9 +139,9 @@ public class ModelJobTests : IDisposable
         {
             pump.AddDS(ds);
             dr.AddDRusesDS(ds);
-            Link(dr, drive, ds, DRConnectionType.isb);
+            Ui.Link(dr, drive, ds, DRConnectionType.isb);
         }
-        Link(dr, dr.arrayDRusesDS[0], drive, DRConnectionType.order);
+        Ui.Link(dr, dr.arrayDRusesDS[0], drive, DRConnectionType.order);
         pump.AddDR(dr);
         m.multiInstances = true;
 
@@ -327,7 +318,7 @@ public class ModelJobTests : IDisposable
         pump.AddC(costs);
         dr.AddDRusesDS(electric);
         dr.AddDRusesC(costs);
-        Link(dr, costs, electric, DRConnectionType.TrueFalse).formula = "0";
+        Ui.Link(dr, costs, electric, DRConnectionType.TrueFalse).formula = "0";
         pump.AddDR(dr);
         CreateInstances();
     }

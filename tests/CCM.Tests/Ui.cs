@@ -71,4 +71,27 @@ static class Ui
         editor.Show();
         return editor;
     }
+
+    //Clicks the button and answers its NameDialog with the name and flags
+    public static void Name(CCM_v102.editCC e, string button, string name, bool output = false, bool global = false, bool reset = false)
+    {
+        Answer<CCM_v102.NameDialog>(d =>
+        {
+            d.tbName.Text = name;
+            d.cbOutputParameter.Checked = output;
+            d.cbGlobalParameter.Checked = global;
+            d.cbReset.Checked = reset;
+            d.bnOK.PerformClick();
+        }, () => Click(e, button));
+    }
+
+    //A connection of the given type from one item of the tree to another
+    public static ParameterMap Link(DiagramRegion tree, DesignSpace from, DesignSpace to, DRConnectionType type)
+    {
+        ParameterMap map = new ParameterMap(from.ID, "DR map");
+        map.SetTargetParameter(to.ID);
+        map.DRconnection = type;
+        tree.AddDRParameterMap(map);
+        return map;
+    }
 }
