@@ -162,6 +162,12 @@ public class Sketch
             
         }
 
+        //The components the canvas shows: the instances once they are created, else the components
+        public Component[] ShownCCs()
+        {
+            return (model.showCCs != null && model.showCCs.Length > 0) ? model.showCCs : model.Components;
+        }
+
         /// <summary>
         /// Draws the shown components (the instances once they are created, else the components)
         /// as named boxes, scaled by scaleRate^InstanceLevel as DrawConnection does, then their
@@ -169,7 +175,7 @@ public class Sketch
         /// </summary>
         public void Draw(Graphics g)
         {
-            Component[] arrayCCs = (model.showCCs != null && model.showCCs.Length > 0) ? model.showCCs : model.Components;
+            Component[] arrayCCs = ShownCCs();
             foreach (Component cc in arrayCCs)
             {
                 float scale = (float)Math.Pow(scaleRate, cc.InstanceLevel);

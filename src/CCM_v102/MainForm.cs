@@ -119,7 +119,7 @@ namespace CCM_v102
         //The shown components and the offset that brings them into view
         private Component[] ShownCCs(out Point offset)
         {
-            Component[] shown = (model.showCCs != null && model.showCCs.Length > 0) ? model.showCCs : model.Components;
+            Component[] shown = sketch.ShownCCs();
             int minX = 0, minY = 0;
             if (shown.Length > 0)
             {

@@ -9,18 +9,7 @@ public class MainFormTests
     //A component "Beam" whose design solution computes area = a * b through a map
     static CCParameter AddBeam(MainForm window)
     {
-        Component cc = window.NewComponent("Beam");
-        DesignSpace ds = new DesignSpace("Section");
-        CCParameter a = new CCParameter("a", "real", "2"), b = new CCParameter("b", "real", "3"), area = new CCParameter("area", "real", null);
-        ds.AddParameter(a);
-        ds.AddParameter(b);
-        ds.AddParameter(area);
-        ParameterMap map = new ParameterMap(area.GetID(), "area map");
-        map.formula = "=B1*B2";
-        map.arrayGuidSelectedParameters = new[] { a.GetID(), b.GetID() };
-        ds.AddParameterMap(map);
-        cc.AddDS(ds);
-        return area;
+        return Ui.AddBeamSection(window.NewComponent("Beam")).arrayParameters[2];
     }
 
     [Fact]

@@ -40,19 +40,11 @@ public class ModelTests
     {
         Model m = Ui.NewModel();
         Component cc = new Component("Beam");
-        DesignSpace ds = new DesignSpace("Section");
-        CCParameter a = new CCParameter("a", "real", "2"), b = new CCParameter("b", "real", "3"), area = new CCParameter("area", "real", null);
-        ds.AddParameter(a);
-        ds.AddParameter(b);
-        ds.AddParameter(area);
-        ParameterMap map = new ParameterMap(area.GetID(), "area map");
-        map.formula = "=B1*B2";
-        map.arrayGuidSelectedParameters = new[] { a.GetID(), b.GetID() };
-        ds.AddParameterMap(map);
-        cc.AddDS(ds);
+        DesignSpace ds = Ui.AddBeamSection(cc);
+        CCParameter a = ds.arrayParameters[0], area = ds.arrayParameters[2];
         m.InstanceComponents = new[] { cc };
         Assert.True(m.startExcel());
-        m.ExecuteParameterMap(map);
+        m.ExecuteParameterMap(ds.arrayParameterMaps[0]);
         Assert.Equal("6", area.GetStringValue());
         Assert.Equal("2", a.GetStringValue());
     }

@@ -94,4 +94,20 @@ static class Ui
         tree.AddDRParameterMap(map);
         return map;
     }
+
+    //Adds to cc a design solution "Section" whose map computes area = a * b (2 * 3); returns it
+    public static DesignSpace AddBeamSection(Component cc)
+    {
+        DesignSpace ds = new DesignSpace("Section");
+        CCParameter a = new CCParameter("a", "real", "2"), b = new CCParameter("b", "real", "3"), area = new CCParameter("area", "real", null);
+        ds.AddParameter(a);
+        ds.AddParameter(b);
+        ds.AddParameter(area);
+        ParameterMap map = new ParameterMap(area.GetID(), "area map");
+        map.formula = "=B1*B2";
+        map.arrayGuidSelectedParameters = new[] { a.GetID(), b.GetID() };
+        ds.AddParameterMap(map);
+        cc.AddDS(ds);
+        return ds;
+    }
 }
