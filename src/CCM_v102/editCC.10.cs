@@ -406,8 +406,8 @@ namespace CCM_v102
 				this.snapX = (int)(-num);
 				this.snapY = (int)(-num2);
 				this.takeSnap = true;
-				this.Refresh();
-				this.Refresh();
+				this.bufferedPanel.Refresh();
+				this.bufferedPanel.Refresh();
 			}
 		}
 

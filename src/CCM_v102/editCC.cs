@@ -87,13 +87,17 @@ namespace CCM_v102
 
 
 				// Create bufferedPanel
+				// Sized once to the tab page's size at construction time.
+				this.bufferedPanel.Location = new System.Drawing.Point(0, 0);
+				this.bufferedPanel.Size = new System.Drawing.Size(tbDR.Width, tbDR.Height);
+				// The page's own controls move onto the panel (sized first, so that their anchors keep
+				// their distances), so that they are drawn in front of it under Mono too.
+				while (this.tbDR.Controls.Count > 0)
+					this.bufferedPanel.Controls.Add(this.tbDR.Controls[0]);
 				this.tbDR.Controls.Add(bufferedPanel);
 				this.tbDR.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.tbDR_MouseWheel);
 
 
-				// Sized once to the tab page's size at construction time.
-				this.bufferedPanel.Location = new System.Drawing.Point(0, 0);
-				this.bufferedPanel.Size = new System.Drawing.Size(tbDR.Width, tbDR.Height);
 				this.bufferedPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.tbDR_Paint_1);
 				this.bufferedPanel.MouseMove += new MouseEventHandler(this.tbDR_MouseMove);
 				this.bufferedPanel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.tbDR_MouseDown);

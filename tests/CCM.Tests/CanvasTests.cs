@@ -158,6 +158,36 @@ public class CanvasTests
     }
 
     /// <summary>
+    /// The page's own controls are drawn in front of the canvas: on the screen, the View and
+    /// Analysis groups and the interface filter are not the canvas's white.
+    /// </summary>
+    [Fact]
+    public void The_DR_page_shows_its_view_and_matrix_groups_and_the_interface_filter_in_front_of_the_canvas()
+    {
+        WithCanvas(1f, c =>
+        {
+            foreach (string name in new[] { "groupBox39", "groupBox36", "label6" })
+            {
+                Control control = c.Get<Control>(name);
+                Rectangle area = control.RectangleToScreen(control.ClientRectangle);
+                Bitmap shot = new Bitmap(area.Width, area.Height);
+                bool drawn = false;
+                for (int tries = 0; tries < 20 && !drawn; tries++)
+                {
+                    Application.DoEvents();
+                    using (Graphics g = Graphics.FromImage(shot))
+                        g.CopyFromScreen(area.Location, Point.Empty, area.Size);
+                    for (int x = 0; x < area.Width && !drawn; x++)
+                        for (int y = 0; y < area.Height && !drawn; y++)
+                            drawn = shot.GetPixel(x, y).ToArgb() != Color.White.ToArgb();
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.True(drawn, name + " is hidden behind the canvas");
+            }
+        });
+    }
+
+    /// <summary>
     /// Mono's X11 clipboard reports an image that was set (ContainsImage) but cannot hand it back
     /// (GetImage gives null), so the test reads the drawing from the editor's bitmap.
     /// </summary>
@@ -170,8 +200,6 @@ public class CanvasTests
             Assert.False(Clipboard.ContainsImage());
 
             c.Get<Button>("bnToClipboard").PerformClick();
-            // The form's Refresh repaints the canvas from the message loop.
-            Application.DoEvents();
 
             Assert.False(c.Get<bool>("takeSnap"));
             Assert.True(Clipboard.ContainsImage());
