@@ -11,7 +11,8 @@ namespace CCM_v102
         private MenuStrip menuStrip;
         private ToolStripMenuItem miFile, miNew, miOpen, miSave, miDataFolder, miExit;
         private ToolStripMenuItem miComponent, miNewComponent;
-        private ToolStripMenuItem miInstances, miCreateInstances, miConfigure;
+        private ToolStripMenuItem miInstances, miCreateInstances, miConfigure, miMultipleInstances;
+        private ToolStripMenuItem miView, miViewComponents, miViewInstances;
         private ToolStripMenuItem miExcel, miExportParameters, miOptimizationSheet;
         private ToolStripMenuItem miLog, miClearLog;
         private StatusStrip statusStrip;
@@ -46,6 +47,10 @@ namespace CCM_v102
             this.miInstances = new ToolStripMenuItem("&Instances");
             this.miCreateInstances = new ToolStripMenuItem("&Create");
             this.miConfigure = new ToolStripMenuItem("C&onfigure");
+            this.miMultipleInstances = new ToolStripMenuItem("&Multiple instances");
+            this.miView = new ToolStripMenuItem("&View");
+            this.miViewComponents = new ToolStripMenuItem("&Components");
+            this.miViewInstances = new ToolStripMenuItem("&Instances");
             this.miExcel = new ToolStripMenuItem("&Excel");
             this.miExportParameters = new ToolStripMenuItem("&Export parameters");
             this.miOptimizationSheet = new ToolStripMenuItem("&Optimization sheet");
@@ -72,11 +77,13 @@ namespace CCM_v102
             // 
             // menuStrip
             // 
-            this.menuStrip.Items.AddRange(new ToolStripItem[] { this.miFile, this.miComponent, this.miInstances, this.miExcel, this.miLog });
+            this.menuStrip.Items.AddRange(new ToolStripItem[] { this.miFile, this.miComponent, this.miInstances, this.miView, this.miExcel, this.miLog });
             this.menuStrip.Name = "menuStrip";
             this.miFile.DropDownItems.AddRange(new ToolStripItem[] { this.miNew, this.miOpen, this.miSave, this.miDataFolder, this.miExit });
             this.miComponent.DropDownItems.AddRange(new ToolStripItem[] { this.miNewComponent });
-            this.miInstances.DropDownItems.AddRange(new ToolStripItem[] { this.miCreateInstances, this.miConfigure });
+            this.miInstances.DropDownItems.AddRange(new ToolStripItem[] { this.miCreateInstances, this.miConfigure, this.miMultipleInstances });
+            this.miMultipleInstances.CheckOnClick = true;
+            this.miView.DropDownItems.AddRange(new ToolStripItem[] { this.miViewComponents, this.miViewInstances });
             this.miExcel.DropDownItems.AddRange(new ToolStripItem[] { this.miExportParameters, this.miOptimizationSheet });
             this.miLog.DropDownItems.AddRange(new ToolStripItem[] { this.miClearLog });
             this.miNew.Click += new EventHandler(this.miNew_Click);
@@ -87,6 +94,8 @@ namespace CCM_v102
             this.miNewComponent.Click += new EventHandler(this.miNewComponent_Click);
             this.miCreateInstances.Click += new EventHandler(this.miCreateInstances_Click);
             this.miConfigure.Click += new EventHandler(this.miConfigure_Click);
+            this.miViewComponents.Click += new EventHandler(this.miView_Click);
+            this.miViewInstances.Click += new EventHandler(this.miView_Click);
             this.miExportParameters.Click += new EventHandler(this.miExportParameters_Click);
             this.miOptimizationSheet.Click += new EventHandler(this.miOptimizationSheet_Click);
             this.miClearLog.Click += new EventHandler(this.miClearLog_Click);

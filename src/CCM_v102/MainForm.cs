@@ -72,6 +72,13 @@ namespace CCM_v102
             return new Component[][] { model.InstanceComponents ?? new Component[0] };
         }
 
+        //The editor's Done refreshes this window; the canvas is repainted with it, which Mono does not do by itself
+        public override void Refresh()
+        {
+            base.Refresh();
+            canvas.Refresh();
+        }
+
         public Component NewComponent(string name)
         {
             Component cc = model.AddNewCC(name);
@@ -82,6 +89,7 @@ namespace CCM_v102
         public void CreateInstances()
         {
             treeViewCC.Nodes.Clear();
+            model.multiInstances = miMultipleInstances.Checked;
             model.CreateInstances();
             model.showCCs = model.InstanceComponents;
             model.PutLogToGUI();
@@ -155,7 +163,7 @@ namespace CCM_v102
                 Rectangle box = new Rectangle(cc.getX() + offset.X, cc.getY() + offset.Y, (int)(Sketch.CCwidth * scale), (int)(Sketch.CCheight * scale));
                 if (box.Contains(e.Location))
                 {
-                    OpenEditor(cc, false);
+                    OpenEditor(cc, Array.IndexOf(model.Components, cc) < 0);
                     return;
                 }
             }
@@ -226,6 +234,13 @@ namespace CCM_v102
         private void miConfigure_Click(object sender, EventArgs e)
         {
             Configure();
+        }
+
+        //View > Components or View > Instances: the set of components the canvas shows
+        private void miView_Click(object sender, EventArgs e)
+        {
+            model.showCCs = sender == miViewInstances ? model.InstanceComponents : model.Components;
+            canvas.Refresh();
         }
 
         private void miExportParameters_Click(object sender, EventArgs e)

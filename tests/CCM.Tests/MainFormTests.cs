@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CCM_v102;
 using Xunit;
@@ -55,5 +57,28 @@ public class MainFormTests
         window.Configure();
         Assert.Equal("6", window.model.InstanceComponents[0].arrayDS[0].arrayParameters[2].GetStringValue());
         Assert.Equal(1, window.model.derivateID);
+    }
+
+    [Fact]
+    public void After_Create_View_Components_and_a_double_click_on_the_box_open_the_models_component()
+    {
+        MainForm window = new MainForm();
+        AddBeam(window);
+        window.CreateInstances();
+        Ui.Field<ToolStripMenuItem>(window, "miViewComponents").PerformClick();
+
+        // The canvas puts the first box at (20,20).
+        typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.canvas, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 40, 40, 0) });
+
+        editCC editor = Application.OpenForms.OfType<editCC>().Last();
+        try
+        {
+            Assert.Same(window.model.Components[0], Ui.Field<Component>(editor, "activeCluster"));
+            Assert.Equal(9, Ui.Field<TabControl>(editor, "tbCC").TabPages.Count);
+        }
+        finally
+        {
+            editor.Close();
+        }
     }
 }
