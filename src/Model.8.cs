@@ -321,6 +321,27 @@ public partial class Model
         realizeProE();
     }
 
+    //File.Exists that also sees the files this program writes under Mono, where FileStream maps
+    //the "C:\CCM\..." paths (MONO_IOMAP) and File.Exists does not
+    private static bool FileExists(string path)
+    {
+        if (File.Exists(path))
+            return true;
+        try
+        {
+            using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                return true;
+        }
+        catch (IOException)
+        {
+            return false;
+        }
+        catch (UnauthorizedAccessException)
+        {
+            return false;
+        }
+    }
+
     /// <summary>
     /// Writes one box-primitive script per "CAD-model" design space and stores the same text in its
     /// "RD&amp;T Model Script" parameter. Part numbers j start at 1 and count only CAD-model spaces
@@ -439,7 +460,7 @@ public partial class Model
     {
         // The mapping file is rewritten only if it already exists; creating it first is what
         // enables this output.
-        if (File.Exists(@"C:\CCM\SAs Mapping.txt"))
+        if (FileExists(@"C:\CCM\SAs Mapping.txt"))
         {
             StreamWriter sw = new StreamWriter(new FileStream(@"C:\CCM\SAs Mapping.txt", FileMode.Create, FileAccess.Write));
             iLog("Creating SAs PDM-mapping");
@@ -505,7 +526,7 @@ public partial class Model
                         
                         string path = @"C:\CCM\ProE\" + modelName + ".txt";
 
-                        if (File.Exists(path))
+                        if (FileExists(path))
                         {
                             sw = new StreamWriter(new FileStream(path, FileMode.Create, FileAccess.Write));
                         }
@@ -560,17 +581,14 @@ public partial class Model
                     {
                         if (ds.FreeCadFolderPath != null)
                         {
-
-                            // FreeCadFolderPath is used as a prefix without a separator, so it
-                            // must end with a backslash.
-                            path = ds.FreeCadFolderPath + modelName + "_" + Convert.ToString(derivateID) + ".FCMacro";
+                            path = Path.Combine(ds.FreeCadFolderPath, modelName + "_" + Convert.ToString(derivateID) + ".FCMacro");
                         }
                         else
                         {
                             path = @"C:\CCM\Freecad Macro\" + modelName + "_" + Convert.ToString(derivateID) + ".FCMacro";
                         }
                         
-                        if (File.Exists(path))
+                        if (FileExists(path))
                         {
                             sw = new StreamWriter(new FileStream(path, FileMode.Create, FileAccess.Write));
                         }

@@ -712,7 +712,7 @@ namespace CCM_v102
                 cbEraseAfterRead.Enabled = false; 
 
                 
-                // Spreadsheet (FreeCAD, whose path is a folder kept in CatiaExcelPath) is handled
+                // Spreadsheet (FreeCAD, whose path is a folder kept in FreeCadFolderPath) is handled
                 // here, apart from the chain below. The final else-if excludes it so that its
                 // index 1 is not overwritten by -1.
                 if (activeCluster.arrayDS[index].realizationType == RealizationType.Spreadsheet)
@@ -720,7 +720,7 @@ namespace CCM_v102
 
                     cbRealization.SelectedIndex = 1;
                     bnBrowsePath.Enabled = true;
-                    lbPath.Text = activeCluster.arrayDS[index].CatiaExcelPath;
+                    lbPath.Text = activeCluster.arrayDS[index].FreeCadFolderPath;
 
                 }  
                 

@@ -680,7 +680,7 @@ namespace CCM_v102
         private void cbRealization_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The combo index maps to RealizationType in a fixed order, from 0 = CCSPEC through 6
-            // = EXCEL. Reordering the combo items changes what gets stored.
+            // = IPS_LUA. Reordering the combo items changes what gets stored.
             if (cbRealization.SelectedIndex == 0 && lvDS.SelectedItems != null && lvDS.SelectedItems.Count > 0)
             {
                 int index = lvDS.SelectedIndices[0];
@@ -723,7 +723,7 @@ namespace CCM_v102
             if (cbRealization.SelectedIndex == 6 && lvDS.SelectedItems != null && lvDS.SelectedItems.Count > 0)
             {
                 int index = lvDS.SelectedIndices[0];
-                activeCluster.arrayDS[index].realizationType = RealizationType.EXCEL;
+                activeCluster.arrayDS[index].realizationType = RealizationType.IPS_LUA;
                 bnBrowsePath.Enabled = true;
             }
         }

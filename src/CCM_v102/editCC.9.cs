@@ -229,8 +229,8 @@ namespace CCM_v102
                     if ((fileType == RealizationType.EXCEL))
                     {
                         // The FileName is pre-filled with a label and the filter depends on the
-                        // realisation type. Excel and CATIADPs paths go to CatiaExcelPath, and all
-                        // other types go to RealizationPath.
+                        // realisation type. Excel paths go to CatiaExcelPath, CATIADPs (FreeCAD)
+                        // folders to FreeCadFolderPath, and all other types go to RealizationPath.
                         this.openFileDialogEditCC.FileName = "Excel";
                         this.openFileDialogEditCC.Filter = "Excel (*.xls)|*.xls|Excel (*.xlsx)|*.xlsx";
                         if ((this.openFileDialogEditCC.ShowDialog() == DialogResult.OK))
@@ -274,7 +274,7 @@ namespace CCM_v102
                         // The CATIADPs type links a folder, not a file.
                         if ((this.folderBrowserCC.ShowDialog() == DialogResult.OK))
                         {
-                            this.activeCluster.arrayDS[index].CatiaExcelPath = this.folderBrowserCC.SelectedPath;
+                            this.activeCluster.arrayDS[index].FreeCadFolderPath = this.folderBrowserCC.SelectedPath;
                             this.RefreshDSTab();
                         }
                     }

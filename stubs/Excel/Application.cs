@@ -40,8 +40,9 @@ namespace Microsoft.Office.Interop.Excel
 
         /// <summary>
         /// Setting true stands in for showing the workbooks to the user: every open workbook that
-        /// has no file yet is written as "&lt;first sheet name&gt;.xlsx" into the current working
-        /// folder, and that path is printed on standard error.
+        /// has no file yet, or whose cells were changed, is written as "&lt;first sheet
+        /// name&gt;.xlsx" into the current working folder, and that path is printed on standard
+        /// error. The file a workbook was opened from stays untouched.
         /// </summary>
         public bool Visible
         {
@@ -55,7 +56,7 @@ namespace Microsoft.Office.Interop.Excel
                 }
                 foreach (Workbook book in OpenBooks)
                 {
-                    if (book.FilePath != null)
+                    if (book.FilePath != null && !book.Changed)
                     {
                         continue;
                     }

@@ -52,6 +52,7 @@ namespace Microsoft.Office.Interop.Excel
 
         private void SetCell(IXLCell cell, object value)
         {
+            sheet.Owner.Changed = true;
             if (Application.IsMissing(value))
             {
                 cell.Value = Blank.Value;
@@ -123,6 +124,7 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>Empties the values and formulas of the block and keeps its formats.</summary>
         public object ClearContents()
         {
+            sheet.Owner.Changed = true;
             sheet.Sheet.Range(Row1, Col1, Row2, Col2).Clear(XLClearOptions.Contents);
             return true;
         }

@@ -6,12 +6,16 @@ using ClosedXML.Excel;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    /// <summary>One workbook held in memory; FilePath is the file it came from, if any.</summary>
+    /// <summary>
+    /// One workbook held in memory; FilePath is the file it came from, if any, and Changed tells
+    /// whether cells were written or cleared since it was opened.
+    /// </summary>
     public class Workbook
     {
         internal readonly Application App;
         internal readonly XLWorkbook Book;
         internal string FilePath;
+        internal bool Changed;
         private readonly bool readOnly;
 
         internal Workbook(Application app, XLWorkbook book, string filePath, bool readOnly)

@@ -460,6 +460,23 @@ public class EditorTabTests
     }
 
     [Fact]
+    public void DS_tab_IPS_LUA_realization_is_stored_as_IPS_LUA_and_shown_again()
+    {
+        Model m = Ui.NewModel();
+        Component cc = m.AddNewCC("Pump");
+        cc.AddDS(new DesignSpace("Piston"));
+        cc.AddDS(new DesignSpace("Rod"));
+        editCC editor = Ui.OpenEditor(m, cc);
+        Pick(editor, "lvDS", 0);
+        F<ComboBox>(editor, "cbRealization").SelectedIndex = 6;
+        Assert.Equal(RealizationType.IPS_LUA, cc.arrayDS[0].realizationType);
+        Pick(editor, "lvDS", 1);
+        Pick(editor, "lvDS", 0);
+        Assert.Equal(6, F<ComboBox>(editor, "cbRealization").SelectedIndex);
+        editor.Close();
+    }
+
+    [Fact]
     public void DS_tab_realization_type_path_and_erase_after_read_are_set()
     {
         Model m = Ui.NewModel();
@@ -533,7 +550,7 @@ public class EditorTabTests
         string folder = Path.GetTempPath().TrimEnd('/');
         FolderBrowserDialog dialog = F<FolderBrowserDialog>(editor, "folderBrowserCC");
         Ui.Answer<Form>(f => { dialog.SelectedPath = folder; ((Button)f.AcceptButton).PerformClick(); }, () => Ui.Click(editor, "bnBrowsePath"));
-        Assert.Equal(folder, cc.arrayDS[0].CatiaExcelPath);
+        Assert.Equal(folder, cc.arrayDS[0].FreeCadFolderPath);
         Assert.Equal(folder, F<Label>(editor, "lbPath").Text);
         Assert.True(F<Button>(editor, "bnBrowsePath").Enabled);
         editor.Close();

@@ -232,7 +232,7 @@ public class ModelJobTests : IDisposable
     {
         Component car = m.AddNewCC("Car");
         DesignSpace model3d = Space("Parametric 3D-model", P("Height", "3"), P("Freecad model [path]", "car.FCStd"), P("Width", "2"));
-        model3d.FreeCadFolderPath = folder + Path.DirectorySeparatorChar;
+        model3d.FreeCadFolderPath = folder;
         car.AddDS(model3d);
         CreateInstances();
 
@@ -276,7 +276,9 @@ public class ModelJobTests : IDisposable
         m.pathData = folder;
         m.CreateExcelOutput();
         Assert.Equal("Parameters", m.exWsOutput.Name);
-        Assert.Equal("Section: area|6|", Text(m.exWsOutput, 1, 1) + "|" + Text(m.exWsOutput, 2, 1) + "|" + Text(m.exWsOutput, 3, 3));
+        Worksheet shown = (Worksheet)new Application().Workbooks.Open(Path.Combine(folder, "Input.xlsx")).Sheets[2];
+        Assert.Equal("Section: area|6|", Text(shown, 1, 1) + "|" + Text(shown, 2, 1) + "|" + Text(shown, 3, 3));
+        Assert.Equal("old", Text((Worksheet)new Application().Workbooks.Open(sheetFile).Sheets[2], 3, 3));
 
         DesignSpace section = m.InstanceComponents[0].arrayDS[0];
         section.realizationType = RealizationType.CATIA_Excel;
@@ -363,9 +365,11 @@ public class ModelJobTests : IDisposable
     }
 
     [Fact]
-    public void Configure_writes_every_ProE_connection_of_a_component_to_its_parameter_file()
+    public void Configure_writes_every_ProE_connection_of_a_component_to_its_parameter_file_and_rewrites_it_and_the_SAs_mapping()
     {
         Directory.CreateDirectory(Path.Combine(folder, "C:", "CCM", "ProE"));
+        string mapping = Path.Combine(folder, "C:", "CCM", "SAs Mapping.txt");
+        File.WriteAllText(mapping, "old");
         Component bracket = m.AddNewCC("Bracket");
         bracket.AddDS(Space("Pro/E connection", P("A", "1")));
         bracket.AddDS(Space("Body", P("C", "3")));
@@ -373,8 +377,10 @@ public class ModelJobTests : IDisposable
         CreateInstances();
 
         Configure();
+        Configure();
 
         Assert.Equal(new[] { "A=1", "B=2" }, File.ReadAllLines(Path.Combine(folder, "C:", "CCM", "ProE", "Bracket.txt")));
+        Assert.StartsWith("100;BASIC_2.0", File.ReadAllText(mapping));
     }
 
     [Fact]
