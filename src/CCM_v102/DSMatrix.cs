@@ -1094,10 +1094,6 @@ namespace CCM_v102
 									{
 										worksheet.Cells[row + 2, col + 2] = "-";
 									}
-									if (this.typeofMatrix == DSMatrix.analyzeMatrix.ADM)
-									{
-										worksheet.Cells[row + 2, col + 2] = "X";
-									}
 								}
 								else if (this.matrixDSM[col, row] != null)
 								{

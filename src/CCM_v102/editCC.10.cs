@@ -687,7 +687,13 @@ namespace CCM_v102
 					this.DRMultiAreSelected = true;
 					this.DRcopy = true;
 				}
+				// The tabs of every kind that a paste adds to, and the canvas, show the copies.
 				this.RefreshDSTab();
+				this.RefreshIFTab();
+				this.RefreshCTab();
+				this.RefreshCSTab();
+				this.RefreshFRTab();
+				this.bufferedPanel.Refresh();
 			}
 		}
 

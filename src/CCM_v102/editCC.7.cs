@@ -1295,6 +1295,7 @@ namespace CCM_v102
                 activeCluster.DeleteDR(DR_Index);
                 lbDRName.Text = "";
                 RefreshDRTab();
+                bufferedPanel.Refresh();
             }
             return;
         }        
@@ -1531,6 +1532,7 @@ namespace CCM_v102
                             this.DRcopy = true;
                         }
                         RefreshDSTab();
+                        RefreshFRTab();
                     }
                 }
             }

@@ -96,6 +96,12 @@ public class EditorTreeTests
         return items.Select(d => d.Name).ToArray();
     }
 
+    //The rows of one of the editor's list views
+    static string[] Items(editCC editor, string list)
+    {
+        return Ui.Field<ListView>(editor, list).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+    }
+
     [Fact]
     public void New_rename_and_delete_tree_keep_a_tree_selected_and_deleting_the_last_one_works()
     {
@@ -233,6 +239,7 @@ public class EditorTreeTests
         Press(editor, Keys.F4);
 
         Assert.Equal(new[] { "Deliver", "Deliver" }, Names(cc.arrayFR));
+        Assert.Equal(new[] { "Deliver", "Deliver" }, Items(editor, "lvReq"));
         Assert.Equal(cc.arrayFR, tree.arrayDRusesFR);
         Assert.Equal(new[] { "Piston", "Piston" }, Names(cc.arrayDS));
         Assert.Equal(new[] { "Pump", "Piston", "Piston" }, Names(tree.arrayDRusesDS));
@@ -243,27 +250,35 @@ public class EditorTreeTests
     }
 
     [Fact]
-    public void Ctrl_C_then_Ctrl_V_in_another_components_editor_pastes_the_DS_FR_C_and_their_links_into_its_lists()
+    public void Ctrl_C_then_Ctrl_V_in_another_components_editor_pastes_the_DS_FR_C_IF_and_their_links_into_its_lists_and_canvas()
     {
         Model m = Ui.NewModel();
         DiagramRegion tree;
         Component pump = Pump(m, "Pump", out tree);
+        DesignSpace port = Add(tree, "Port", 3, 1, pump.AddIFDS, tree.AddDRusesDS);
         Component motor = m.AddNewCC("Motor");
         DiagramRegion motorTree = new DiagramRegion("Main");
         motor.AddDR(motorTree);
         editCC editor = Open(m, pump);
         RightClick(editor, tree.arrayDRusesFR[0]);
+        port.DRselected = true;
         Press(editor, Keys.Control | Keys.C);
         editCC other = Open(m, motor);
+        int painted = 0;
+        Ui.Field<Panel>(other, "bufferedPanel").Paint += delegate { painted++; };
 
         Press(other, Keys.Control | Keys.V);
 
+        Assert.NotEqual(0, painted);
+        Assert.Equal(new[] { "Port" }, Items(other, "lvInterface"));
+        Assert.Equal(new[] { "Max size" }, Items(other, "lvC"));
+        Assert.Equal(new[] { "Deliver" }, Items(other, "lvReq"));
         Assert.Equal(new[] { "Deliver" }, Names(motor.arrayFR));
         Assert.Equal(motor.arrayFR, motorTree.arrayDRusesFR);
         Assert.Equal(new[] { "Piston" }, Names(motor.arrayDS));
         Assert.Equal(new[] { "Max size" }, Names(motor.arrayC));
         Assert.Equal(motor.arrayC, motorTree.arrayDRusesC);
-        Assert.Equal(new[] { "Motor", "Piston" }, Names(motorTree.arrayDRusesDS));
+        Assert.Equal(new[] { "Motor", "Piston", "Port" }, Names(motorTree.arrayDRusesDS));
         Assert.Equal(new[] { motor.arrayFR[0].ID, motor.arrayDS[0].ID }, motorTree.arrayDRconnections.Select(p => p.parentParameterID));
         Assert.Equal(new[] { motor.arrayDS[0].ID, motor.arrayC[0].ID }, motorTree.arrayDRconnections.Select(p => p.targetParameter));
         Assert.Equal(new[] { "Deliver" }, Names(pump.arrayFR));
@@ -473,8 +488,8 @@ public class EditorTreeTests
         return c == null ? null : c.Text;
     }
 
-    //Clicks Export to Excel in a temporary current folder and reads back the workbook it shows
-    static string[,] Export(DSMatrix matrix)
+    //Clicks Export to Excel in a temporary current folder and reads back the 3 rows of the workbook it shows
+    static string[,] Export(DSMatrix matrix, int columns = 3)
     {
         string old = Directory.GetCurrentDirectory(), folder = Path.Combine(Path.GetTempPath(), "ccm-matrix-" + Guid.NewGuid());
         Directory.CreateDirectory(folder);
@@ -483,9 +498,9 @@ public class EditorTreeTests
         {
             Ui.Click(matrix, "exportMatrix");
             Excel.Worksheet sheet = (Excel.Worksheet)new Excel.ApplicationClass().Workbooks.Open(Path.Combine(folder, "DSM Analysis.xlsx")).Sheets[1];
-            string[,] cells = new string[3, 3];
+            string[,] cells = new string[3, columns];
             for (int row = 0; row < 3; row++)
-                for (int col = 0; col < 3; col++)
+                for (int col = 0; col < columns; col++)
                     cells[row, col] = (string)((Excel.Range)sheet.Cells[row + 1, col + 1]).Text;
             return cells;
         }
@@ -524,16 +539,18 @@ public class EditorTreeTests
         DiagramRegion tree;
         Component cc = Matrix(m, out tree);
         Ui.Link(tree, tree.arrayDRusesDS[1], tree.arrayDRusesFR[1], DRConnectionType.iib);
+        DesignSpace c = Add(tree, "c", 3, 0, cc.AddDS, tree.AddDRusesDS);
+        Ui.Link(tree, tree.arrayDRusesFR[0], c, DRConnectionType.ISB);
         editCC editor = Open(m, cc);
 
         Ui.Click(editor, "bnDSMdsTofr");
         DSMatrix matrix = Application.OpenForms.OfType<DSMatrix>().Last();
         TableLayoutPanel table = Ui.Field<TableLayoutPanel>(matrix, "tbLayout");
         Assert.Equal(new[] { "FR: F1", "FR: F2" }, new[] { Cell(table, 0, 1), Cell(table, 0, 2) });
-        Assert.Equal(new[] { "X", null, "X", "X" }, new[] { Cell(table, 1, 1), Cell(table, 2, 1), Cell(table, 1, 2), Cell(table, 2, 2) });
+        Assert.Equal(new[] { "X", "X", null, "X", null, "X" }, new[] { Cell(table, 1, 1), Cell(table, 2, 1), Cell(table, 3, 1), Cell(table, 1, 2), Cell(table, 2, 2), Cell(table, 3, 2) });
         Assert.Equal(new[] { 40, 40 }, table.GetRowHeights().Skip(1));
 
-        Assert.Equal(new[,] { { "", "a", "b" }, { "F1", "X", "" }, { "F2", "X", "X" } }, Export(matrix));
+        Assert.Equal(new[,] { { "", "a", "c", "b" }, { "F1", "X", "X", "" }, { "F2", "X", "", "X" } }, Export(matrix, 4));
         matrix.Close();
         editor.Close();
     }
