@@ -114,7 +114,7 @@ public class EditorTreeTests
 
         Ui.Name(editor, "bnNewDR", "Flow");
         Assert.Equal(new[] { "Main", "Flow" }, cc.arrayDR.Select(t => t.Name));
-        Assert.Equal(new[] { "Main", "Flow" }, trees.Items.Cast<ListViewItem>().Select(i => i.Text));
+        Assert.Equal(new[] { "Main", "Flow" }, Items(editor, "lvDR"));
         Assert.Equal(0, Assert.Single(trees.SelectedIndices.Cast<int>()));
 
         trees.Items[1].Selected = true;
