@@ -44,7 +44,7 @@ public enum DRConnectionType
 {
     INT, Coupled = INT, XFORM = INT, PARAMETER_TO_PARAMETER = INT, ifused = INT,
     OPT,
-    CON, ifrconnection = CON, OC = CON, TO = CON,
+    CON, ifrconnection = CON, OC = CON, TO = CON, order = CON,
     VER,
     ISB, isbconnection = ISB, IC = ISB, isb = ISB,
     UNI,
@@ -59,8 +59,7 @@ public enum DRConnectionType
     FORMULA_DEPENDENT,
     ConditionalEqual,
     TrueFalse,
-    DR_2,
-    order
+    DR_2
 }
 
 //Kind of matrix DSMatrix shows: DS to DS (DSM), DS to FR (ADM), DS to CO (PIM)

@@ -246,6 +246,7 @@ namespace CCM_v102
 			{
 				this.activeCluster.arrayDR[this.DR_Index].showTRL = this.cbShowTRL.Checked;
 			}
+			this.bufferedPanel.Refresh();
 		}
 
 		private void bnExpandAll_Click(object sender, EventArgs e)

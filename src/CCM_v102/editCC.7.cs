@@ -1369,6 +1369,7 @@ namespace CCM_v102
                 activeCluster.arrayDR[DR_Index].translateY = -20000f;
                 translateDR_Y = -20000f;
                 scaleDR = activeCluster.arrayDR[DR_Index].Scale;
+                trackDR.Value = Math.Min(Math.Max((int)(200.0 / (double)scaleDR), trackDR.Minimum), trackDR.Maximum);
                 showScaleDR();
                 bufferedPanel.Refresh();
             }

@@ -463,6 +463,28 @@ public class EditorTreeTests
         editor.Close();
     }
 
+    [Fact]
+    public void TRL_repaints_the_canvas_at_once_and_Reset_puts_the_zoom_bar_at_scale_1()
+    {
+        Model m = Ui.NewModel();
+        DiagramRegion tree;
+        Component cc = Pump(m, "Pump", out tree);
+        editCC editor = Open(m, cc);
+        int painted = 0;
+        Ui.Field<Panel>(editor, "bufferedPanel").Paint += delegate { painted++; };
+
+        Ui.Field<CheckBox>(editor, "cbShowTRL").Checked = true;
+        Assert.True(tree.showTRL);
+        Assert.NotEqual(0, painted);
+
+        TrackBar track = Ui.Field<TrackBar>(editor, "trackDR");
+        track.Value = 50;
+        typeof(TrackBar).GetMethod("OnScroll", Any).Invoke(track, new object[] { EventArgs.Empty });
+        Ui.Click(editor, "bnResetScale");
+        Assert.Equal(200, track.Value);
+        editor.Close();
+    }
+
     /// <summary>
     /// A tree whose top DS links by CON to the FRs F1 and F2, which are solved (ISB) by the DSs a
     /// and b, a above b.

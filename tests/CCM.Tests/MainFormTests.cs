@@ -60,6 +60,33 @@ public class MainFormTests
     }
 
     [Fact]
+    public void Create_with_Multiple_instances_makes_one_set_per_alternative_and_Configure_runs_each()
+    {
+        MainForm window = new MainForm();
+        Component gear = window.NewComponent("Gear");
+        DiagramRegion tree = new DiagramRegion("Main");
+        DesignSpace transmit = new DesignSpace("Transmit");
+        gear.AddFR(transmit);
+        tree.AddDRusesFR(transmit);
+        Ui.Link(tree, tree.arrayDRusesDS[0], transmit, DRConnectionType.CON);
+        foreach (string name in new[] { "Spur", "Helical" })
+        {
+            DesignSpace ds = new DesignSpace(name);
+            gear.AddDS(ds);
+            tree.AddDRusesDS(ds);
+            Ui.Link(tree, transmit, ds, DRConnectionType.isb);
+        }
+        gear.AddDR(tree);
+
+        Ui.Field<ToolStripMenuItem>(window, "miMultipleInstances").PerformClick();
+        Ui.Field<ToolStripMenuItem>(window, "miCreateInstances").PerformClick();
+        Ui.Field<ToolStripMenuItem>(window, "miConfigure").PerformClick();
+
+        Assert.Equal(new[] { "Top DS,Spur", "Top DS,Helical" }, window.model.SetiCCs.Select(set => string.Join(",", set[0].arrayDR[0].arrayDRusesDS.Select(ds => ds.Name))));
+        Assert.Equal(2, window.model.derivateID);
+    }
+
+    [Fact]
     public void After_Create_View_Components_and_a_double_click_on_the_box_open_the_models_component()
     {
         MainForm window = new MainForm();

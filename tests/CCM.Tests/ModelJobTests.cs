@@ -128,31 +128,6 @@ public class ModelJobTests : IDisposable
     }
 
     [Fact]
-    public void CreateInstances_with_multiInstances_makes_one_set_per_alternative_of_a_requirement()
-    {
-        Component pump = m.AddNewCC("Pump");
-        DiagramRegion dr = new DiagramRegion("Tree");
-        DesignSpace drive = new DesignSpace("Drive"), electric = Space("Electric"), diesel = Space("Diesel");
-        pump.AddFR(drive);
-        dr.AddDRusesFR(drive);
-        foreach (DesignSpace ds in new[] { electric, diesel })
-        {
-            pump.AddDS(ds);
-            dr.AddDRusesDS(ds);
-            Ui.Link(dr, drive, ds, DRConnectionType.isb);
-        }
-        Ui.Link(dr, dr.arrayDRusesDS[0], drive, DRConnectionType.order);
-        pump.AddDR(dr);
-        m.multiInstances = true;
-
-        CreateInstances();
-
-        Assert.Equal(2, m.SetiCCs.Length);
-        Assert.Equal(new[] { "Electric", "Diesel" }, Array.ConvertAll(m.SetiCCs, set => set[0].arrayDR[0].arrayDRusesDS[1].Name));
-        Assert.Equal(3, dr.arrayDRusesDS.Length);
-    }
-
-    [Fact]
     public void Configure_evaluates_a_map_and_passes_the_constraint()
     {
         Component beam = m.AddNewCC("Beam");

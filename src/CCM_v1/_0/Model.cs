@@ -79,7 +79,7 @@ using System.Windows.Forms;
 
             /****** FindDS needed for FR *****/
             DiagramRegion[] tmpArrayDR = instanciateCC.arrayDR;
-            // Only the first DR and the first DS it uses are checked for order connections, and
+            // Only the first DR and the first DS it uses are checked for order (CON, "rf") links, and
             // only when multiInstances is set.
             if (tmpArrayDR.Length > 0)
             {
