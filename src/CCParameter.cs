@@ -52,9 +52,8 @@ public class CCParameter
         this.selectedVPV = other.selectedVPV;
         this.changeFlag = true;
         this.globalParameter = other.globalParameter;
-        // Alternative values are not copied, so every copy starts with an empty value list.
-        // selectedVPV is still copied, so it can hold an index into a list the copy does not have.
-        this.arrayValues = new string[0];
+        // Alternative values are copied with the selection, so selectedVPV indexes the copy's list.
+        this.arrayValues = (string[])other.arrayValues.Clone();
         if (newid)
         {
             // A source with no modelID is itself the model, so its ID becomes the modelID. A
@@ -76,6 +75,7 @@ public class CCParameter
     //Construtor sem parametros que seta os valores inicias, changeflag para true (usado pelos observers) e coloca o ID.
     public CCParameter()
     {
+        this.selectedVPV = -1;
         arrayValues = new string[0];
         this.outputParameter = false;
         this.changeFlag = true;
@@ -85,6 +85,7 @@ public class CCParameter
 	public CCParameter (string n) 
     {
 		this.name = n;
+        this.selectedVPV = -1;
         arrayValues = new string[0];
         this.outputParameter = false;
         this.changeFlag = true;
@@ -170,10 +171,9 @@ public class CCParameter
         {
             string val = this.obj.ToString();
             // A comma is turned into a dot before conversion, so "2,5" and "2.5" are both accepted
-            // whatever the decimal separator in use. Conversion still uses the current culture, so
-            // the dot form relies on that culture reading "." as the decimal point.
+            // whatever the decimal separator in use; the dot form is read with the invariant culture.
             val = val.Replace(",", ".");
-            v = System.Convert.ToDouble(val);
+            v = System.Convert.ToDouble(val, System.Globalization.CultureInfo.InvariantCulture);
         }
         catch (FormatException)
         {
