@@ -170,7 +170,7 @@ public partial class Model
 
         foreach (Component cp in Components)
         {
-            foreach (CSDS ds in cc.arrayCSDS)
+            foreach (CSDS ds in cp.arrayCSDS)
             {
                 if (ds.CSID == cc.GetID())
                 {

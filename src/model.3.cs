@@ -145,6 +145,10 @@ public partial class Model
                     Guid MPiD = p.GetID();
                     if (g == MPiD) return p;
                 }
+                // The composition space's own parameter lives outside arrayParameters and may be
+                // null, so it is checked separately.
+                CCParameter p1 = ds.CompositionParameter;
+                if (p1 != null && g == p1.GetID()) return p1;
             }
             //IFDS
             foreach (DesignSpace ifds in c.arrayIFDS)
