@@ -88,13 +88,13 @@ public partial class Model
                         // strictly between the two colons, so num3 is the middle field. Example:
                         // "0:1:5" gives IndexOf 1, LastIndexOf 3, length -2, substring (2, 1) =
                         // "1", so start 0, step 1, end 5. With a single colon ("2:7") the count is
-                        // -1 and Substring throws ArgumentOutOfRangeException, which the
-                        // FormatException handler below does not catch.
+                        // -1 and Substring throws ArgumentOutOfRangeException, which the handler
+                        // below takes as a malformed value.
                         int length = -1 - stringValue.IndexOf(":");
                         num3 = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(stringValue.IndexOf(":") + 1, stringValue.LastIndexOf(":") + length)));
                     }
                     //Stop and set all values for each step in the parameter array to 0 if convert method fail.
-                    catch (FormatException)
+                    catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException)
                     {
                         MessageBox.Show("Parameter " + cCParameter2.GetName() + " is not formatted correctly, e.g. 0:1:5", "Syntax error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         num = 0.0;
