@@ -370,12 +370,10 @@ public partial class Model
                     foreach (CCParameter p in ds.arrayParameters)
                     {
 
-                        // Height and Width are always written as 500, whatever the parameter
-                        // holds; only Thickness and Profile come from the model.
                         if (p.GetName() == "Height")
-                            Height = "500";
+                            Height = p.GetStringValue();
                         if (p.GetName() == "Width")
-                            Width = "500";
+                            Width = p.GetStringValue();
                         if (p.GetName() == "Thickness")
                             Thickness = p.GetStringValue();
                         if (p.GetName() == "Profile")
@@ -759,6 +757,7 @@ public partial class Model
 
                             } while (line != null);
                         }
+                        sr.Close();
                     }
 
                     Thewriter.WriteLine("Create_Part; Fixture;");
