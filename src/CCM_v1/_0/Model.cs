@@ -10,7 +10,7 @@ using System.Windows.Forms;
         public void Instanceiate(Component instanciateCC)
         {
             // Counts how deep the recursion has gone; it sets the vertical placement of child
-            // instances further down (level * 200 + posY).
+            // instances further down (level * 200 + posY), and is taken back on return.
             level++;
 
             // Runs before any formula, so the formulas below see the global links of the current
@@ -318,6 +318,7 @@ using System.Windows.Forms;
 
                 }
             }
+            level--;
         }
 
 
