@@ -110,6 +110,19 @@ public class ModelJobTests : IDisposable
     }
 
     [Fact]
+    public void CreateInstances_reports_a_range_without_a_step_as_malformed()
+    {
+        Component beam = m.AddNewCC("Beam");
+        CCParameter length = P("Length", "2:7");
+        beam.AddCIDS(Space("Settings", length));
+
+        Ui.Answer<System.Windows.Forms.Form>(f => f.DialogResult = System.Windows.Forms.DialogResult.OK, CreateInstances);
+
+        Assert.Empty(m.SetiCCs);
+        Assert.Equal("2:7", length.GetStringValue());
+    }
+
+    [Fact]
     public void CreateInstances_instantiates_the_components_that_a_tree_composes()
     {
         Component car = m.AddNewCC("Car"), wheel = m.AddNewCC("Wheel");

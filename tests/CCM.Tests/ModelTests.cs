@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -47,5 +49,61 @@ public class ModelTests
         m.ExecuteParameterMap(ds.arrayParameterMaps[0]);
         Assert.Equal("6", area.GetStringValue());
         Assert.Equal("2", a.GetStringValue());
+    }
+
+    //The CS parameters of every component that composes the given one, and a CS's own
+    //composition parameter, are found among the design components
+    [Fact]
+    public void CS_parameters_are_found_in_every_composing_component_and_the_composition_parameter_by_ID()
+    {
+        Model m = Ui.NewModel();
+        Component wheel = m.AddNewCC("Wheel"), car = m.AddNewCC("Car"), bike = m.AddNewCC("Bike");
+        DesignSpace carWheels = new DesignSpace("Wheels", wheel.GetID()), bikeWheels = new DesignSpace("Wheels", wheel.GetID());
+        carWheels.AddParameter(new CCParameter("Size", "real", "17"));
+        bikeWheels.AddParameter(new CCParameter("Size", "real", "26"));
+        car.AddCSDS(carWheels);
+        bike.AddCSDS(bikeWheels);
+
+        Assert.Equal(new[] { "17", "26" }, Array.ConvertAll(m.findAllPossibleCSParameters(wheel), p => p.GetStringValue()));
+        Assert.Same(bikeWheels.CompositionParameter, m.GetParameter(bikeWheels.CompositionParameter.GetID()));
+    }
+
+    //A copy keeps the alternative values that its selection points into
+    [Fact]
+    public void A_copied_design_space_keeps_the_selected_alternative_of_a_parameter()
+    {
+        CCParameter material = new CCParameter("Material", "text", "wood");
+        material.AddValue("steel");
+        material.AddValue("wood");
+        material.selectVPV(1);
+        DesignSpace body = new DesignSpace("Body");
+        body.AddParameter(material);
+
+        CCParameter copy = new DesignSpace(body, true).arrayParameters[0];
+
+        Assert.Equal("wood", copy.GetArray()[copy.getSelection()]);
+    }
+
+    //Under a culture with a decimal comma, a value written with a dot keeps its fraction
+    [Fact]
+    public void getPercentofTopSum_reads_a_decimal_value_under_a_comma_culture()
+    {
+        CultureInfo old = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            CCParameter part = new CCParameter("Mass", "real", "12.5"), total = new CCParameter("Mass", "real", "200");
+            total.SetResetStatus(true);
+            DesignSpace sum = new DesignSpace("Sum");
+            sum.AddParameter(total);
+            DiagramRegion tree = new DiagramRegion("Tree");
+            tree.AddDRusesDS(new DesignSpace("Body"));
+
+            Assert.Equal(6.25, tree.getPercentofTopSum(part, new[] { sum }));
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = old;
+        }
     }
 }
