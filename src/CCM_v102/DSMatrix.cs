@@ -752,8 +752,8 @@ namespace CCM_v102
 					ds = this.dr.getVisibleParanetDS(ds);
 				}
 				// Solutions without an isb link to a requirement are left out, because no row
-				// could hold them.
-				if (this.dr.GetisbforDS(ds) != null)
+				// could hold them, and a visible parent of several hidden leaves is listed once.
+				if (this.dr.GetisbforDS(ds) != null && Array.IndexOf(designSolutions, ds) < 0)
 				{
 					Array.Resize<DesignSolution>(ref designSolutions, designSolutions.Length + 1);
 					designSolutions[designSolutions.Length - 1] = ds;

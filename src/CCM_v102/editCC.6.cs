@@ -346,8 +346,8 @@ namespace CCM_v102
             NameDialog n = new NameDialog("New DS");
             if (n.ShowDialog() == DialogResult.OK)
             {
-                // The new interaction is created with Guid.Empty as its ID. isUsedinDR compares by
-                // ID, so that lookup cannot tell such entries apart.
+                // Guid.Empty is the CSID (not a CE); the constructor gives the interaction its
+                // own new ID, as for every other kind.
                 DesignSolution newDS = new DesignSolution((String)n.OutData, Guid.Empty);
                 activeCluster.AddIADS(newDS);
                 RefreshIADSTab();

@@ -1340,21 +1340,29 @@ namespace CCM_v102
 
         private void bnZoomIn_Click(object sender, System.EventArgs e)
         {
-            // The zoom buttons step by 0.05 with no bound, so zooming out past zero gives a zero
-            // or negative scale, and the track bar is not updated.
-            activeCluster.arrayDR[DR_Index].Scale = activeCluster.arrayDR[DR_Index].Scale + 0.05f;
-            this.scaleDR = activeCluster.arrayDR[DR_Index].Scale;
-            showScaleDR();
-            this.bufferedPanel.Refresh();
+            // The zoom buttons step by 0.05 within the track bar's range, 200 / 4000 = 0.05 to
+            // 200 / 50 = 4, and only while a tree is selected; the track bar follows the scale.
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            {
+                activeCluster.arrayDR[DR_Index].Scale = Math.Min(activeCluster.arrayDR[DR_Index].Scale + 0.05f, 200f / trackDR.Minimum);
+                this.scaleDR = activeCluster.arrayDR[DR_Index].Scale;
+                trackDR.Value = Math.Min(Math.Max((int)(200.0 / (double)scaleDR), trackDR.Minimum), trackDR.Maximum);
+                showScaleDR();
+                this.bufferedPanel.Refresh();
+            }
             return;
         }
 
         private void bnZoomOut_Click(object sender, System.EventArgs e)
         {
-            activeCluster.arrayDR[DR_Index].Scale = activeCluster.arrayDR[DR_Index].Scale - 0.05f;
-            this.scaleDR = activeCluster.arrayDR[DR_Index].Scale;
-            showScaleDR();
-            this.bufferedPanel.Refresh();
+            if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
+            {
+                activeCluster.arrayDR[DR_Index].Scale = Math.Max(activeCluster.arrayDR[DR_Index].Scale - 0.05f, 200f / trackDR.Maximum);
+                this.scaleDR = activeCluster.arrayDR[DR_Index].Scale;
+                trackDR.Value = Math.Min(Math.Max((int)(200.0 / (double)scaleDR), trackDR.Minimum), trackDR.Maximum);
+                showScaleDR();
+                this.bufferedPanel.Refresh();
+            }
         }
 
         private void bnResetScale_Click(object sender, System.EventArgs e)
@@ -1362,12 +1370,13 @@ namespace CCM_v102
             if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
             {
                 activeCluster.arrayDR[DR_Index].Scale = 1f;
-                // Reset puts the view at the -20000 offset that matches the moved coordinate
-                // range.
-                activeCluster.arrayDR[DR_Index].translateX = -20000f;
-                translateDR_X = -20000f;
-                activeCluster.arrayDR[DR_Index].translateY = -20000f;
-                translateDR_Y = -20000f;
+                // Reset puts the top DS 100 units from the view's corner, as a new tree starts:
+                // -20000 for a top at 20100, -10000 for an old tree moved by 10000 on selection.
+                DesignSolution top = activeCluster.arrayDR[DR_Index].arrayDRusesDS[0];
+                activeCluster.arrayDR[DR_Index].translateX = 100 - top.posX;
+                translateDR_X = 100 - top.posX;
+                activeCluster.arrayDR[DR_Index].translateY = 100 - top.posY;
+                translateDR_Y = 100 - top.posY;
                 scaleDR = activeCluster.arrayDR[DR_Index].Scale;
                 trackDR.Value = Math.Min(Math.Max((int)(200.0 / (double)scaleDR), trackDR.Minimum), trackDR.Maximum);
                 showScaleDR();

@@ -485,6 +485,24 @@ public class EditorTreeTests
         editor.Close();
     }
 
+    [Fact]
+    public void Reset_shows_the_top_DS_of_an_old_tree_that_selecting_it_moved_by_10000()
+    {
+        Model m = Ui.NewModel();
+        Component cc = m.AddNewCC("Pump");
+        DiagramRegion tree = new DiagramRegion("Main");
+        cc.AddDR(tree);
+        DesignSpace top = tree.arrayDRusesDS[0];
+        top.posX = top.posY = 100;
+        tree.translateX = tree.translateY = 0;
+        editCC editor = Open(m, cc);
+
+        Ui.Click(editor, "bnResetScale");
+        Assert.Equal(new[] { 100f, 100f }, new[] { top.posX + tree.translateX, top.posY + tree.translateY });
+        Assert.Equal(new[] { tree.translateX, tree.translateY }, new[] { Ui.Field<float>(editor, "translateDR_X"), Ui.Field<float>(editor, "translateDR_Y") });
+        editor.Close();
+    }
+
     /// <summary>
     /// A tree whose top DS links by CON to the FRs F1 and F2, which are solved (ISB) by the DSs a
     /// and b, a above b.
@@ -573,6 +591,31 @@ public class EditorTreeTests
         Assert.Equal(new[] { 40, 40 }, table.GetRowHeights().Skip(1));
 
         Assert.Equal(new[,] { { "", "a", "c", "b" }, { "F1", "X", "X", "" }, { "F2", "X", "", "X" } }, Export(matrix, 4));
+        matrix.Close();
+        editor.Close();
+    }
+
+    [Fact]
+    public void The_iib_matrix_lists_the_shown_parent_of_two_hidden_leaf_DSs_once()
+    {
+        Model m = Ui.NewModel();
+        DiagramRegion tree;
+        Component cc = Matrix(m, out tree);
+        DesignSpace a = tree.arrayDRusesDS[1];
+        DesignSpace f3 = Add(tree, "F3", 3, 0, cc.AddFR, tree.AddDRusesFR), f4 = Add(tree, "F4", 3, 1, cc.AddFR, tree.AddDRusesFR);
+        DesignSpace x = Add(tree, "x", 4, 0, cc.AddDS, tree.AddDRusesDS), y = Add(tree, "y", 4, 1, cc.AddDS, tree.AddDRusesDS);
+        Ui.Link(tree, a, f3, DRConnectionType.CON);
+        Ui.Link(tree, a, f4, DRConnectionType.CON);
+        Ui.Link(tree, f3, x, DRConnectionType.ISB);
+        Ui.Link(tree, f4, y, DRConnectionType.ISB);
+        x.hiddenDR = y.hiddenDR = true;
+        editCC editor = Open(m, cc);
+
+        Ui.Click(editor, "bnDSMdsTofr");
+        DSMatrix matrix = Application.OpenForms.OfType<DSMatrix>().Last();
+        TableLayoutPanel table = Ui.Field<TableLayoutPanel>(matrix, "tbLayout");
+        Assert.Equal(new[] { "DS: a", "DS: b", null }, new[] { Cell(table, 1, 0), Cell(table, 2, 0), Cell(table, 3, 0) });
+        Assert.Equal(new[] { "X", null, null, "X" }, new[] { Cell(table, 1, 1), Cell(table, 2, 1), Cell(table, 1, 2), Cell(table, 2, 2) });
         matrix.Close();
         editor.Close();
     }
