@@ -104,14 +104,16 @@ namespace CCM_v102
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
-            Brush brush = new SolidBrush(this.ForeColor);
-            StringFormat format = new StringFormat
+            using (Brush brush = new SolidBrush(this.ForeColor))
+            using (StringFormat format = new StringFormat
             {
                 FormatFlags = StringFormatFlags.DirectionVertical
-            };
-            // The vertical flag draws the text top to bottom, starting at the control's top-left
-            // corner.
-            e.Graphics.DrawString(base.Text, this.Font, brush, 0f, 0f, format);
+            })
+            {
+                // The vertical flag draws the text top to bottom, starting at the control's
+                // top-left corner.
+                e.Graphics.DrawString(base.Text, this.Font, brush, 0f, 0f, format);
+            }
         }
 
         private void InitializeComponent()

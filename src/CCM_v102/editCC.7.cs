@@ -1657,10 +1657,13 @@ namespace CCM_v102
         private void printDocumentDR_PrintPage(object sender, PrintPageEventArgs e)
         {
             // only for test
-            Font myFont1 = new Font(new FontFamily("Arial"), 10, FontStyle.Bold);
-            SolidBrush br = new SolidBrush(Color.Black);
-            // The printout is only a placeholder line; the diagram itself is not printed.
-            e.Graphics.DrawString("TEST - Not implemented yet", myFont1, br, 10, 10);
+            using (FontFamily family = new FontFamily("Arial"))
+            using (Font myFont1 = new Font(family, 10, FontStyle.Bold))
+            using (SolidBrush br = new SolidBrush(Color.Black))
+            {
+                // The printout is only a placeholder line; the diagram itself is not printed.
+                e.Graphics.DrawString("TEST - Not implemented yet", myFont1, br, 10, 10);
+            }
         }
     }
 }

@@ -757,6 +757,8 @@ namespace CCM_v102
                         int height = (int)(im.Height / scale);
                         image = new Bitmap(im, 500, height);
                     }
+                    // The scaled copy is kept; the source is released so the file is not locked.
+                    im.Dispose();
 
                     activeCluster.arrayDS[index].imageDS = image;
                     RefreshDSTab();
@@ -904,12 +906,12 @@ namespace CCM_v102
                             if (ee.mapDirection == MapDirection.Input)
                             {
                                 // Replacing all parameters
-                                for (int x = 0; x < ee.arrayGuidSelectedParameters.Length; x++)
+                                for (int x = ee.arrayGuidSelectedParameters.Length - 1; x >= 0; x--)
                                 {
                                     // Cell B(n) stands for the n-th entry of the list, 1-based.
                                     // With two entries, "B1*B2" becomes "p1*p2". Replacing is
-                                    // plain text, so "B1" also matches inside "B10", and B10 is
-                                    // then shown as p1 followed by "0".
+                                    // plain text, so the cells go from the last down: B10 is
+                                    // replaced before "B1" could match inside it.
                                     string excelCell = "B" + Convert.ToString(x + 1);
                                     string pname = model.GetParameter(ee.arrayGuidSelectedParameters[x]).GetName();
                                     // A map with no formula leaves f null, and the label shows
@@ -921,7 +923,7 @@ namespace CCM_v102
                             else if (ee.mapDirection == MapDirection.Output)
                             {
                                 // Replacing all external parameters
-                                for (int x = 0; x < ee.arrayGuidSelectedExternalParameters.Length; x++)
+                                for (int x = ee.arrayGuidSelectedExternalParameters.Length - 1; x >= 0; x--)
                                 {
                                     string excelCell = "B" + Convert.ToString(x + 1);
                                     string pname = model.GetParameter(ee.arrayGuidSelectedExternalParameters[x]).GetName();
@@ -932,7 +934,7 @@ namespace CCM_v102
                         }
                         else
                         {
-                            for (int x = 0; x < ee.arrayGuidSelectedParameters.Length; x++)
+                            for (int x = ee.arrayGuidSelectedParameters.Length - 1; x >= 0; x--)
                             {
                                 string excelCell = "B" + Convert.ToString(x + 1);
                                 string pname = model.GetParameter(ee.arrayGuidSelectedParameters[x]).GetName();

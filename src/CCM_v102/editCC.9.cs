@@ -933,6 +933,8 @@ namespace CCM_v102
                     heightRatio = (widthRatio / ((double)(this.picCC.Width)));
                     displayImage = new System.Drawing.Bitmap(ccImage, this.picCC.Width, ((int)((ccImage.Height / heightRatio))));
                 }
+                // The scaled copy is kept; the source is released so the file is not locked.
+                ccImage.Dispose();
                 // The resolution is fixed at 100 dpi, so the stored bitmap does not depend on the
                 // DPI of the source file.
                 displayImage.SetResolution(100F, 100F);

@@ -270,7 +270,7 @@ namespace CCM_v102
 			finally
 			{
 				if (!constructed)
-					base.Dispose(true);
+					Dispose(true);
 			}
 		}
 
