@@ -136,8 +136,9 @@ public partial class DiagramRegion
     }
 
     /// <summary>
-    /// Builds a region around an existing element, which is marked as the region's top. The pan
-    /// offset puts the view 100 units right of that element and 400 units below it.
+    /// Builds a region around an existing element, which is marked as the region's top. As in the
+    /// constructor below, the element shows at its position plus the pan offset, so the offset is
+    /// set to put it 100 units from the view's left edge and 400 units from its top.
     /// </summary>
     public DiagramRegion(String n, DesignSpace dsTop)
     {
@@ -151,8 +152,8 @@ public partial class DiagramRegion
         showConstraints = true;
         showShadows = true;
         dsTop.DRtop = true;
-        translateX = (float)(dsTop.posX+100);
-        translateY = (float)(dsTop.posY+400);
+        translateX = (float)(100 - dsTop.posX);
+        translateY = (float)(400 - dsTop.posY);
 
         
         AddDRusesDS(dsTop);
@@ -889,15 +890,15 @@ public partial class DiagramRegion
 
 
     /// <summary>
-    /// Calls GetFRforDS on the owner of frChild and reads hiddenDR from the result without checking
-    /// it for null.
+    /// Goes FR, then owning element, then the FR above it, and skips FRs marked hiddenDR by
+    /// repeating the climb from them. Returns null if the chain breaks.
     /// </summary>
     public DesignSpace getVisibleParanetFR(DesignSpace frChild)
     {
         DesignSpace returnObject;
         returnObject = GetFRforDS(GetDSforFR(frChild));
 
-        if ( returnObject.hiddenDR )
+        if (returnObject != null && returnObject.hiddenDR)
             returnObject = getVisibleParanetFR(returnObject);
 
         return returnObject;
@@ -1354,7 +1355,7 @@ public partial class DiagramRegion
     /// <summary>
     /// Shifts every entry after the match down one slot and drops the last one. Linked connections
     /// named by iibID and couplediibID are then deleted recursively. A match in the last slot is
-    /// only checked after the loop, so its links are not collected.
+    /// only checked after the loop, where its links are collected.
     /// </summary>
     public void DeleteUsedPM(Guid DeletepmID)
     {
@@ -1388,7 +1389,16 @@ public partial class DiagramRegion
 
         if (arrayDRconnections.Length > 0)
             if (found || arrayDRconnections[arrayDRconnections.Length - 1].ID == DeletepmID )
+            {
+                if (!found)
+                {
+                    if (arrayDRconnections[arrayDRconnections.Length - 1].iibID != Guid.Empty)
+                        relatedModels.Add(arrayDRconnections[arrayDRconnections.Length - 1].iibID);
+                    if (arrayDRconnections[arrayDRconnections.Length - 1].couplediibID != Guid.Empty)
+                        relatedModels.Add(arrayDRconnections[arrayDRconnections.Length - 1].couplediibID);
+                }
                 Array.Resize<ParameterMap>(ref arrayDRconnections, arrayDRconnections.Length - 1);
+            }
         
         foreach (Guid checkModel in  relatedModels)
             DeleteUsedPM(checkModel);
@@ -1399,7 +1409,8 @@ public partial class DiagramRegion
 
     /// <summary>
     /// With fewer than two entries the shifting loop is skipped and only the last-slot check below
-    /// applies. Only the first match has its linked connections collected.
+    /// applies, which also collects the linked connections of a match in the last slot. Only the
+    /// first match has its linked connections collected.
     /// </summary>
     public void DeleteUsedPM(ParameterMap pm)
     {
@@ -1440,7 +1451,16 @@ public partial class DiagramRegion
         
         if (arrayDRconnections.Length > 0)
             if (found || arrayDRconnections[arrayDRconnections.Length - 1].ID == pm.ID )
+            {
+                if (!found)
+                {
+                    if (arrayDRconnections[arrayDRconnections.Length - 1].iibID != Guid.Empty)
+                        relatedModels.Add(arrayDRconnections[arrayDRconnections.Length - 1].iibID);
+                    if (arrayDRconnections[arrayDRconnections.Length - 1].couplediibID != Guid.Empty)
+                        relatedModels.Add(arrayDRconnections[arrayDRconnections.Length - 1].couplediibID);
+                }
                 Array.Resize<ParameterMap>(ref arrayDRconnections, arrayDRconnections.Length - 1);
+            }
 
 
         foreach (Guid checkModel in relatedModels)
@@ -1476,18 +1496,21 @@ public partial class DiagramRegion
 
     /// <summary>
     /// Matches connections whose modelID equals pm.ID, meaning copies of pm. The linked connections
-    /// deleted are read from the entry in the last slot just before it is dropped.
+    /// of the first match are deleted after it is dropped.
     /// </summary>
     public void DeleteUsedPMmodelID(ParameterMap pm)
     {
 
         int i;
         bool found = false;
+        ParameterMap match = null;
         //find index
         for (i = 0; i < arrayDRconnections.Length - 1; i++)
         {
             if (arrayDRconnections[i].modelID == pm.ID || found == true)
             {
+                if (!found)
+                    match = arrayDRconnections[i];
                 arrayDRconnections[i] = arrayDRconnections[i + 1];
                 found = true;
 
@@ -1498,12 +1521,14 @@ public partial class DiagramRegion
         if (arrayDRconnections.Length > 0)
             if (found || arrayDRconnections[arrayDRconnections.Length - 1].modelID == pm.ID)
             {
-                if (arrayDRconnections[arrayDRconnections.Length - 1].iibID != Guid.Empty)
-                    DeleteUsedPM(arrayDRconnections[arrayDRconnections.Length - 1].iibID);
-                if (arrayDRconnections[arrayDRconnections.Length - 1].couplediibID != Guid.Empty)
-                    DeleteUsedPM(arrayDRconnections[arrayDRconnections.Length - 1].couplediibID);
-
+                if (!found)
+                    match = arrayDRconnections[arrayDRconnections.Length - 1];
                 Array.Resize<ParameterMap>(ref arrayDRconnections, arrayDRconnections.Length - 1);
+
+                if (match.iibID != Guid.Empty)
+                    DeleteUsedPM(match.iibID);
+                if (match.couplediibID != Guid.Empty)
+                    DeleteUsedPM(match.couplediibID);
             }
 
     }
@@ -1736,7 +1761,7 @@ public partial class DiagramRegion
                 Array.Resize<ParameterMap>(ref arrayAUX, arrayAUX.Length + 1);
                 arrayAUX[arrayAUX.Length - 1] = pm;
             }
-            if ((pmPhasds || pmChasds) && pm.externalIA)
+            else if ((pmPhasds || pmChasds) && pm.externalIA)
             {
                 Array.Resize<ParameterMap>(ref arrayAUX, arrayAUX.Length + 1);
                 arrayAUX[arrayAUX.Length - 1] = pm;
@@ -1796,7 +1821,7 @@ public partial class DiagramRegion
                 Array.Resize<ParameterMap>(ref arrayAUX, arrayAUX.Length + 1);
                 arrayAUX[arrayAUX.Length - 1] = pm;
             }
-            if ((pmPhasds || pmChasds) && pm.externalIA)
+            else if ((pmPhasds || pmChasds) && pm.externalIA)
             {
                 Array.Resize<ParameterMap>(ref arrayAUX, arrayAUX.Length + 1);
                 arrayAUX[arrayAUX.Length - 1] = pm;

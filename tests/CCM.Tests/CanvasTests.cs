@@ -49,14 +49,15 @@ public class CanvasTests
 
     /// <summary>
     /// Opens the editor on a component whose one tree holds the top DS at screen (100,100) and an
-    /// FR at (400,100), shows the DR page, selects the tree and runs body.
+    /// FR at (400,100), shows the DR page, selects the tree and runs body. A tree built around a
+    /// given top DS shows it at (100,400) instead.
     /// </summary>
-    static void WithCanvas(float scale, Action<Canvas> body)
+    static void WithCanvas(float scale, Action<Canvas> body, DesignSpace top = null)
     {
         Model m = Ui.NewModel();
         Component cc = m.AddNewCC("Pump");
         Canvas c = new Canvas();
-        c.Tree = new DiagramRegion("Tree");
+        c.Tree = top == null ? new DiagramRegion("Tree") : new DiagramRegion("Tree", top);
         c.Tree.Scale = scale;
         c.Top = c.Tree.arrayDRusesDS[0];
         c.Fr = new DesignSpace("Flow");
@@ -101,6 +102,17 @@ public class CanvasTests
             Element[] elements = (Element[])typeof(Sketch).GetField("elements", Any).GetValue(sketch);
             Assert.Equal(map.ID, Assert.Single(elements).ID);
         });
+
+        DesignSpace pump = new DesignSpace("Pump");
+        pump.posX = 500;
+        pump.posY = 300;
+        WithCanvas(1f, c =>
+        {
+            Bitmap image = c.Paint();
+
+            Assert.Equal(Color.Beige.ToArgb(), image.GetPixel(240, 540).ToArgb());
+            Assert.Equal(Color.AliceBlue.ToArgb(), image.GetPixel(540, 540).ToArgb());
+        }, pump);
     }
 
     [Fact]

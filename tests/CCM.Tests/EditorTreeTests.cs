@@ -227,6 +227,24 @@ public class EditorTreeTests
     }
 
     [Fact]
+    public void Delete_Selected_on_the_last_connection_also_removes_the_connections_it_links_and_theirs()
+    {
+        Model m = Ui.NewModel();
+        DiagramRegion tree;
+        Component cc = Pump(m, "Pump", out tree);
+        ParameterMap con = tree.arrayDRconnections[0], isb = tree.arrayDRconnections[1], ver = tree.arrayDRconnections[2];
+        ver.iibID = isb.ID;
+        isb.couplediibID = con.ID;
+        editCC editor = Open(m, cc);
+
+        ver.DRselected = true;
+        Ui.Click(editor, "bnDeleteDRitem");
+
+        Assert.Empty(tree.arrayDRconnections);
+        editor.Close();
+    }
+
+    [Fact]
     public void F4_duplicates_the_selected_DS_as_a_design_solution_and_the_selected_FR_as_a_requirement()
     {
         Model m = Ui.NewModel();

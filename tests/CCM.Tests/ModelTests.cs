@@ -21,6 +21,33 @@ public class ModelTests
     }
 
     [Fact]
+    public void A_tree_gives_no_visible_parent_FR_above_an_FR_of_the_top_DS()
+    {
+        DiagramRegion tree = new DiagramRegion("Tree");
+        DesignSpace fr = new DesignSpace("Deliver");
+        tree.AddDRusesFR(fr);
+        Ui.Link(tree, tree.arrayDRusesDS[0], fr, DRConnectionType.ifrconnection);
+        Assert.Null(tree.getVisibleParanetFR(fr));
+    }
+
+    [Fact]
+    public void Deleting_the_copies_of_a_connection_also_deletes_the_connections_the_copy_links()
+    {
+        DiagramRegion tree = new DiagramRegion("Tree");
+        DesignSpace top = tree.arrayDRusesDS[0], fr = new DesignSpace("Deliver"), ds = new DesignSpace("Piston");
+        ParameterMap model = new ParameterMap(top.ID, "DR map");
+        ParameterMap copy = Ui.Link(tree, top, fr, DRConnectionType.CON);
+        ParameterMap linked = Ui.Link(tree, fr, ds, DRConnectionType.isbconnection);
+        ParameterMap other = Ui.Link(tree, ds, top, DRConnectionType.VER);
+        copy.modelID = model.ID;
+        copy.iibID = linked.ID;
+
+        tree.DeleteUsedPMmodelID(model);
+
+        Assert.Equal(new[] { other }, tree.arrayDRconnections);
+    }
+
+    [Fact]
     public void ReadCSV_sets_the_same_named_parameters()
     {
         string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
