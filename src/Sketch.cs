@@ -517,6 +517,7 @@ public class Sketch
                          (float)(DSheight * 0.3f) + (float)DSto.posY,
                          ((float)DSwidth - 10.0F) + (float)DSto.posX, 
                          (float)(DSheight * 0.3f) + (float)DSto.posY);
+                    tmpIsiPen.Dispose();
 
                     // Priority of curve pens: selected, then inactive, then copied, then
                     // superimposed (external or not), then external, then the default grey. Only
@@ -668,6 +669,8 @@ public class Sketch
 
                 }
 
+
+                curveColor.Dispose();
 
                 //start point of the bezier curves, independend of each other because of asymmetric shape of curves
                 if (type == DRConnectionType.Coupled)
@@ -891,7 +894,7 @@ public class Sketch
                         if (ds.CSID != Guid.Empty)
                         {
                             int temp2 = getCCIndexfromID(arrayCCs, ds.CSID);
-                            if (temp2 > 0)
+                            if (temp2 >= 0)
                             {
                                 // Both ends must match the type filter unless the filter is All.
                                 if (showFilter == cc.cctype || showFilter == CCType.All)
@@ -931,13 +934,13 @@ public class Sketch
 					
 					        int tempIn =0; //get a local variable
 					        Guid ccID = pm[k].GetLinkedCCID();
-					        // Returns -1 if the linked id is not among arrayCCs. DrawConnection
-					        // then indexes arrayCCs[-1], which throws.
+					        // Returns -1 if the linked id is not among arrayCCs; such a link is
+					        // not drawn.
 					        tempIn = getCCIndexfromID(arrayCCs, ccID);
 					         //convert the ID to the array location, a mini-switch...
 					
 					
-					        if(pm[k].GetType() == MapType.IA) //The connection between from CCIA and CCIF
+					        if(pm[k].GetType() == MapType.IA && tempIn >= 0) //The connection between from CCIA and CCIF
 					        {
                                 if (((int)cc.cctype == (int)showFilter || ((int)showFilter == (int)CCType.All)))
                                 {

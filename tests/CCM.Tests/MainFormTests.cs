@@ -86,6 +86,40 @@ public class MainFormTests
         Assert.Equal(2, window.model.derivateID);
     }
 
+    //The main window's canvas as its paint draws it
+    static System.Drawing.Bitmap Paint(MainForm window)
+    {
+        System.Drawing.Bitmap image = new System.Drawing.Bitmap(800, 600);
+        using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(image))
+            typeof(Control).GetMethod("OnPaint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.canvas, new object[] { new PaintEventArgs(g, new System.Drawing.Rectangle(0, 0, 800, 600)) });
+        return image;
+    }
+
+    [Fact]
+    public void The_canvas_links_a_composition_set_to_its_source_even_the_first_component_and_skips_unknown_IA_links()
+    {
+        MainForm window = new MainForm();
+        Component gear = window.NewComponent("Gear");
+        Component box = window.NewComponent("Box");
+        System.Drawing.Bitmap without = Paint(window);
+        DesignSpace set = new DesignSpace("Gears");
+        set.CSID = gear.GetID();
+        box.AddCSDS(set);
+
+        System.Drawing.Bitmap with = Paint(window);
+
+        Assert.Contains(Enumerable.Range(0, 800 * 600), i => with.GetPixel(i % 800, i / 800) != without.GetPixel(i % 800, i / 800));
+
+        DesignSpace ia = new DesignSpace("Drive");
+        ParameterMap link = new ParameterMap(ia.ID, "IA");
+        link.SetType(MapType.IA);
+        link.SetLinkedCCID(Guid.NewGuid());
+        ia.arrayParameterMaps = new[] { link };
+        box.AddIADS(ia);
+        using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(with))
+            Ui.Field<Sketch>(window, "sketch").DrawAllConnections(g, window.model.Components, CCType.All, ArrowFilter.OnlyOut);
+    }
+
     [Fact]
     public void After_Create_View_Components_and_a_double_click_on_the_box_open_the_models_component()
     {
