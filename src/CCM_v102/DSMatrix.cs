@@ -899,7 +899,8 @@ namespace CCM_v102
 					if (source != null && target != null)
 					{
 						// Hidden ends are lifted to their visible parent of the same kind, DS or
-						// FR, so they match the listed rows and columns.
+						// FR, so they match the listed rows and columns; an end with no visible
+						// parent matches none.
 						if (source.hiddenDR)
 						{
 							if (this.isDS(source.ID))
@@ -926,22 +927,22 @@ namespace CCM_v102
 						bool targetListed = false;
 						foreach (DesignSolution ds in designSolutions)
 						{
-							if (ds.ID.Equals(source.ID))
+							if (source != null && ds.ID.Equals(source.ID))
 							{
 								sourceListed = true;
 							}
-							if (ds.ID.Equals(target.ID))
+							if (target != null && ds.ID.Equals(target.ID))
 							{
 								targetListed = true;
 							}
 						}
 						foreach (DesignSolution requirement in requirements)
 						{
-							if (requirement.ID.Equals(source.ID))
+							if (source != null && requirement.ID.Equals(source.ID))
 							{
 								sourceListed = true;
 							}
-							if (requirement.ID.Equals(target.ID))
+							if (target != null && requirement.ID.Equals(target.ID))
 							{
 								targetListed = true;
 							}

@@ -614,7 +614,7 @@ public class EditorTreeTests
     }
 
     [Fact]
-    public void The_iib_matrix_lists_the_shown_parent_of_two_hidden_leaf_DSs_once()
+    public void The_iib_matrix_lists_the_shown_parent_of_two_hidden_leaf_DSs_once_and_leaves_out_an_iib_to_a_hidden_FR_of_the_top_DS()
     {
         Model m = Ui.NewModel();
         DiagramRegion tree;
@@ -626,7 +626,8 @@ public class EditorTreeTests
         Ui.Link(tree, a, f4, DRConnectionType.CON);
         Ui.Link(tree, f3, x, DRConnectionType.ISB);
         Ui.Link(tree, f4, y, DRConnectionType.ISB);
-        x.hiddenDR = y.hiddenDR = true;
+        Ui.Link(tree, a, tree.arrayDRusesFR[1], DRConnectionType.iib);
+        x.hiddenDR = y.hiddenDR = tree.arrayDRusesFR[1].hiddenDR = true;
         editCC editor = Open(m, cc);
 
         Ui.Click(editor, "bnDSMdsTofr");
