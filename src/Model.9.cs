@@ -426,9 +426,14 @@ public partial class Model
                             }
                         }
                     }
+                    // Path i is walked in its copy, with that copy as the set that further splits
+                    // copy, so the live region stays unpruned for the later copies.
                     if (multiInstances)
                     {
-                        checkDSforMultiDS(dr.getDSfromDRarray(rfPMconnectedToFR[i].targetParameter), dr, currentCC);
+                        Component[] live = InstanceComponents;
+                        InstanceComponents = currDRofSet;
+                        checkDSforMultiDS(branch.getDSfromDRarray(branch.getPMfromDRarrayModelID(rfPMconnectedToFR[i].ID).targetParameter), branch, currentCC);
+                        InstanceComponents = live;
                     }
                 }
                 // Pruning of the original region is done last, after every copy has been taken

@@ -128,6 +128,36 @@ public class ModelJobTests : IDisposable
     }
 
     [Fact]
+    public void CreateInstances_with_multiple_instances_splits_a_flow_reverser_below_a_later_path_in_that_paths_copy()
+    {
+        Component gear = m.AddNewCC("Gear");
+        DiagramRegion tree = new DiagramRegion("Main");
+        DesignSpace from = tree.arrayDRusesDS[0];
+        foreach (string[] split in new[] { new[] { "Transmit", "Spur", "Helical" }, new[] { "Mount", "Bolted", "Welded" } })
+        {
+            DesignSpace fr = new DesignSpace(split[0]);
+            gear.AddFR(fr);
+            tree.AddDRusesFR(fr);
+            Ui.Link(tree, from, fr, DRConnectionType.CON);
+            for (int i = 1; i < 3; i++)
+            {
+                DesignSpace ds = new DesignSpace(split[i]);
+                gear.AddDS(ds);
+                tree.AddDRusesDS(ds);
+                Ui.Link(tree, fr, ds, DRConnectionType.isb);
+                from = ds;
+            }
+        }
+        gear.AddDR(tree);
+        m.multiInstances = true;
+
+        CreateInstances();
+
+        Assert.Equal(new[] { "Top DS,Spur", "Top DS,Bolted,Helical", "Top DS,Welded,Helical" },
+            Array.ConvertAll(m.SetiCCs, set => string.Join(",", Array.ConvertAll(set[0].arrayDR[0].arrayDRusesDS, ds => ds.Name))));
+    }
+
+    [Fact]
     public void Configure_evaluates_a_map_and_passes_the_constraint()
     {
         Component beam = m.AddNewCC("Beam");
