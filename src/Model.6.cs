@@ -135,8 +135,9 @@ public partial class Model
         }
         else {
            
-            // With CATIA workbooks already written, no new output workbook is created here.
-            if (flag == true && System.IO.File.Exists(tmpPath))
+            // After the CATIA_Excel pass Excel has been quit, so no new output workbook is created
+            // here.
+            if (flag == true)
             { }
             else{
 

@@ -291,6 +291,11 @@ public class ModelJobTests : IDisposable
         m.CreateExcelOutput();
         Worksheet catia = (Worksheet)new Application().Workbooks.Open(catiaFile).Sheets[2];
         Assert.Equal("Section: area|6|note|", Text(catia, 1, 1) + "|" + Text(catia, 2, 1) + "|" + Text(catia, 1, 2) + "|" + Text(catia, 3, 3));
+
+        File.Delete(sheetFile);
+        section.CatiaExcelPath = Path.Combine(folder, "missing.xlsx");
+        Ui.Answer<System.Windows.Forms.Form>(box => box.Close(), m.CreateExcelOutput);
+        Assert.Null(m.exAppOutput.ActiveWorkbook);
     }
 
     [Fact]
