@@ -187,9 +187,9 @@ public partial class Model
                                         excelSheet.Cells[z + 1, 1] = "Variable " + (z + 1).ToString() + ":" + GetInsParameter(selectedId[z]).GetName(); ;
                                         String tempName = "B" + (z + 1).ToString();
                                         // A value is only needed if its cell name appears in the
-                                        // formula. This is a plain substring test, so "B1" also
-                                        // matches inside "B10".
-                                        if (formula.LastIndexOf(tempName) != -1)
+                                        // formula, not followed by a digit, so "B1" does not
+                                        // match inside "B10".
+                                        if (System.Text.RegularExpressions.Regex.IsMatch(formula, tempName + "(?![0-9])"))
                                         {
                                             CCParameter ccPtemp = GetInsParameter(selectedId[z]);
                                             if (ccPtemp.GetStringValue() != null && ccPtemp.GetStringValue() != "")
@@ -343,10 +343,9 @@ public partial class Model
                                 {                                        
                                     string path = Temp.RealizationPath;
                                     string fileName = Path.GetFileName(path);
-                                    // The suffix goes before the last dot in the whole path. A
-                                    // path without a dot makes LastIndexOf return -1 and Insert
-                                    // throw.
-                                    string newPath = Temp.RealizationPath.Insert(Temp.RealizationPath.LastIndexOf("."), "_mod");
+                                    // The suffix goes before the file's extension, or at the end
+                                    // of a path without one.
+                                    string newPath = Temp.RealizationPath.Insert(Temp.RealizationPath.Length - Path.GetExtension(Temp.RealizationPath).Length, "_mod");
                                     File.Copy(path, newPath, true);
 
                                     for (int _k = 1; _k < Temp.arrayParameters.Length; _k++)
@@ -365,7 +364,7 @@ public partial class Model
                                     Temp.RealizationPath = newPath;
                                     // A .vbs file is run as a script. Any other file is copied
                                     // into the data folder under the original file name.
-                                    if (Temp.RealizationPath.Substring(newPath.LastIndexOf(".")) == ".vbs")
+                                    if (Path.GetExtension(Temp.RealizationPath) == ".vbs")
                                     {
                                         ExcecuteVBScript(Temp);
                                     }
@@ -379,7 +378,7 @@ public partial class Model
                             else
                             {
                                 // With only the trigger parameter, the file is used unchanged.
-                                if (Temp.RealizationPath.Substring(Temp.RealizationPath.LastIndexOf(".")) == ".vbs")
+                                if (Path.GetExtension(Temp.RealizationPath) == ".vbs")
                                 { 
                                     ExcecuteVBScript(Temp);
                                 }
@@ -675,10 +674,10 @@ public partial class Model
                             {
                                 String tempName = "B" + (b + 1).ToString();
 
-                                if (formula != null && formula.LastIndexOf(tempName) != -1)
+                                if (formula != null && System.Text.RegularExpressions.Regex.IsMatch(formula, tempName + "(?![0-9])"))
                                 {
                                     // Inputs are reported only if the formula refers to their
-                                    // cell, using the same substring test as the evaluation step.
+                                    // cell, using the same name test as the evaluation step.
                                     if (GetInsParameter(selectedId[b]).GetStringValue() != null && GetInsParameter(parameterMapTemp.parentParameterID) != null && GetInsParameter(selectedId[b]).GetStringValue() == "")
                                     {
                                         String parCCName = getInsParentCC(GetInsParameter(selectedId[b])).GetName();

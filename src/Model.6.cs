@@ -586,9 +586,9 @@ public partial class Model
                             // in the formula text.
                             tmpExString = "B" + Convert.ToString(i + 1);
 
-                            // LastIndexOf("B1") also matches inside "B10", so a formula using B10
-                            // also writes B1's input.
-                            if (tmpFormula != null && tmpFormula.LastIndexOf(tmpExString) != -1)
+                            // A name followed by a digit is another name, so "B1" does not match
+                            // inside "B10".
+                            if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, tmpExString + "(?![0-9])"))
                             {
                                 if (tmpParam.GetStringValue() != null && tmpParam.GetStringValue() != "")
                                 {
@@ -697,7 +697,7 @@ public partial class Model
                     CCParameter tmpind; 
                     tmpind = null;
 
-                    if (tmpFormula != null && tmpFormula.LastIndexOf(tmpExString) != -1)
+                    if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, tmpExString + "(?![0-9])"))
                     {
                         tmpind = GetInsParameter(tmpID[i]);
                         if (tmpind.GetStringValue() != null && tmpind.GetStringValue() != "")
@@ -820,7 +820,7 @@ public partial class Model
                     string tmpExString;
                     tmpExString = "B" + Convert.ToString(i + 1);
 
-                    if (tmpFormula != null && tmpFormula.LastIndexOf(tmpExString) != -1)
+                    if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, tmpExString + "(?![0-9])"))
                     {
                         CCParameter tmpInd;
                         tmpInd = GetParameter(tmpID[i]);

@@ -289,10 +289,11 @@ public partial class Model
                 int pselIndex = getParameterIndex(pselg) + offsetExcelParameters + 1;
                 // Placeholder Bn in the formula stands for the n-th selected parameter, counting
                 // from 1. It is rewritten as a reference to that parameter's value cell in column
-                // D, for example "B1" becomes "D4".
+                // D, for example "B1" becomes "D4". "B1" followed by a digit is another
+                // placeholder, such as "B10", and stays.
                 string xy = "B" + Convert.ToString(n + 1);
                 string Name = "D" + Convert.ToString(pselIndex);
-                formula = formula.Replace(xy, Name);
+                formula = System.Text.RegularExpressions.Regex.Replace(formula, xy + "(?![0-9])", Name);
             }
             // The finished formula overwrites the value in column D of the parent parameter's row.
             this.exWsOutput.Cells[parentPIndex, 4] = formula;
@@ -308,7 +309,9 @@ public partial class Model
     /// </summary>
     private void ConfigureAllSetParameters(CCParameter p, int level)
     {
-        for (double i = start[level]; i <= end[level]; i = step[level] + i)
+        // The end is widened by a billionth of a step, so a step such as 0.1, which adds up to
+        // slightly more than the end, still reaches the last value.
+        for (double i = start[level]; i <= end[level] + step[level] * 1e-9; i = step[level] + i)
         {
             string s = Convert.ToString(i);
             p.SetValue(s);
