@@ -107,10 +107,15 @@ public partial class Model
             }
             catch (Exception ex)
             {
-                // Any interop failure leaves exApp as assigned, so a later call takes the "Excel
-                // running" path rather than retrying.
+                // An instance that was created is quit and dropped, so a later call starts Excel
+                // again rather than taking the "Excel running" path.
                 g = false;
                 iLog("Failed to start Excel. Error message: " + ex.Message);
+                if (this.exApp != null)
+                {
+                    this.exApp.Quit();
+                    this.exApp = null;
+                }
             }
 
             return g;
@@ -717,8 +722,11 @@ public partial class Model
             this.exApp.Quit();
             // COM references are released after Quit and then collected twice, because finalizers
             // can free further runtime-callable wrappers that keep the Excel process alive.
-            Marshal.FinalReleaseComObject(this.exWb);
-            Marshal.FinalReleaseComObject(this.excelSheet);
+            // The workbook and sheet are null when the start failed before they were assigned.
+            if (this.exWb != null)
+                Marshal.FinalReleaseComObject(this.exWb);
+            if (this.excelSheet != null)
+                Marshal.FinalReleaseComObject(this.excelSheet);
             Marshal.FinalReleaseComObject(this.exApp);
             this.exWb = null;
             this.excelSheet = null;
