@@ -364,9 +364,9 @@ using System.Windows.Forms;
             }
             else
             {
-                // The range includes the end value. With a fractional step, the repeated addition
-                // can drift and miss the end value, for example a step of 0.1.
-                for (double j = startInstance[level]; j <= endInstance[level]; j = j + stepInstance[level])
+                // The range includes the end value. The end is widened by a billionth of a step, so
+                // a step such as 0.1, which adds up to slightly more than the end, still reaches it.
+                for (double j = startInstance[level]; j <= endInstance[level] + stepInstance[level] * 1e-9; j = j + stepInstance[level])
                 {
                     // The value is stored as text in the current culture's number format.
                     string num2 = Convert.ToString(j);
