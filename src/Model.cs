@@ -590,43 +590,43 @@ public partial class Model
         // arrayParameters; calling it later would discard the globals already gathered.
         arrayParameters = getAllCCParameters(cc);
 
-        foreach (Component cc1 in Components)
+        foreach (Component otherCC in Components)
         {
             // Reference comparison. A different object with the same ID as cc is not skipped, so
             // its global parameters are gathered a second time.
-            if (cc1 != cc)
+            if (otherCC != cc)
             {
-                foreach (DesignSpace ds in cc1.arrayDS)
+                foreach (DesignSpace ds in otherCC.arrayDS)
                     foreach (CCParameter p in ds.arrayParameters)
                         if (p.isGlobal())
                             addParametetToArray(arrayParameters, p);
 
-                foreach (DesignSpace ds in cc1.arrayCSDS)
+                foreach (DesignSpace ds in otherCC.arrayCSDS)
                     foreach (CCParameter p in ds.arrayParameters)
                         if (p.isGlobal())
                             addParametetToArray(arrayParameters, p);
 
-                foreach (DesignSpace ds in cc1.arrayIFDS)
+                foreach (DesignSpace ds in otherCC.arrayIFDS)
                     foreach (CCParameter p in ds.arrayParameters)
                         if (p.isGlobal())
                             addParametetToArray(arrayParameters, p);
 
-                foreach (DesignSpace ds in cc1.arrayCIDS)
+                foreach (DesignSpace ds in otherCC.arrayCIDS)
                     foreach (CCParameter p in ds.arrayParameters)
                         if (p.isGlobal())
                             addParametetToArray(arrayParameters, p);
 
-                foreach (DesignSpace ds in cc1.arrayIADS)
+                foreach (DesignSpace ds in otherCC.arrayIADS)
                     foreach (CCParameter p in ds.arrayParameters)
                         if (p.isGlobal())
                             addParametetToArray(arrayParameters, p);
 
-                foreach (DesignSpace ds in cc1.arrayC)
+                foreach (DesignSpace ds in otherCC.arrayC)
                     foreach (CCParameter p in ds.arrayParameters)
                         if (p.isGlobal())
                             addParametetToArray(arrayParameters, p);
 
-                foreach (DesignSpace ds in cc1.arrayFR)
+                foreach (DesignSpace ds in otherCC.arrayFR)
                     foreach (CCParameter p in ds.arrayParameters)
                         if (p.isGlobal())
                             addParametetToArray(arrayParameters, p);
