@@ -137,9 +137,10 @@ public partial class Model
     }
     /// <summary>
     /// An IFDS is selected when any of its parameters is named "Type" with a string value equal to
-    /// t. All of that space's parameters are then added, including the Type parameter itself.
+    /// typeValue. All of that space's parameters are then added, including the Type parameter
+    /// itself.
     /// </summary>
-    public CCParameter[] getAllIFParametersOfType(string t)
+    public CCParameter[] getAllIFParametersOfType(string typeValue)
     {
         arrayParameters = new CCParameter[0];
         foreach (Component cc in Components)
@@ -150,9 +151,9 @@ public partial class Model
             {
                 foreach (CCParameter p in ds.arrayParameters)
                 {
-                    // The comparison is ordinal and case-sensitive, and a null t matches only a
-                    // null value.
-                    if (p.GetName() == "Type" && p.GetStringValue() == t)
+                    // The comparison is ordinal and case-sensitive, and a null typeValue matches only
+                    // a null value.
+                    if (p.GetName() == "Type" && p.GetStringValue() == typeValue)
                     {
                         foreach (CCParameter pin in ds.arrayParameters)
                         {
@@ -168,15 +169,15 @@ public partial class Model
     {
         arrayParameters = new CCParameter[0];
 
-        foreach (Component cp in Components)
+        foreach (Component parentCC in Components)
         {
-            foreach (CSDS ds in cp.arrayCSDS)
+            foreach (CSDS ds in parentCC.arrayCSDS)
             {
                 if (ds.CSID == cc.GetID())
                 {
-                    foreach (CCParameter pa in ds.arrayParameters)
+                    foreach (CCParameter p in ds.arrayParameters)
                     {
-                        addParametetToArray(arrayParameters, pa);
+                        addParametetToArray(arrayParameters, p);
                     }
                 }
             }
