@@ -21,9 +21,8 @@ public partial class Model
                 ParameterMap[] arrayMaps = ds.arrayParameterMaps;
                 for (int i = 0; i < arrayMaps.Length; i++)
                 {
-                    ParameterMap MPmap = arrayMaps[i];
-                    Guid MPiD = MPmap.GetParentParameterID();
-                    if (pID == MPiD) return MPmap;
+                    ParameterMap map = arrayMaps[i];
+                    if (pID == map.GetParentParameterID()) return map;
                 }
             }
             // compositionSpace
@@ -32,17 +31,15 @@ public partial class Model
                 ParameterMap[] arrayMaps = ds.arrayParameterMaps;
                 for (int i = 0; i < arrayMaps.Length; i++)
                 {
-                    ParameterMap MPmap = arrayMaps[i];
-                    Guid MPiD = MPmap.GetParentParameterID();
-                    if (pID == MPiD) return MPmap;
+                    ParameterMap map = arrayMaps[i];
+                    if (pID == map.GetParentParameterID()) return map;
                 }
                 // A composition space may also hold a composition rule map outside its map array.
                 // It is null when absent, so it is checked after the array and only when set.
-                ParameterMap CRmap = ds.CompositionRuleMap;
-                if (CRmap != null)
+                ParameterMap ruleMap = ds.CompositionRuleMap;
+                if (ruleMap != null)
                 {
-                    Guid CRiD = CRmap.GetParentParameterID();
-                    if (pID == CRiD)
+                    if (pID == ruleMap.GetParentParameterID())
                     {
                         return ds.CompositionRuleMap;
                     }
@@ -55,9 +52,8 @@ public partial class Model
                 ParameterMap[] arrayMaps = ifds.arrayParameterMaps;
                 for (int i = 0; i < arrayMaps.Length; i++)
                 {
-                    ParameterMap MPmap = arrayMaps[i];
-                    Guid MPiD = MPmap.GetParentParameterID();
-                    if (pID == MPiD) return MPmap;
+                    ParameterMap map = arrayMaps[i];
+                    if (pID == map.GetParentParameterID()) return map;
                 }
             }
             //CIDS
@@ -66,9 +62,8 @@ public partial class Model
                 ParameterMap[] arrayMaps = cids.arrayParameterMaps;
                 for (int i = 0; i < arrayMaps.Length; i++)
                 {
-                    ParameterMap MPmap = arrayMaps[i];
-                    Guid MPiD = MPmap.GetParentParameterID();
-                    if (pID == MPiD) return MPmap;
+                    ParameterMap map = arrayMaps[i];
+                    if (pID == map.GetParentParameterID()) return map;
                 }
             }
             //IADS
@@ -77,9 +72,8 @@ public partial class Model
                 ParameterMap[] arrayMaps = iads.arrayParameterMaps;
                 for (int i = 0; i < arrayMaps.Length; i++)
                 {
-                    ParameterMap MPmap = arrayMaps[i];
-                    Guid MPiD = MPmap.GetParentParameterID();
-                    if (pID == MPiD) return MPmap;
+                    ParameterMap map = arrayMaps[i];
+                    if (pID == map.GetParentParameterID()) return map;
                 }
             }
             // constraint
@@ -88,9 +82,8 @@ public partial class Model
                 ParameterMap[] arrayMaps = d.arrayParameterMaps;
                 for (int i = 0; i < arrayMaps.Length; i++)
                 {
-                    ParameterMap MPmap = arrayMaps[i];
-                    Guid MPiD = MPmap.GetParentParameterID();
-                    if (pID == MPiD) return MPmap;
+                    ParameterMap map = arrayMaps[i];
+                    if (pID == map.GetParentParameterID()) return map;
                 }
             }
             //functionRelation
@@ -99,9 +92,8 @@ public partial class Model
                 ParameterMap[] arrayMaps = d.arrayParameterMaps;
                 for (int i = 0; i < arrayMaps.Length; i++)
                 {
-                    ParameterMap MPmap = arrayMaps[i];
-                    Guid MPiD = MPmap.GetParentParameterID();
-                    if (pID == MPiD) return MPmap;
+                    ParameterMap map = arrayMaps[i];
+                    if (pID == map.GetParentParameterID()) return map;
                 }
             }
         }
@@ -127,93 +119,86 @@ public partial class Model
         {
             foreach (DesignSpace d in c.arrayDS)
             {
-                CCParameter[] Parameters = d.arrayParameters;
-                for (int i = 0; i < Parameters.Length; i++)
+                CCParameter[] parameters = d.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = Parameters[i];
-                    Guid MPiD = p.GetID();
-                    if (g == MPiD) return p;
+                    CCParameter p = parameters[i];
+                    if (g == p.GetID()) return p;
                 }
             }
             // compositionSpace
             foreach (DesignSpace ds in c.arrayCSDS)
             {
-                CCParameter[] Parameters = ds.arrayParameters;
-                for (int i = 0; i < Parameters.Length; i++)
+                CCParameter[] parameters = ds.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = Parameters[i];
-                    Guid MPiD = p.GetID();
-                    if (g == MPiD) return p;
+                    CCParameter p = parameters[i];
+                    if (g == p.GetID()) return p;
                 }
                 // The composition space's own parameter lives outside arrayParameters and may be
                 // null, so it is checked separately.
-                CCParameter p1 = ds.CompositionParameter;
-                if (p1 != null && g == p1.GetID()) return p1;
+                CCParameter compositionParameter = ds.CompositionParameter;
+                if (compositionParameter != null && g == compositionParameter.GetID()) return compositionParameter;
             }
             //IFDS
             foreach (DesignSpace ifds in c.arrayIFDS)
             {
-                CCParameter[] Parameters = ifds.arrayParameters;
-                for (int i = 0; i < Parameters.Length; i++)
+                CCParameter[] parameters = ifds.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = Parameters[i];
-                    Guid MPiD = p.GetID();
-                    if (g == MPiD) return p;
+                    CCParameter p = parameters[i];
+                    if (g == p.GetID()) return p;
                 }
             }
             //CIDS
             foreach (DesignSpace cids in c.arrayCIDS)
             {
-                CCParameter[] Parameters = cids.arrayParameters;
-                for (int i = 0; i < Parameters.Length; i++)
+                CCParameter[] parameters = cids.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = Parameters[i];
-                    Guid MPiD = p.GetID();
-                    if (g == MPiD) return p;
+                    CCParameter p = parameters[i];
+                    if (g == p.GetID()) return p;
                 }
             }
             //IADS
             foreach (DesignSpace iads in c.arrayIADS)
             {
-                CCParameter[] Parameters = iads.arrayParameters;
-                for (int i = 0; i < Parameters.Length; i++)
+                CCParameter[] parameters = iads.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = Parameters[i];
-                    Guid MPiD = p.GetID();
-                    if (g == MPiD) return p;
+                    CCParameter p = parameters[i];
+                    if (g == p.GetID()) return p;
                 }
             }
             // constraint
             foreach (DesignSpace d in c.arrayC)
             {
-                CCParameter[] Parameters = d.arrayParameters;
-                for (int i = 0; i < Parameters.Length; i++)
+                CCParameter[] parameters = d.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = Parameters[i];
-                    Guid MPiD = p.GetID();
-                    if (g == MPiD) return p;
+                    CCParameter p = parameters[i];
+                    if (g == p.GetID()) return p;
                 }
             }
             //functionRelation
             foreach (DesignSpace d in c.arrayFR)
             {
-                CCParameter[] Parameters = d.arrayParameters;
-                for (int i = 0; i < Parameters.Length; i++)
+                CCParameter[] parameters = d.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = Parameters[i];
-                    Guid MPiD = p.GetID();
-                    if (g == MPiD) return p;
+                    CCParameter p = parameters[i];
+                    if (g == p.GetID()) return p;
                 }
 
             }
         }
         // A miss never returns null. The placeholder is a new parameter with a marker name, and
         // its ID comes from the CCParameter constructor, so it will not match g.
-        CCParameter p2 = new CCParameter("##--DOES NOT EXIST--##");
+        CCParameter placeholder = new CCParameter("##--DOES NOT EXIST--##");
         // Misses are only logged here, unlike the modal notice in GetMap, so lookups can run in
         // bulk without user interaction.
         Log("Parameter doesn't exist! Parameter with ID: " + g.ToString() + " is not found.", LogLevel.fEVENT);
-        return p2;
+        return placeholder;
     }
 
     /// <summary>
@@ -226,91 +211,82 @@ public partial class Model
         {
             foreach (DesignSpace d in c.arrayDS)
             {
-                CCParameter[] Parameters = d.arrayParameters;
-                for (int i = 0; i < Parameters.Length; i++)
+                CCParameter[] parameters = d.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = Parameters[i];
-                    Guid MPiD = p.GetID();
-                    if (g == MPiD) return p;
+                    CCParameter p = parameters[i];
+                    if (g == p.GetID()) return p;
                 }
             }
             // compositionSpace
             foreach (DesignSpace ds in c.arrayCSDS)
             {
-                CCParameter[] Parameters = ds.arrayParameters;
-                for (int i = 0; i < Parameters.Length; i++)
+                CCParameter[] parameters = ds.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = Parameters[i];
-                    Guid MPiD = p.GetID();
-                    if (g == MPiD) return p;
+                    CCParameter p = parameters[i];
+                    if (g == p.GetID()) return p;
                 }
                 // The composition space's own parameter lives outside arrayParameters and may be
                 // null, so it is checked separately.
-                CCParameter p2 = ds.CompositionParameter;
-                if (p2 != null)
+                CCParameter compositionParameter = ds.CompositionParameter;
+                if (compositionParameter != null)
                 {
-                    Guid MPiD = p2.GetID();
-                    if (g == MPiD) return p2;
+                    if (g == compositionParameter.GetID()) return compositionParameter;
                 }
             }
             //IFDS
             foreach (DesignSpace ifds in c.arrayIFDS)
             {
-                CCParameter[] Parameters = ifds.arrayParameters;
-                for (int i = 0; i < Parameters.Length; i++)
+                CCParameter[] parameters = ifds.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = Parameters[i];
-                    Guid MPiD = p.GetID();
-                    if (g == MPiD) return p;
+                    CCParameter p = parameters[i];
+                    if (g == p.GetID()) return p;
                 }
             }
             //CIDS
             foreach (DesignSpace cids in c.arrayCIDS)
             {
-                CCParameter[] Parameters = cids.arrayParameters;
-                for (int i = 0; i < Parameters.Length; i++)
+                CCParameter[] parameters = cids.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = Parameters[i];
-                    Guid MPiD = p.GetID();
-                    if (g == MPiD) return p;
+                    CCParameter p = parameters[i];
+                    if (g == p.GetID()) return p;
                 }
             }
             //IADS
             foreach (DesignSpace iads in c.arrayIADS)
             {
-                CCParameter[] Parameters = iads.arrayParameters;
-                for (int i = 0; i < Parameters.Length; i++)
+                CCParameter[] parameters = iads.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = Parameters[i];
-                    Guid MPiD = p.GetID();
-                    if (g == MPiD) return p;
+                    CCParameter p = parameters[i];
+                    if (g == p.GetID()) return p;
                 }
             }
             //functionRelation
             foreach (DesignSpace d in c.arrayFR)
             {
-                CCParameter[] Parameters = d.arrayParameters;
-                for (int i = 0; i < Parameters.Length; i++)
+                CCParameter[] parameters = d.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = Parameters[i];
-                    Guid MPiD = p.GetID();
-                    if (g == MPiD) return p;
+                    CCParameter p = parameters[i];
+                    if (g == p.GetID()) return p;
                 }
             }
             // constraint
             foreach (DesignSpace d in c.arrayC)
             {
-                CCParameter[] Parameters = d.arrayParameters;
-                for (int i = 0; i < Parameters.Length; i++)
+                CCParameter[] parameters = d.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = Parameters[i];
-                    Guid MPiD = p.GetID();
-                    if (g == MPiD) return p;
+                    CCParameter p = parameters[i];
+                    if (g == p.GetID()) return p;
                 }
             }
         }
-        CCParameter p3 = new CCParameter("##--DOES NOT EXIST--##");
-        return p3;
+        return new CCParameter("##--DOES NOT EXIST--##");
     }
 
     /// <summary>
@@ -338,8 +314,7 @@ public partial class Model
     /// </summary>
     public void DeleteParameter(CCParameter p)
     {
-        Component[] ccs = Components;
-        foreach (Component cc in ccs)
+        foreach (Component cc in Components)
         {
             RemoveParameterConnectionsInArrayDS(cc.arrayIADS, p.GetID());
             RemoveParameterConnectionsInArrayDS(cc.arrayIFDS, p.GetID());
@@ -368,9 +343,8 @@ public partial class Model
                 ParameterMap[] arrayMaps = ds.arrayParameterMaps;
                 for (int i = 0; i < arrayMaps.Length; i++)
                 {
-                    ParameterMap MPmap = arrayMaps[i];
-                    Guid MPiD = MPmap.GetParentParameterID();
-                    if (pID == MPiD) return true;
+                    ParameterMap map = arrayMaps[i];
+                    if (pID == map.GetParentParameterID()) return true;
                 }
             }
             // compositionSpace
@@ -379,15 +353,13 @@ public partial class Model
                 ParameterMap[] arrayMaps = ds.arrayParameterMaps;
                 for (int i = 0; i < arrayMaps.Length; i++)
                 {
-                    ParameterMap MPmap = arrayMaps[i];
-                    Guid MPiD = MPmap.GetParentParameterID();
-                    if (pID == MPiD) return true;
+                    ParameterMap map = arrayMaps[i];
+                    if (pID == map.GetParentParameterID()) return true;
                 }
-                ParameterMap CRmap = ds.CompositionRuleMap;
-                if (CRmap != null)
+                ParameterMap ruleMap = ds.CompositionRuleMap;
+                if (ruleMap != null)
                 {
-                    Guid CRiD = CRmap.GetParentParameterID();
-                    if (pID == CRiD)
+                    if (pID == ruleMap.GetParentParameterID())
                     {
                         return true;
                     }
@@ -400,9 +372,8 @@ public partial class Model
                 ParameterMap[] arrayMaps = ifds.arrayParameterMaps;
                 for (int i = 0; i < arrayMaps.Length; i++)
                 {
-                    ParameterMap MPmap = arrayMaps[i];
-                    Guid MPiD = MPmap.GetParentParameterID();
-                    if (pID == MPiD) return true;
+                    ParameterMap map = arrayMaps[i];
+                    if (pID == map.GetParentParameterID()) return true;
                 }
             }
             //CIDS
@@ -411,9 +382,8 @@ public partial class Model
                 ParameterMap[] arrayMaps = cids.arrayParameterMaps;
                 for (int i = 0; i < arrayMaps.Length; i++)
                 {
-                    ParameterMap MPmap = arrayMaps[i];
-                    Guid MPiD = MPmap.GetParentParameterID();
-                    if (pID == MPiD) return true;
+                    ParameterMap map = arrayMaps[i];
+                    if (pID == map.GetParentParameterID()) return true;
                 }
             }
             //IADS
@@ -422,9 +392,8 @@ public partial class Model
                 ParameterMap[] arrayMaps = iads.arrayParameterMaps;
                 for (int i = 0; i < arrayMaps.Length; i++)
                 {
-                    ParameterMap MPmap = arrayMaps[i];
-                    Guid MPiD = MPmap.GetParentParameterID();
-                    if (pID == MPiD) return true;
+                    ParameterMap map = arrayMaps[i];
+                    if (pID == map.GetParentParameterID()) return true;
                 }
             }
             // constraint
@@ -433,9 +402,8 @@ public partial class Model
                 ParameterMap[] arrayMaps = d.arrayParameterMaps;
                 for (int i = 0; i < arrayMaps.Length; i++)
                 {
-                    ParameterMap MPmap = arrayMaps[i];
-                    Guid MPiD = MPmap.GetParentParameterID();
-                    if (pID == MPiD) return true;
+                    ParameterMap map = arrayMaps[i];
+                    if (pID == map.GetParentParameterID()) return true;
                 }
             }
             //functionRelation
@@ -444,9 +412,8 @@ public partial class Model
                 ParameterMap[] arrayMaps = d.arrayParameterMaps;
                 for (int i = 0; i < arrayMaps.Length; i++)
                 {
-                    ParameterMap MPmap = arrayMaps[i];
-                    Guid MPiD = MPmap.GetParentParameterID();
-                    if (pID == MPiD) return true;
+                    ParameterMap map = arrayMaps[i];
+                    if (pID == map.GetParentParameterID()) return true;
                 }
             }
         }
@@ -514,11 +481,11 @@ public partial class Model
     /// When nothing matches it returns an all-zero Guid (Guid.Empty), so callers should compare
     /// against that.
     /// </summary>
-    public Guid GetIDfromName(string s)
+    public Guid GetIDfromName(string name)
     {
         foreach (Component c in Components)
         {
-            if (c.GetName() == s) return c.GetID();
+            if (c.GetName() == name) return c.GetID();
         }
         return new Guid();
     }
