@@ -5,8 +5,8 @@ public partial class Model
 {
     /// <summary>
     /// Searches only template Components, in a fixed array order: DS, CSDS, IFDS, CIDS, IADS, C,
-    /// FR. Returns the first stream whose ID equals g, or null if none does. Its body is identical
-    /// to getDSfromID.
+    /// FR. Returns the first design space whose ID equals g, or null if none does. Its body is
+    /// identical to getDSfromID.
     /// </summary>
     public DesignSpace getDSfromModelID(Guid g)
     {
@@ -106,25 +106,25 @@ public partial class Model
         // tested, and the first region referring to ds wins.
         foreach (DiagramRegion dr in cc.arrayDR)
         {
-            foreach (DesignSpace usesds in dr.arrayDRusesDS)
+            foreach (DesignSpace usedDS in dr.arrayDRusesDS)
             {
                 // ds is dereferenced on every comparison; a null ds throws once any region has a
                 // use to compare.
-                if (usesds.ID == ds.ID)
+                if (usedDS.ID == ds.ID)
                 {
                     return dr;
                 }
             }
-            foreach (DesignSpace usesds in dr.arrayDRusesFR)
+            foreach (DesignSpace usedDS in dr.arrayDRusesFR)
             {
-                if (usesds.ID == ds.ID)
+                if (usedDS.ID == ds.ID)
                 {
                     return dr;
                 }
             }
-            foreach (DesignSpace usesds in dr.arrayDRusesC)
+            foreach (DesignSpace usedDS in dr.arrayDRusesC)
             {
-                if (usesds.ID == ds.ID)
+                if (usedDS.ID == ds.ID)
                 {
                     return dr;
                 }
@@ -134,7 +134,8 @@ public partial class Model
     }
     /// <summary>
     /// Searches only template Components, never InstanceComponents, and only the arrayDRusesDS list
-    /// of each region; streams reached through arrayDRusesFR or arrayDRusesC are not considered.
+    /// of each region; design spaces reached through arrayDRusesFR or arrayDRusesC are not
+    /// considered.
     /// Returns the first region found, or null.
     /// </summary>
     public DiagramRegion getDRforCE(Guid gCE)
@@ -147,9 +148,9 @@ public partial class Model
                 // collect the DesignSpace uses for each DiagramRegion
                 foreach (DesignSpace ds in dr.arrayDRusesDS)
                 {
-                    // Both conditions must hold: the stream's ID equals gCE and its CSID is not
-                    // Guid.Empty. A stream whose ID matches but has an empty CSID is skipped and
-                    // the search goes on.
+                    // Both conditions must hold: the design space's ID equals gCE and its CSID is
+                    // not Guid.Empty. A design space whose ID matches but has an empty CSID is
+                    // skipped and the search goes on.
                     if (ds.CSID != Guid.Empty && ds.ID == gCE)
                     // CE member returns Guid.Empty if there is no CE
                     {
@@ -295,8 +296,8 @@ public partial class Model
             {
                 if (ds.ID == MatchID)
                 {
-                    // Streams in arrayDS report CO or UD depending on isCO; every other array maps
-                    // to one fixed type.
+                    // Design spaces in arrayDS report CO or UD depending on isCO; every other
+                    // array maps to one fixed type.
                     return ds.isCO ? DSType.CO : DSType.UD;
                 }
             }
@@ -403,12 +404,12 @@ public partial class Model
             }
         }
         // UD doubles as the not-found result, so a caller cannot tell an unmatched ID from a real
-        // user-defined stream by the return value alone.
+        // user-defined design space by the return value alone.
         return DSType.UD;
     }
     /// <summary>
-    /// Matches by reference equality (==) rather than by ID, so a copy of a stream with the same ID
-    /// will not be found and falls through to UD.
+    /// Matches by reference equality (==) rather than by ID, so a copy of a design space with the
+    /// same ID will not be found and falls through to UD.
     /// </summary>
     public DSType getDSType(DesignSpace dsCheck)
     {
@@ -540,8 +541,8 @@ public partial class Model
         return DSType.UD;
     }
     /// <summary>
-    /// Matches on the parameter's GetID() rather than on the stream. A pin with no match anywhere
-    /// returns UD, the same as a pin in a non-CO stream of arrayDS.
+    /// Matches on the parameter's GetID() rather than on the design space. A pin with no match
+    /// anywhere returns UD, the same as a pin in a non-CO design space of arrayDS.
     /// </summary>
     public DSType getDSType(CCParameter pin)
     {
@@ -553,7 +554,7 @@ public partial class Model
                 // the first comparison rather than returning UD.
                 foreach (CCParameter ccp in ds.arrayParameters)
                 {
-                    // As in the other two overloads, a hit in a CO stream of arrayDS is CO.
+                    // As in the other two overloads, a hit in a CO design space of arrayDS is CO.
                     if (pin.GetID() == ccp.GetID())
                     {
                         return ds.isCO ? DSType.CO : DSType.UD;
@@ -712,7 +713,7 @@ public partial class Model
     public void SetMap(DesignSpace ds, CCParameter p, ParameterMap pm)
     {
         // MapExist and GetMap are keyed on the parameter alone, not on ds, so a map held for p on
-        // any stream counts as existing here.
+        // any design space counts as existing here.
         if (MapExist(p))
         {
             ds.RemoveParameterMap(GetMap(p));
