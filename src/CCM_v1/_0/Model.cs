@@ -17,55 +17,55 @@ using System.Windows.Forms;
             // InstanceComponents.
             reConnectGlobal(InstanceComponents);
 
-            DateTime start = DateTime.Now;
+            DateTime startTime = DateTime.Now;
             // The formulas run in a fixed order: DS, then FR, C, IFDS and IADS, then the DR
             // formulas. A later group may read values an earlier group has just set, so changing
             // this order can change the results.
             DesignSpace[] tmpArrayDS = instanciateCC.arrayDS;
-            int i, j, k, l, m, n, p, s, t, u, v;
+            int i, j, k, l, m, n, instanceCount, s, offsetX, u, v;
             //De instantierende CC zijn maar lokaal DS
             for (i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
-                for (j = 0; j < tmpParameterMap.Length; j++)
+                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
+                for (j = 0; j < maps.Length; j++)
                 {
-                    ExecuteFormula(tmpParameterMap[j]);
+                    ExecuteFormula(maps[j]);
                 }
             }
             tmpArrayDS = instanciateCC.arrayFR;
             for (i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
-                for (j = 0; j < tmpParameterMap.Length; j++)
+                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
+                for (j = 0; j < maps.Length; j++)
                 {
-                    ExecuteFormula(tmpParameterMap[j]);
+                    ExecuteFormula(maps[j]);
                 }
             }
             tmpArrayDS = instanciateCC.arrayC;
             for (i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
-                for (j = 0; j < tmpParameterMap.Length; j++)
+                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
+                for (j = 0; j < maps.Length; j++)
                 {
-                    ExecuteFormula(tmpParameterMap[j]);
+                    ExecuteFormula(maps[j]);
                 }
             }
             tmpArrayDS = instanciateCC.arrayIFDS;
             for (i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
-                for (j = 0; j < tmpParameterMap.Length; j++)
+                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
+                for (j = 0; j < maps.Length; j++)
                 {
-                    ExecuteFormula(tmpParameterMap[j]);
+                    ExecuteFormula(maps[j]);
                 }
             }
             tmpArrayDS = instanciateCC.arrayIADS;
             for (i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
-                for (j = 0; j < tmpParameterMap.Length; j++)
+                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
+                for (j = 0; j < maps.Length; j++)
                 {
-                    ExecuteFormula(tmpParameterMap[j]);
+                    ExecuteFormula(maps[j]);
                 }
             }
 
@@ -75,7 +75,7 @@ using System.Windows.Forms;
 
             markUnusedInstaciatedIF();
 
-            TimeSpan tsTest = DateTime.Now - start;
+            TimeSpan tsTest = DateTime.Now - startTime;
 
             /****** FindDS needed for FR *****/
             DiagramRegion[] tmpArrayDR = instanciateCC.arrayDR;
@@ -83,25 +83,25 @@ using System.Windows.Forms;
             // only when multiInstances is set.
             if (tmpArrayDR.Length > 0)
             {
-                DiagramRegion tempDR = tmpArrayDR[0];//only need to check for eh arst DS in the right handside of the DR
-                DesignSpace[] tmpArrayDS1 = tempDR.arrayDRusesDS;
-                if (tmpArrayDS1.Length > 0 && multiInstances)
+                DiagramRegion firstDR = tmpArrayDR[0];//only need to check the first DS in the right-hand side of the DR
+                DesignSpace[] drUsesDS = firstDR.arrayDRusesDS;
+                if (drUsesDS.Length > 0 && multiInstances)
                 {
-                    DesignSpace tmpDS1 = tmpArrayDS1[0];
-                    ParameterMap[] tmpdisplayorderrule = tempDR.arrayDRconnections;
-                    for (int i1 = 0; i1 < tmpdisplayorderrule.Length; i1++)
+                    DesignSpace firstUsedDS = drUsesDS[0];
+                    ParameterMap[] drConnections = firstDR.arrayDRconnections;
+                    for (int i1 = 0; i1 < drConnections.Length; i1++)
                     {
-                        ParameterMap drc = tmpdisplayorderrule[i1];
-                        if (tmpDS1.ID == drc.parentParameterID && drc.DRconnection == DRConnectionType.order)
+                        ParameterMap drc = drConnections[i1];
+                        if (firstUsedDS.ID == drc.parentParameterID && drc.DRconnection == DRConnectionType.order)
                         {
-                            DesignSpace ds4fr = tempDR.getDSfromDRarray(drc.targetParameter);
-                            checkFRforMultiDS(ds4fr, tempDR, instanciateCC);
+                            DesignSpace ds4fr = firstDR.getDSfromDRarray(drc.targetParameter);
+                            checkFRforMultiDS(ds4fr, firstDR, instanciateCC);
                         }
                     }
                 }
             }
 
-            start = DateTime.Now;
+            startTime = DateTime.Now;
             // A CS is kept only when at least one DR uses it, matched by ID. Every other CS is
             // removed below before anything is instantiated from it.
             DesignSpace[] tmpArrayCSDS = instanciateCC.arrayCSDS;
@@ -115,11 +115,11 @@ using System.Windows.Forms;
                 {
                     foreach (DiagramRegion tmpDR in tmpArrayDR)
                     {
-                        DesignSpace[] tmpArrayDS1 = tmpDR.arrayDRusesDS;
-                        for (m = 0; m < tmpArrayDS1.Length; m++)
+                        DesignSpace[] drUsesDS = tmpDR.arrayDRusesDS;
+                        for (m = 0; m < drUsesDS.Length; m++)
                         {
-                            DesignSpace tmpDS1 = tmpArrayDS1[m];
-                            if (tmpCSDS.ID == tmpDS1.ID)
+                            DesignSpace usedDS = drUsesDS[m];
+                            if (tmpCSDS.ID == usedDS.ID)
                             {
                                 tmpCSDS.csChoosen = true;
                             }
@@ -137,10 +137,10 @@ using System.Windows.Forms;
                 else
                     n++;
             }
-            TimeSpan ts = DateTime.Now - start;
+            TimeSpan ts = DateTime.Now - startTime;
 
 
-            start = DateTime.Now;
+            startTime = DateTime.Now;
             n = 0;
             // The length is read again on every pass. Copies added by AddCSDS are appended to the
             // end and are visited by this same loop.
@@ -160,59 +160,60 @@ using System.Windows.Forms;
                     CCParameter composition = instanciateDS.CompositionParameter;
 
                     // Without a composition parameter the CS is instantiated exactly once.
-                    p = 1;
+                    instanceCount = 1;
                     if (composition != null)
                     {
                         if (composition.GetStringValue() != null)
                         {
                             string value = instanciateDS.CompositionParameter.GetStringValue();
                             Log("Number of instances for CS:" + instanciateDS.Name + " is: " + value);
-                            p = 0;
+                            int charIndex = 0;
                             bool isNumber = true;
                             // Every character must be numeric before GetIntValue is used.
                             // Char.IsNumber also accepts Unicode numeric characters, not only 0-9.
                             // An empty string passes this check unchanged.
-                            while (p < value.Length && isNumber)
+                            while (charIndex < value.Length && isNumber)
                             {
-                                isNumber = isNumber && Char.IsNumber(value, p);
-                                p++;
+                                isNumber = isNumber && Char.IsNumber(value, charIndex);
+                                charIndex++;
                             }
                             if (isNumber == true)
                             {
-                                p = instanciateDS.CompositionParameter.GetIntValue();
+                                instanceCount = instanciateDS.CompositionParameter.GetIntValue();
                             }
                             else
                             {
                                 // A value that is not a whole number yields zero instances, so
                                 // this CS is deleted below.
-                                p = 0;
+                                instanceCount = 0;
                                 Log("Number of instances for " + instanciateDS.Name + " was not integer value", LogLevel.WARNING);
                             }
-                            Log("Number of instances for CS:" + instanciateDS.Name + " is: " + Convert.ToString(p));
+                            Log("Number of instances for CS:" + instanciateDS.Name + " is: " + Convert.ToString(instanceCount));
                         }
                         else
                         {
                             // With no string value the integer value is used directly, without the
                             // digit check.
-                            p = instanciateDS.CompositionParameter.GetIntValue();
+                            instanceCount = instanciateDS.CompositionParameter.GetIntValue();
                         }
                     }
 
-                    // The original CS counts as instance 1, so only p - 1 copies are made. For p =
-                    // 3, copies named "X #2" and "X #3" are added and the original becomes "X #1".
-                    for (s = 1; s < p; s++)
+                    // The original CS counts as instance 1, so only instanceCount - 1 copies are
+                    // made. For instanceCount = 3, copies named "X #2" and "X #3" are added and the
+                    // original becomes "X #1".
+                    for (s = 1; s < instanceCount; s++)
                     {
-                        DesignSpace tempDS = new DesignSpace(instanciateDS, true);
+                        DesignSpace copy = new DesignSpace(instanciateDS, true);
                         // The copies lose their composition rule so they are not expanded again
                         // when this loop reaches them.
-                        tempDS.CompositionParameter = null;
-                        tempDS.CompositionRuleMap = null;
-                        tempDS.iName = tempDS.iName + " #" + Convert.ToString(s + 1);
-                        instanciateCC.AddCSDS(tempDS);
+                        copy.CompositionParameter = null;
+                        copy.CompositionRuleMap = null;
+                        copy.iName = copy.iName + " #" + Convert.ToString(s + 1);
+                        instanciateCC.AddCSDS(copy);
                     }
 
                     // A count of zero removes the CS. n stays put because the array has shrunk.
-                    if (p == 0)
+                    if (instanceCount == 0)
                     {
                         instanciateCC.DeleteCS(instanciateDS);
                     }
@@ -220,7 +221,7 @@ using System.Windows.Forms;
                     {
                         // The " #1" suffix is added only when there is more than one instance. A
                         // single instance keeps its plain name.
-                        if (p > 1)
+                        if (instanceCount > 1)
                             instanciateDS.iName = instanciateDS.iName + " #1";
                         n++;
                     }
@@ -235,69 +236,65 @@ using System.Windows.Forms;
                 }
             }
 
-            tsTest = DateTime.Now - start;
+            tsTest = DateTime.Now - startTime;
 
             /************** HERE IS THE REAL START *********************/
             tmpArrayCSDS = instanciateCC.arrayCSDS;
-            // t is the horizontal offset. Each child created at this level moves 200 to the right
-            // of the previous one.
-            t = 0;
+            // offsetX is the horizontal offset. Each child created at this level moves 200 to the
+            // right of the previous one.
+            offsetX = 0;
             for (k = 0; k < tmpArrayCSDS.Length; k++)
             {
-                DesignSpace tempDS = tmpArrayCSDS[k];
+                DesignSpace csds = tmpArrayCSDS[k];
                 // csExcecuted stops a CS from being instantiated twice when Instanceiate reaches
                 // this component again.
-                if (tempDS.csChoosen && !tempDS.csExcecuted)
+                if (csds.csChoosen && !csds.csExcecuted)
                 {
-                    Component tempCC = getCCfromID(tempDS.CSID);
-                    if (tempCC != null)
+                    Component childCC = getCCfromID(csds.CSID);
+                    if (childCC != null)
                     {
-                        Guid tmpCSID = tempDS.ID;
-                        String tmpName = tempDS.iName;
-                        v = level * 200 + posY;
-                        u = posX + t;
                         // addInstance gives the copy new parameter IDs. The lines that follow
                         // point this CS and its maps at the new instance.
-                        tempCC = addInstance(ref InstanceComponents, tempCC, u, v, tmpName, tmpCSID);
+                        childCC = addInstance(ref InstanceComponents, childCC, posX + offsetX, level * 200 + posY, csds.iName, csds.ID);
 
-                        tempCC.InstanceLevel = instanciateCC.InstanceLevel + 1;
+                        childCC.InstanceLevel = instanciateCC.InstanceLevel + 1;
 
-                        t += 200;
+                        offsetX += 200;
                         //sets new ID based on the model ID
-                        Guid newCCID = tempCC.GetID();
+                        Guid newCCID = childCC.GetID();
                         // From here on the CS refers to the new instance, not to the template
                         // component.
-                        tempDS.CSID = newCCID;
+                        csds.CSID = newCCID;
 
-                        ParameterMap[] tmpArrayParameterMap1 = tempDS.arrayParameterMaps;
+                        ParameterMap[] tmpArrayParameterMap1 = csds.arrayParameterMaps;
                         for (u = 0; u < tmpArrayParameterMap1.Length; u++)
                         {
                             ParameterMap tempMap = tmpArrayParameterMap1[u];
-                            Guid ob = new Guid();
+                            Guid newID = new Guid();
                             Guid[] tmpMapSelectedParam = tempMap.arrayGuidSelectedParameters;
                             for (v = 0; v < tmpMapSelectedParam.Length; v++)
                             {
-                                Guid tmpGuid = tmpMapSelectedParam[v];
+                                Guid oldID = tmpMapSelectedParam[v];
                                 // Selected parameters are translated from template (model) IDs to
                                 // the IDs of the new instance. Unlike addInstance, there is no
                                 // fallback here: the result of the lookup is stored as returned.
-                                ob = tempCC.getNewParameterIDfromModelID(tmpGuid);
-                                tempMap.arrayGuidSelectedParameters[v] = ob;
+                                newID = childCC.getNewParameterIDfromModelID(oldID);
+                                tempMap.arrayGuidSelectedParameters[v] = newID;
                             }
                             // An empty target means the map has no target, so it is left empty.
                             if (tempMap.targetParameter != Guid.Empty)
                             {
-                                ob = tempCC.getNewParameterIDfromModelID(tempMap.targetParameter);
-                                tempMap.targetParameter = ob;
+                                newID = childCC.getNewParameterIDfromModelID(tempMap.targetParameter);
+                                tempMap.targetParameter = newID;
                             }
                         }
 
-                        if (tempCC.iName != null && tempCC.iName != "")
-                            tempCC.tnCC = new TreeNode("CC: " + tempCC.GetName() + " - " + tempCC.iName);
+                        if (childCC.iName != null && childCC.iName != "")
+                            childCC.tnCC = new TreeNode("CC: " + childCC.GetName() + " - " + childCC.iName);
                         else
-                            tempCC.tnCC = new TreeNode("CC: " + tempCC.GetName());
+                            childCC.tnCC = new TreeNode("CC: " + childCC.GetName());
 
-                        instanciateCC.tnCC.Nodes.Add(tempCC.tnCC);
+                        instanciateCC.tnCC.Nodes.Add(childCC.tnCC);
 
                         // All CS formulas are evaluated again after each child is created, because
                         // the remapped IDs now point at the child's own parameters.
@@ -312,8 +309,8 @@ using System.Windows.Forms;
                         }
                         // The CS is marked as executed before the recursive call, so the recursion
                         // does not instantiate it again.
-                        tempDS.csExcecuted = true;
-                        Instanceiate(tempCC);
+                        csds.csExcecuted = true;
+                        Instanceiate(childCC);
                     }
 
                 }
