@@ -337,15 +337,10 @@ using System.Windows.Forms;
                     // InstanceComponents and instantiates Components[0] with all parameters set.
                     if (level == CSdoCIParameters.Length - 1)
                     {
-                        // all num2 needed to create the innstance parameterMap are set
+                        // all values needed to create the instance parameterMap are set
                         InstanceComponents = new Component[0];
                         // make instance of the top CC
-                        int X = posX;
-                        int Y = posY;
-                        String name = "";
-                        Component tempCC;
-                        tempCC = Components[0];
-                        addInstance(ref InstanceComponents, tempCC, X, Y, name, Guid.Empty);
+                        addInstance(ref InstanceComponents, Components[0], posX, posY, "", Guid.Empty);
                         CreateOneInstance();
                         // Each completed instance set is appended as its own array, so earlier
                         // sets are kept.
@@ -363,22 +358,16 @@ using System.Windows.Forms;
             {
                 // The range includes the end value. The end is widened by a billionth of a step, so
                 // a step such as 0.1, which adds up to slightly more than the end, still reaches it.
-                for (double j = startInstance[level]; j <= endInstance[level] + stepInstance[level] * 1e-9; j = j + stepInstance[level])
+                for (double value = startInstance[level]; value <= endInstance[level] + stepInstance[level] * 1e-9; value = value + stepInstance[level])
                 {
                     // The value is stored as text in the current culture's number format.
-                    string num2 = Convert.ToString(j);
-                    CSdoCIParameters[level].SetValue(num2);
+                    CSdoCIParameters[level].SetValue(Convert.ToString(value));
                     if (level == CSdoCIParameters.Length - 1)
                     {
-                        // all num2 needed to create the innstance parameterMap are set
+                        // all values needed to create the instance parameterMap are set
                         InstanceComponents = new Component[0];
                         // make instance of the top CC
-                        int X = posX;
-                        int Y = posY;
-                        String name = "";
-                        Component tempCC;
-                        tempCC = Components[0];
-                        addInstance(ref InstanceComponents, tempCC, X, Y, name, Guid.Empty);
+                        addInstance(ref InstanceComponents, Components[0], posX, posY, "", Guid.Empty);
                         CreateOneInstance();
                         Array.Resize<Component[]>(ref SetiCCs, SetiCCs.Length + 1);
                         SetiCCs[SetiCCs.Length - 1] = InstanceComponents;
