@@ -382,305 +382,305 @@ using System.Windows.Forms;
         /// <summary>
         /// Adds to the model's own InstanceComponents array.
         /// </summary>
-        public Component addInstance(Component cc, int X, int Y, String n, Guid instanciatingCSID)
+        public Component addInstance(Component cc, int X, int Y, String instanceName, Guid instanciatingCSID)
         {
-            return addInstance(ref InstanceComponents, cc, X, Y, n, instanciatingCSID);
+            return addInstance(ref InstanceComponents, cc, X, Y, instanceName, instanciatingCSID);
         }
 
-        public Component addInstance(Component cc, int X, int Y, String n)
+        public Component addInstance(Component cc, int X, int Y, String instanceName)
         {
-            return addInstance(ref InstanceComponents, cc, X, Y, n, Guid.Empty);
+            return addInstance(ref InstanceComponents, cc, X, Y, instanceName, Guid.Empty);
         }
 
         /// <summary>
         /// Copies cc to (X, Y), remaps every parameter ID in its maps to the IDs of the copy, then
         /// appends the copy to arrayCCs.
         /// </summary>
-        public Component addInstance(ref Component[] arrayCCs, Component cc, int X, int Y, String n, Guid instanciatingCSID)
+        public Component addInstance(ref Component[] arrayCCs, Component cc, int X, int Y, String instanceName, Guid instanciatingCSID)
         {
-            Component tempCC = new Component(cc, true, X, Y);
-            tempCC.SetInstanciatingCSID(instanciatingCSID);
-            tempCC.iName = n;
+            Component newCC = new Component(cc, true, X, Y);
+            newCC.SetInstanciatingCSID(instanciatingCSID);
+            newCC.iName = instanceName;
 
             /* SetGuids */
-            DesignSpace[] tmpArrayDS = tempCC.arrayFR;
+            DesignSpace[] tmpArrayDS = newCC.arrayFR;
             for (int i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
-                for (int j = 0; j < tmpParameterMap.Length; j++)
+                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
+                for (int j = 0; j < maps.Length; j++)
                 {
-                    Guid tempGuid, ob = new Guid();
-                    ParameterMap tempMap = tmpParameterMap[j];
+                    Guid oldID, newID = new Guid();
+                    ParameterMap tempMap = maps[j];
                     Guid[] tmpArrGuidSelected = tempMap.arrayGuidSelectedParameters;
                     for (int k = 0; k < tmpArrGuidSelected.Length; k++)
                     {
-                        tempGuid = tmpArrGuidSelected[k];
+                        oldID = tmpArrGuidSelected[k];
                         // Lookup order: first the model ID, then the clone ID. If neither is
                         // found, the ID is kept unchanged, so references outside this component
                         // stay valid.
-                        ob = tempCC.getNewParameterIDfromModelID(tempGuid);
-                        if (ob == Guid.Empty)
+                        newID = newCC.getNewParameterIDfromModelID(oldID);
+                        if (newID == Guid.Empty)
                         {
-                            ob = tempCC.getNewParameterIDfromCloneID(tempGuid);
-                            if (ob == Guid.Empty)
+                            newID = newCC.getNewParameterIDfromCloneID(oldID);
+                            if (newID == Guid.Empty)
                             {
-                                ob = tempGuid;
+                                newID = oldID;
                             }
                         }
-                        tempMap.arrayGuidSelectedParameters[k] = ob;
+                        tempMap.arrayGuidSelectedParameters[k] = newID;
                     }
                     //het ding is te weten vanuit parameterMap calculatie
-                    ob = tempCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
-                    if (ob == Guid.Empty)
+                    newID = newCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
+                    if (newID == Guid.Empty)
                     {
-                        ob = tempCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
+                        newID = newCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
                     }
-                    tempMap.parentParameterID = ob;
+                    tempMap.parentParameterID = newID;
                 }
             }
 
-            tmpArrayDS = tempCC.arrayC;
+            tmpArrayDS = newCC.arrayC;
             for (int i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
-                for (int j = 0; j < tmpParameterMap.Length; j++)
+                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
+                for (int j = 0; j < maps.Length; j++)
                 {
-                    Guid tempGuid, ob = new Guid();
-                    ParameterMap tempMap = tmpParameterMap[j];
+                    Guid oldID, newID = new Guid();
+                    ParameterMap tempMap = maps[j];
                     Guid[] tmpArrGuidSelected = tempMap.arrayGuidSelectedParameters;
                     for (int k = 0; k < tmpArrGuidSelected.Length; k++)
                     {
-                        tempGuid = tmpArrGuidSelected[k];
-                        ob = tempCC.getNewParameterIDfromModelID(tempGuid);
-                        if (ob == Guid.Empty)
+                        oldID = tmpArrGuidSelected[k];
+                        newID = newCC.getNewParameterIDfromModelID(oldID);
+                        if (newID == Guid.Empty)
                         {
-                            ob = tempCC.getNewParameterIDfromCloneID(tempGuid);
-                            if (ob == Guid.Empty)
+                            newID = newCC.getNewParameterIDfromCloneID(oldID);
+                            if (newID == Guid.Empty)
                             {
-                                ob = tempGuid;
+                                newID = oldID;
                             }
                         }
-                        tempMap.arrayGuidSelectedParameters[k] = ob;
+                        tempMap.arrayGuidSelectedParameters[k] = newID;
                     }
                     //het ding is te weten vanuit parameterMap calculatie
-                    ob = tempCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
-                    if (ob == Guid.Empty)
+                    newID = newCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
+                    if (newID == Guid.Empty)
                     {
-                        ob = tempCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
+                        newID = newCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
                     }
-                    tempMap.parentParameterID = ob;
+                    tempMap.parentParameterID = newID;
                 }
             }
 
-            tmpArrayDS = tempCC.arrayDS;
+            tmpArrayDS = newCC.arrayDS;
             for (int i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
-                for (int j = 0; j < tmpParameterMap.Length; j++)
+                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
+                for (int j = 0; j < maps.Length; j++)
                 {
-                    Guid tempGuid, ob = new Guid();
-                    ParameterMap tempMap = tmpParameterMap[j];
+                    Guid oldID, newID = new Guid();
+                    ParameterMap tempMap = maps[j];
                     Guid[] tmpArrGuidSelected = tempMap.arrayGuidSelectedParameters;
                     for (int k = 0; k < tmpArrGuidSelected.Length; k++)
                     {
-                        tempGuid = tmpArrGuidSelected[k];
-                        ob = tempCC.getNewParameterIDfromModelID(tempGuid);
-                        if (ob == Guid.Empty)
+                        oldID = tmpArrGuidSelected[k];
+                        newID = newCC.getNewParameterIDfromModelID(oldID);
+                        if (newID == Guid.Empty)
                         {
-                            ob = tempCC.getNewParameterIDfromCloneID(tempGuid);
-                            if (ob == Guid.Empty)
+                            newID = newCC.getNewParameterIDfromCloneID(oldID);
+                            if (newID == Guid.Empty)
                             {
-                                ob = tempGuid;
+                                newID = oldID;
                             }
                         }
-                        tempMap.arrayGuidSelectedParameters[k] = ob;
+                        tempMap.arrayGuidSelectedParameters[k] = newID;
                     }
                     //het ding is te weten vanuit parameterMap calculatie
-                    ob = tempCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
-                    if (ob == Guid.Empty)
+                    newID = newCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
+                    if (newID == Guid.Empty)
                     {
-                        ob = tempCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
+                        newID = newCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
                     }
-                    tempMap.parentParameterID = ob;
+                    tempMap.parentParameterID = newID;
                 }
             }
 
-            tmpArrayDS = tempCC.arrayCSDS;
+            tmpArrayDS = newCC.arrayCSDS;
             for (int i = 0; i < tmpArrayDS.Length; i++)
             {
-                DesignSpace tempDS2 = tmpArrayDS[i];
-                ParameterMap[] tmpArrayParameterMaps = tempDS2.arrayParameterMaps;
-                for (int j = 0; j < tmpArrayParameterMaps.Length; j++)
+                DesignSpace csds = tmpArrayDS[i];
+                ParameterMap[] maps = csds.arrayParameterMaps;
+                for (int j = 0; j < maps.Length; j++)
                 {
-                    ParameterMap tmpParameterMap = tmpArrayParameterMaps[j];
-                    Guid tempGuid, ob = new Guid();
-                    Guid[] tmpArrGuidSelected = tmpParameterMap.arrayGuidSelectedParameters;
+                    ParameterMap tempMap = maps[j];
+                    Guid oldID, newID = new Guid();
+                    Guid[] tmpArrGuidSelected = tempMap.arrayGuidSelectedParameters;
                     for (int k = 0; k < tmpArrGuidSelected.Length; k++)
                     {
-                        tempGuid = tmpArrGuidSelected[k];
-                        ob = tempCC.getNewParameterIDfromModelID(tempGuid);
-                        if (ob == Guid.Empty)
+                        oldID = tmpArrGuidSelected[k];
+                        newID = newCC.getNewParameterIDfromModelID(oldID);
+                        if (newID == Guid.Empty)
                         {
-                            ob = tempCC.getNewParameterIDfromCloneID(tempGuid);
-                            if (ob == Guid.Empty)
+                            newID = newCC.getNewParameterIDfromCloneID(oldID);
+                            if (newID == Guid.Empty)
                             {
-                                ob = tempGuid;
+                                newID = oldID;
                             }
                         }
-                        tmpParameterMap.arrayGuidSelectedParameters[k] = ob;
+                        tempMap.arrayGuidSelectedParameters[k] = newID;
                     }
                     //het ding is te weten vanuit parameterMap calculatie
-                    ob = tempCC.getNewParameterIDfromModelID(tmpParameterMap.parentParameterID);
-                    if (ob == Guid.Empty)
+                    newID = newCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
+                    if (newID == Guid.Empty)
                     {
-                        ob = tempCC.getNewParameterIDfromCloneID(tmpParameterMap.parentParameterID);
+                        newID = newCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
                     }
-                    tmpParameterMap.parentParameterID = ob;
+                    tempMap.parentParameterID = newID;
                 }
 
 
                 // The composition rule is remapped too, so the instance count is computed from the
                 // copy's own parameters.
-                ParameterMap tmpCompositionRuleMap = tempDS2.CompositionRuleMap;
-                Guid tempGuid2, oc = new Guid();
+                ParameterMap tmpCompositionRuleMap = csds.CompositionRuleMap;
+                Guid ruleOldID, ruleNewID = new Guid();
                 if (tmpCompositionRuleMap != null)
                 {
                     Guid[] tmpArrGuidSelected = tmpCompositionRuleMap.arrayGuidSelectedParameters;
                     for (int k = 0; k < tmpArrGuidSelected.Length; k++)
                     {
-                        tempGuid2 = tmpArrGuidSelected[k];
-                        oc = tempCC.getNewParameterIDfromModelID(tempGuid2);
-                        if (oc == Guid.Empty)
+                        ruleOldID = tmpArrGuidSelected[k];
+                        ruleNewID = newCC.getNewParameterIDfromModelID(ruleOldID);
+                        if (ruleNewID == Guid.Empty)
                         {
-                            oc = tempCC.getNewParameterIDfromCloneID(tempGuid2);
-                            if (oc == Guid.Empty)
+                            ruleNewID = newCC.getNewParameterIDfromCloneID(ruleOldID);
+                            if (ruleNewID == Guid.Empty)
                             {
-                                oc = tempGuid2;
+                                ruleNewID = ruleOldID;
                             }
                         }
-                        tmpCompositionRuleMap.arrayGuidSelectedParameters[k] = oc;
+                        tmpCompositionRuleMap.arrayGuidSelectedParameters[k] = ruleNewID;
                     }
                     //het ding is te weten vanuit parameterMap calculatie
-                    oc = tempCC.getNewParameterIDfromModelID(tmpCompositionRuleMap.parentParameterID);
-                    if (oc == Guid.Empty)
+                    ruleNewID = newCC.getNewParameterIDfromModelID(tmpCompositionRuleMap.parentParameterID);
+                    if (ruleNewID == Guid.Empty)
                     {
-                        oc = tempCC.getNewParameterIDfromCloneID(tmpCompositionRuleMap.parentParameterID);
+                        ruleNewID = newCC.getNewParameterIDfromCloneID(tmpCompositionRuleMap.parentParameterID);
                     }
-                    tmpCompositionRuleMap.parentParameterID = oc;
+                    tmpCompositionRuleMap.parentParameterID = ruleNewID;
                 }
             }
-            tmpArrayDS = tempCC.arrayCIDS;
+            tmpArrayDS = newCC.arrayCIDS;
             for (int i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
-                for (int j = 0; j < tmpParameterMap.Length; j++)
+                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
+                for (int j = 0; j < maps.Length; j++)
                 {
-                    ParameterMap tempMap = tmpParameterMap[j];
-                    Guid tempGuid1, tempGuid2 = new Guid();
+                    ParameterMap tempMap = maps[j];
+                    Guid oldID, newID = new Guid();
                     Guid[] tmpArrGuidSelected = tempMap.arrayGuidSelectedParameters;
                     for (int k = 0; k < tmpArrGuidSelected.Length; k++)
                     {
-                        tempGuid1 = tmpArrGuidSelected[k];
-                        tempGuid2 = tempCC.getNewParameterIDfromModelID(tempGuid1);
-                        if (tempGuid2 == Guid.Empty)
+                        oldID = tmpArrGuidSelected[k];
+                        newID = newCC.getNewParameterIDfromModelID(oldID);
+                        if (newID == Guid.Empty)
                         {
-                            tempGuid2 = tempCC.getNewParameterIDfromCloneID(tempGuid1);
-                            if (tempGuid2 == Guid.Empty)
+                            newID = newCC.getNewParameterIDfromCloneID(oldID);
+                            if (newID == Guid.Empty)
                             {
-                                tempGuid2 = tempGuid1;
+                                newID = oldID;
                             }
                         }
-                        tempMap.arrayGuidSelectedParameters[k] = tempGuid2;
+                        tempMap.arrayGuidSelectedParameters[k] = newID;
                     }
                     //het ding is te weten vanuit parameterMap calculatie
-                    tempGuid2 = tempCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
-                    if (tempGuid2 == Guid.Empty)
+                    newID = newCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
+                    if (newID == Guid.Empty)
                     {
-                        tempGuid2 = tempCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
+                        newID = newCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
                     }
-                    tempMap.parentParameterID = tempGuid2;
+                    tempMap.parentParameterID = newID;
                 }
             }
 
             //op het einde met setting new id's extra nodig omdaat CS data CCid weeggooid.
-            tmpArrayDS = tempCC.arrayIFDS;
+            tmpArrayDS = newCC.arrayIFDS;
             for (int i = 0; i < tmpArrayDS.Length; i++)
             {
-                DesignSpace tempDS3 = tmpArrayDS[i];
-                ParameterMap[] tmpParameterMap = tempDS3.arrayParameterMaps;
-                for (int j = 0; j < tmpParameterMap.Length; j++)
+                DesignSpace ifds = tmpArrayDS[i];
+                ParameterMap[] maps = ifds.arrayParameterMaps;
+                for (int j = 0; j < maps.Length; j++)
                 {
-                    Guid tempGuid1, tempGuid2 = new Guid();
-                    ParameterMap tempMap = tmpParameterMap[j];
+                    Guid oldID, newID = new Guid();
+                    ParameterMap tempMap = maps[j];
                     Guid[] tmpArrGuidSelected = tempMap.arrayGuidSelectedParameters;
                     for (int k = 0; k < tmpArrGuidSelected.Length; k++)
                     {
-                        tempGuid1 = tmpArrGuidSelected[k];
-                        tempGuid2 = tempCC.getNewParameterIDfromModelID(tempGuid1);
-                        if (tempGuid2 == Guid.Empty)
+                        oldID = tmpArrGuidSelected[k];
+                        newID = newCC.getNewParameterIDfromModelID(oldID);
+                        if (newID == Guid.Empty)
                         {
-                            tempGuid2 = tempCC.getNewParameterIDfromCloneID(tempGuid1);
-                            if (tempGuid2 == Guid.Empty)
+                            newID = newCC.getNewParameterIDfromCloneID(oldID);
+                            if (newID == Guid.Empty)
                             {
-                                tempGuid2 = tempGuid1;
+                                newID = oldID;
                             }
                         }
-                        tempMap.arrayGuidSelectedParameters[k] = tempGuid2;
+                        tempMap.arrayGuidSelectedParameters[k] = newID;
                     }
                     //het ding is te weten vanuit parameterMap calculatie
-                    tempGuid2 = tempCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
-                    if (tempGuid2 == Guid.Empty)
+                    newID = newCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
+                    if (newID == Guid.Empty)
                     {
-                        tempGuid2 = tempCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
+                        newID = newCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
                     }
-                    tempMap.parentParameterID = tempGuid2;
+                    tempMap.parentParameterID = newID;
                 }
                 // For interface DS, the other components in arrayCCs are also given the new ID
                 // that replaces modelID.
-                updateArrayCCsWithNewParameterID(ref arrayCCs, tempDS3.modelID, tempDS3.ID, tempCC);
+                updateArrayCCsWithNewParameterID(ref arrayCCs, ifds.modelID, ifds.ID, newCC);
             }
 
-            DiagramRegion[] tmpArrayDR = tempCC.arrayDR;
+            DiagramRegion[] tmpArrayDR = newCC.arrayDR;
             for (int i = 0; i < tmpArrayDR.Length; i++)
             {
-                ParameterMap[] tmpDRConnection = tmpArrayDR[i].arrayDRconnections;
-                for (int j = 0; j < tmpDRConnection.Length; j++)
+                ParameterMap[] drConnections = tmpArrayDR[i].arrayDRconnections;
+                for (int j = 0; j < drConnections.Length; j++)
                 {
-                    ParameterMap tempDRConnection = tmpDRConnection[j];
-                    Guid tmpGuid = new Guid();
-                    Guid[] tmpArrGuidSel = tempDRConnection.arrayGuidSelectedParameters;
+                    ParameterMap drConnection = drConnections[j];
+                    Guid newID = new Guid();
+                    Guid[] tmpArrGuidSel = drConnection.arrayGuidSelectedParameters;
                     for (int k = 0; k < tmpArrGuidSel.Length; k++)
                     {
                         // DR connections are overwritten only when a new ID is found. Otherwise
                         // they keep their old value instead of becoming empty.
-                        Guid tempGuid = tmpArrGuidSel[k];
-                        tmpGuid = tempCC.getNewParameterIDfromModelID(tempGuid);
-                        if (tmpGuid == Guid.Empty)
+                        Guid oldID = tmpArrGuidSel[k];
+                        newID = newCC.getNewParameterIDfromModelID(oldID);
+                        if (newID == Guid.Empty)
                         {
-                            tmpGuid = tempCC.getNewParameterIDfromCloneID(tempGuid);
+                            newID = newCC.getNewParameterIDfromCloneID(oldID);
                         }
-                        if (tmpGuid != Guid.Empty)
+                        if (newID != Guid.Empty)
                         {
-                            tempDRConnection.arrayGuidSelectedParameters[k] = tmpGuid;
+                            drConnection.arrayGuidSelectedParameters[k] = newID;
                         }
                     }
-                    tmpGuid = tempCC.getNewParameterIDfromModelID(tempDRConnection.targetParameter);
-                    if (tmpGuid == Guid.Empty)
+                    newID = newCC.getNewParameterIDfromModelID(drConnection.targetParameter);
+                    if (newID == Guid.Empty)
                     {
-                        tmpGuid = tempCC.getNewParameterIDfromCloneID(tempDRConnection.targetParameter);
+                        newID = newCC.getNewParameterIDfromCloneID(drConnection.targetParameter);
                     }
-                    if (tmpGuid != Guid.Empty)
+                    if (newID != Guid.Empty)
                     {
-                        tempDRConnection.targetParameter = tmpGuid;
+                        drConnection.targetParameter = newID;
                     }
-                    tmpGuid = tempCC.getNewParameterIDfromModelID(tempDRConnection.parentParameterID);
-                    if (tmpGuid == Guid.Empty)
+                    newID = newCC.getNewParameterIDfromModelID(drConnection.parentParameterID);
+                    if (newID == Guid.Empty)
                     {
-                        tmpGuid = tempCC.getNewParameterIDfromCloneID(tempDRConnection.parentParameterID);
+                        newID = newCC.getNewParameterIDfromCloneID(drConnection.parentParameterID);
                     }
-                    if (tmpGuid != Guid.Empty)
+                    if (newID != Guid.Empty)
                     {
-                        tempDRConnection.parentParameterID = tmpGuid;
+                        drConnection.parentParameterID = newID;
                     }
                 }
             }
@@ -688,11 +688,11 @@ using System.Windows.Forms;
             // The array grows by one element per call. The ref parameter is needed because
             // Array.Resize replaces the array object.
             Array.Resize<Component>(ref arrayCCs, arrayCCs.Length + 1);
-            arrayCCs[arrayCCs.Length - 1] = tempCC;
+            arrayCCs[arrayCCs.Length - 1] = newCC;
 
-            Log(tempCC.GetName() + " is instanciated");
+            Log(newCC.GetName() + " is instanciated");
 
-            return tempCC;
+            return newCC;
 
         }
 
