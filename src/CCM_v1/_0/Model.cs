@@ -701,43 +701,41 @@ using System.Windows.Forms;
         /// </summary>
         public Component[] CopyarrayCCs(Component[] arraytoCopy)
         {
-            Component[] tempArray = new Component[0];
+            Component[] copies = new Component[0];
             int i, j, k, l;
             for (i = 0; i < arraytoCopy.Length; i++)
             {
-                Component tempCC = arraytoCopy[i];
-                Component newCC = addInstance(ref tempArray, tempCC, tempCC.getX(), tempCC.getY(), tempCC.GetName(), Guid.Empty);
-                Component[] iArrayCCs;
-                iArrayCCs = tempArray;
+                Component sourceCC = arraytoCopy[i];
+                Component newCC = addInstance(ref copies, sourceCC, sourceCC.getX(), sourceCC.getY(), sourceCC.GetName(), Guid.Empty);
                 // All copies made so far are searched, including the new one. A CS that still
                 // points at the clone ID of the new copy is redirected to its new ID.
-                for (j = 0; j < tempArray.Length; j++)
+                for (j = 0; j < copies.Length; j++)
                 {
-                    DesignSpace[] tmpIDS = iArrayCCs[j].arrayCSDS;
-                    for (k = 0; k < tmpIDS.Length; k++)
+                    DesignSpace[] compositionSpaces = copies[j].arrayCSDS;
+                    for (k = 0; k < compositionSpaces.Length; k++)
                     {
-                        DesignSpace tmpDS = tmpIDS[k];
+                        DesignSpace csds = compositionSpaces[k];
                         // A CS whose component is copied later is fixed when that component is
                         // added, so a reference is resolved whichever of the two is copied first.
-                        if (tmpDS.CSID == newCC.GetCloneID())
+                        if (csds.CSID == newCC.GetCloneID())
                         {
-                            tmpDS.CSID = newCC.GetID();
-                            ParameterMap[] tmpArrayParameterMap = tmpDS.arrayParameterMaps;
+                            csds.CSID = newCC.GetID();
+                            ParameterMap[] tmpArrayParameterMap = csds.arrayParameterMaps;
                             for (l = 0; l < tmpArrayParameterMap.Length; l++)
                             {
                                 ParameterMap tempMap = tmpArrayParameterMap[l];
-                                Guid tempg2 = new Guid();
+                                Guid newID = new Guid();
                                 Guid[] tmpMapSelectedParam = tempMap.arrayGuidSelectedParameters;
                                 for (int m = 0; m < tmpMapSelectedParam.Length; m++)
                                 {
-                                    Guid tmpGuid = tmpMapSelectedParam[m];
-                                    tempg2 = newCC.getNewParameterIDfromModelID(tmpGuid);
-                                    tempMap.arrayGuidSelectedParameters[m] = tempg2;
+                                    Guid oldID = tmpMapSelectedParam[m];
+                                    newID = newCC.getNewParameterIDfromModelID(oldID);
+                                    tempMap.arrayGuidSelectedParameters[m] = newID;
                                 }
                                 if (tempMap.targetParameter != Guid.Empty)
                                 {
-                                    tempg2 = newCC.getNewParameterIDfromModelID(tempMap.targetParameter);
-                                    tempMap.targetParameter = tempg2;
+                                    newID = newCC.getNewParameterIDfromModelID(tempMap.targetParameter);
+                                    tempMap.targetParameter = newID;
                                 }
                             }
                         }
@@ -745,8 +743,8 @@ using System.Windows.Forms;
                 }
             }
             // Global links are rebuilt only after all components exist in the new array.
-            reConnectGlobal(tempArray);
-            return tempArray;
+            reConnectGlobal(copies);
+            return copies;
 
         }
 
@@ -782,10 +780,10 @@ using System.Windows.Forms;
         }
 
         /* Logs typed string into the buffer with different log levels*/
-        public void Log(String s, LogLevel level)
+        public void Log(String message, LogLevel logLevel)
         {
             // A message is buffered only when its level is at or above LogShowLevel.
-            if (LogShowLevel <= level)
+            if (LogShowLevel <= logLevel)
             {
                 // When the buffer exceeds logsize, the first logsize / 2 characters are dropped.
                 // With logsize 1000 and a buffer of 1001 characters, 501 remain, so the buffer can
@@ -796,12 +794,12 @@ using System.Windows.Forms;
                 }
                 // If bufferLog is null, string concatenation treats it as empty, so the message is
                 // still stored.
-                bufferLog = bufferLog + s + "\n";
+                bufferLog = bufferLog + message + "\n";
             }
         }
 
         /* Logs typed string into the buffer with the log level: 0*/
-        public void Log(String s)
+        public void Log(String message)
         {
             // Messages without a level are logged as DEBUG.
             if (LogShowLevel <= LogLevel.DEBUG)
@@ -810,27 +808,27 @@ using System.Windows.Forms;
                 {
                     bufferLog = bufferLog.Substring(logsize / 2);
                 }
-                bufferLog = bufferLog + s + "\n";
+                bufferLog = bufferLog + message + "\n";
             }
         }
         
         /* Logs typed string into the Log-Frame with prospecting loglevels*/
-        public void iLog(String s, LogLevel level)
+        public void iLog(String message, LogLevel logLevel)
         {
-            if (LogShowLevel <= level)
+            if (LogShowLevel <= logLevel)
             {
                 if (LogText.TextLength > logsize)
                 {
                     LogText.Text = LogText.Text.Substring(LogText.TextLength - logsize);
                 }
-                this.LogText.Text += s + "\n";
+                this.LogText.Text += message + "\n";
                 this.LogText.SelectionStart = LogText.TextLength;
                 this.LogText.ScrollToCaret();
             }
         }
 
         /* Logs typed string into the Log-Frame with the log level: 0*/
-        public void iLog(String s)
+        public void iLog(String message)
         {
             if (LogShowLevel <= LogLevel.DEBUG)
             {
@@ -838,7 +836,7 @@ using System.Windows.Forms;
                 {
                     LogText.Text = LogText.Text.Substring(LogText.TextLength - logsize);
                 }
-                this.LogText.Text += s + "\n";
+                this.LogText.Text += message + "\n";
                 this.LogText.SelectionStart = LogText.TextLength;
                 this.LogText.ScrollToCaret();
             }
