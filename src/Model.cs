@@ -39,7 +39,7 @@ public partial class Model
     /// "3.5". The lookahead rejects a number followed only by spaces, dots or commas and then M, m,
     /// S or s, so "3.5 s" does not match. "12" alone never matches.
     /// </summary>
-    private static String Pattern1 = "[0-9]+([,.][0-9]+)" + @"\b(?![\s.,]*[MmSs])";
+    private static String decimalNumberPattern = "[0-9]+([,.][0-9]+)" + @"\b(?![\s.,]*[MmSs])";
     int posX;
     int posY;
     int level;
