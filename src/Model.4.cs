@@ -7,20 +7,20 @@ public partial class Model
 {
     public void CreateInstances()
     {
-        bool flag = false;
+        bool hasParameterSets = false;
         CSdoCIParameters = new CCParameter[0];
-        Component[] array = Components;
+        Component[] components = Components;
         //We will sort through all parameters in the CS's DS, and then extract only those who is strings which have sweepable or a "synonym configuration". Synonym configurations are parameters with an input delimited string. 
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < components.Length; i++)
         {
-            DesignSpace[] array2 = array[i].arrayCIDS;
-            for (int j = 0; j < array2.Length; j++)
+            DesignSpace[] ciDesignSpaces = components[i].arrayCIDS;
+            for (int j = 0; j < ciDesignSpaces.Length; j++)
             {
-                CCParameter[] array3 = array2[j].arrayParameters;
-                for (int k = 0; k < array3.Length; k++)
+                CCParameter[] parameters = ciDesignSpaces[j].arrayParameters;
+                for (int k = 0; k < parameters.Length; k++)
                 {
-                    CCParameter cCParameter = array3[k];
-                    string stringValue = cCParameter.GetStringValue();
+                    CCParameter parameter = parameters[k];
+                    string stringValue = parameter.GetStringValue();
                     // IndexOf(...) > 0 requires the delimiter after the first character, so a
                     // value starting with ":" or ";" is not treated as a set. A value holding both
                     // ":" and ";" is added twice, once per check.
@@ -31,8 +31,8 @@ public partial class Model
                             Log("Parameter Set generates multiple instances", LogLevel.Hint);
                         }
                         Array.Resize(ref CSdoCIParameters, CSdoCIParameters.Length + 1);
-                        CSdoCIParameters[CSdoCIParameters.Length - 1] = cCParameter;
-                        flag = true;
+                        CSdoCIParameters[CSdoCIParameters.Length - 1] = parameter;
+                        hasParameterSets = true;
                     }
                     // This check runs independently of the ":" check above; a value matching both
                     // enters CSdoCIParameters twice, and the loop below gives the second copy
@@ -44,8 +44,8 @@ public partial class Model
                             Log("Parameter Set generates multiple instances", LogLevel.Hint);
                         }
                         Array.Resize(ref CSdoCIParameters, CSdoCIParameters.Length + 1);
-                        CSdoCIParameters[CSdoCIParameters.Length - 1] = cCParameter;
-                        flag = true;
+                        CSdoCIParameters[CSdoCIParameters.Length - 1] = parameter;
+                        hasParameterSets = true;
                     }
                 }
             }
@@ -56,58 +56,57 @@ public partial class Model
         posX = 10000;
         posY = 10000;
         iLog("Starting instanciation....", LogLevel.Info);
-        // flag is true exactly when CSdoCIParameters is non-empty, so this branch only runs when
-        // at least one parameter holds a ":" range or ";" list.
-        if (flag)
+        // hasParameterSets is true exactly when CSdoCIParameters is non-empty, so this branch only
+        // runs when at least one parameter holds a ":" range or ";" list.
+        if (hasParameterSets)
         {
             startInstance = new double[0];
             endInstance = new double[0];
             stepInstance = new double[0];
             orginalString = new string[0];
             arrayInstance = new string[0][];
-            CCParameter[] cSdoCIParameters = CSdoCIParameters;
             //Start foreach loop of all CI parameters which we saved from before.
-            foreach (CCParameter cCParameter2 in cSdoCIParameters)
+            foreach (CCParameter sweptParameter in CSdoCIParameters)
             {
                 //If delimiter is ":", create array for each step for defined CI parameter, which tell it's range and step.
-                if (cCParameter2.GetStringValue().Contains(":"))
+                if (sweptParameter.GetStringValue().Contains(":"))
                 {
-                    string stringValue = cCParameter2.GetStringValue();
-                    double num;
-                    double num2;
-                    double num3;
+                    string stringValue = sweptParameter.GetStringValue();
+                    double rangeStart;
+                    double rangeEnd;
+                    double rangeStep;
                     //Try to seperate and populate the array for each step.
                     try
                     {
                         // Parsing goes through Convert.ToDecimal, which reads the text with the
                         // current culture, so the decimal separator follows the machine's regional
                         // settings.
-                        num = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(0, stringValue.IndexOf(":"))));
-                        num2 = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(stringValue.LastIndexOf(":") + 1)));
+                        rangeStart = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(0, stringValue.IndexOf(":"))));
+                        rangeEnd = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(stringValue.LastIndexOf(":") + 1)));
                         // For "a:b:c" this length plus LastIndexOf is the count of characters
-                        // strictly between the two colons, so num3 is the middle field. Example:
+                        // strictly between the two colons, so rangeStep is the middle field. Example:
                         // "0:1:5" gives IndexOf 1, LastIndexOf 3, length -2, substring (2, 1) =
                         // "1", so start 0, step 1, end 5. With a single colon ("2:7") the count is
                         // -1 and Substring throws ArgumentOutOfRangeException, which the handler
                         // below takes as a malformed value.
                         int length = -1 - stringValue.IndexOf(":");
-                        num3 = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(stringValue.IndexOf(":") + 1, stringValue.LastIndexOf(":") + length)));
+                        rangeStep = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(stringValue.IndexOf(":") + 1, stringValue.LastIndexOf(":") + length)));
                     }
                     //Stop and set all values for each step in the parameter array to 0 if convert method fail.
                     catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException)
                     {
-                        MessageBox.Show("Parameter " + cCParameter2.GetName() + " is not formatted correctly, e.g. 0:1:5", "Syntax error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                        num = 0.0;
-                        num2 = 0.0;
-                        num3 = 0.0;
+                        MessageBox.Show("Parameter " + sweptParameter.GetName() + " is not formatted correctly, e.g. 0:1:5", "Syntax error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        rangeStart = 0.0;
+                        rangeEnd = 0.0;
+                        rangeStep = 0.0;
                     }
                     //Save all values from the parameter to their respective step arrays which we will use in future calculations.
                     Array.Resize(ref startInstance, startInstance.Length + 1);
-                    startInstance[startInstance.Length - 1] = num;
+                    startInstance[startInstance.Length - 1] = rangeStart;
                     Array.Resize(ref endInstance, endInstance.Length + 1);
-                    endInstance[endInstance.Length - 1] = num2;
+                    endInstance[endInstance.Length - 1] = rangeEnd;
                     Array.Resize(ref stepInstance, stepInstance.Length + 1);
-                    stepInstance[stepInstance.Length - 1] = num3;
+                    stepInstance[stepInstance.Length - 1] = rangeStep;
                     Array.Resize(ref orginalString, orginalString.Length + 1);
                     orginalString[orginalString.Length - 1] = stringValue;
                     Array.Resize(ref arrayInstance, arrayInstance.Length + 1);
@@ -119,43 +118,44 @@ public partial class Model
                 {
                     //If the delimiter is ";" instead of ":" we will not seperate the "instances" by a range, but instead we will loop each instance and 
                     //save the 'new' instance into the arrayInstance.
-                    if (!cCParameter2.GetStringValue().Contains(";"))
+                    if (!sweptParameter.GetStringValue().Contains(";"))
                     {
                         continue;
                     }
-                    string stringValue2 = cCParameter2.GetStringValue();
+                    string stringValue = sweptParameter.GetStringValue();
                     Array.Resize(ref arrayInstance, arrayInstance.Length + 1);
                     arrayInstance[arrayInstance.Length - 1] = new string[0];
-                    // num4 pins the row for this parameter; arrayInstance may be resized again for
-                    // later parameters, but this index stays valid.
-                    int num4 = arrayInstance.Length - 1;
-                    int num5 = 0;
+                    // listRow pins the row for this parameter; arrayInstance may be resized again
+                    // for later parameters, but this index stays valid.
+                    int listRow = arrayInstance.Length - 1;
+                    int itemStart = 0;
                     //Here we loop to save each instance into the arrayInstance.
-                    if (num5 < stringValue2.Length)
+                    if (itemStart < stringValue.Length)
                     {
                         string item;
                         do
                         {
-                            int num6 = stringValue2.IndexOf(";", num5);
+                            int delimiterIndex = stringValue.IndexOf(";", itemStart);
                             // A ";" at position 0 can never reach here (the value was only
-                            // collected when IndexOf(";") > 0), and later searches start at num5 >
-                            // 0, so a returned 0 cannot occur; -1 means no delimiter left.
+                            // collected when IndexOf(";") > 0), and later searches start at
+                            // itemStart > 0, so a returned 0 cannot occur; -1 means no delimiter
+                            // left.
                             // Example: "a;b;c" yields "a", "b", "c". A trailing ";" adds no empty
                             // item, but ";;" in the middle adds an empty one.
-                            if (num6 > 0)
+                            if (delimiterIndex > 0)
                             {
-                                item = stringValue2.Substring(num5, num6 - num5);
-                                num5 = num6 + 1;
+                                item = stringValue.Substring(itemStart, delimiterIndex - itemStart);
+                                itemStart = delimiterIndex + 1;
                             }
                             else
                             {
-                                item = stringValue2.Substring(num5, stringValue2.Length - num5);
-                                num5 = stringValue2.Length;
+                                item = stringValue.Substring(itemStart, stringValue.Length - itemStart);
+                                itemStart = stringValue.Length;
                             }
-                            Array.Resize(ref arrayInstance[num4], arrayInstance[num4].Length + 1);
-                            arrayInstance[num4][arrayInstance[num4].Length - 1] = item;
+                            Array.Resize(ref arrayInstance[listRow], arrayInstance[listRow].Length + 1);
+                            arrayInstance[listRow][arrayInstance[listRow].Length - 1] = item;
                         }
-                        while (num5 < stringValue2.Length);
+                        while (itemStart < stringValue.Length);
                     }
                     //And here we save all defaults (Zero values) the start of CI parameter's range and its range and step.
                     Array.Resize(ref startInstance, startInstance.Length + 1);
@@ -165,7 +165,7 @@ public partial class Model
                     Array.Resize(ref stepInstance, stepInstance.Length + 1);
                     stepInstance[stepInstance.Length - 1] = 0.0;
                     Array.Resize(ref orginalString, orginalString.Length + 1);
-                    orginalString[orginalString.Length - 1] = stringValue2;
+                    orginalString[orginalString.Length - 1] = stringValue;
                 }
             }
             SetiCCs = new Component[0][];
@@ -173,7 +173,7 @@ public partial class Model
             //action.
             createMatrixInstances(0);
             // The loop starts at 1, so SetiCCs[0] is not instantiated, connected or laid out here.
-            for (int num7 = 1; num7 < SetiCCs.Length; num7++)
+            for (int setIndex = 1; setIndex < SetiCCs.Length; setIndex++)
             {
                 //Check if the SetiCCs that we generated is not to big.
                 if (SetiCCs.Length >= 5000)
@@ -182,7 +182,7 @@ public partial class Model
                     break;
                 }
                 //Get next instance to work with.
-                InstanceComponents = SetiCCs[num7];
+                InstanceComponents = SetiCCs[setIndex];
                 //Here we restart level- or instance variables.
                 level = InstanceComponents.Length - 1;
                 for (int j = 0; j < InstanceComponents.Length; j++)
@@ -194,20 +194,19 @@ public partial class Model
                 connectIA();
                 updateIWparentCEParameters();
                 Log("Connections done!");
-                // Grid layout: num8 is the column height, the floor of the square root of the set
-                // size. Example: 10 components give num8 = 3, so component 7 has num10 = 1, X =
+                // Grid layout: columnHeight is the floor of the square root of the set size.
+                // Example: 10 components give columnHeight = 3, so component 7 has row = 1, X =
                 // 2*170 + 201*50 = 10390, Y = 1*170 + 10000 = 10170. Odd rows shift X by 50. An
-                // empty set gives num8 = 0 and the division throws, but the loop body is not
-                // entered then.
-                int num8 = (int)Math.Sqrt(InstanceComponents.Length);
-                int num9 = 0;
-                Component[] array4 = InstanceComponents;
-                foreach (Component cC in array4)
+                // empty set gives columnHeight = 0 and the division throws, but the loop body is
+                // not entered then.
+                int columnHeight = (int)Math.Sqrt(InstanceComponents.Length);
+                int index = 0;
+                foreach (Component component in InstanceComponents)
                 {
-                    int num10 = num9 % num8;
-                    cC.setX(num9 / num8 * 170 + (num10 % 2 + 200) * 50);
-                    cC.setY(num10 * 170 + 10000);
-                    num9++;
+                    int row = index % columnHeight;
+                    component.setX(index / columnHeight * 170 + (row % 2 + 200) * 50);
+                    component.setY(row * 170 + 10000);
+                    index++;
                 }
                 if (!CheckAllMaps())
                 {
@@ -215,28 +214,24 @@ public partial class Model
                 }
                 // The set is written back because the calls above may have replaced
                 // InstanceComponents.
-                SetiCCs[num7] = InstanceComponents;
+                SetiCCs[setIndex] = InstanceComponents;
             }
             //At he end of our calculations we want to reset all the parameters which we modified or generated in the cow of calculations.
-            CCParameter[] cSdoCIParameters2 = CSdoCIParameters;
             // Restores each swept parameter's original text by position; this depends on
             // orginalString having one entry per CSdoCIParameters entry in the same order, which
             // holds only when no parameter was collected twice.
-            for (int k = 0; k < cSdoCIParameters2.Length; k++)
+            for (int k = 0; k < CSdoCIParameters.Length; k++)
             {
-                cSdoCIParameters2[k].SetValue(orginalString[k]);
+                CSdoCIParameters[k].SetValue(orginalString[k]);
             }
         }
         else
         {
             //If there are no parameters with delimited string settings, create just one instance of the current CC.
-            string empty = "";
-            int y = posY;
-            int num11 = posX;
             // Only the first component is instantiated in this branch; Components must be
             // non-empty or this throws.
             Component currentCC = Components[0];
-            addInstance(ref InstanceComponents, currentCC, num11, y, empty, Guid.Empty);
+            addInstance(ref InstanceComponents, currentCC, posX, posY, "", Guid.Empty);
             CreateOneInstance();
             //The "extra" compared to the if method - adding the created instance to our SetiCC-array and reconnects global connections
             //of all the instances in the array, and the connects the instances to eachother inside the if their respective
@@ -262,15 +257,14 @@ public partial class Model
                     // Unlike the swept branch, updateIWparentCEParameters is not called for these
                     // sets.
                     Log("Connections done!");
-                    int num12 = (int)Math.Sqrt(InstanceComponents.Length);
-                    int num13 = 0;
-                    Component[] array5 = InstanceComponents;
-                    foreach (Component cC2 in array5)
+                    int columnHeight = (int)Math.Sqrt(InstanceComponents.Length);
+                    int index = 0;
+                    foreach (Component component in InstanceComponents)
                     {
-                        int num14 = num13 % num12;
-                        cC2.setX(num13 / num12 * 170 + (num14 % 2 + 200) * 50);
-                        cC2.setY(num14 * 170 + 10000);
-                        num13++;
+                        int row = index % columnHeight;
+                        component.setX(index / columnHeight * 170 + (row % 2 + 200) * 50);
+                        component.setY(row * 170 + 10000);
+                        index++;
                     }
                     if (!CheckAllMaps())
                     {
@@ -284,12 +278,10 @@ public partial class Model
         //SetiCCs 2D array with reconnectGlobal.
         if (SetiCCs.Length > 1)
         {
-            Component[][] setiCCs = SetiCCs;
-            for (int n = 0; n < setiCCs.Length; n++)
+            for (int n = 0; n < SetiCCs.Length; n++)
             {
-                Component[] newDataRow = setiCCs[n];
-                InstanceComponents = newDataRow;
-                reConnectGlobal(newDataRow);
+                InstanceComponents = SetiCCs[n];
+                reConnectGlobal(InstanceComponents);
             }
         }
         else
