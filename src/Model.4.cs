@@ -303,8 +303,8 @@ public partial class Model
         //Check InstanceComponents for Name
         if (InstanceComponents[0].iName != null && InstanceComponents[0].iName != "")
         {
-            Component cC = InstanceComponents[0];
-            InstanceComponents[0].tnCC = new TreeNode("CC: " + cC.GetName() + " - " + cC.iName);
+            Component rootCC = InstanceComponents[0];
+            InstanceComponents[0].tnCC = new TreeNode("CC: " + rootCC.GetName() + " - " + rootCC.iName);
         }
         else
         {
@@ -312,11 +312,11 @@ public partial class Model
         }
         treeViewCC.Nodes.Add(InstanceComponents[0].tnCC);
         //Start time
-        DateTime now = DateTime.Now;
+        DateTime startTime = DateTime.Now;
 
         Instanceiate(InstanceComponents[0]);
         //generate stats
-        TimeSpan timeSpan = DateTime.Now - now;
+        TimeSpan elapsed = DateTime.Now - startTime;
         Log("Instanciation done!", LogLevel.Info);
         Log("Connect IA to IF");
         reConnectGlobal(InstanceComponents);
@@ -325,22 +325,22 @@ public partial class Model
         updateIWparentCEParameters();
         Log("Connections done!");
         // Same grid layout as in CreateInstances, written with the terms in a different order.
-        int num = (int)Math.Sqrt(InstanceComponents.Length);
-        int num2 = 0;
+        int columnHeight = (int)Math.Sqrt(InstanceComponents.Length);
+        int index = 0;
         //Adjust the instance postion in the GUI after instanciation.
-        foreach (Component cC in InstanceComponents)
+        foreach (Component component in InstanceComponents)
         {
-            int num3 = num2 % num;
-            cC.setX((num3 % 2 + 200) * 50 + num2 / num * 170);
-            cC.setY(num3 * 170 + 10000);
-            num2++;
+            int row = index % columnHeight;
+            component.setX((row % 2 + 200) * 50 + index / columnHeight * 170);
+            component.setY(row * 170 + 10000);
+            index++;
         }
         if (!CheckAllMaps())
         {
             Log("Parameter Maps are not complete and missing parameters!", LogLevel.Warning);
         }
         // Timing is logged at Warning level, so it appears wherever warnings are shown.
-        Log("Excecution time Create One Instace: " + Convert.ToString(timeSpan.TotalMilliseconds) + "ms", LogLevel.Warning);
+        Log("Excecution time Create One Instace: " + Convert.ToString(elapsed.TotalMilliseconds) + "ms", LogLevel.Warning);
     }
 
     /// <summary>
@@ -365,7 +365,7 @@ public partial class Model
                     // Only these exact spellings count as false, English and Swedish variants in
                     // three casings; any other text, including "no" or "0.0", leaves the target
                     // kept.
-                    if (compositionParameter != null && (compositionParameter.GetStringValue() == "0" || parameterMap.CompositionParameter.GetStringValue() == "false" || parameterMap.CompositionParameter.GetStringValue() == "False" || parameterMap.CompositionParameter.GetStringValue() == "FALSE" || parameterMap.CompositionParameter.GetStringValue() == "falskt" || parameterMap.CompositionParameter.GetStringValue() == "Falskt" || parameterMap.CompositionParameter.GetStringValue() == "FALSKT"))
+                    if (compositionParameter != null && (compositionParameter.GetStringValue() == "0" || compositionParameter.GetStringValue() == "false" || compositionParameter.GetStringValue() == "False" || compositionParameter.GetStringValue() == "FALSE" || compositionParameter.GetStringValue() == "falskt" || compositionParameter.GetStringValue() == "Falskt" || compositionParameter.GetStringValue() == "FALSKT"))
                     {
                         Guid targetParameter = parameterMap.GetTargetParameter();
                         DesignSpace dSinDR = getDSinDR(targetParameter, dR);
@@ -385,7 +385,7 @@ public partial class Model
             // keep the loop running forever.
             while (true)
             {
-                bool flag = true;
+                bool nothingDeleted = true;
                 DesignSpace[] arrayDRusesDS = dR.arrayDRusesDS;
                 for (int k = 0; k < arrayDRusesDS.Length; k++)
                 {
@@ -414,36 +414,36 @@ public partial class Model
                         {
                             instanciateCC.DeleteCI(dS);
                         }
-                        flag = false;
+                        nothingDeleted = false;
                     }
                 }
                 DesignSpace[] arrayDRusesFR = dR.arrayDRusesFR;
-                foreach (DesignSpace dS2 in arrayDRusesFR)
+                foreach (DesignSpace dS in arrayDRusesFR)
                 {
-                    if (dS2.DRselected)
+                    if (dS.DRselected)
                     {
-                        deletePMforIF(dS2);
-                        dR.DeleteUsedDS(dS2);
-                        dR.DeleteUsedFR(dS2);
-                        dR.DeleteUsedC(dS2);
-                        instanciateCC.DeleteFR(dS2);
-                        flag = false;
+                        deletePMforIF(dS);
+                        dR.DeleteUsedDS(dS);
+                        dR.DeleteUsedFR(dS);
+                        dR.DeleteUsedC(dS);
+                        instanciateCC.DeleteFR(dS);
+                        nothingDeleted = false;
                     }
                 }
                 DesignSpace[] arrayDRusesC = dR.arrayDRusesC;
-                foreach (DesignSpace dS3 in arrayDRusesC)
+                foreach (DesignSpace dS in arrayDRusesC)
                 {
-                    if (dS3.DRselected)
+                    if (dS.DRselected)
                     {
-                        deletePMforIF(dS3);
-                        dR.DeleteUsedDS(dS3);
-                        dR.DeleteUsedFR(dS3);
-                        dR.DeleteUsedC(dS3);
-                        instanciateCC.DeleteC(dS3);
-                        flag = false;
+                        deletePMforIF(dS);
+                        dR.DeleteUsedDS(dS);
+                        dR.DeleteUsedFR(dS);
+                        dR.DeleteUsedC(dS);
+                        instanciateCC.DeleteC(dS);
+                        nothingDeleted = false;
                     }
                 }
-                if (flag)
+                if (nothingDeleted)
                 {
                     break;
                 }
@@ -477,10 +477,10 @@ public partial class Model
     {
         if (startExcel())
         {
-            Component[] cCs = Components;
-            for (int i = 0; i < cCs.Length; i++)
+            Component[] components = Components;
+            for (int i = 0; i < components.Length; i++)
             {
-                calcDRFormulas(cCs[i]);
+                calcDRFormulas(components[i]);
             }
         }
     }
@@ -541,7 +541,7 @@ public partial class Model
 
     //Finds the parameter the through a specific design rule uses in one of three lists; each for a different parameter 
     //type. 
-    public DesignSpace getDSinDR(Guid g, DiagramRegion dr)
+    public DesignSpace getDSinDR(Guid id, DiagramRegion dr)
     {
         if (dr != null)
         {
@@ -549,7 +549,7 @@ public partial class Model
             for (int i = 0; i < arrayDRusesDS.Length; i++)
             {
                 DesignSpace dS = arrayDRusesDS[i];
-                if (dS.ID == g)
+                if (dS.ID == id)
                 {
                     return dS;
                 }
@@ -557,19 +557,19 @@ public partial class Model
             DesignSpace[] arrayDRusesFR = dr.arrayDRusesFR;
             for (int j = 0; j < arrayDRusesFR.Length; j++)
             {
-                DesignSpace dS2 = arrayDRusesFR[j];
-                if (dS2.ID == g)
+                DesignSpace dS = arrayDRusesFR[j];
+                if (dS.ID == id)
                 {
-                    return dS2;
+                    return dS;
                 }
             }
             DesignSpace[] arrayDRusesC = dr.arrayDRusesC;
             for (int k = 0; k < arrayDRusesC.Length; k++)
             {
-                DesignSpace dS3 = arrayDRusesC[k];
-                if (dS3.ID == g)
+                DesignSpace dS = arrayDRusesC[k];
+                if (dS.ID == id)
                 {
-                    return dS3;
+                    return dS;
                 }
             }
             return null;
