@@ -584,33 +584,33 @@ public partial class Model
         end = new double[0];
         step = new double[0];
         indexSet = 0;
-        Component[] array = InstanceComponents;
-        for (int i = 0; i < array.Length; i++)
+        Component[] components = InstanceComponents;
+        for (int i = 0; i < components.Length; i++)
         {
-            DesignSpace[] array2 = array[i].arrayCIDS;
-            for (int j = 0; j < array2.Length; j++)
+            DesignSpace[] ciDesignSpaces = components[i].arrayCIDS;
+            for (int j = 0; j < ciDesignSpaces.Length; j++)
             {
-                CCParameter[] array3 = array2[j].arrayParameters;
-                for (int k = 0; k < array3.Length; k++)
+                CCParameter[] parameters = ciDesignSpaces[j].arrayParameters;
+                for (int k = 0; k < parameters.Length; k++)
                 {
-                    CCParameter cCParameter = array3[k];
-                    if (!(cCParameter.GetStringValue() == null) && cCParameter.GetStringValue().Contains(":"))
+                    CCParameter parameter = parameters[k];
+                    if (!(parameter.GetStringValue() == null) && parameter.GetStringValue().Contains(":"))
                     {
-                        string stringValue = cCParameter.GetStringValue();
+                        string stringValue = parameter.GetStringValue();
                         // Decimal values as in CreateInstances. This parse has no error handling,
                         // so malformed text throws.
-                        double num = Convert.ToDouble(stringValue.Substring(0, stringValue.IndexOf(":")));
-                        double num2 = Convert.ToDouble(stringValue.Substring(stringValue.LastIndexOf(":") + 1));
+                        double rangeStart = Convert.ToDouble(stringValue.Substring(0, stringValue.IndexOf(":")));
+                        double rangeEnd = Convert.ToDouble(stringValue.Substring(stringValue.LastIndexOf(":") + 1));
                         int length = -1 - stringValue.IndexOf(":");
-                        double num3 = Convert.ToDouble(stringValue.Substring(stringValue.IndexOf(":") + 1, stringValue.LastIndexOf(":") + length));
+                        double rangeStep = Convert.ToDouble(stringValue.Substring(stringValue.IndexOf(":") + 1, stringValue.LastIndexOf(":") + length));
                         Array.Resize(ref setParameters, setParameters.Length + 1);
-                        setParameters[setParameters.Length - 1] = cCParameter;
+                        setParameters[setParameters.Length - 1] = parameter;
                         Array.Resize(ref start, start.Length + 1);
-                        start[start.Length - 1] = num;
+                        start[start.Length - 1] = rangeStart;
                         Array.Resize(ref end, end.Length + 1);
-                        end[end.Length - 1] = num2;
+                        end[end.Length - 1] = rangeEnd;
                         Array.Resize(ref step, step.Length + 1);
-                        step[step.Length - 1] = num3;
+                        step[step.Length - 1] = rangeStep;
                         indexSet++;
                     }
                 }
@@ -625,45 +625,45 @@ public partial class Model
     /// </summary>
     public Component findFirstCommonCC(DiagramRegion dr, DesignSpace ds1, DesignSpace ds2)
     {
-        DesignSpace dS = ds1;
-        List<DesignSpace> list = new List<DesignSpace>();
+        DesignSpace ancestor1 = ds1;
+        List<DesignSpace> ancestors1 = new List<DesignSpace>();
         if (ds1 != null)
         {
             do
             {
-                dS = dr.CEParent(dS);
-                if (dS != null)
+                ancestor1 = dr.CEParent(ancestor1);
+                if (ancestor1 != null)
                 {
-                    list.Add(dS);
+                    ancestors1.Add(ancestor1);
                     continue;
                 }
                 break;
             }
-            while (dS != null);
+            while (ancestor1 != null);
         }
-        DesignSpace dS2 = ds2;
-        List<DesignSpace> list2 = new List<DesignSpace>();
+        DesignSpace ancestor2 = ds2;
+        List<DesignSpace> ancestors2 = new List<DesignSpace>();
         if (ds2 != null)
         {
             do
             {
-                dS2 = dr.CEParent(dS2);
-                if (dS2 != null)
+                ancestor2 = dr.CEParent(ancestor2);
+                if (ancestor2 != null)
                 {
-                    list2.Add(dS2);
+                    ancestors2.Add(ancestor2);
                     continue;
                 }
                 break;
             }
-            while (dS2 != null);
+            while (ancestor2 != null);
         }
         Component result = null;
-        using (List<DesignSpace>.Enumerator enumerator = list.GetEnumerator())
+        using (List<DesignSpace>.Enumerator enumerator = ancestors1.GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
                 DesignSpace current = enumerator.Current;
-                if (!list2.Contains(current))
+                if (!ancestors2.Contains(current))
                 {
                     continue;
                 }
@@ -679,45 +679,45 @@ public partial class Model
     /// </summary>
     public DesignSpace findFirstCommonCE(DiagramRegion dr, DesignSpace ds1, DesignSpace ds2)
     {
-        DesignSpace dS = ds1;
-        List<DesignSpace> list = new List<DesignSpace>();
+        DesignSpace ancestor1 = ds1;
+        List<DesignSpace> ancestors1 = new List<DesignSpace>();
         if (ds1 != null)
         {
             do
             {
-                dS = dr.CEParent(dS);
-                if (dS != null)
+                ancestor1 = dr.CEParent(ancestor1);
+                if (ancestor1 != null)
                 {
-                    list.Add(dS);
+                    ancestors1.Add(ancestor1);
                     continue;
                 }
                 break;
             }
-            while (dS != null);
+            while (ancestor1 != null);
         }
-        DesignSpace dS2 = ds2;
-        List<DesignSpace> list2 = new List<DesignSpace>();
+        DesignSpace ancestor2 = ds2;
+        List<DesignSpace> ancestors2 = new List<DesignSpace>();
         if (ds2 != null)
         {
             do
             {
-                dS2 = dr.CEParent(dS2);
-                if (dS2 != null)
+                ancestor2 = dr.CEParent(ancestor2);
+                if (ancestor2 != null)
                 {
-                    list2.Add(dS2);
+                    ancestors2.Add(ancestor2);
                     continue;
                 }
                 break;
             }
-            while (dS2 != null);
+            while (ancestor2 != null);
         }
         DesignSpace result = null;
-        using (List<DesignSpace>.Enumerator enumerator = list.GetEnumerator())
+        using (List<DesignSpace>.Enumerator enumerator = ancestors1.GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
                 DesignSpace current = enumerator.Current;
-                if (!list2.Contains(current))
+                if (!ancestors2.Contains(current))
                 {
                     continue;
                 }
@@ -731,9 +731,8 @@ public partial class Model
     public void ConfigureDerivates()
     {
         FindCISets();
-        int indexSet;
-        // NumParameterSets and the local copy both take the count FindCISets just produced.
-        NumParameterSets = (indexSet = this.indexSet);
+        // NumParameterSets takes the count FindCISets just produced.
+        NumParameterSets = indexSet;
         if (indexSet > 0)
         {
             levelSetParameter = 0;
@@ -747,22 +746,19 @@ public partial class Model
 
     public bool FMExecute(Component[] FMExec_iCCs)
     {
-        Component[] array = FMExec_iCCs;
-        foreach (Component cC in array)
+        foreach (Component iCC in FMExec_iCCs)
         {
-            DiagramRegion[] arrayDR = cC.arrayDR;
+            DiagramRegion[] arrayDR = iCC.arrayDR;
             if (arrayDR != null)
             {
-                DiagramRegion[] array2 = arrayDR;
-                foreach (DiagramRegion dR in array2)
+                foreach (DiagramRegion dR in arrayDR)
                 {
                     DesignSpace[] arrayDRusesC = dR.arrayDRusesC;
                     if (arrayDRusesC != null)
                     {
-                        DesignSpace[] array3 = arrayDRusesC;
                         // The loop variable is unused, so the connection scan repeats once per
                         // entry in arrayDRusesC.
-                        foreach (DesignSpace _ in array3)
+                        foreach (DesignSpace _ in arrayDRusesC)
                         {
                             ParameterMap[] arrayDRconnections = dR.arrayDRconnections;
                             foreach (ParameterMap parameterMap in arrayDRconnections)
@@ -774,50 +770,50 @@ public partial class Model
                                 {
                                     continue;
                                 }
-                                int num = -1;
-                                int num2 = 0;
-                                DesignSpace[] arrayDS = cC.arrayDS;
+                                int targetDSIndex = -1;
+                                int dsIndex = 0;
+                                DesignSpace[] arrayDS = iCC.arrayDS;
                                 // Finds the last design space that is the target, not the first.
-                                while (num2 < arrayDS.Length)
+                                while (dsIndex < arrayDS.Length)
                                 {
-                                    DesignSpace dS = arrayDS[num2];
-                                    num = ((parameterMap.targetParameter != dS.ID) ? num : num2);
-                                    num2++;
+                                    DesignSpace dS = arrayDS[dsIndex];
+                                    targetDSIndex = ((parameterMap.targetParameter != dS.ID) ? targetDSIndex : dsIndex);
+                                    dsIndex++;
                                 }
-                                if (num > -1)
+                                if (targetDSIndex > -1)
                                 {
-                                    CCParameter[] arrayParameters = cC.arrayDS[num].arrayParameters;
-                                    for (int j = 0; j < arrayParameters.Length; j++)
+                                    CCParameter[] dsParameters = iCC.arrayDS[targetDSIndex].arrayParameters;
+                                    for (int j = 0; j < dsParameters.Length; j++)
                                     {
-                                        DeleteParameter(FMExec_iCCs, arrayParameters[j]);
+                                        DeleteParameter(FMExec_iCCs, dsParameters[j]);
                                     }
-                                    string name = cC.arrayDS[num].Name;
-                                    iLog("Design solution: " + name + " does not meet requirement: " + parameterMap.name + " and is ignored");
+                                    string dsName = iCC.arrayDS[targetDSIndex].Name;
+                                    iLog("Design solution: " + dsName + " does not meet requirement: " + parameterMap.name + " and is ignored");
                                     // The parameters are removed from all instance components
                                     // before the design space itself is deleted.
-                                    cC.DeleteDS(num);
+                                    iCC.DeleteDS(targetDSIndex);
                                 }
-                                int num3 = -1;
-                                DesignSpace[] arrayCSDS = cC.arrayCSDS;
-                                int num4 = 0;
-                                while (num4 < arrayCSDS.Length)
+                                int targetCSIndex = -1;
+                                DesignSpace[] arrayCSDS = iCC.arrayCSDS;
+                                int csIndex = 0;
+                                while (csIndex < arrayCSDS.Length)
                                 {
-                                    DesignSpace dS2 = arrayCSDS[num4];
-                                    num3 = ((parameterMap.targetParameter != dS2.ID) ? num3 : num4);
-                                    num4++;
+                                    DesignSpace dS = arrayCSDS[csIndex];
+                                    targetCSIndex = ((parameterMap.targetParameter != dS.ID) ? targetCSIndex : csIndex);
+                                    csIndex++;
                                 }
-                                if (num3 <= -1)
+                                if (targetCSIndex <= -1)
                                 {
                                     continue;
                                 }
-                                CCParameter[] arrayParameters2 = cC.arrayCSDS[num3].arrayParameters;
-                                for (int k = 0; k < arrayParameters2.Length; k++)
+                                CCParameter[] csParameters = iCC.arrayCSDS[targetCSIndex].arrayParameters;
+                                for (int k = 0; k < csParameters.Length; k++)
                                 {
-                                    DeleteParameter(FMExec_iCCs, arrayParameters2[k]);
+                                    DeleteParameter(FMExec_iCCs, csParameters[k]);
                                 }
-                                string name2 = cC.arrayCSDS[num3].Name;
-                                iLog("Design solution: " + name2 + " does not meet requirement: " + parameterMap.name + " and is ignored");
-                                cC.DeleteCS(num3);
+                                string csName = iCC.arrayCSDS[targetCSIndex].Name;
+                                iLog("Design solution: " + csName + " does not meet requirement: " + parameterMap.name + " and is ignored");
+                                iCC.DeleteCS(targetCSIndex);
                             }
                         }
                     }
@@ -826,8 +822,7 @@ public partial class Model
                     {
                         continue;
                     }
-                    DesignSpace[] array4 = arrayDRusesFR;
-                    foreach (DesignSpace ds in array4)
+                    foreach (DesignSpace ds in arrayDRusesFR)
                     {
                         // A requirement with no matching design solution aborts at once, leaving
                         // currentFMExec_iCCs unchanged while the deletions already made stay in
