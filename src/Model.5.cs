@@ -185,31 +185,30 @@ public partial class Model
                                 {    
                                     
                                         excelSheet.Cells[z + 1, 1] = "Variable " + (z + 1).ToString() + ":" + GetInsParameter(selectedId[z]).GetName(); ;
-                                        String tempName = "B" + (z + 1).ToString();
+                                        String cellName = "B" + (z + 1).ToString();
                                         // A value is only needed if its cell name appears in the
                                         // formula, not followed by a digit, so "B1" does not
                                         // match inside "B10".
-                                        if (System.Text.RegularExpressions.Regex.IsMatch(formula, tempName + "(?![0-9])"))
+                                        if (System.Text.RegularExpressions.Regex.IsMatch(formula, cellName + "(?![0-9])"))
                                         {
-                                            CCParameter ccPtemp = GetInsParameter(selectedId[z]);
-                                            if (ccPtemp.GetStringValue() != null && ccPtemp.GetStringValue() != "")
+                                            CCParameter selectedParameter = GetInsParameter(selectedId[z]);
+                                            if (selectedParameter.GetStringValue() != null && selectedParameter.GetStringValue() != "")
                                             {
                                                 GetInsParameter(selectedId[z]).GetStringValue();
                                                 excelSheet.Cells[z + 1, 2] = GetInsParameter(selectedId[z]).GetStringValue();
                                                 Log(getParentCC(GetInsParameter(selectedId[z])).GetName() + " - " + GetInsParameter(selectedId[z]).GetName() + " is used. Value: " + GetInsParameter(selectedId[z]).GetStringValue(), LogLevel.INFORM);
                                             }
-                                            else if (ccPtemp.GetStringValue() == null && ccPtemp.GetName() == "##--DOES NOT EXIST--##")
+                                            else if (selectedParameter.GetStringValue() == null && selectedParameter.GetName() == "##--DOES NOT EXIST--##")
                                             {
-                                                String temp = "0";
-                                                excelSheet.Cells[z + 1, 2] = temp;
-                                                Log(getParentCC(ccPtemp).GetName() + " - " + ccPtemp.GetName() + " is used, but not foud. Set default value: 0");
+                                                excelSheet.Cells[z + 1, 2] = "0";
+                                                Log(getParentCC(selectedParameter).GetName() + " - " + selectedParameter.GetName() + " is used, but not foud. Set default value: 0");
                                             }
                                             else
                                             {
                                                 // Any other null or empty input blocks this map for
                                                 // this pass and forces another pass.
-                                                String parCCName = getInsParentCC(ccPtemp).GetName();
-                                                Log(parCCName + " - " + ccPtemp.GetName() + " is used, but empty at this point", LogLevel.ERROR);
+                                                String parCCName = getInsParentCC(selectedParameter).GetName();
+                                                Log(parCCName + " - " + selectedParameter.GetName() + " is used, but empty at this point", LogLevel.ERROR);
                                                 anyEmptyUsedParameters = true;
                                                 emptyUsedParameter = true;
                                             }
@@ -256,20 +255,20 @@ public partial class Model
             Component[] arrayCCTemp = InstanceComponents;
             for (int t = 0; t < arrayCCTemp.Length; t++)
             {
-                DesignSpace[] canEx = arrayCCTemp[t].arrayC;
-                for (int n = 0; n < canEx.Length; n++)
+                DesignSpace[] constraints = arrayCCTemp[t].arrayC;
+                for (int n = 0; n < constraints.Length; n++)
                 {
-                    DesignSpace temp = canEx[n];
-                    CCParameter[] temp1 = temp.arrayParameters;
-                    for (int z = 0; z < temp1.Length; z++)
+                    DesignSpace constraint = constraints[n];
+                    CCParameter[] constraintParameters = constraint.arrayParameters;
+                    for (int z = 0; z < constraintParameters.Length; z++)
                     {
-                        CCParameter temp2 = temp1[z];
-                        if (temp2.isConstrainCondition() == true)
+                        CCParameter parameter = constraintParameters[z];
+                        if (parameter.isConstrainCondition() == true)
                         {
-                            if (temp2.GetStringValue() != "True")
+                            if (parameter.GetStringValue() != "True")
                             {
-                                String cstName = temp.Name;
-                                Log("Constraint " + arrayCCTemp[t].GetName() + " - " + cstName + ":" + temp2.GetName() + " is not fulfilled! ", LogLevel.WARN);
+                                String cstName = constraint.Name;
+                                Log("Constraint " + arrayCCTemp[t].GetName() + " - " + cstName + ":" + parameter.GetName() + " is not fulfilled! ", LogLevel.WARN);
                             }
                         }
                     }
@@ -289,13 +288,13 @@ public partial class Model
                     {                           
                         Boolean allOk = true;
                         int k;
-                        CCParameter[] temp2 = Temp.arrayParameters;
+                        CCParameter[] parameters = Temp.arrayParameters;
                         {
-                            for (k = 0; k < temp2.Length; k++)
+                            for (k = 0; k < parameters.Length; k++)
                             {
 
-                                CCParameter temp3 = temp2[k];
-                                if (temp3.GetStringValue() == null || temp3.GetStringValue() == "")
+                                CCParameter parameter = parameters[k];
+                                if (parameter.GetStringValue() == null || parameter.GetStringValue() == "")
                                 {
                                     allOk = false;
                                 }
@@ -348,14 +347,14 @@ public partial class Model
                                     string newPath = Temp.RealizationPath.Insert(Temp.RealizationPath.Length - Path.GetExtension(Temp.RealizationPath).Length, "_mod");
                                     File.Copy(path, newPath, true);
 
-                                    for (int _k = 1; _k < Temp.arrayParameters.Length; _k++)
+                                    for (int k = 1; k < Temp.arrayParameters.Length; k++)
                                     {
-                                        string val = Temp.arrayParameters[_k].GetStringValue();
-                                        string var = Temp.arrayParameters[_k].GetName();
+                                        string value = Temp.arrayParameters[k].GetStringValue();
+                                        string name = Temp.arrayParameters[k].GetName();
                                         if (File.Exists(newPath))
                                         {
                                             string text = File.ReadAllText(newPath);
-                                            File.WriteAllText(newPath, text.Replace(var, val));
+                                            File.WriteAllText(newPath, text.Replace(name, value));
                                         }
                                     }
 
@@ -413,13 +412,13 @@ public partial class Model
                                 // Parameters named "ReplaceThis_X" replace each occurrence of X in
                                 // the script text with their own value. The 12 characters stripped
                                 // are the prefix length.
-                                String readScriptFile = ReadScriptFile(Temp);
+                                String scriptText = ReadScriptFile(Temp);
                                 for (int k = 1; k < Temp.arrayParameters.Length; k++)
                                 {
                                     if (Temp.arrayParameters[k].GetName().StartsWith("ReplaceThis_"))
                                     {
                                         String WhatToReplace = Temp.arrayParameters[k].GetName().Substring(12);
-                                        readScriptFile = readScriptFile.Replace(WhatToReplace, Temp.arrayParameters[k].GetStringValue());
+                                        scriptText = scriptText.Replace(WhatToReplace, Temp.arrayParameters[k].GetStringValue());
                                     }
                                 }
                                 wrapperIPS IPS = new wrapperIPS();
@@ -428,33 +427,33 @@ public partial class Model
                                 // The output is read as "name": value pairs separated by commas.
                                 // Each name that matches a parameter of this design space sets
                                 // that parameter's value and change flag.
-                                string outputIPS = wrapperIPS.excecute_IPS(readScriptFile);
-                                int ixxx = 0;
+                                string outputIPS = wrapperIPS.excecute_IPS(scriptText);
+                                int nameStart = 0;
                                 for (int z = 0; z < outputIPS.Length; z++)
                                 {
                                     // IndexOf returns -1 when no more quotes are found, so after
                                     // +1 the position is 0 and parsing stops.
-                                    ixxx = outputIPS.IndexOf("\"", ixxx) + 1;
-                                    if (ixxx == 0)
+                                    nameStart = outputIPS.IndexOf("\"", nameStart) + 1;
+                                    if (nameStart == 0)
                                     {
                                         break;
                                     }
-                                    int tempPos = outputIPS.IndexOf("\"", ixxx + 1) - ixxx;
-                                    if (tempPos > 0)
+                                    int nameLength = outputIPS.IndexOf("\"", nameStart + 1) - nameStart;
+                                    if (nameLength > 0)
                                     {
-                                        int nPos = outputIPS.IndexOf(":", tempPos + ixxx) + 2;
-                                        int valPos = outputIPS.IndexOf(",", nPos + 1) - nPos;
+                                        int valueStart = outputIPS.IndexOf(":", nameLength + nameStart) + 2;
+                                        int valueLength = outputIPS.IndexOf(",", valueStart + 1) - valueStart;
                                         // For the last pair, with no comma after it, the value
                                         // runs to the end of the text minus one character.
-                                        if (valPos < 0) { valPos = outputIPS.Length - nPos - 1; }
-                                        string variableName = outputIPS.Substring(ixxx, tempPos);
-                                        string variableValue = outputIPS.Substring(nPos, valPos);
+                                        if (valueLength < 0) { valueLength = outputIPS.Length - valueStart - 1; }
+                                        string variableName = outputIPS.Substring(nameStart, nameLength);
+                                        string variableValue = outputIPS.Substring(valueStart, valueLength);
                                         variableValue = variableValue.Replace("\"", "");
 
-                                        CCParameter[] arrayParameterstest = Temp.arrayParameters;
-                                        for (int j = 0; j < arrayParameterstest.Length; j++)
+                                        CCParameter[] dsParameters = Temp.arrayParameters;
+                                        for (int j = 0; j < dsParameters.Length; j++)
                                         {
-                                            CCParameter ccP = arrayParameterstest[j];
+                                            CCParameter ccP = dsParameters[j];
                                             if (ccP.GetName() == variableName)
                                             {
                                                 ccP.SetValue(variableValue);
@@ -463,11 +462,11 @@ public partial class Model
                                         }
 
                                         // Parsing goes on after the comma that ended this value.
-                                        ixxx = valPos + nPos;
+                                        nameStart = valueLength + valueStart;
                                     }
                                     else
                                     {
-                                        ixxx = outputIPS.Length;
+                                        nameStart = outputIPS.Length;
                                     }
 
                                 }
@@ -571,21 +570,21 @@ public partial class Model
                 for (int t = 0; t < arrayCCTemp.Length; t++)
                 {
                     Component ccTemp = arrayCCTemp[t];
-                    DesignSpace[] canEx = ccTemp.arrayC;
-                    for (int n = 0; n < canEx.Length; n++)
+                    DesignSpace[] constraints = ccTemp.arrayC;
+                    for (int n = 0; n < constraints.Length; n++)
                     {
-                        DesignSpace temp = canEx[n];
-                        CCParameter[] temp1 = temp.arrayParameters;
-                        for (int z = 0; z < temp1.Length; z++)
+                        DesignSpace constraint = constraints[n];
+                        CCParameter[] constraintParameters = constraint.arrayParameters;
+                        for (int z = 0; z < constraintParameters.Length; z++)
                         {
-                            CCParameter temp2 = temp1[z];
-                            if (temp2.isConstrainCondition() == true)
+                            CCParameter parameter = constraintParameters[z];
+                            if (parameter.isConstrainCondition() == true)
                             {
-                                if (temp2.GetStringValue() != "True")
+                                if (parameter.GetStringValue() != "True")
                                 {
                                     constrainsOk = false;
-                                    String cstName = temp.Name;
-                                    Log("Constraint " + ccTemp.GetName() + " - " + cstName + ":" + temp2.GetName() + " is not fulfilled! ", LogLevel.WARN);
+                                    String cstName = constraint.Name;
+                                    Log("Constraint " + ccTemp.GetName() + " - " + cstName + ":" + parameter.GetName() + " is not fulfilled! ", LogLevel.WARN);
                                 }
                             }
                         }
@@ -672,9 +671,9 @@ public partial class Model
 
                             for (int b = 0; b < selectedId.Length; b++)
                             {
-                                String tempName = "B" + (b + 1).ToString();
+                                String cellName = "B" + (b + 1).ToString();
 
-                                if (formula != null && System.Text.RegularExpressions.Regex.IsMatch(formula, tempName + "(?![0-9])"))
+                                if (formula != null && System.Text.RegularExpressions.Regex.IsMatch(formula, cellName + "(?![0-9])"))
                                 {
                                     // Inputs are reported only if the formula refers to their
                                     // cell, using the same name test as the evaluation step.
@@ -697,20 +696,20 @@ public partial class Model
             {
 
                 Component ccTemp = arrayCCTemp[t];
-                DesignSpace[] canEx = ccTemp.arrayC;
-                for (int n = 0; n < canEx.Length; n++)
+                DesignSpace[] constraints = ccTemp.arrayC;
+                for (int n = 0; n < constraints.Length; n++)
                 {
-                    DesignSpace temp = canEx[n];
-                    CCParameter[] temp1 = temp.arrayParameters;
-                    for (int z = 0; z < temp1.Length; z++)
+                    DesignSpace constraint = constraints[n];
+                    CCParameter[] constraintParameters = constraint.arrayParameters;
+                    for (int z = 0; z < constraintParameters.Length; z++)
                     {
-                        CCParameter temp2 = temp1[z];
-                        if (temp2.isConstrainCondition() == true)
+                        CCParameter parameter = constraintParameters[z];
+                        if (parameter.isConstrainCondition() == true)
                         {
-                            if (temp2.GetStringValue() != "True")
+                            if (parameter.GetStringValue() != "True")
                             {
-                                String cstName = temp.Name;
-                                Log("Constraint " + ccTemp.GetName() + " - " + cstName + ":" + temp2.GetName() + " is not fulfilled! ", LogLevel.WARN);
+                                String cstName = constraint.Name;
+                                Log("Constraint " + ccTemp.GetName() + " - " + cstName + ":" + parameter.GetName() + " is not fulfilled! ", LogLevel.WARN);
                             }
                         }
                     }
