@@ -7,20 +7,20 @@ public partial class Model
 {
     public void CreateInstances()
     {
-        bool flag = false;
+        bool hasParameterSets = false;
         CSdoCIParameters = new CCParameter[0];
-        Component[] array = Components;
+        Component[] components = Components;
         //We will sort through all parameters in the CS's DS, and then extract only those who is strings which have sweepable or a "synonym configuration". Synonym configurations are parameters with an input delimited string. 
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < components.Length; i++)
         {
-            DesignSpace[] array2 = array[i].arrayCIDS;
-            for (int j = 0; j < array2.Length; j++)
+            DesignSpace[] ciDesignSpaces = components[i].arrayCIDS;
+            for (int j = 0; j < ciDesignSpaces.Length; j++)
             {
-                CCParameter[] array3 = array2[j].arrayParameters;
-                for (int k = 0; k < array3.Length; k++)
+                CCParameter[] parameters = ciDesignSpaces[j].arrayParameters;
+                for (int k = 0; k < parameters.Length; k++)
                 {
-                    CCParameter cCParameter = array3[k];
-                    string stringValue = cCParameter.GetStringValue();
+                    CCParameter parameter = parameters[k];
+                    string stringValue = parameter.GetStringValue();
                     // IndexOf(...) > 0 requires the delimiter after the first character, so a
                     // value starting with ":" or ";" is not treated as a set. A value holding both
                     // ":" and ";" is added twice, once per check.
@@ -31,8 +31,8 @@ public partial class Model
                             Log("Parameter Set generates multiple instances", LogLevel.Hint);
                         }
                         Array.Resize(ref CSdoCIParameters, CSdoCIParameters.Length + 1);
-                        CSdoCIParameters[CSdoCIParameters.Length - 1] = cCParameter;
-                        flag = true;
+                        CSdoCIParameters[CSdoCIParameters.Length - 1] = parameter;
+                        hasParameterSets = true;
                     }
                     // This check runs independently of the ":" check above; a value matching both
                     // enters CSdoCIParameters twice, and the loop below gives the second copy
@@ -44,8 +44,8 @@ public partial class Model
                             Log("Parameter Set generates multiple instances", LogLevel.Hint);
                         }
                         Array.Resize(ref CSdoCIParameters, CSdoCIParameters.Length + 1);
-                        CSdoCIParameters[CSdoCIParameters.Length - 1] = cCParameter;
-                        flag = true;
+                        CSdoCIParameters[CSdoCIParameters.Length - 1] = parameter;
+                        hasParameterSets = true;
                     }
                 }
             }
@@ -56,58 +56,57 @@ public partial class Model
         posX = 10000;
         posY = 10000;
         iLog("Starting instanciation....", LogLevel.Info);
-        // flag is true exactly when CSdoCIParameters is non-empty, so this branch only runs when
-        // at least one parameter holds a ":" range or ";" list.
-        if (flag)
+        // hasParameterSets is true exactly when CSdoCIParameters is non-empty, so this branch only
+        // runs when at least one parameter holds a ":" range or ";" list.
+        if (hasParameterSets)
         {
             startInstance = new double[0];
             endInstance = new double[0];
             stepInstance = new double[0];
             orginalString = new string[0];
             arrayInstance = new string[0][];
-            CCParameter[] cSdoCIParameters = CSdoCIParameters;
             //Start foreach loop of all CI parameters which we saved from before.
-            foreach (CCParameter cCParameter2 in cSdoCIParameters)
+            foreach (CCParameter sweptParameter in CSdoCIParameters)
             {
                 //If delimiter is ":", create array for each step for defined CI parameter, which tell it's range and step.
-                if (cCParameter2.GetStringValue().Contains(":"))
+                if (sweptParameter.GetStringValue().Contains(":"))
                 {
-                    string stringValue = cCParameter2.GetStringValue();
-                    double num;
-                    double num2;
-                    double num3;
+                    string stringValue = sweptParameter.GetStringValue();
+                    double rangeStart;
+                    double rangeEnd;
+                    double rangeStep;
                     //Try to seperate and populate the array for each step.
                     try
                     {
                         // Parsing goes through Convert.ToDecimal, which reads the text with the
                         // current culture, so the decimal separator follows the machine's regional
                         // settings.
-                        num = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(0, stringValue.IndexOf(":"))));
-                        num2 = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(stringValue.LastIndexOf(":") + 1)));
+                        rangeStart = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(0, stringValue.IndexOf(":"))));
+                        rangeEnd = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(stringValue.LastIndexOf(":") + 1)));
                         // For "a:b:c" this length plus LastIndexOf is the count of characters
-                        // strictly between the two colons, so num3 is the middle field. Example:
+                        // strictly between the two colons, so rangeStep is the middle field. Example:
                         // "0:1:5" gives IndexOf 1, LastIndexOf 3, length -2, substring (2, 1) =
                         // "1", so start 0, step 1, end 5. With a single colon ("2:7") the count is
                         // -1 and Substring throws ArgumentOutOfRangeException, which the handler
                         // below takes as a malformed value.
                         int length = -1 - stringValue.IndexOf(":");
-                        num3 = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(stringValue.IndexOf(":") + 1, stringValue.LastIndexOf(":") + length)));
+                        rangeStep = Convert.ToDouble(Convert.ToDecimal(stringValue.Substring(stringValue.IndexOf(":") + 1, stringValue.LastIndexOf(":") + length)));
                     }
                     //Stop and set all values for each step in the parameter array to 0 if convert method fail.
                     catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException)
                     {
-                        MessageBox.Show("Parameter " + cCParameter2.GetName() + " is not formatted correctly, e.g. 0:1:5", "Syntax error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                        num = 0.0;
-                        num2 = 0.0;
-                        num3 = 0.0;
+                        MessageBox.Show("Parameter " + sweptParameter.GetName() + " is not formatted correctly, e.g. 0:1:5", "Syntax error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        rangeStart = 0.0;
+                        rangeEnd = 0.0;
+                        rangeStep = 0.0;
                     }
                     //Save all values from the parameter to their respective step arrays which we will use in future calculations.
                     Array.Resize(ref startInstance, startInstance.Length + 1);
-                    startInstance[startInstance.Length - 1] = num;
+                    startInstance[startInstance.Length - 1] = rangeStart;
                     Array.Resize(ref endInstance, endInstance.Length + 1);
-                    endInstance[endInstance.Length - 1] = num2;
+                    endInstance[endInstance.Length - 1] = rangeEnd;
                     Array.Resize(ref stepInstance, stepInstance.Length + 1);
-                    stepInstance[stepInstance.Length - 1] = num3;
+                    stepInstance[stepInstance.Length - 1] = rangeStep;
                     Array.Resize(ref orginalString, orginalString.Length + 1);
                     orginalString[orginalString.Length - 1] = stringValue;
                     Array.Resize(ref arrayInstance, arrayInstance.Length + 1);
@@ -119,43 +118,44 @@ public partial class Model
                 {
                     //If the delimiter is ";" instead of ":" we will not seperate the "instances" by a range, but instead we will loop each instance and 
                     //save the 'new' instance into the arrayInstance.
-                    if (!cCParameter2.GetStringValue().Contains(";"))
+                    if (!sweptParameter.GetStringValue().Contains(";"))
                     {
                         continue;
                     }
-                    string stringValue2 = cCParameter2.GetStringValue();
+                    string stringValue = sweptParameter.GetStringValue();
                     Array.Resize(ref arrayInstance, arrayInstance.Length + 1);
                     arrayInstance[arrayInstance.Length - 1] = new string[0];
-                    // num4 pins the row for this parameter; arrayInstance may be resized again for
-                    // later parameters, but this index stays valid.
-                    int num4 = arrayInstance.Length - 1;
-                    int num5 = 0;
+                    // listRow pins the row for this parameter; arrayInstance may be resized again
+                    // for later parameters, but this index stays valid.
+                    int listRow = arrayInstance.Length - 1;
+                    int itemStart = 0;
                     //Here we loop to save each instance into the arrayInstance.
-                    if (num5 < stringValue2.Length)
+                    if (itemStart < stringValue.Length)
                     {
                         string item;
                         do
                         {
-                            int num6 = stringValue2.IndexOf(";", num5);
+                            int delimiterIndex = stringValue.IndexOf(";", itemStart);
                             // A ";" at position 0 can never reach here (the value was only
-                            // collected when IndexOf(";") > 0), and later searches start at num5 >
-                            // 0, so a returned 0 cannot occur; -1 means no delimiter left.
+                            // collected when IndexOf(";") > 0), and later searches start at
+                            // itemStart > 0, so a returned 0 cannot occur; -1 means no delimiter
+                            // left.
                             // Example: "a;b;c" yields "a", "b", "c". A trailing ";" adds no empty
                             // item, but ";;" in the middle adds an empty one.
-                            if (num6 > 0)
+                            if (delimiterIndex > 0)
                             {
-                                item = stringValue2.Substring(num5, num6 - num5);
-                                num5 = num6 + 1;
+                                item = stringValue.Substring(itemStart, delimiterIndex - itemStart);
+                                itemStart = delimiterIndex + 1;
                             }
                             else
                             {
-                                item = stringValue2.Substring(num5, stringValue2.Length - num5);
-                                num5 = stringValue2.Length;
+                                item = stringValue.Substring(itemStart, stringValue.Length - itemStart);
+                                itemStart = stringValue.Length;
                             }
-                            Array.Resize(ref arrayInstance[num4], arrayInstance[num4].Length + 1);
-                            arrayInstance[num4][arrayInstance[num4].Length - 1] = item;
+                            Array.Resize(ref arrayInstance[listRow], arrayInstance[listRow].Length + 1);
+                            arrayInstance[listRow][arrayInstance[listRow].Length - 1] = item;
                         }
-                        while (num5 < stringValue2.Length);
+                        while (itemStart < stringValue.Length);
                     }
                     //And here we save all defaults (Zero values) the start of CI parameter's range and its range and step.
                     Array.Resize(ref startInstance, startInstance.Length + 1);
@@ -165,7 +165,7 @@ public partial class Model
                     Array.Resize(ref stepInstance, stepInstance.Length + 1);
                     stepInstance[stepInstance.Length - 1] = 0.0;
                     Array.Resize(ref orginalString, orginalString.Length + 1);
-                    orginalString[orginalString.Length - 1] = stringValue2;
+                    orginalString[orginalString.Length - 1] = stringValue;
                 }
             }
             SetiCCs = new Component[0][];
@@ -173,7 +173,7 @@ public partial class Model
             //action.
             createMatrixInstances(0);
             // The loop starts at 1, so SetiCCs[0] is not instantiated, connected or laid out here.
-            for (int num7 = 1; num7 < SetiCCs.Length; num7++)
+            for (int setIndex = 1; setIndex < SetiCCs.Length; setIndex++)
             {
                 //Check if the SetiCCs that we generated is not to big.
                 if (SetiCCs.Length >= 5000)
@@ -182,7 +182,7 @@ public partial class Model
                     break;
                 }
                 //Get next instance to work with.
-                InstanceComponents = SetiCCs[num7];
+                InstanceComponents = SetiCCs[setIndex];
                 //Here we restart level- or instance variables.
                 level = InstanceComponents.Length - 1;
                 for (int j = 0; j < InstanceComponents.Length; j++)
@@ -194,20 +194,19 @@ public partial class Model
                 connectIA();
                 updateIWparentCEParameters();
                 Log("Connections done!");
-                // Grid layout: num8 is the column height, the floor of the square root of the set
-                // size. Example: 10 components give num8 = 3, so component 7 has num10 = 1, X =
+                // Grid layout: columnHeight is the floor of the square root of the set size.
+                // Example: 10 components give columnHeight = 3, so component 7 has row = 1, X =
                 // 2*170 + 201*50 = 10390, Y = 1*170 + 10000 = 10170. Odd rows shift X by 50. An
-                // empty set gives num8 = 0 and the division throws, but the loop body is not
-                // entered then.
-                int num8 = (int)Math.Sqrt(InstanceComponents.Length);
-                int num9 = 0;
-                Component[] array4 = InstanceComponents;
-                foreach (Component cC in array4)
+                // empty set gives columnHeight = 0 and the division throws, but the loop body is
+                // not entered then.
+                int columnHeight = (int)Math.Sqrt(InstanceComponents.Length);
+                int index = 0;
+                foreach (Component component in InstanceComponents)
                 {
-                    int num10 = num9 % num8;
-                    cC.setX(num9 / num8 * 170 + (num10 % 2 + 200) * 50);
-                    cC.setY(num10 * 170 + 10000);
-                    num9++;
+                    int row = index % columnHeight;
+                    component.setX(index / columnHeight * 170 + (row % 2 + 200) * 50);
+                    component.setY(row * 170 + 10000);
+                    index++;
                 }
                 if (!CheckAllMaps())
                 {
@@ -215,28 +214,24 @@ public partial class Model
                 }
                 // The set is written back because the calls above may have replaced
                 // InstanceComponents.
-                SetiCCs[num7] = InstanceComponents;
+                SetiCCs[setIndex] = InstanceComponents;
             }
             //At he end of our calculations we want to reset all the parameters which we modified or generated in the cow of calculations.
-            CCParameter[] cSdoCIParameters2 = CSdoCIParameters;
             // Restores each swept parameter's original text by position; this depends on
             // orginalString having one entry per CSdoCIParameters entry in the same order, which
             // holds only when no parameter was collected twice.
-            for (int k = 0; k < cSdoCIParameters2.Length; k++)
+            for (int k = 0; k < CSdoCIParameters.Length; k++)
             {
-                cSdoCIParameters2[k].SetValue(orginalString[k]);
+                CSdoCIParameters[k].SetValue(orginalString[k]);
             }
         }
         else
         {
             //If there are no parameters with delimited string settings, create just one instance of the current CC.
-            string empty = "";
-            int y = posY;
-            int num11 = posX;
             // Only the first component is instantiated in this branch; Components must be
             // non-empty or this throws.
             Component currentCC = Components[0];
-            addInstance(ref InstanceComponents, currentCC, num11, y, empty, Guid.Empty);
+            addInstance(ref InstanceComponents, currentCC, posX, posY, "", Guid.Empty);
             CreateOneInstance();
             //The "extra" compared to the if method - adding the created instance to our SetiCC-array and reconnects global connections
             //of all the instances in the array, and the connects the instances to eachother inside the if their respective
@@ -262,15 +257,14 @@ public partial class Model
                     // Unlike the swept branch, updateIWparentCEParameters is not called for these
                     // sets.
                     Log("Connections done!");
-                    int num12 = (int)Math.Sqrt(InstanceComponents.Length);
-                    int num13 = 0;
-                    Component[] array5 = InstanceComponents;
-                    foreach (Component cC2 in array5)
+                    int columnHeight = (int)Math.Sqrt(InstanceComponents.Length);
+                    int index = 0;
+                    foreach (Component component in InstanceComponents)
                     {
-                        int num14 = num13 % num12;
-                        cC2.setX(num13 / num12 * 170 + (num14 % 2 + 200) * 50);
-                        cC2.setY(num14 * 170 + 10000);
-                        num13++;
+                        int row = index % columnHeight;
+                        component.setX(index / columnHeight * 170 + (row % 2 + 200) * 50);
+                        component.setY(row * 170 + 10000);
+                        index++;
                     }
                     if (!CheckAllMaps())
                     {
@@ -284,12 +278,10 @@ public partial class Model
         //SetiCCs 2D array with reconnectGlobal.
         if (SetiCCs.Length > 1)
         {
-            Component[][] setiCCs = SetiCCs;
-            for (int n = 0; n < setiCCs.Length; n++)
+            for (int n = 0; n < SetiCCs.Length; n++)
             {
-                Component[] newDataRow = setiCCs[n];
-                InstanceComponents = newDataRow;
-                reConnectGlobal(newDataRow);
+                InstanceComponents = SetiCCs[n];
+                reConnectGlobal(InstanceComponents);
             }
         }
         else
@@ -311,8 +303,8 @@ public partial class Model
         //Check InstanceComponents for Name
         if (InstanceComponents[0].iName != null && InstanceComponents[0].iName != "")
         {
-            Component cC = InstanceComponents[0];
-            InstanceComponents[0].tnCC = new TreeNode("CC: " + cC.GetName() + " - " + cC.iName);
+            Component rootCC = InstanceComponents[0];
+            InstanceComponents[0].tnCC = new TreeNode("CC: " + rootCC.GetName() + " - " + rootCC.iName);
         }
         else
         {
@@ -320,11 +312,11 @@ public partial class Model
         }
         treeViewCC.Nodes.Add(InstanceComponents[0].tnCC);
         //Start time
-        DateTime now = DateTime.Now;
+        DateTime startTime = DateTime.Now;
 
         Instanceiate(InstanceComponents[0]);
         //generate stats
-        TimeSpan timeSpan = DateTime.Now - now;
+        TimeSpan elapsed = DateTime.Now - startTime;
         Log("Instanciation done!", LogLevel.Info);
         Log("Connect IA to IF");
         reConnectGlobal(InstanceComponents);
@@ -333,22 +325,22 @@ public partial class Model
         updateIWparentCEParameters();
         Log("Connections done!");
         // Same grid layout as in CreateInstances, written with the terms in a different order.
-        int num = (int)Math.Sqrt(InstanceComponents.Length);
-        int num2 = 0;
+        int columnHeight = (int)Math.Sqrt(InstanceComponents.Length);
+        int index = 0;
         //Adjust the instance postion in the GUI after instanciation.
-        foreach (Component cC in InstanceComponents)
+        foreach (Component component in InstanceComponents)
         {
-            int num3 = num2 % num;
-            cC.setX((num3 % 2 + 200) * 50 + num2 / num * 170);
-            cC.setY(num3 * 170 + 10000);
-            num2++;
+            int row = index % columnHeight;
+            component.setX((row % 2 + 200) * 50 + index / columnHeight * 170);
+            component.setY(row * 170 + 10000);
+            index++;
         }
         if (!CheckAllMaps())
         {
             Log("Parameter Maps are not complete and missing parameters!", LogLevel.Warning);
         }
         // Timing is logged at Warning level, so it appears wherever warnings are shown.
-        Log("Excecution time Create One Instace: " + Convert.ToString(timeSpan.TotalMilliseconds) + "ms", LogLevel.Warning);
+        Log("Excecution time Create One Instace: " + Convert.ToString(elapsed.TotalMilliseconds) + "ms", LogLevel.Warning);
     }
 
     /// <summary>
@@ -373,7 +365,7 @@ public partial class Model
                     // Only these exact spellings count as false, English and Swedish variants in
                     // three casings; any other text, including "no" or "0.0", leaves the target
                     // kept.
-                    if (compositionParameter != null && (compositionParameter.GetStringValue() == "0" || parameterMap.CompositionParameter.GetStringValue() == "false" || parameterMap.CompositionParameter.GetStringValue() == "False" || parameterMap.CompositionParameter.GetStringValue() == "FALSE" || parameterMap.CompositionParameter.GetStringValue() == "falskt" || parameterMap.CompositionParameter.GetStringValue() == "Falskt" || parameterMap.CompositionParameter.GetStringValue() == "FALSKT"))
+                    if (compositionParameter != null && (compositionParameter.GetStringValue() == "0" || compositionParameter.GetStringValue() == "false" || compositionParameter.GetStringValue() == "False" || compositionParameter.GetStringValue() == "FALSE" || compositionParameter.GetStringValue() == "falskt" || compositionParameter.GetStringValue() == "Falskt" || compositionParameter.GetStringValue() == "FALSKT"))
                     {
                         Guid targetParameter = parameterMap.GetTargetParameter();
                         DesignSpace dSinDR = getDSinDR(targetParameter, dR);
@@ -393,7 +385,7 @@ public partial class Model
             // keep the loop running forever.
             while (true)
             {
-                bool flag = true;
+                bool nothingDeleted = true;
                 DesignSpace[] arrayDRusesDS = dR.arrayDRusesDS;
                 for (int k = 0; k < arrayDRusesDS.Length; k++)
                 {
@@ -422,36 +414,36 @@ public partial class Model
                         {
                             instanciateCC.DeleteCI(dS);
                         }
-                        flag = false;
+                        nothingDeleted = false;
                     }
                 }
                 DesignSpace[] arrayDRusesFR = dR.arrayDRusesFR;
-                foreach (DesignSpace dS2 in arrayDRusesFR)
+                foreach (DesignSpace dS in arrayDRusesFR)
                 {
-                    if (dS2.DRselected)
+                    if (dS.DRselected)
                     {
-                        deletePMforIF(dS2);
-                        dR.DeleteUsedDS(dS2);
-                        dR.DeleteUsedFR(dS2);
-                        dR.DeleteUsedC(dS2);
-                        instanciateCC.DeleteFR(dS2);
-                        flag = false;
+                        deletePMforIF(dS);
+                        dR.DeleteUsedDS(dS);
+                        dR.DeleteUsedFR(dS);
+                        dR.DeleteUsedC(dS);
+                        instanciateCC.DeleteFR(dS);
+                        nothingDeleted = false;
                     }
                 }
                 DesignSpace[] arrayDRusesC = dR.arrayDRusesC;
-                foreach (DesignSpace dS3 in arrayDRusesC)
+                foreach (DesignSpace dS in arrayDRusesC)
                 {
-                    if (dS3.DRselected)
+                    if (dS.DRselected)
                     {
-                        deletePMforIF(dS3);
-                        dR.DeleteUsedDS(dS3);
-                        dR.DeleteUsedFR(dS3);
-                        dR.DeleteUsedC(dS3);
-                        instanciateCC.DeleteC(dS3);
-                        flag = false;
+                        deletePMforIF(dS);
+                        dR.DeleteUsedDS(dS);
+                        dR.DeleteUsedFR(dS);
+                        dR.DeleteUsedC(dS);
+                        instanciateCC.DeleteC(dS);
+                        nothingDeleted = false;
                     }
                 }
-                if (flag)
+                if (nothingDeleted)
                 {
                     break;
                 }
@@ -485,10 +477,10 @@ public partial class Model
     {
         if (startExcel())
         {
-            Component[] cCs = Components;
-            for (int i = 0; i < cCs.Length; i++)
+            Component[] components = Components;
+            for (int i = 0; i < components.Length; i++)
             {
-                calcDRFormulas(cCs[i]);
+                calcDRFormulas(components[i]);
             }
         }
     }
@@ -549,7 +541,7 @@ public partial class Model
 
     //Finds the parameter the through a specific design rule uses in one of three lists; each for a different parameter 
     //type. 
-    public DesignSpace getDSinDR(Guid g, DiagramRegion dr)
+    public DesignSpace getDSinDR(Guid id, DiagramRegion dr)
     {
         if (dr != null)
         {
@@ -557,7 +549,7 @@ public partial class Model
             for (int i = 0; i < arrayDRusesDS.Length; i++)
             {
                 DesignSpace dS = arrayDRusesDS[i];
-                if (dS.ID == g)
+                if (dS.ID == id)
                 {
                     return dS;
                 }
@@ -565,19 +557,19 @@ public partial class Model
             DesignSpace[] arrayDRusesFR = dr.arrayDRusesFR;
             for (int j = 0; j < arrayDRusesFR.Length; j++)
             {
-                DesignSpace dS2 = arrayDRusesFR[j];
-                if (dS2.ID == g)
+                DesignSpace dS = arrayDRusesFR[j];
+                if (dS.ID == id)
                 {
-                    return dS2;
+                    return dS;
                 }
             }
             DesignSpace[] arrayDRusesC = dr.arrayDRusesC;
             for (int k = 0; k < arrayDRusesC.Length; k++)
             {
-                DesignSpace dS3 = arrayDRusesC[k];
-                if (dS3.ID == g)
+                DesignSpace dS = arrayDRusesC[k];
+                if (dS.ID == id)
                 {
-                    return dS3;
+                    return dS;
                 }
             }
             return null;
@@ -592,33 +584,33 @@ public partial class Model
         end = new double[0];
         step = new double[0];
         indexSet = 0;
-        Component[] array = InstanceComponents;
-        for (int i = 0; i < array.Length; i++)
+        Component[] components = InstanceComponents;
+        for (int i = 0; i < components.Length; i++)
         {
-            DesignSpace[] array2 = array[i].arrayCIDS;
-            for (int j = 0; j < array2.Length; j++)
+            DesignSpace[] ciDesignSpaces = components[i].arrayCIDS;
+            for (int j = 0; j < ciDesignSpaces.Length; j++)
             {
-                CCParameter[] array3 = array2[j].arrayParameters;
-                for (int k = 0; k < array3.Length; k++)
+                CCParameter[] parameters = ciDesignSpaces[j].arrayParameters;
+                for (int k = 0; k < parameters.Length; k++)
                 {
-                    CCParameter cCParameter = array3[k];
-                    if (!(cCParameter.GetStringValue() == null) && cCParameter.GetStringValue().Contains(":"))
+                    CCParameter parameter = parameters[k];
+                    if (!(parameter.GetStringValue() == null) && parameter.GetStringValue().Contains(":"))
                     {
-                        string stringValue = cCParameter.GetStringValue();
+                        string stringValue = parameter.GetStringValue();
                         // Decimal values as in CreateInstances. This parse has no error handling,
                         // so malformed text throws.
-                        double num = Convert.ToDouble(stringValue.Substring(0, stringValue.IndexOf(":")));
-                        double num2 = Convert.ToDouble(stringValue.Substring(stringValue.LastIndexOf(":") + 1));
+                        double rangeStart = Convert.ToDouble(stringValue.Substring(0, stringValue.IndexOf(":")));
+                        double rangeEnd = Convert.ToDouble(stringValue.Substring(stringValue.LastIndexOf(":") + 1));
                         int length = -1 - stringValue.IndexOf(":");
-                        double num3 = Convert.ToDouble(stringValue.Substring(stringValue.IndexOf(":") + 1, stringValue.LastIndexOf(":") + length));
+                        double rangeStep = Convert.ToDouble(stringValue.Substring(stringValue.IndexOf(":") + 1, stringValue.LastIndexOf(":") + length));
                         Array.Resize(ref setParameters, setParameters.Length + 1);
-                        setParameters[setParameters.Length - 1] = cCParameter;
+                        setParameters[setParameters.Length - 1] = parameter;
                         Array.Resize(ref start, start.Length + 1);
-                        start[start.Length - 1] = num;
+                        start[start.Length - 1] = rangeStart;
                         Array.Resize(ref end, end.Length + 1);
-                        end[end.Length - 1] = num2;
+                        end[end.Length - 1] = rangeEnd;
                         Array.Resize(ref step, step.Length + 1);
-                        step[step.Length - 1] = num3;
+                        step[step.Length - 1] = rangeStep;
                         indexSet++;
                     }
                 }
@@ -633,45 +625,45 @@ public partial class Model
     /// </summary>
     public Component findFirstCommonCC(DiagramRegion dr, DesignSpace ds1, DesignSpace ds2)
     {
-        DesignSpace dS = ds1;
-        List<DesignSpace> list = new List<DesignSpace>();
+        DesignSpace ancestor1 = ds1;
+        List<DesignSpace> ancestors1 = new List<DesignSpace>();
         if (ds1 != null)
         {
             do
             {
-                dS = dr.CEParent(dS);
-                if (dS != null)
+                ancestor1 = dr.CEParent(ancestor1);
+                if (ancestor1 != null)
                 {
-                    list.Add(dS);
+                    ancestors1.Add(ancestor1);
                     continue;
                 }
                 break;
             }
-            while (dS != null);
+            while (ancestor1 != null);
         }
-        DesignSpace dS2 = ds2;
-        List<DesignSpace> list2 = new List<DesignSpace>();
+        DesignSpace ancestor2 = ds2;
+        List<DesignSpace> ancestors2 = new List<DesignSpace>();
         if (ds2 != null)
         {
             do
             {
-                dS2 = dr.CEParent(dS2);
-                if (dS2 != null)
+                ancestor2 = dr.CEParent(ancestor2);
+                if (ancestor2 != null)
                 {
-                    list2.Add(dS2);
+                    ancestors2.Add(ancestor2);
                     continue;
                 }
                 break;
             }
-            while (dS2 != null);
+            while (ancestor2 != null);
         }
         Component result = null;
-        using (List<DesignSpace>.Enumerator enumerator = list.GetEnumerator())
+        using (List<DesignSpace>.Enumerator enumerator = ancestors1.GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
                 DesignSpace current = enumerator.Current;
-                if (!list2.Contains(current))
+                if (!ancestors2.Contains(current))
                 {
                     continue;
                 }
@@ -687,45 +679,45 @@ public partial class Model
     /// </summary>
     public DesignSpace findFirstCommonCE(DiagramRegion dr, DesignSpace ds1, DesignSpace ds2)
     {
-        DesignSpace dS = ds1;
-        List<DesignSpace> list = new List<DesignSpace>();
+        DesignSpace ancestor1 = ds1;
+        List<DesignSpace> ancestors1 = new List<DesignSpace>();
         if (ds1 != null)
         {
             do
             {
-                dS = dr.CEParent(dS);
-                if (dS != null)
+                ancestor1 = dr.CEParent(ancestor1);
+                if (ancestor1 != null)
                 {
-                    list.Add(dS);
+                    ancestors1.Add(ancestor1);
                     continue;
                 }
                 break;
             }
-            while (dS != null);
+            while (ancestor1 != null);
         }
-        DesignSpace dS2 = ds2;
-        List<DesignSpace> list2 = new List<DesignSpace>();
+        DesignSpace ancestor2 = ds2;
+        List<DesignSpace> ancestors2 = new List<DesignSpace>();
         if (ds2 != null)
         {
             do
             {
-                dS2 = dr.CEParent(dS2);
-                if (dS2 != null)
+                ancestor2 = dr.CEParent(ancestor2);
+                if (ancestor2 != null)
                 {
-                    list2.Add(dS2);
+                    ancestors2.Add(ancestor2);
                     continue;
                 }
                 break;
             }
-            while (dS2 != null);
+            while (ancestor2 != null);
         }
         DesignSpace result = null;
-        using (List<DesignSpace>.Enumerator enumerator = list.GetEnumerator())
+        using (List<DesignSpace>.Enumerator enumerator = ancestors1.GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
                 DesignSpace current = enumerator.Current;
-                if (!list2.Contains(current))
+                if (!ancestors2.Contains(current))
                 {
                     continue;
                 }
@@ -739,9 +731,8 @@ public partial class Model
     public void ConfigureDerivates()
     {
         FindCISets();
-        int indexSet;
-        // NumParameterSets and the local copy both take the count FindCISets just produced.
-        NumParameterSets = (indexSet = this.indexSet);
+        // NumParameterSets takes the count FindCISets just produced.
+        NumParameterSets = indexSet;
         if (indexSet > 0)
         {
             levelSetParameter = 0;
@@ -755,22 +746,19 @@ public partial class Model
 
     public bool FMExecute(Component[] FMExec_iCCs)
     {
-        Component[] array = FMExec_iCCs;
-        foreach (Component cC in array)
+        foreach (Component iCC in FMExec_iCCs)
         {
-            DiagramRegion[] arrayDR = cC.arrayDR;
+            DiagramRegion[] arrayDR = iCC.arrayDR;
             if (arrayDR != null)
             {
-                DiagramRegion[] array2 = arrayDR;
-                foreach (DiagramRegion dR in array2)
+                foreach (DiagramRegion dR in arrayDR)
                 {
                     DesignSpace[] arrayDRusesC = dR.arrayDRusesC;
                     if (arrayDRusesC != null)
                     {
-                        DesignSpace[] array3 = arrayDRusesC;
                         // The loop variable is unused, so the connection scan repeats once per
                         // entry in arrayDRusesC.
-                        foreach (DesignSpace _ in array3)
+                        foreach (DesignSpace _ in arrayDRusesC)
                         {
                             ParameterMap[] arrayDRconnections = dR.arrayDRconnections;
                             foreach (ParameterMap parameterMap in arrayDRconnections)
@@ -782,50 +770,50 @@ public partial class Model
                                 {
                                     continue;
                                 }
-                                int num = -1;
-                                int num2 = 0;
-                                DesignSpace[] arrayDS = cC.arrayDS;
+                                int targetDSIndex = -1;
+                                int dsIndex = 0;
+                                DesignSpace[] arrayDS = iCC.arrayDS;
                                 // Finds the last design space that is the target, not the first.
-                                while (num2 < arrayDS.Length)
+                                while (dsIndex < arrayDS.Length)
                                 {
-                                    DesignSpace dS = arrayDS[num2];
-                                    num = ((parameterMap.targetParameter != dS.ID) ? num : num2);
-                                    num2++;
+                                    DesignSpace dS = arrayDS[dsIndex];
+                                    targetDSIndex = ((parameterMap.targetParameter != dS.ID) ? targetDSIndex : dsIndex);
+                                    dsIndex++;
                                 }
-                                if (num > -1)
+                                if (targetDSIndex > -1)
                                 {
-                                    CCParameter[] arrayParameters = cC.arrayDS[num].arrayParameters;
-                                    for (int j = 0; j < arrayParameters.Length; j++)
+                                    CCParameter[] dsParameters = iCC.arrayDS[targetDSIndex].arrayParameters;
+                                    for (int j = 0; j < dsParameters.Length; j++)
                                     {
-                                        DeleteParameter(FMExec_iCCs, arrayParameters[j]);
+                                        DeleteParameter(FMExec_iCCs, dsParameters[j]);
                                     }
-                                    string name = cC.arrayDS[num].Name;
-                                    iLog("Design solution: " + name + " does not meet requirement: " + parameterMap.name + " and is ignored");
+                                    string dsName = iCC.arrayDS[targetDSIndex].Name;
+                                    iLog("Design solution: " + dsName + " does not meet requirement: " + parameterMap.name + " and is ignored");
                                     // The parameters are removed from all instance components
                                     // before the design space itself is deleted.
-                                    cC.DeleteDS(num);
+                                    iCC.DeleteDS(targetDSIndex);
                                 }
-                                int num3 = -1;
-                                DesignSpace[] arrayCSDS = cC.arrayCSDS;
-                                int num4 = 0;
-                                while (num4 < arrayCSDS.Length)
+                                int targetCSIndex = -1;
+                                DesignSpace[] arrayCSDS = iCC.arrayCSDS;
+                                int csIndex = 0;
+                                while (csIndex < arrayCSDS.Length)
                                 {
-                                    DesignSpace dS2 = arrayCSDS[num4];
-                                    num3 = ((parameterMap.targetParameter != dS2.ID) ? num3 : num4);
-                                    num4++;
+                                    DesignSpace dS = arrayCSDS[csIndex];
+                                    targetCSIndex = ((parameterMap.targetParameter != dS.ID) ? targetCSIndex : csIndex);
+                                    csIndex++;
                                 }
-                                if (num3 <= -1)
+                                if (targetCSIndex <= -1)
                                 {
                                     continue;
                                 }
-                                CCParameter[] arrayParameters2 = cC.arrayCSDS[num3].arrayParameters;
-                                for (int k = 0; k < arrayParameters2.Length; k++)
+                                CCParameter[] csParameters = iCC.arrayCSDS[targetCSIndex].arrayParameters;
+                                for (int k = 0; k < csParameters.Length; k++)
                                 {
-                                    DeleteParameter(FMExec_iCCs, arrayParameters2[k]);
+                                    DeleteParameter(FMExec_iCCs, csParameters[k]);
                                 }
-                                string name2 = cC.arrayCSDS[num3].Name;
-                                iLog("Design solution: " + name2 + " does not meet requirement: " + parameterMap.name + " and is ignored");
-                                cC.DeleteCS(num3);
+                                string csName = iCC.arrayCSDS[targetCSIndex].Name;
+                                iLog("Design solution: " + csName + " does not meet requirement: " + parameterMap.name + " and is ignored");
+                                iCC.DeleteCS(targetCSIndex);
                             }
                         }
                     }
@@ -834,8 +822,7 @@ public partial class Model
                     {
                         continue;
                     }
-                    DesignSpace[] array4 = arrayDRusesFR;
-                    foreach (DesignSpace ds in array4)
+                    foreach (DesignSpace ds in arrayDRusesFR)
                     {
                         // A requirement with no matching design solution aborts at once, leaving
                         // currentFMExec_iCCs unchanged while the deletions already made stay in
