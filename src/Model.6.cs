@@ -35,37 +35,37 @@ public partial class Model
             //set up excel applicaion
             exAppOutput = new Excel.Application();
 
-        Component[] cci;
-        cci = this.InstanceComponents;
-        bool flag;
+        Component[] components;
+        components = this.InstanceComponents;
+        bool hasCatiaExcel;
 
-        string tmpPath;
-        flag = false;
+        string workbookPath;
+        hasCatiaExcel = false;
         // Default workbook for the output, used when no design space is of the CATIA_Excel kind.
-        tmpPath = this.pathData + @"\ParameterSheet.xlsx";
+        workbookPath = this.pathData + @"\ParameterSheet.xlsx";
 
         // First pass: only design spaces of the CATIA_Excel kind are handled here, each in its own
         // workbook.
-        for (int z = 0; z < cci.Length; z++)
+        for (int z = 0; z < components.Length; z++)
         {
-            DesignSpace[] ds;
-            ds = cci[z].arrayDS;
-            for (int i = 0; i < ds.Length; i++)
+            DesignSpace[] arrayDS;
+            arrayDS = components[z].arrayDS;
+            for (int i = 0; i < arrayDS.Length; i++)
             {
-                DesignSpace d;
-                d = ds[i];
-                if (d.realizationType == RealizationType.CATIA_Excel)
+                DesignSpace ds;
+                ds = arrayDS[i];
+                if (ds.realizationType == RealizationType.CATIA_Excel)
                 {
                     // Set even when the workbook file is missing, so the general output pass below
                     // is skipped as soon as any CATIA_Excel design space exists.
-                    flag = true;
-                    if (System.IO.File.Exists(d.CatiaExcelPath))
+                    hasCatiaExcel = true;
+                    if (System.IO.File.Exists(ds.CatiaExcelPath))
                     {
-                        // tmpPath keeps the last CATIA workbook path, which the file check after
-                        // the loop then tests.
-                        tmpPath =d.CatiaExcelPath;
+                        // workbookPath keeps the last CATIA workbook path, which the file check
+                        // after the loop then tests.
+                        workbookPath =ds.CatiaExcelPath;
                         Log("Updating Catia Excel Parameter Sheet");
-                        Excel.Workbook tmpWb = exAppOutput.Workbooks.Open(tmpPath);
+                        Excel.Workbook tmpWb = exAppOutput.Workbooks.Open(workbookPath);
 
                         // A read-only workbook is still written to after this message; the message
                         // only warns that the save may not reach the file.
@@ -76,18 +76,17 @@ public partial class Model
 
                         // The second sheet of the application's active workbook is the parameter
                         // sheet; the workbook must have at least two sheets.
-                        Excel.Worksheet tmpWs =
+                        exWsOutput =
                       (Excel.Worksheet)exAppOutput.Sheets[2];
-                        exWsOutput = tmpWs;
                         // Old values are cleared so that rows from an earlier run with more
                         // parameters do not stay behind.
-                        tmpWs.UsedRange.ClearContents();
+                        exWsOutput.UsedRange.ClearContents();
 
                         // Reset before each workbook so each parameter sheet starts its rows at
                         // the top.
                         numOutputParameters = 0;
 
-                        printDSParameterstoExcel(d);
+                        printDSParameterstoExcel(ds);
                         tmpWb.Save();
                         tmpWb.Close(false, Missing.Value, false);
                         Log("Catia Excel Sheet updated!");
@@ -95,7 +94,7 @@ public partial class Model
                     }
 
                     else {
-                        MessageBox.Show("Excel document for DS: " + d.Name + " can't be found! Check file path: \n" + d.CatiaExcelPath, "Excel document can't be found", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show("Excel document for DS: " + ds.Name + " can't be found! Check file path: \n" + ds.CatiaExcelPath, "Excel document can't be found", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 
                 }
@@ -107,7 +106,7 @@ public partial class Model
         }
 
 
-        if (flag == true)
+        if (hasCatiaExcel)
         {
 
             // Excel is made visible and alerts turned back on before Quit, so the user is not left
@@ -120,14 +119,14 @@ public partial class Model
 
         // When pathData is null the default path still ends in the file name, so the null check is
         // needed to keep a relative path from matching.
-        if (pathData != null && System.IO.File.Exists(tmpPath))
+        if (pathData != null && System.IO.File.Exists(workbookPath))
         {
             // Only without CATIA_Excel design spaces is the existing ParameterSheet.xlsx opened as
             // the output target.
-            if (flag == false)
+            if (!hasCatiaExcel)
             {
                 Log("Found MELREREN-case Excel");
-                exAppOutput.Workbooks.Open(tmpPath);
+                exAppOutput.Workbooks.Open(workbookPath);
                 exWsOutput = (Excel.Worksheet)exAppOutput.Sheets[2];
 
             }
@@ -137,7 +136,7 @@ public partial class Model
            
             // After the CATIA_Excel pass Excel has been quit, so no new output workbook is created
             // here.
-            if (flag == true)
+            if (hasCatiaExcel)
             { }
             else{
 
@@ -148,22 +147,21 @@ public partial class Model
                 int count = exAppOutput.ActiveWorkbook.Sheets.Count;
                 if (count > 1)
                 {
-                    for (int ij = count; ij > 1; ij--)
+                    for (int sheetIndex = count; sheetIndex > 1; sheetIndex--)
                     {
-                        ((Excel.Worksheet)exAppOutput.ActiveWorkbook.Sheets[ij]).Delete();
+                        ((Excel.Worksheet)exAppOutput.ActiveWorkbook.Sheets[sheetIndex]).Delete();
                     }
                 }
 
 
-                Excel.Worksheet tmpWsOut = (Excel.Worksheet)exAppOutput.ActiveSheet;
-                exWsOutput = tmpWsOut;
-                tmpWsOut.Name = "CCM  Output Data";
+                exWsOutput = (Excel.Worksheet)exAppOutput.ActiveSheet;
+                exWsOutput.Name = "CCM  Output Data";
 
             }
         }
 
         // The general output pass runs only when no CATIA_Excel design space was found.
-        if(flag==false){
+        if(!hasCatiaExcel){
         
             Log("Generating output data");
             // Clears values only, so formats in an existing output sheet are kept.
@@ -178,83 +176,57 @@ public partial class Model
             {
 
                 //loop over ds parameters
-                DesignSpace[] cids;
-                cids = c.arrayDS;
-                for (int i = 0; i < cids.Length; i++)
+                for (int i = 0; i < c.arrayDS.Length; i++)
                 {
-                    DesignSpace d;
-                    d = cids[i];
+                    DesignSpace ds = c.arrayDS[i];
                     // Composed design spaces are left out of the output; every other kind of
                     // design space is printed.
-                    if (d.realizationType != RealizationType.Composed)
+                    if (ds.realizationType != RealizationType.Composed)
                     {
-                        printDSParameterstoExcel(d);
+                        printDSParameterstoExcel(ds);
                     }
 
 
                 }
 
                 //loop over cids parameters
-                DesignSpace[] tmpCID;
-                tmpCID = c.arrayCIDS;
-                for (int i = 0; i < tmpCID.Length; i++)
+                for (int i = 0; i < c.arrayCIDS.Length; i++)
                 {
-                    DesignSpace d;
-                    d = tmpCID[i];
-                    printDSParameterstoExcel(d);
+                    printDSParameterstoExcel(c.arrayCIDS[i]);
                 }
 
                 //loop over ifds parameter
-                DesignSpace[] tmpIFDS;
-
-                tmpIFDS = c.arrayIFDS;
-                for (int i = 0; i < tmpIFDS.Length; i++)
+                for (int i = 0; i < c.arrayIFDS.Length; i++)
                 {
-                    DesignSpace d;
-                    d = tmpIFDS[i];
-                    printDSParameterstoExcel(d);
+                    printDSParameterstoExcel(c.arrayIFDS[i]);
 
                 }
 
                 //loop over iads parameter
-                DesignSpace[] tmpIADS;
-
-                tmpIADS = c.arrayIADS;
-                for (int i = 0; i < tmpIADS.Length; i++)
+                for (int i = 0; i < c.arrayIADS.Length; i++)
                 {
-                    DesignSpace d;
-                    d = tmpIADS[i];
-                    printDSParameterstoExcel(d);
+                    printDSParameterstoExcel(c.arrayIADS[i]);
 
                 }
 
 
-                DesignSpace[] tmpCSDS;
-                tmpCSDS = c.arrayC;
-                for (int i = 0; i < tmpCSDS.Length; i++)
+                for (int i = 0; i < c.arrayC.Length; i++)
                 {
-                    printDSParameterstoExcel(tmpCSDS[i]);
+                    printDSParameterstoExcel(c.arrayC[i]);
 
                 }
 
-                DesignSpace[] ffrDS;
-                ffrDS = c.arrayFR;
-                for (int i = 0; i < ffrDS.Length; i++)
+                for (int i = 0; i < c.arrayFR.Length; i++)
                 {
-                    printDSParameterstoExcel(ffrDS[i]);
+                    printDSParameterstoExcel(c.arrayFR[i]);
 
                 }
 
 
-                //loop over tmpsdcs parameter
-                DesignSpace[] tmpSDCS;
-
-                tmpSDCS = c.arrayCSDS;
-                for (int i = 0; i < tmpSDCS.Length; i++)
+                //loop over csds parameter
+                for (int i = 0; i < c.arrayCSDS.Length; i++)
                 {
-                    DesignSpace d;
-                    d = tmpSDCS[i];
-                    printDSParameterstoExcel(d);
+                    printDSParameterstoExcel(c.arrayCSDS[i]);
 
                 }
 
@@ -290,7 +262,7 @@ public partial class Model
     {
         if (ds.realizationType == RealizationType.VBS && System.IO.Path.GetExtension(ds.RealizationPath) == ".vbs" && System.IO.File.Exists(ds.RealizationPath))
         {
-            Process proc = Process.Start(ds.RealizationPath);
+            Process.Start(ds.RealizationPath);
         }            
     }
     
