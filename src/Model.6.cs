@@ -292,17 +292,17 @@ public partial class Model
     /// </summary>
     private bool WaitForRealizationFile(DesignSpace ds)
     {
-        for (int imsi = 100; imsi > 0; imsi--)
+        for (int attemptsLeft = 100; attemptsLeft > 0; attemptsLeft--)
         {
             if (System.IO.File.Exists(ds.RealizationPath))
             {
                 return true;
             }
-            // True when imsi is a multiple of 10, so progress is logged every tenth attempt (about
-            // every 2 s).
-            if (imsi - imsi / 10 * 10 == 0)
+            // True when attemptsLeft is a multiple of 10, so progress is logged every tenth attempt
+            // (about every 2 s).
+            if (attemptsLeft - attemptsLeft / 10 * 10 == 0)
             {
-                iLog("Attempts left: " + Convert.ToString(imsi));
+                iLog("Attempts left: " + Convert.ToString(attemptsLeft));
             }
             Thread.Sleep(200);
             // Abort is checked after each sleep so the user can cancel the wait.
@@ -381,21 +381,21 @@ public partial class Model
         for (int i = 1; i <= cols; i++)
         {
 
-            Excel.Range r;
-            r = (Excel.Range)tmpWs.Cells[1, i];
+            Excel.Range cell;
+            cell = (Excel.Range)tmpWs.Cells[1, i];
 
             // Text gives the displayed string, so values keep the cell's number format rather than
             // the raw value.
-            string tmpStringName = Convert.ToString(r.Text);
+            string header = Convert.ToString(cell.Text);
             foreach (CCParameter tmpParameter in ds.arrayParameters)
             {
                 // Names are compared exactly, case included. If two parameters share a name, both
                 // receive the value.
-                if (tmpParameter.GetName() == tmpStringName)
+                if (tmpParameter.GetName() == header)
                 {
-                    r = (Excel.Range)tmpWs.Cells[2, i];
+                    cell = (Excel.Range)tmpWs.Cells[2, i];
                     string tmpValue;
-                    tmpValue = Convert.ToString(r.Text);
+                    tmpValue = Convert.ToString(cell.Text);
                     tmpParameter.SetValue(tmpValue);
 
                 }
@@ -423,7 +423,7 @@ public partial class Model
         {
             if (pm.mapDirection == MapDirection.ParentToDR || pm.mapDirection == MapDirection.Both)
             {
-                System.Guid[] tmpID = pm.GetSelectedID();
+                System.Guid[] selectedIDs = pm.GetSelectedID();
 
                 string tmpFormula;
 
@@ -454,12 +454,12 @@ public partial class Model
                     // to selected parameter 1 even when the formula is written with B2 first.
                     if (tmpFormula.Contains("=B1*B2") || tmpFormula.Contains("=B2*B1"))
                     {
-                        string tmpstr;
-                        tmpstr = tmpFormula.Substring(4);
-                        if (!tmpstr.Contains("B"))
+                        string factorText;
+                        factorText = tmpFormula.Substring(4);
+                        if (!factorText.Contains("B"))
                         {
-                            tmpstr = tmpstr.Replace(",", ".");
-                            factor = Convert.ToDouble(tmpstr);
+                            factorText = factorText.Replace(",", ".");
+                            factor = Convert.ToDouble(factorText);
                             isMultiFactorFormula = true;
                         }
                         
@@ -475,10 +475,10 @@ public partial class Model
 
                 if (equalSelectedParam)
                 {
-                    if ((GetInsParameter(tmpID[0]).GetStringValue() != null) && (GetInsParameter(tmpID[0]).GetStringValue() != ""))
+                    if ((GetInsParameter(selectedIDs[0]).GetStringValue() != null) && (GetInsParameter(selectedIDs[0]).GetStringValue() != ""))
                     {
                         string tmpResultValue;
-                        tmpResultValue = GetInsParameter(tmpID[0]).GetStringValue();
+                        tmpResultValue = GetInsParameter(selectedIDs[0]).GetStringValue();
 
                         // A map of kind Both writes to the parent parameter; only ParentToDR
                         // writes to the target.
@@ -492,24 +492,24 @@ public partial class Model
                             GetInsParameter(pm.parentParameterID).SetValue(tmpResultValue);
                         }
 
-                        Log((getParentCC(GetInsParameter(tmpID[0])).GetName() + " - " + GetInsParameter(tmpID[0]).GetName()) + " is used. Value: " + GetInsParameter(tmpID[0]).GetStringValue(),LogLevel.CCMOnly);
+                        Log((getParentCC(GetInsParameter(selectedIDs[0])).GetName() + " - " + GetInsParameter(selectedIDs[0]).GetName()) + " is used. Value: " + GetInsParameter(selectedIDs[0]).GetStringValue(),LogLevel.CCMOnly);
                     }
                     else
                     {
-                        Log((getInsParentCC(GetInsParameter(tmpID[0])).GetName() + " - " + GetInsParameter(tmpID[0]).GetName()) + " is used, but empty at this point", LogLevel.ErrorFlag);
+                        Log((getInsParentCC(GetInsParameter(selectedIDs[0])).GetName() + " - " + GetInsParameter(selectedIDs[0]).GetName()) + " is used, but empty at this point", LogLevel.ErrorFlag);
                     }
 
 
                 }
                 else if (isMultiFactorFormula)
                 {
-                    if ((GetInsParameter(tmpID[0]).GetStringValue() != null) && (GetInsParameter(tmpID[0]).GetStringValue() != ""))
+                    if ((GetInsParameter(selectedIDs[0]).GetStringValue() != null) && (GetInsParameter(selectedIDs[0]).GetStringValue() != ""))
                     {
-                        string tmpParameter = GetInsParameter(tmpID[0]).GetStringValue();
+                        string inputValue = GetInsParameter(selectedIDs[0]).GetStringValue();
                         // Commas become dots so values entered with comma decimals parse under the
                         // en-US culture set elsewhere.
-                        tmpParameter = tmpParameter.Replace(",", ".");
-                        double tmpNumber = Convert.ToDouble(tmpParameter) * factor;
+                        inputValue = inputValue.Replace(",", ".");
+                        double tmpNumber = Convert.ToDouble(inputValue) * factor;
                         string tmpResultValue = Convert.ToString(tmpNumber);
                         if (pm.mapDirection == MapDirection.ParentToDR)
                         {
@@ -520,11 +520,11 @@ public partial class Model
                             GetInsParameter(pm.parentParameterID).SetValue(tmpResultValue);
                         }
 
-                        Log((getParentCC(GetInsParameter(tmpID[0])).GetName() + " - " + GetInsParameter(tmpID[0]).GetName()) + " is used. Value: " + GetInsParameter(tmpID[0]).GetStringValue(), LogLevel.CCMOnly);
+                        Log((getParentCC(GetInsParameter(selectedIDs[0])).GetName() + " - " + GetInsParameter(selectedIDs[0]).GetName()) + " is used. Value: " + GetInsParameter(selectedIDs[0]).GetStringValue(), LogLevel.CCMOnly);
                     }
                     else
                     {
-                        Log((getInsParentCC(GetInsParameter(tmpID[0])).GetName() + " - " + GetInsParameter(tmpID[0]).GetName()) + " is used, but empty at this point", LogLevel.ErrorFlag);
+                        Log((getInsParentCC(GetInsParameter(selectedIDs[0])).GetName() + " - " + GetInsParameter(selectedIDs[0]).GetName()) + " is used, but empty at this point", LogLevel.ErrorFlag);
                     }
                 
                 
@@ -532,54 +532,53 @@ public partial class Model
                 else{
                 
                     //check is all used values are set
-                    bool flag;
-                    flag = false;
-                    for (int i = 0; i < tmpID.Length; i++)
+                    bool anyEmpty;
+                    anyEmpty = false;
+                    for (int i = 0; i < selectedIDs.Length; i++)
                     {
 
                         // Any empty selected parameter stops the map, even one the formula does
                         // not reference.
-                        if (GetInsParameter(tmpID[i]).GetStringValue() == null || GetInsParameter(tmpID[i]).GetStringValue() == "")
+                        if (GetInsParameter(selectedIDs[i]).GetStringValue() == null || GetInsParameter(selectedIDs[i]).GetStringValue() == "")
                         {
-                            flag = true;
+                            anyEmpty = true;
                             break;
 
                         }
                     }
 
-                    if (!flag)
+                    if (!anyEmpty)
                     {
-                        for (int i = 0; i < tmpID.Length; i++)
+                        for (int i = 0; i < selectedIDs.Length; i++)
                         {
-                            string tmpExString ;
-                            CCParameter tmpParam;
-                            tmpParam = GetInsParameter(tmpID[i]);
+                            string cellName ;
+                            CCParameter selectedParam;
+                            selectedParam = GetInsParameter(selectedIDs[i]);
                             // Selected parameter i is placed in cell B(i+1), matching the names Bn
                             // in the formula text.
-                            tmpExString = "B" + Convert.ToString(i + 1);
+                            cellName = "B" + Convert.ToString(i + 1);
 
                             // A name followed by a digit is another name, so "B1" does not match
                             // inside "B10".
-                            if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, tmpExString + "(?![0-9])"))
+                            if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, cellName + "(?![0-9])"))
                             {
-                                if (tmpParam.GetStringValue() != null && tmpParam.GetStringValue() != "")
+                                if (selectedParam.GetStringValue() != null && selectedParam.GetStringValue() != "")
                                 {
-                                    excelSheet.Cells[(i + 1), 2] = tmpParam.GetStringValue();
+                                    excelSheet.Cells[(i + 1), 2] = selectedParam.GetStringValue();
 
                                 }
 
-                                else if (tmpParam.GetStringValue() == null && tmpParam.GetName() == "##--DOES NOT EXIST--##")
+                                else if (selectedParam.GetStringValue() == null && selectedParam.GetName() == "##--DOES NOT EXIST--##")
                                 {
-                                    string tmpString = "0";
-                                    excelSheet.Cells[(i + 1), 2] = tmpString;
+                                    excelSheet.Cells[(i + 1), 2] = "0";
 
-                                    Log((getParentCC(tmpParam).GetName() + " - " + tmpParam.GetName()) + " is used, but not found. Set default value: 0");
+                                    Log((getParentCC(selectedParam).GetName() + " - " + selectedParam.GetName()) + " is used, but not found. Set default value: 0");
                                 }
 
 
                                 else
                                 {
-                                    flag = true;
+                                    anyEmpty = true;
 
                                 }
                             }
@@ -587,26 +586,26 @@ public partial class Model
                         }
                     }
 
-                    if (!flag)
+                    if (!anyEmpty)
                     {
-                        string tmpParam;
+                        string result;
                         // The formula is evaluated in E2, and the displayed result is read back as
                         // text.
                         excelSheet.Cells[2, 5] = pm.GetFormula();
                         Excel.Range tmpRange;
                         tmpRange = excelSheet.get_Range("E2:E2", Missing.Value);
-                        tmpParam = Convert.ToString(tmpRange.Text);
+                        result = Convert.ToString(tmpRange.Text);
 
                         if (pm.mapDirection == MapDirection.ParentToDR)
                         {
-                            GetInsParameter(pm.targetParameter).SetValue(tmpParam);
+                            GetInsParameter(pm.targetParameter).SetValue(result);
                         }
 
 
 
                         else
                         {
-                            GetInsParameter(pm.parentParameterID).SetValue(tmpParam);
+                            GetInsParameter(pm.parentParameterID).SetValue(result);
                         }
                         Log("Parameter map: " + pm.name + " is finished");
 
@@ -634,7 +633,7 @@ public partial class Model
         if (pm.mapDirection == MapDirection.ParentToDR || pm.mapDirection == MapDirection.Both || pm.mapDirection == MapDirection.DRToModelSelf)
         {
 
-                System.Guid[] tmpID = pm.GetSelectedID();
+                System.Guid[] selectedIDs = pm.GetSelectedID();
 
                 string tmpFormula;
 
@@ -645,9 +644,9 @@ public partial class Model
                 
                 //check if any used value has changed
                 bool anyChanged = false;
-                for (int i = 0; i < tmpID.Length; i++)
+                for (int i = 0; i < selectedIDs.Length; i++)
                 {
-                    if (GetInsParameter(tmpID[i]).changeFlag == true)
+                    if (GetInsParameter(selectedIDs[i]).changeFlag == true)
                     {
                         anyChanged = true;
                         break;
@@ -660,41 +659,38 @@ public partial class Model
                     return;
                 }
 
-                for (int i = 0; i < tmpID.Length; i++)
+                for (int i = 0; i < selectedIDs.Length; i++)
                 {
-                    string tmpExString;
-                    tmpExString = "B" + Convert.ToString(i + 1);
+                    string cellName;
+                    cellName = "B" + Convert.ToString(i + 1);
 
 
-                    CCParameter tmpind; 
-                    tmpind = null;
+                    CCParameter selectedParam; 
+                    selectedParam = null;
 
-                    if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, tmpExString + "(?![0-9])"))
+                    if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, cellName + "(?![0-9])"))
                     {
-                        tmpind = GetInsParameter(tmpID[i]);
-                        if (tmpind.GetStringValue() != null && tmpind.GetStringValue() != "")
+                        selectedParam = GetInsParameter(selectedIDs[i]);
+                        if (selectedParam.GetStringValue() != null && selectedParam.GetStringValue() != "")
                         {
 
 
-                            string tmpSend =GetInsParameter(tmpID[i]).GetStringValue();
-
-                            excelSheet.Cells[(i + 1), 2] = GetInsParameter(tmpID[i]).GetStringValue();
+                            excelSheet.Cells[(i + 1), 2] = GetInsParameter(selectedIDs[i]).GetStringValue();
 
                             // Cleared only once the value has been sent, so an input left empty
                             // still counts as changed next time.
-                            tmpind.changeFlag = false;
+                            selectedParam.changeFlag = false;
                             
                         }
-                        else if (tmpind.GetStringValue() == null && tmpind.GetName() == "##--DOES NOT EXIST--##")
+                        else if (selectedParam.GetStringValue() == null && selectedParam.GetName() == "##--DOES NOT EXIST--##")
                         {
-                            string tmpString = "0";
-                            excelSheet.Cells[(i + 1), 2] = tmpString;
-                            Log((getParentCC(tmpind).GetName() + " - " + tmpind.GetName()) + " is used, but not foud. Set default value: 0");
+                            excelSheet.Cells[(i + 1), 2] = "0";
+                            Log((getParentCC(selectedParam).GetName() + " - " + selectedParam.GetName()) + " is used, but not foud. Set default value: 0");
                         }
                         else
                         {
-                            string tmpCCname = getInsParentCC(tmpind).GetName();
-                            Log((tmpCCname + " - " + tmpind.GetName()) + " is used, but empty at this point", LogLevel.ErrorFlag);
+                            string tmpCCname = getInsParentCC(selectedParam).GetName();
+                            Log((tmpCCname + " - " + selectedParam.GetName()) + " is used, but empty at this point", LogLevel.ErrorFlag);
                             // anyEmptyUsedParameters is never reset here, so it collects failures
                             // over many maps; emptyUsedParameter is for this map only.
                             anyEmptyUsedParameters = true;
@@ -708,24 +704,24 @@ public partial class Model
 
                 if (!emptyUsedParameter)
                 {
-                    string tmpParam;
+                    string result;
                     excelSheet.Cells[2, 5] = pm.GetFormula();
                     Excel.Range tmpRange;
                     tmpRange = excelSheet.get_Range("E2:E2", Missing.Value);
-                    tmpParam = Convert.ToString(tmpRange.Text);
+                    result = Convert.ToString(tmpRange.Text);
                     // Results are stored with a dot as decimal separator, whatever the displayed
                     // format gives.
-                    tmpParam = tmpParam.Replace(",", ".");
+                    result = result.Replace(",", ".");
 
                     if (pm.mapDirection == MapDirection.ParentToDR)
                     {
-                        GetInsParameter(pm.targetParameter).SetValue(tmpParam);
+                        GetInsParameter(pm.targetParameter).SetValue(result);
                     }
 
                     else if (pm.mapDirection == MapDirection.DRToModelSelf)
                     {
 
-                        pm.CompositionParameter.SetValue(tmpParam);
+                        pm.CompositionParameter.SetValue(result);
 
                     }
 
@@ -733,7 +729,7 @@ public partial class Model
 
                     else
                     {
-                        GetInsParameter(pm.parentParameterID).SetValue(tmpParam);
+                        GetInsParameter(pm.parentParameterID).SetValue(result);
                     }
 
                     // The empty result is still stored above before being reported; pm.calculated
@@ -780,25 +776,25 @@ public partial class Model
         {
             if (exApp != null)
             {
-                System.Guid[] tmpID = pm.GetSelectedID();
+                System.Guid[] selectedIDs = pm.GetSelectedID();
 
                 string tmpFormula;
 
                 tmpFormula = pm.GetFormula();
 
                 emptyUsedParameter = false;
-                for (int i = 0; i < tmpID.Length; i++)
+                for (int i = 0; i < selectedIDs.Length; i++)
                 {
-                    string tmpExString;
-                    tmpExString = "B" + Convert.ToString(i + 1);
+                    string cellName;
+                    cellName = "B" + Convert.ToString(i + 1);
 
-                    if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, tmpExString + "(?![0-9])"))
+                    if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, cellName + "(?![0-9])"))
                     {
-                        CCParameter tmpInd;
-                        tmpInd = GetParameter(tmpID[i]);
-                        if (tmpInd.GetStringValue() != null && tmpInd.GetStringValue() != "")
+                        CCParameter selectedParam;
+                        selectedParam = GetParameter(selectedIDs[i]);
+                        if (selectedParam.GetStringValue() != null && selectedParam.GetStringValue() != "")
                         {
-                            excelSheet.Cells[(i + 1), 2] = GetParameter(tmpID[i]).GetStringValue();
+                            excelSheet.Cells[(i + 1), 2] = GetParameter(selectedIDs[i]).GetStringValue();
                         }
                         else
                         {
@@ -818,7 +814,7 @@ public partial class Model
                 }
                 else
                 {
-                    pm.CompositionParameter.SetValue(Convert.ToString(""));
+                    pm.CompositionParameter.SetValue("");
                 }
             }
         }
@@ -832,7 +828,7 @@ public partial class Model
     /// </summary>
     public bool CheckAllMaps()
     {
-        DesignSpace[] tmpDSs = null;
+        DesignSpace[] designSpaces = null;
 
         foreach (Component c in this.InstanceComponents)
         {
@@ -842,51 +838,50 @@ public partial class Model
                 switch (i)
                 {
                     case 0:
-                        tmpDSs = c.arrayCIDS;
+                        designSpaces = c.arrayCIDS;
                         break;
 
                     case 1:
-                        tmpDSs = c.arrayDS;
+                        designSpaces = c.arrayDS;
                         break;
 
                     case 2:
-                        tmpDSs = c.arrayCSDS;
+                        designSpaces = c.arrayCSDS;
                         break;
 
                     case 3:
-                        tmpDSs = c.arrayC;
+                        designSpaces = c.arrayC;
                         break;
 
                     case 4:
-                        tmpDSs = c.arrayFR;
+                        designSpaces = c.arrayFR;
                         break;
 
                     case 5:
-                        tmpDSs = c.arrayIFDS;
+                        designSpaces = c.arrayIFDS;
                         break;
 
                     case 6:
-                        tmpDSs = c.arrayIADS;
+                        designSpaces = c.arrayIADS;
                         break;
                 }
 
-                for (int j = 0; j < tmpDSs.Length; j++)
+                for (int j = 0; j < designSpaces.Length; j++)
                 {
-                    ParameterMap[] tmpPMs;
-                    tmpPMs = tmpDSs[j].arrayParameterMaps;
+                    ParameterMap[] maps;
+                    maps = designSpaces[j].arrayParameterMaps;
 
-                    for (int k = 0; k < tmpPMs.Length; k++)
+                    for (int k = 0; k < maps.Length; k++)
                     {
-                        ParameterMap pm;
-                        pm = tmpPMs[k];
+                        ParameterMap pm = maps[k];
                         if (pm.mapDirection == MapDirection.ParentToDR || pm.mapDirection == MapDirection.Both)
                         {
 
-                            for (int xx = 0; xx < pm.arrayGuidSelectedParameters.Length; xx++)
+                            for (int n = 0; n < pm.arrayGuidSelectedParameters.Length; n++)
                             {
-                                if (GetInsParameter(pm.arrayGuidSelectedParameters[xx]).GetName() == "##--DOES NOT EXIST--##")
+                                if (GetInsParameter(pm.arrayGuidSelectedParameters[n]).GetName() == "##--DOES NOT EXIST--##")
                                 {
-                                    iLog("Parameter: " + GetInsParameter(pm.arrayGuidSelectedParameters[xx]).GetName() + " is missing", LogLevel.ExitFlag);
+                                    iLog("Parameter: " + GetInsParameter(pm.arrayGuidSelectedParameters[n]).GetName() + " is missing", LogLevel.ExitFlag);
                                     return false;
                                 }
 
