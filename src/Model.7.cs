@@ -11,7 +11,7 @@ public partial class Model
 {
     public bool startExcel()
     {
-        bool g = false;
+        bool started = false;
 
         if (this.exApp == null)
         {
@@ -20,7 +20,7 @@ public partial class Model
             // Excel interop calls can fail or misparse numbers under non-English cultures, so the
             // thread is switched to en-US. The previous culture is only logged and never restored,
             // so the thread stays en-US afterwards.
-            CultureInfo currentCulture = Thread.CurrentThread.CurrentCulture;
+            CultureInfo startingCulture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             CultureInfo cultureNow = Thread.CurrentThread.CurrentCulture;
             Log("Trying to start Excel");
@@ -29,22 +29,22 @@ public partial class Model
             {
                 this.exApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
                 String exVersion = this.exApp.Version;
-                iLog("Starting Culture : " + currentCulture.Name);
+                iLog("Starting Culture : " + startingCulture.Name);
                 iLog("Set Culture: " + cultureNow.Name);
                 iLog("Excel Version: " + exVersion);
 
                 //set strings
-                string sDecimalDot = "";
+                string separatorName = "";
                 // Forces a dot decimal separator so numeric values written as strings parse the
                 // same on every locale; the check below only logs whether it took effect.
                 this.exApp.DecimalSeparator = ".";
                 if (Convert.ToString(this.exApp.DecimalSeparator) == ".")
-                { sDecimalDot = ". - Dot"; }
+                { separatorName = ". - Dot"; }
                 else if (Convert.ToString(this.exApp.DecimalSeparator) == ",")
-                { sDecimalDot = ", - Comma"; }
-                else { sDecimalDot = "Unkown"; }
+                { separatorName = ", - Comma"; }
+                else { separatorName = "Unkown"; }
 
-                iLog("Seperator: " + sDecimalDot);
+                iLog("Seperator: " + separatorName);
 
                 // exApp was just assigned from a constructor, so this branch is reached only if
                 // the assignment yields null; a failed start throws into the catch instead.
@@ -73,16 +73,14 @@ public partial class Model
                     sheetcount = sheetcount - 1;
                 }
 
-                Worksheet currentActiveWorksheet;
-                currentActiveWorksheet = (Worksheet)this.exApp.ActiveSheet;
-                this.excelSheet = currentActiveWorksheet;
-                if (currentActiveWorksheet == null)
+                this.excelSheet = (Worksheet)this.exApp.ActiveSheet;
+                if (this.excelSheet == null)
                 {
                     MessageBox.Show("Worksheet could not be created. Check that your office installation and project references are correct.", "Worksheet could not be created", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     Log("Excel failed to start");
                     return false;
                 }
-                currentActiveWorksheet.Name = "CCM Data";
+                this.excelSheet.Name = "CCM Data";
 
 
                 // Probe range used only to confirm that range access works with the loaded Office
@@ -103,13 +101,13 @@ public partial class Model
 
                 iLog(Convert.ToString(excelRangeWS.NumberFormat));
                 Log("Excel started");
-                g = true;
+                started = true;
             }
             catch (Exception ex)
             {
                 // An instance that was created is quit and dropped, so a later call starts Excel
                 // again rather than taking the "Excel running" path.
-                g = false;
+                started = false;
                 iLog("Failed to start Excel. Error message: " + ex.Message);
                 if (this.exApp != null)
                 {
@@ -118,7 +116,7 @@ public partial class Model
                 }
             }
 
-            return g;
+            return started;
         }
         else
         {
@@ -161,8 +159,6 @@ public partial class Model
         this.exWsOutput.Name = "CCM  Optimization";
 
 
-        Component currentCC;
-        Component parentCC;
         Log("Generating output data");
         this.exAppOutput.Visible = false;
         this.exAppOutput.ScreenUpdating = false;
@@ -175,78 +171,74 @@ public partial class Model
         arrayGuid = new Guid[0];
 
         //Header on Excel sheet
-        this.exWsOutput.Cells[5, 1] = "CC";
-        this.exWsOutput.Cells[5, 2] = "DS";
-        this.exWsOutput.Cells[5, 3] = "Parameter";
-        this.exWsOutput.Cells[5, 4] = "Value/Formula";
+        this.exWsOutput.Cells[offsetExcelParameters, 1] = "CC";
+        this.exWsOutput.Cells[offsetExcelParameters, 2] = "DS";
+        this.exWsOutput.Cells[offsetExcelParameters, 3] = "Parameter";
+        this.exWsOutput.Cells[offsetExcelParameters, 4] = "Value/Formula";
 
-        foreach (var CC in InstanceComponents)
+        foreach (var cc in InstanceComponents)
         {
-            currentCC = CC;
-
-            foreach (DesignSpace ds1 in currentCC.arrayDS)
+            foreach (DesignSpace ds in cc.arrayDS)
             {
-                this.printAllDSParameterstoExcel(ds1);
+                this.printAllDSParameterstoExcel(ds);
             }
-            foreach (DesignSpace ds1 in currentCC.arrayCIDS)
+            foreach (DesignSpace ds in cc.arrayCIDS)
             {
-                this.printAllDSParameterstoExcel(ds1);
+                this.printAllDSParameterstoExcel(ds);
             }
-            foreach (DesignSpace ds1 in currentCC.arrayIFDS)
+            foreach (DesignSpace ds in cc.arrayIFDS)
             {
-                this.printAllDSParameterstoExcel(ds1);
+                this.printAllDSParameterstoExcel(ds);
             }
-            foreach (DesignSpace ds1 in currentCC.arrayIADS)
+            foreach (DesignSpace ds in cc.arrayIADS)
             {
-                this.printAllDSParameterstoExcel(ds1);
+                this.printAllDSParameterstoExcel(ds);
             }
-            foreach (DesignSpace ds1 in currentCC.arrayFR)
+            foreach (DesignSpace ds in cc.arrayFR)
             {
-                this.printAllDSParameterstoExcel(ds1);
+                this.printAllDSParameterstoExcel(ds);
             }
-            foreach (DesignSpace ds1 in currentCC.arrayC)
+            foreach (DesignSpace ds in cc.arrayC)
             {
-                this.printAllDSParameterstoExcel(ds1);
+                this.printAllDSParameterstoExcel(ds);
             }
-            foreach (DesignSpace ds1 in currentCC.arrayCSDS)
+            foreach (DesignSpace ds in cc.arrayCSDS)
             {
-                this.printAllDSParameterstoExcel(ds1);
+                this.printAllDSParameterstoExcel(ds);
             }
 
         }
 
-        foreach (var CC in InstanceComponents)
+        foreach (var cc in InstanceComponents)
         {
-            parentCC = CC;
 
-
-            foreach (DesignSpace ds2 in parentCC.arrayDS)
+            foreach (DesignSpace ds in cc.arrayDS)
             {
-                this.printAllDSParameterMapstoExcel(ds2);
+                this.printAllDSParameterMapstoExcel(ds);
             }
-            foreach (DesignSpace ds2 in parentCC.arrayCIDS)
+            foreach (DesignSpace ds in cc.arrayCIDS)
             {
-                this.printAllDSParameterMapstoExcel(ds2);
+                this.printAllDSParameterMapstoExcel(ds);
             }
-            foreach (DesignSpace ds2 in parentCC.arrayIFDS)
+            foreach (DesignSpace ds in cc.arrayIFDS)
             {
-                this.printAllDSParameterMapstoExcel(ds2);
+                this.printAllDSParameterMapstoExcel(ds);
             }
-            foreach (DesignSpace ds2 in parentCC.arrayIADS)
+            foreach (DesignSpace ds in cc.arrayIADS)
             {
-                this.printAllDSParameterMapstoExcel(ds2);
+                this.printAllDSParameterMapstoExcel(ds);
             }
-            foreach (DesignSpace ds2 in parentCC.arrayC)
+            foreach (DesignSpace ds in cc.arrayC)
             {
-                this.printAllDSParameterMapstoExcel(ds2);
+                this.printAllDSParameterMapstoExcel(ds);
             }
-            foreach (DesignSpace ds2 in parentCC.arrayFR)
+            foreach (DesignSpace ds in cc.arrayFR)
             {
-                this.printAllDSParameterMapstoExcel(ds2);
+                this.printAllDSParameterMapstoExcel(ds);
             }
-            foreach (DesignSpace ds2 in parentCC.arrayCSDS)
+            foreach (DesignSpace ds in cc.arrayCSDS)
             {
-                this.printAllDSParameterMapstoExcel(ds2);
+                this.printAllDSParameterMapstoExcel(ds);
             }
         }
         // printAll* calls are expected to raise numOutputParameters. When nothing was written, the
@@ -285,13 +277,13 @@ public partial class Model
 
     public uint countFRforMultiDS(DesignSpace fr, DiagramRegion dr)
     {
-        uint i;
+        uint variants;
         // Called before the null check on fr, so dr.isbPMconnectedToFR must cope with a null fr.
         ParameterMap[] dsParameterMaps = dr.isbPMconnectedToFR(fr);
 
         if (fr != null)
         {
-            i = 0;
+            variants = 0;
             //count fr
 
             foreach (var dsParameterMap in dsParameterMaps)
@@ -299,65 +291,65 @@ public partial class Model
                 // Each connected design space contributes its own variant product, so a frame's
                 // count is a sum of products; for example, targets with 2 and 3 variants give 5.
                 // This recurses with productOfDSforMultiDS and has no cycle guard.
-                uint connections = productOfDSforMultiDS(dr.getDSfromDRarray(dsParameterMap.targetParameter), dr);
+                uint targetVariants = productOfDSforMultiDS(dr.getDSfromDRarray(dsParameterMap.targetParameter), dr);
 
-                DesignSpace item = dr.getDSfromDRarray(dsParameterMap.targetParameter);
+                DesignSpace target = dr.getDSfromDRarray(dsParameterMap.targetParameter);
                 if (dsParameterMap.doesExist())
                 {
                     // Interface design spaces count only when marked used, so IFused must be
                     // refreshed before counting.
-                    if (getDSType(item) == DSType.IF)
+                    if (getDSType(target) == DSType.IF)
                     {
-                        if (item.IFused)
-                            i = i + connections;
+                        if (target.IFused)
+                            variants = variants + targetVariants;
                     }
                     else
-                        i = i + connections;
+                        variants = variants + targetVariants;
                 }
             }
             //upate number of variant
-            fr.numberOfVariants = i;
+            fr.numberOfVariants = variants;
         }
         else
         {
-            i = 0;
+            variants = 0;
         }
-        return i;
+        return variants;
     }
 
     public uint productOfDSforMultiDS(DesignSpace ds, DiagramRegion dr)
     {
 
-        uint i = 1;
+        uint product = 1;
 
         // A design space imported from another component (non-empty CSID) takes its count from
         // that component's first diagram region and the first design space it uses; only the first
         // of each is read.
         if (ds.CSID != Guid.Empty)
         {
-            Component ccForDRwithFRcopy;
-            ccForDRwithFRcopy = getCCfromID(ds.CSID);
-            if (ccForDRwithFRcopy != null)
+            Component importedCC;
+            importedCC = getCCfromID(ds.CSID);
+            if (importedCC != null)
             {
-                DiagramRegion[] arrayDRonFRcopy = ccForDRwithFRcopy.arrayDR;
-                if (arrayDRonFRcopy.Length > 0)
+                DiagramRegion[] importedArrayDR = importedCC.arrayDR;
+                if (importedArrayDR.Length > 0)
                 {
                     // Only the first diagram region of the imported component is considered.
-                    DiagramRegion drOnFRcopy = arrayDRonFRcopy[0];
-                    DesignSpace[] drUsesDS = drOnFRcopy.arrayDRusesDS;
+                    DiagramRegion importedDR = importedArrayDR[0];
+                    DesignSpace[] drUsesDS = importedDR.arrayDRusesDS;
 
                     if (drUsesDS.Length > 0)
                     {
-                        DesignSpace dsUsedDS = drUsesDS[0];
+                        DesignSpace firstUsedDS = drUsesDS[0];
 
-                        ParameterMap[] framePM2 = drOnFRcopy.rfPMconnectedToDS(dsUsedDS);
+                        ParameterMap[] framePM2 = importedDR.rfPMconnectedToDS(firstUsedDS);
 
-                        foreach (var dsvar in framePM2)
+                        foreach (var pm in framePM2)
                         {
-                            uint numberOfFR = countFRforMultiDS(drOnFRcopy.getDSfromDRarray(dsvar.targetParameter), drOnFRcopy);
-                            if (dsvar.doesExist() && numberOfFR > 0)
+                            uint frVariants = countFRforMultiDS(importedDR.getDSfromDRarray(pm.targetParameter), importedDR);
+                            if (pm.doesExist() && frVariants > 0)
                             {
-                                i = i * numberOfFR;
+                                product = product * frVariants;
                             }
                         }
                     }
@@ -374,25 +366,25 @@ public partial class Model
             ParameterMap[] framePM = dr.rfPMconnectedToDS(ds);
             if (framePM.Length > 0)
                 frChanged = true;
-            foreach (var dsvar in framePM)
+            foreach (var pm in framePM)
             {
-                uint numberOfFR = countFRforMultiDS(dr.getDSfromDRarray(dsvar.targetParameter), dr);
-                if (dsvar.doesExist() && numberOfFR > 0)
+                uint frVariants = countFRforMultiDS(dr.getDSfromDRarray(pm.targetParameter), dr);
+                if (pm.doesExist() && frVariants > 0)
                 {
                     // Variants multiply across frames; for example, frames with 2 and 3 variants
                     // give 6. A design space with no frame connections keeps 1.
-                    i = i * numberOfFR;
+                    product = product * frVariants;
                     frChanged = false;
                 }
             }
             if (frChanged)
-                i = 0;
+                product = 0;
         }
 
         // The computed product is cached on the design space and also returned.
-        ds.numberOfVariants = i;
+        ds.numberOfVariants = product;
 
-        return i;
+        return product;
     }
 
     /// <summary>
@@ -512,7 +504,7 @@ public partial class Model
     /// <summary>
     /// Only sets IFused to true and never clears it, so flags from earlier runs remain.
     /// </summary>
-    public void markUnusedIF()
+    public void markUsedIF()
     {
         foreach (var cc in Components)
         {
@@ -522,16 +514,16 @@ public partial class Model
                 {
                     if (pm.DRconnection == DRConnectionType.PARAMETER_TO_PARAMETER)
                     {
-                        DesignSpace dsIF, dsTarget;
+                        DesignSpace dsTarget, dsParent;
                         Guid parentID = pm.GetParentParameterID();
-                        dsTarget = getDSfromModelID(parentID);
-                        if (dsTarget != null)
-                            dsTarget.IFused = true;
+                        dsParent = getDSfromModelID(parentID);
+                        if (dsParent != null)
+                            dsParent.IFused = true;
 
                         Guid targetID = pm.GetTargetParameter();
-                        dsIF = getDSfromModelID(targetID);
-                        if (dsIF != null)
-                            dsIF.IFused = true;
+                        dsTarget = getDSfromModelID(targetID);
+                        if (dsTarget != null)
+                            dsTarget.IFused = true;
 
                     }
                 }
@@ -603,9 +595,9 @@ public partial class Model
                             {
                                 if (pm.targetParameterCEID != Guid.Empty)
                                 {
-                                    Guid parentIns = parentCC.GetInstanciatingCSID();
+                                    Guid parentCSID = parentCC.GetInstanciatingCSID();
 
-                                    if (pm.targetParameterCEID == parentIns)
+                                    if (pm.targetParameterCEID == parentCSID)
                                         pm.targetParameter = newID;
                                 }
                                 else
@@ -618,9 +610,9 @@ public partial class Model
 
                                 if (pm.parentParameterCEID != Guid.Empty)
                                 {
-                                    Guid parentIns = parentCC.GetInstanciatingCSID();
+                                    Guid parentCSID = parentCC.GetInstanciatingCSID();
 
-                                    if (pm.parentParameterCEID == parentIns)
+                                    if (pm.parentParameterCEID == parentCSID)
                                         pm.parentParameterID = newID;
                                 }
                                 else
@@ -653,20 +645,18 @@ public partial class Model
                 {
                     if (item.DRconnection == DRConnectionType.PARAMETER_TO_PARAMETER)
                     {
-                        Guid[] array = item.arrayParentParameterCEID;
-                        for (int i = 0; i < array.Length; i++)
+                        Guid[] parentCEIDs = item.arrayParentParameterCEID;
+                        for (int i = 0; i < parentCEIDs.Length; i++)
                         {
                             DesignSpace ds;
-                            Guid newGuid = array[i];
-                            ds = this.getDSfromModelID(newGuid, this.InstanceComponents);
+                            ds = this.getDSfromModelID(parentCEIDs[i], this.InstanceComponents);
                         }
 
-                        Guid[] array2 = item.arrayTargetParameterCEID;
-                        for (int i = 0; i < array2.Length; i++)
+                        Guid[] targetCEIDs = item.arrayTargetParameterCEID;
+                        for (int i = 0; i < targetCEIDs.Length; i++)
                         {
-                            DesignSpace ds2;
-                            Guid newGuid2 = array2[i];
-                            ds2 = this.getDSfromModelID(newGuid2, this.InstanceComponents);
+                            DesignSpace ds;
+                            ds = this.getDSfromModelID(targetCEIDs[i], this.InstanceComponents);
                         }
                     }
                 }
@@ -704,8 +694,7 @@ public partial class Model
         try
         {
             //Start Excel.
-            Microsoft.Office.Interop.Excel.Application exApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
-            return exApp;
+            return new Microsoft.Office.Interop.Excel.ApplicationClass();
         }
         catch (Exception ex)
         {
@@ -755,7 +744,7 @@ public partial class Model
 	 * 
      *****/
 
-    /** Add a parameter object reference to an arrya that can be written losses ***/
+    /** Appends p to the shared arrayParameters buffer; the array argument is not read ***/
     private void addParametetToArray(CCParameter[] arrayParameters, CCParameter p)
     {
         Array.Resize<CCParameter>(ref this.arrayParameters, this.arrayParameters.Length + 1);
