@@ -20,35 +20,35 @@ public partial class Model
     {
         foreach (Component cc in InstanceComponents)
         {
-            foreach (DesignSpace iada in cc.arrayIADS)
+            foreach (DesignSpace iads in cc.arrayIADS)
             {
                 bool connected = false;
                 bool typeTest = false;
                 bool localMatch = false;
-                bool IAmultiple = iada.IAMultiple;
+                bool IAmultiple = iads.IAMultiple;
 
-                if (!iada.IAExternal)
+                if (!iads.IAExternal)
                 {
-                    foreach (CCParameter iac in iada.arrayParameters)
+                    foreach (CCParameter iaParam in iads.arrayParameters)
                     {
-                        if (iac.GetName() == "Type")
+                        if (iaParam.GetName() == "Type")
                         {
                             typeTest = true;
                             foreach (DesignSpace ifds in cc.arrayIFDS)
                             {
-                                foreach (CCParameter ifc in ifds.arrayParameters)
+                                foreach (CCParameter ifParam in ifds.arrayParameters)
                                 {
                                     // GetStringValue is checked for null before
                                     // GetValue().ToString() is called on both sides; the remote
                                     // side below has no such check.
-                                    if (ifc.GetName() == "Type" && 
-                                        !isConnected(ifc) &&
-                                        ifc.GetStringValue() != null &&
-                                        iac.GetValue().ToString() == ifc.GetValue().ToString())
+                                    if (ifParam.GetName() == "Type" && 
+                                        !isConnected(ifParam) &&
+                                        ifParam.GetStringValue() != null &&
+                                        iaParam.GetValue().ToString() == ifParam.GetValue().ToString())
                                     {
                                         localMatch = true;
 
-                                        foreach (Component cc2 in InstanceComponents)
+                                        foreach (Component remoteCC in InstanceComponents)
                                         {
                                             // Without IAMultiple, the first remote match ends the
                                             // search; with it, every matching unconnected remote
@@ -56,32 +56,31 @@ public partial class Model
                                             if (connected && !IAmultiple)
                                                 break;
 
-                                            if (cc2.GetID() != cc.GetID())
+                                            if (remoteCC.GetID() != cc.GetID())
                                             {
-                                                foreach (DesignSpace ifds2 in cc2.arrayIFDS)
+                                                foreach (DesignSpace remoteIFDS in remoteCC.arrayIFDS)
                                                 {
                                                     if (connected && !IAmultiple)
                                                         break;
 
-                                                    foreach (CCParameter ifc2 in ifds2.arrayParameters)
+                                                    foreach (CCParameter remoteIFParam in remoteIFDS.arrayParameters)
                                                     {
                                                         if (connected && !IAmultiple)
                                                             break;
 
-                                                        if (ifc2.GetName() == "Type" &&
-                                                            !isConnected(ifc2) &&
-                                                            ifc2.GetValue().ToString() == ifc.GetValue().ToString())
+                                                        if (remoteIFParam.GetName() == "Type" &&
+                                                            !isConnected(remoteIFParam) &&
+                                                            remoteIFParam.GetValue().ToString() == ifParam.GetValue().ToString())
                                                         {
-                                                            ParameterMap pm = new ParameterMap(ifc.GetID(), ifc.GetName() + " Map");
+                                                            ParameterMap pm = new ParameterMap(ifParam.GetID(), ifParam.GetName() + " Map");
                                                             pm.SetType(MapType.parameterMapping);
-                                                            pm.SetLinkedCCID(cc2.GetID());
-                                                            pm.SetLocalIFParameter(ifc.GetID());
-                                                            pm.SetTargetParameter(ifc2.GetID());
+                                                            pm.SetLinkedCCID(remoteCC.GetID());
+                                                            pm.SetLocalIFParameter(ifParam.GetID());
+                                                            pm.SetTargetParameter(remoteIFParam.GetID());
 
-                                                            iada.AddParameterMap(pm);
+                                                            iads.AddParameterMap(pm);
 
-                                                            string s = iada.Name;
-                                                            Log(cc.GetName() + " IA: " + s + " connects " + cc.GetName() + " IF: " + ifc.GetValue().ToString() + " to " + cc2.GetName() + " IF: " + ifc2.GetValue().ToString());
+                                                            Log(cc.GetName() + " IA: " + iads.Name + " connects " + cc.GetName() + " IF: " + ifParam.GetValue().ToString() + " to " + remoteCC.GetName() + " IF: " + remoteIFParam.GetValue().ToString());
                                                             connected = true;
                                                         }
                                                     }
@@ -102,15 +101,15 @@ public partial class Model
 
                 if (!typeTest)
                 {
-                    Log(cc.GetName() + " - Interaction: " + iada.Name + " has no Type-parameter declaring the interaction type.", LogLevel.warning);
+                    Log(cc.GetName() + " - Interaction: " + iads.Name + " has no Type-parameter declaring the interaction type.", LogLevel.warning);
                 }
                 else if (!localMatch)
                 {
-                    Log(cc.GetName() + " - Interaction: " + iada.Name + " cannot find any matching and unconnected local Interface to the Interaction", LogLevel.warning);
+                    Log(cc.GetName() + " - Interaction: " + iads.Name + " cannot find any matching and unconnected local Interface to the Interaction", LogLevel.warning);
                 }
                 else
                 {
-                    Log(cc.GetName() + " - Interaction: " + iada.Name + " cannot find any matching and unconnected global Interface to the Interaction", LogLevel.warning);
+                    Log(cc.GetName() + " - Interaction: " + iads.Name + " cannot find any matching and unconnected global Interface to the Interaction", LogLevel.warning);
                 }
             }
         }
@@ -200,9 +199,9 @@ public partial class Model
 
     private void reConnectGlobalarrayDR(DiagramRegion[] arrayDR, CCParameter p)
     {
-        foreach (DiagramRegion ds in arrayDR)
+        foreach (DiagramRegion dr in arrayDR)
         {
-            foreach (ParameterMap pm in ds.arrayDRconnections)
+            foreach (ParameterMap pm in dr.arrayDRconnections)
             {
                 for (int i = 0; i < pm.arrayGuidSelectedParameters.Length; i++)
                 {
@@ -278,8 +277,7 @@ public partial class Model
                                                 pm.externalIA = true;
                                                 ds.AddParameterMap(pm);
 
-                                                string s = ds.Name;
-                                                Log(cc.GetName() + " IA: " + s + " connects " + cc.GetName() + " IF: " + p.GetValue().ToString() + " to " + cc2.GetName() + " IF: " + p2.GetValue().ToString());
+                                                Log(cc.GetName() + " IA: " + ds.Name + " connects " + cc.GetName() + " IF: " + p.GetValue().ToString() + " to " + cc2.GetName() + " IF: " + p2.GetValue().ToString());
                                                 connected = true;
                                             }
                                         }
@@ -344,7 +342,7 @@ public partial class Model
 
     /// <summary>
     /// Writes one box-primitive script per "CAD-model" design space and stores the same text in its
-    /// "RD&amp;T Model Script" parameter. Part numbers j start at 1 and count only CAD-model spaces
+    /// "RD&amp;T Model Script" parameter. Part numbers start at 1 and count only CAD-model spaces
     /// across all components.
     /// </summary>
     private void realizeDSCadmodel()
@@ -354,19 +352,19 @@ public partial class Model
         string Height = null;
         string Width = null;
         string Thickness = null;
-        string ms = null;
+        string mirrorSign = null;
         string Profile = null;
 
-        int j = 1;
+        int partNumber = 1;
         foreach (Component cc in InstanceComponents)
         {
             foreach (DesignSpace ds in cc.arrayDS)
             {
                 if (ds.Name == "CAD-model")
                 {
-                    string name = "Part " + Convert.ToString(j) + " - " + cc.GetName();
-                    StreamWriter Thewriter = new StreamWriter(new FileStream(@"C:\CCM\" + name + ".txt", FileMode.Create, FileAccess.Write));
-                    string Mirror = "0";
+                    string name = "Part " + Convert.ToString(partNumber) + " - " + cc.GetName();
+                    StreamWriter writer = new StreamWriter(new FileStream(@"C:\CCM\" + name + ".txt", FileMode.Create, FileAccess.Write));
+                    string mirrorOffset = "0";
                     foreach (CCParameter p in ds.arrayParameters)
                     {
 
@@ -382,73 +380,73 @@ public partial class Model
                         {
                             if (p.GetStringValue() == "-1")
                             {
-                                ms = "-";
+                                mirrorSign = "-";
                             }
                             else
                             {
-                                ms = "";
+                                mirrorSign = "";
                             }
                         }
 
-                        // This runs once per parameter, so the Mirror parameter's effect on ms is
-                        // overwritten for part 2, which is always mirrored with offset -5.
-                        if (j == 2)
+                        // This runs once per parameter, so the Mirror parameter's effect on mirrorSign
+                        // is overwritten for part 2, which is always mirrored with offset -5.
+                        if (partNumber == 2)
                         {
-                            ms = "-";
-                            Mirror = "-5";
+                            mirrorSign = "-";
+                            mirrorOffset = "-5";
                         }
                         else
                         {
-                            Mirror = "0";
+                            mirrorOffset = "0";
                         }
                     }
 
-                    Thewriter.WriteLine("Create_Part; " + name + ";" + "\r");
+                    writer.WriteLine("Create_Part; " + name + ";" + "\r");
 
-                    string aScript;
+                    string script;
 
                     if (Profile == "L-profile")
                     {
-                        string s = "Create_Geoprim_Box; " + name + "; Box01; " + Mirror + "; 0; 0; " + Thickness + "; 1000; " + Height + "; 1; 0; 0; 0; 0; 1;";
-                        Thewriter.WriteLine(s);
-                        aScript = s;
+                        string s = "Create_Geoprim_Box; " + name + "; Box01; " + mirrorOffset + "; 0; 0; " + Thickness + "; 1000; " + Height + "; 1; 0; 0; 0; 0; 1;";
+                        writer.WriteLine(s);
+                        script = s;
 
                         // The second leg of the L runs from Thickness to Width; e.g. Width 500 and
-                        // Thickness 10 give a length of 490, negated when ms is "-".
-                        s = "Create_Geoprim_Box; " + name + "; Box02; " + ms + Thickness + "; 0; 0; " + ms + (Convert.ToString(Convert.ToDouble(Width) - Convert.ToDouble(Thickness))) + "; 1000; " + Thickness + "; 1; 0; 0; 0; 0; 1;";
-                        aScript = aScript + "\n" + s;
-                        Thewriter.WriteLine(s);
+                        // Thickness 10 give a length of 490, negated when mirrorSign is "-".
+                        s = "Create_Geoprim_Box; " + name + "; Box02; " + mirrorSign + Thickness + "; 0; 0; " + mirrorSign + (Convert.ToString(Convert.ToDouble(Width) - Convert.ToDouble(Thickness))) + "; 1000; " + Thickness + "; 1; 0; 0; 0; 0; 1;";
+                        script = script + "\n" + s;
+                        writer.WriteLine(s);
                     }
                     else
                     {
 
                         string s = "Create_Geoprim_Box; " + name + "; Box01; 0; 0; 0; " + Thickness + "; 1000; " + Height + "; 1; 0; 0; 0; 0; 1;";
-                        Thewriter.WriteLine(s);
+                        writer.WriteLine(s);
 
-                        aScript = s;
+                        script = s;
 
                         s = "Create_Geoprim_Box; " + name + "; Box02; " + Convert.ToString(Convert.ToDouble(Width) - Convert.ToDouble(Thickness)) + "; 0; 0; " + Thickness + "; 1000; " + Height + "; 1; 0; 0; 0; 0; 1;";
 
-                        Thewriter.WriteLine(s);
-                        aScript = aScript + "\n" + s;
+                        writer.WriteLine(s);
+                        script = script + "\n" + s;
                         string s2 = "Create_Geoprim_Box; " + name + "; Box03; " + Thickness + "; 0; 0; " + Convert.ToString(Convert.ToDouble(Width) - Convert.ToDouble(Thickness) * 2) +
                             "; 1000; " + Thickness + "; 1; 0; 0; 0; 0; 1;";
-                        Thewriter.WriteLine(s2);
-                        aScript = aScript + "\n" + s2;
+                        writer.WriteLine(s2);
+                        script = script + "\n" + s2;
                     }
 
-                    Thewriter.Close();
+                    writer.Close();
 
                     foreach (CCParameter p in ds.arrayParameters)
                     {
                         if (p.GetName() == "RD&T Model Script")
                         {
-                            p.SetValue(aScript);
+                            p.SetValue(script);
                         }
                     }
 
                     iLog("Creates RD&T model Script for:" + name);
-                    j++;
+                    partNumber++;
                 }
             }
         }
@@ -483,9 +481,9 @@ public partial class Model
                 {                        
                     foreach (ParameterMap pm in ds.arrayParameterMaps)
                     {
-                        Guid IACID = pm.GetLinkedCCID();
-                        Guid ccid2 = cc.GetID();
-                        sw.WriteLine("307;" + Convert.ToString(ccid2) + ";" + "01;" + Convert.ToString(IACID) + ";" + "01;equal;");
+                        Guid linkedCCID = pm.GetLinkedCCID();
+                        Guid ccid = cc.GetID();
+                        sw.WriteLine("307;" + Convert.ToString(ccid) + ";" + "01;" + Convert.ToString(linkedCCID) + ";" + "01;equal;");
                     }                        
                 }
             }
@@ -538,9 +536,9 @@ public partial class Model
                         appended = true;
                     }
 
-                    foreach (CCParameter p2 in ds.arrayParameters)
+                    foreach (CCParameter p in ds.arrayParameters)
                     {
-                        sw.WriteLine(p2.GetName() + "=" + p2.GetStringValue());
+                        sw.WriteLine(p.GetName() + "=" + p.GetStringValue());
                     }
 
                     Log("Added Pro/E parameters for: " + cc.GetName());                                               
@@ -645,7 +643,7 @@ public partial class Model
     /// </summary>
     private void realizeOptimizedLocatingScheme()
     {
-        int as_built = 1;
+        int partNumber = 1;
         foreach (Component cc in InstanceComponents)
         {
             if(cc.GetName() != "Fixture")
@@ -658,7 +656,7 @@ public partial class Model
                         // counts "CAD-model" spaces instead; the two agree only when each
                         // non-Fixture component has exactly one locating scheme paired with one
                         // CAD-model, in the same order.
-                        string name = "Part " + Convert.ToString(as_built) + " - " + cc.GetName();
+                        string name = "Part " + Convert.ToString(partNumber) + " - " + cc.GetName();
                         string path = @"C:\CCM\opt " + name + ".txt";
                         iLog("Waiting for optimized locating scheme for" + cc.GetName() + ": " + "opt "+ name + ".txt");
                         if (!File.Exists(path))
@@ -680,7 +678,7 @@ public partial class Model
                             }
                         }
                         iLog("Locating scheme found!");
-                        as_built++;
+                        partNumber++;
                     }    
                 }
             }
@@ -694,19 +692,19 @@ public partial class Model
     /// </summary>
     private void realizeDSCadmodelwithLocatingScheme()
     {
-        int as_built = 1;
+        int partNumber = 1;
         foreach (Component cc in InstanceComponents)
         {
             foreach (DesignSpace ds in cc.arrayDS)
             {
                 if (ds.Name == "CAD-model")
                 {
-                    string aScript = null;
+                    string script = null;
                     foreach (CCParameter p in ds.arrayParameters)
                     {
                         if (p.GetName() == "RD&T Model Script")
                         {
-                            aScript = p.GetStringValue();
+                            script = p.GetStringValue();
                         }
                     }
 
@@ -723,24 +721,24 @@ public partial class Model
                         }
                     }
 
-                    string name = "Done Part " + Convert.ToString(as_built) + " - " + cc.GetName();
-                    string name2 = "Part " + Convert.ToString(as_built) + " - " + cc.GetName();
+                    string fileName = "Done Part " + Convert.ToString(partNumber) + " - " + cc.GetName();
+                    string partName = "Part " + Convert.ToString(partNumber) + " - " + cc.GetName();
 
-                    StreamWriter Thewriter = new StreamWriter(new FileStream(@"C:\CCM\" + name + ".txt", FileMode.Create, FileAccess.Write));
+                    StreamWriter writer = new StreamWriter(new FileStream(@"C:\CCM\" + fileName + ".txt", FileMode.Create, FileAccess.Write));
 
-                    Thewriter.WriteLine("Create_Part; " + name2 + ";" + "\r");
+                    writer.WriteLine("Create_Part; " + partName + ";" + "\r");
 
-                    // aScript is whatever realizeDSCadmodel stored in "RD&T Model Script"; if that
+                    // script is whatever realizeDSCadmodel stored in "RD&T Model Script"; if that
                     // method has not run, it may be null and WriteLine then writes an empty line.
-                    Thewriter.WriteLine(aScript);
+                    writer.WriteLine(script);
 
                     // path stays null when the component has no "Locating Scheme" interface;
                     // File.Exists returns false for null, so the points section is simply skipped.
                     if (File.Exists(path))
                     {
-                        StreamReader sr = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read));
+                        StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read));
 
-                        string line = sr.ReadLine();
+                        string line = reader.ReadLine();
                         if (line != null)
                         {
                             do
@@ -749,27 +747,27 @@ public partial class Model
                                 // Appending ";" closes each point line the way the other script
                                 // commands end, e.g. "A1; 0; 10; 5" becomes "Create_Point; Part 1
                                 // - X; A1; 0; 10; 5;".
-                                string newsLine = line.Insert(line.Length, ";");
+                                string pointLine = line.Insert(line.Length, ";");
 
-                                Thewriter.WriteLine("Create_Point; " + name2 + "; " + newsLine);
+                                writer.WriteLine("Create_Point; " + partName + "; " + pointLine);
 
-                                line = sr.ReadLine();
+                                line = reader.ReadLine();
 
                             } while (line != null);
                         }
-                        sr.Close();
+                        reader.Close();
                     }
 
-                    Thewriter.WriteLine("Create_Part; Fixture;");
+                    writer.WriteLine("Create_Part; Fixture;");
                     // The six point names A1..C1 are fixed, so the locating-scheme file must
                     // define points with exactly these names for the positioning system to
                     // resolve.
-                    Thewriter.WriteLine("Create_PosSys; " + name2 + "; 3-2-1; DT; Fixture; A1; A2; A3; B1; B2; C1;");
+                    writer.WriteLine("Create_PosSys; " + partName + "; 3-2-1; DT; Fixture; A1; A2; A3; B1; B2; C1;");
 
-                    Thewriter.Close();
+                    writer.Close();
 
-                    iLog("Creates RD&T model Script with locating scheme for:" + name2);
-                    as_built++;
+                    iLog("Creates RD&T model Script with locating scheme for:" + partName);
+                    partNumber++;
                 }
             }
         }
