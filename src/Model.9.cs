@@ -12,13 +12,13 @@ public partial class Model
     {
         Component[] arrayCCs = InstanceComponents;
 
-        for (int ii = 0; ii < 0 + arrayCCs.Length; ii++)
+        for (int i = 0; i < arrayCCs.Length; i++)
         {
-            DesignSpace[] arrayDS = arrayCCs[ii].arrayIADS;
-            for (int j = 0; j < 0 + arrayDS.Length; j++)
+            DesignSpace[] arrayDS = arrayCCs[i].arrayIADS;
+            for (int j = 0; j < arrayDS.Length; j++)
             {
                 ParameterMap[] arrayParameterMaps = arrayDS[j].arrayParameterMaps;
-                for (int k = 0; k < 0 + arrayParameterMaps.Length; k++)
+                for (int k = 0; k < arrayParameterMaps.Length; k++)
                 {
                     ParameterMap currentParameterMap = arrayParameterMaps[k];
                     if (currentParameterMap.GetLocalIFParameter() == ifp.GetID())
@@ -36,25 +36,26 @@ public partial class Model
     }
 
     /// <summary>
-    /// Removes each map whose parent or target is g, or that selects g as any of its inputs.
+    /// Removes each map whose parent or target is parameterID, or that selects parameterID as any of
+    /// its inputs.
     /// </summary>
-    private void RemoveParameterConnectionsInArrayDS(DesignSpace[] arrayDS, Guid g)
+    private void RemoveParameterConnectionsInArrayDS(DesignSpace[] arrayDS, Guid parameterID)
     {
-        for (int ii = 0; ii < 0 + arrayDS.Length; ii++)
+        for (int ii = 0; ii < arrayDS.Length; ii++)
         {
             DesignSpace ds = arrayDS[ii];
             ParameterMap[] arrayParameterMaps = ds.arrayParameterMaps;
-            for (int i = 0; i < 0 + arrayParameterMaps.Length; i++)
+            for (int i = 0; i < arrayParameterMaps.Length; i++)
             {
                 ParameterMap currentParameterMap = arrayParameterMaps[i];
-                if (currentParameterMap.parentParameterID == g || currentParameterMap.GetTargetParameter() == g)
+                if (currentParameterMap.parentParameterID == parameterID || currentParameterMap.GetTargetParameter() == parameterID)
                 {
                     ds.RemoveParameterMap(currentParameterMap);
                 }
                 else
                 {
                     Guid[] arrayGuidSelectedParameters = currentParameterMap.arrayGuidSelectedParameters;
-                    if (Array.IndexOf(arrayGuidSelectedParameters, g) >= 0)
+                    if (Array.IndexOf(arrayGuidSelectedParameters, parameterID) >= 0)
                     {
                         ds.RemoveParameterMap(currentParameterMap);
                     }
@@ -69,22 +70,20 @@ public partial class Model
     /// The hit is swapped with the last entry and the array is shrunk, so the parameter order is
     /// not kept.
     /// </summary>
-    private void RemoveParameter(Guid g)
+    private void RemoveParameter(Guid parameterID)
     {
         Component[] arrayCCs = Components;
-        for (int kk = 0; kk < 0 + arrayCCs.Length; kk++)
+        for (int i = 0; i < arrayCCs.Length; i++)
         {
-            Component cc = arrayCCs[kk];
+            Component cc = arrayCCs[i];
             DesignSpace[] arrayDS = cc.arrayDS;
-            for (int j = 0; j < 0 + arrayDS.Length; j++)
+            for (int j = 0; j < arrayDS.Length; j++)
             {
                 DesignSpace ds = arrayDS[j];
                 CCParameter[] parameters = ds.arrayParameters;
-                for (int k = 0; k < 0 + parameters.Length; k++)
+                for (int k = 0; k < parameters.Length; k++)
                 {
-                    Guid m = parameters[k].GetID();
-
-                    if (g == m)
+                    if (parameterID == parameters[k].GetID())
                     {
                         ds.arrayParameters[k] = ds.arrayParameters[ds.arrayParameters.Length - 1];
                         Array.Resize<CCParameter>(ref ds.arrayParameters, ds.arrayParameters.Length - 1);
@@ -92,15 +91,13 @@ public partial class Model
                 }
             }
             DesignSpace[] arrayCSDS = cc.arrayCSDS;
-            for (int j = 0; j < 0 + arrayCSDS.Length; j++)
+            for (int j = 0; j < arrayCSDS.Length; j++)
             {
                 DesignSpace ds = arrayCSDS[j];
                 CCParameter[] parameters = ds.arrayParameters;
-                for (int k = 0; k < 0 + parameters.Length; k++)
+                for (int k = 0; k < parameters.Length; k++)
                 {
-                    Guid m = parameters[k].GetID();
-
-                    if (g == m)
+                    if (parameterID == parameters[k].GetID())
                     {
                         ds.arrayParameters[k] = ds.arrayParameters[ds.arrayParameters.Length - 1];
                         Array.Resize<CCParameter>(ref ds.arrayParameters, ds.arrayParameters.Length - 1);
@@ -108,15 +105,13 @@ public partial class Model
                 }
             }
             DesignSpace[] arrayIFDS = cc.arrayIFDS;
-            for (int j = 0; j < 0 + arrayIFDS.Length; j++)
+            for (int j = 0; j < arrayIFDS.Length; j++)
             {
                 DesignSpace ds = arrayIFDS[j];
                 CCParameter[] parameters = ds.arrayParameters;
-                for (int k = 0; k < 0 + parameters.Length; k++)
+                for (int k = 0; k < parameters.Length; k++)
                 {
-                    Guid m = parameters[k].GetID();
-
-                    if (g == m)
+                    if (parameterID == parameters[k].GetID())
                     {
                         ds.arrayParameters[k] = ds.arrayParameters[ds.arrayParameters.Length - 1];
                         Array.Resize<CCParameter>(ref ds.arrayParameters, ds.arrayParameters.Length - 1);
@@ -124,15 +119,13 @@ public partial class Model
                 }
             }
             DesignSpace[] arrayCIDS = cc.arrayCIDS;
-            for (int j = 0; j < 0 + arrayCIDS.Length; j++)
+            for (int j = 0; j < arrayCIDS.Length; j++)
             {
                 DesignSpace ds = arrayCIDS[j];
                 CCParameter[] parameters = ds.arrayParameters;
-                for (int k = 0; k < 0 + parameters.Length; k++)
+                for (int k = 0; k < parameters.Length; k++)
                 {
-                    Guid m = parameters[k].GetID();
-
-                    if (g == m)
+                    if (parameterID == parameters[k].GetID())
                     {
                         ds.arrayParameters[k] = ds.arrayParameters[ds.arrayParameters.Length - 1];
                         Array.Resize<CCParameter>(ref ds.arrayParameters, ds.arrayParameters.Length - 1);
@@ -140,15 +133,13 @@ public partial class Model
                 }
             }
             DesignSpace[] arrayIADS = cc.arrayIADS;
-            for (int j = 0; j < 0 + arrayIADS.Length; j++)
+            for (int j = 0; j < arrayIADS.Length; j++)
             {
                 DesignSpace ds = arrayIADS[j];
                 CCParameter[] parameters = ds.arrayParameters;
-                for (int k = 0; k < 0 + parameters.Length; k++)
+                for (int k = 0; k < parameters.Length; k++)
                 {
-                    Guid m = parameters[k].GetID();
-
-                    if (g == m)
+                    if (parameterID == parameters[k].GetID())
                     {
                         ds.arrayParameters[k] = ds.arrayParameters[ds.arrayParameters.Length - 1];
                         Array.Resize<CCParameter>(ref ds.arrayParameters, ds.arrayParameters.Length - 1);
@@ -156,15 +147,13 @@ public partial class Model
                 }
             }
             DesignSpace[] arrayFR = cc.arrayFR;
-            for (int j = 0; j < 0 + arrayFR.Length; j++)
+            for (int j = 0; j < arrayFR.Length; j++)
             {
                 DesignSpace ds = arrayFR[j];
                 CCParameter[] parameters = ds.arrayParameters;
-                for (int k = 0; k < 0 + parameters.Length; k++)
+                for (int k = 0; k < parameters.Length; k++)
                 {
-                    Guid m = parameters[k].GetID();
-
-                    if (g == m)
+                    if (parameterID == parameters[k].GetID())
                     {
                         ds.arrayParameters[k] = ds.arrayParameters[ds.arrayParameters.Length - 1];
                         Array.Resize<CCParameter>(ref ds.arrayParameters, ds.arrayParameters.Length - 1);
@@ -172,15 +161,13 @@ public partial class Model
                 }
             }
             DesignSpace[] arrayC = cc.arrayC;
-            for (int j = 0; j < 0 + arrayC.Length; j++)
+            for (int j = 0; j < arrayC.Length; j++)
             {
                 DesignSpace ds = arrayC[j];
                 CCParameter[] parameters = ds.arrayParameters;
-                for (int k = 0; k < 0 + parameters.Length; k++)
+                for (int k = 0; k < parameters.Length; k++)
                 {
-                    Guid m = parameters[k].GetID();
-
-                    if (g == m)
+                    if (parameterID == parameters[k].GetID())
                     {
                         ds.arrayParameters[k] = ds.arrayParameters[ds.arrayParameters.Length - 1];
                         Array.Resize<CCParameter>(ref ds.arrayParameters, ds.arrayParameters.Length - 1);
@@ -197,7 +184,7 @@ public partial class Model
     /// </summary>
     private void printDSParameterstoExcel(DesignSpace ds)
     {
-        for (int k = 0; k < 0 + ds.arrayParameters.Length; k++)
+        for (int k = 0; k < ds.arrayParameters.Length; k++)
         {
             CCParameter currentP = ds.arrayParameters[k];
             if (currentP.isOutputParameter())
@@ -206,9 +193,7 @@ public partial class Model
                 {
 
                     numOutputParameters++;
-                    string DSName = ds.Name;
-
-                    exWsOutput.Cells[1, numOutputParameters] = DSName + ": " + currentP.GetName();
+                    exWsOutput.Cells[1, numOutputParameters] = ds.Name + ": " + currentP.GetName();
                     exWsOutput.Cells[2, numOutputParameters] = currentP.GetStringValue();
                 }
                 else
@@ -244,7 +229,7 @@ public partial class Model
 
         }
 
-        for (int k = 0; k < 0 + ds.arrayParameters.Length; k++)
+        for (int k = 0; k < ds.arrayParameters.Length; k++)
         {
 
 
@@ -268,35 +253,33 @@ public partial class Model
                 this.exWsOutput.Cells[numOutputParameters + offsetExcelParameters, 4] = "";
             }
             Array.Resize<Guid>(ref arrayGuid, arrayGuid.Length + 1);
-            Guid newGuid = currentP.GetID();
-            arrayGuid[arrayGuid.Length - 1] = newGuid;
+            arrayGuid[arrayGuid.Length - 1] = currentP.GetID();
         }
     }
     private void printAllDSParameterMapstoExcel(DesignSpace ds)
     {
-        for (int m = 0; m < 0 + ds.arrayParameterMaps.Length; m++)
+        for (int m = 0; m < ds.arrayParameterMaps.Length; m++)
         {
             ParameterMap currentPM = ds.arrayParameterMaps[m];
             // The sheet row is the position plus offsetExcelParameters plus 1. With position 0 and
             // offset 3 the parameter sits on row 4. A parameter that is not found gives row
             // offsetExcelParameters.
-            int parentPIndex = getParameterIndex(currentPM.parentParameterID) + offsetExcelParameters + 1;
+            int parentRow = getParameterIndex(currentPM.parentParameterID) + offsetExcelParameters + 1;
             string formula = currentPM.GetFormula();
-            Guid[] arrselPGuids = currentPM.arrayGuidSelectedParameters;
-            for (int n = 0; n < 0 + arrselPGuids.Length; n++)
+            Guid[] selectedIDs = currentPM.arrayGuidSelectedParameters;
+            for (int n = 0; n < selectedIDs.Length; n++)
             {
-                Guid pselg = arrselPGuids[n];
-                int pselIndex = getParameterIndex(pselg) + offsetExcelParameters + 1;
+                int selectedRow = getParameterIndex(selectedIDs[n]) + offsetExcelParameters + 1;
                 // Placeholder Bn in the formula stands for the n-th selected parameter, counting
                 // from 1. It is rewritten as a reference to that parameter's value cell in column
                 // D, for example "B1" becomes "D4". "B1" followed by a digit is another
                 // placeholder, such as "B10", and stays.
-                string xy = "B" + Convert.ToString(n + 1);
-                string Name = "D" + Convert.ToString(pselIndex);
-                formula = System.Text.RegularExpressions.Regex.Replace(formula, xy + "(?![0-9])", Name);
+                string placeholder = "B" + Convert.ToString(n + 1);
+                string cellName = "D" + Convert.ToString(selectedRow);
+                formula = System.Text.RegularExpressions.Regex.Replace(formula, placeholder + "(?![0-9])", cellName);
             }
             // The finished formula overwrites the value in column D of the parent parameter's row.
-            this.exWsOutput.Cells[parentPIndex, 4] = formula;
+            this.exWsOutput.Cells[parentRow, 4] = formula;
 
         }
     }
@@ -340,7 +323,7 @@ public partial class Model
         // Works on its own array of maps, so paths can be dropped from it without touching the
         // region.
         rfPMconnectedToFR = dr.isbPMconnectedToFR(fr);
-        for (int i = 0; 0 + i < rfPMconnectedToFR.Length; )
+        for (int i = 0; i < rfPMconnectedToFR.Length; )
         {
             DesignSpace ds = dr.getDSfromDRarray(rfPMconnectedToFR[i].targetParameter);
             if (ds != null)
@@ -350,10 +333,10 @@ public partial class Model
                 // not advanced, so the entry swapped in is checked next.
                 if (getDSType(ds) == DSType.InterfaceFloor && !ds.IFused)
                 {
-                    int iii = rfPMconnectedToFR.Length - 1;
-                    if (i < iii)
+                    int last = rfPMconnectedToFR.Length - 1;
+                    if (i < last)
                     {
-                        rfPMconnectedToFR[i] = rfPMconnectedToFR[iii];
+                        rfPMconnectedToFR[i] = rfPMconnectedToFR[last];
                     }
                     Array.Resize<ParameterMap>(ref rfPMconnectedToFR, rfPMconnectedToFR.Length - 1);
                 }
@@ -383,25 +366,25 @@ public partial class Model
                 // Starts at 1 because path 0 stays in dr. Copy i keeps only path i.
                 for (int i = 1; i < rfPMconnectedToFR.Length; i++)
                 {
-                    Component[] currDRofSet = CopyarrayCCs(InstanceComponents);
+                    Component[] copiedCCs = CopyarrayCCs(InstanceComponents);
                     // On the first split, slot 0 holds the live InstanceComponents and slot 1
                     // holds the new copy. Later copies are appended after them.
                     if (SetiCCs.Length == 0)
                     {
                         Array.Resize<Component[]>(ref SetiCCs, 2);
                         SetiCCs[0] = InstanceComponents;
-                        SetiCCs[SetiCCs.Length - 1] = currDRofSet;
+                        SetiCCs[SetiCCs.Length - 1] = copiedCCs;
                     }
                     else
                     {
                         Array.Resize<Component[]>(ref SetiCCs, SetiCCs.Length + 1);
-                        SetiCCs[SetiCCs.Length - 1] = currDRofSet;
+                        SetiCCs[SetiCCs.Length - 1] = copiedCCs;
                     }
                     branch = null;
-                    for (int o = 0; o < 0 + currDRofSet.Length; o++)
+                    for (int o = 0; o < copiedCCs.Length; o++)
                     {
-                        DiagramRegion[] drarray = currDRofSet[o].arrayDR;
-                        for (int n = 0; n < 0 + drarray.Length; n++)
+                        DiagramRegion[] drarray = copiedCCs[o].arrayDR;
+                        for (int n = 0; n < drarray.Length; n++)
                         {
                             DiagramRegion currentDR = drarray[n];
                             // The copied region is found through modelID, which refers back to the
@@ -434,7 +417,7 @@ public partial class Model
                     if (multiInstances)
                     {
                         Component[] live = InstanceComponents;
-                        InstanceComponents = currDRofSet;
+                        InstanceComponents = copiedCCs;
                         checkDSforMultiDS(branch.getDSfromDRarray(branch.getPMfromDRarrayModelID(rfPMconnectedToFR[i].ID).targetParameter), branch, currentCC);
                         InstanceComponents = live;
                     }
@@ -504,16 +487,16 @@ public partial class Model
 
                     // Only the first diagram region of that component, and the first design space
                     // it uses, are summed.
-                    DiagramRegion dr2 = arrayDR[0];
-                    DesignSpace dsp = dr2.arrayDRusesDS[0];
-                    if (dsp != null)
+                    DiagramRegion firstDR = arrayDR[0];
+                    DesignSpace firstDS = firstDR.arrayDRusesDS[0];
+                    if (firstDS != null)
                     {
-                        sum += sumDSPropertyInDR(dsp, dr2, propertyName);
+                        sum += sumDSPropertyInDR(firstDS, firstDR, propertyName);
                         DesignSpace[] arrayDS = cc.arrayCIDS;
-                        for (int ii = 0; 0 + ii < arrayDS.Length; ii++)
+                        for (int ii = 0; ii < arrayDS.Length; ii++)
                         {
                             CCParameter[] arrayP = arrayDS[ii].arrayParameters;
-                            for (int n = 0; 0 + n < arrayP.Length; n++)
+                            for (int n = 0; n < arrayP.Length; n++)
                             {
                                 CCParameter currP = arrayP[n];
                                 if (currP.isProperty())
@@ -532,10 +515,10 @@ public partial class Model
             }
             else
             {
-                CCParameter[] arrayParameters2 = ds.arrayParameters;
-                for (int i = 0; 0 + i < arrayParameters2.Length; i++)
+                CCParameter[] parameters = ds.arrayParameters;
+                for (int i = 0; i < parameters.Length; i++)
                 {
-                    CCParameter p = arrayParameters2[i];
+                    CCParameter p = parameters[i];
                     if (p.GetName() == propertyName)
                     {
                         if (!p.isObjectNull())
@@ -565,23 +548,22 @@ public partial class Model
         }
         else
         {
-            int l = arrayPM.Length;
-            for (int k = 0; k < 0 + l; k++)
+            for (int k = 0; k < arrayPM.Length; k++)
             {
                 ParameterMap pm = arrayPM[k];
                 if (pm.doesExist())
                 {
-                    double summ = sumFRPropertyInDR(dr.getDSfromDRarray(pm.targetParameter), dr, propertyName);
+                    double pathSum = sumFRPropertyInDR(dr.getDSfromDRarray(pm.targetParameter), dr, propertyName);
                     // Paths that produced only a sentinel are skipped, so a path with no value
                     // does not add initValueMin or initValueMax to the total.
-                    if (summ != initValueMin && summ != initValueMax)
+                    if (pathSum != initValueMin && pathSum != initValueMax)
                     {
-                        sum += summ;
+                        sum += pathSum;
                     }
                 }
             }
             CCParameter[] arrayP2 = ds.arrayParameters;
-            for (int j = 0; 0 + j < arrayP2.Length; j++)
+            for (int j = 0; j < arrayP2.Length; j++)
             {
                 CCParameter p = arrayP2[j];
                 if (p.GetName() == propertyName)
@@ -601,7 +583,7 @@ public partial class Model
     /// </summary>
     private double sumFRPropertyInDR(DesignSpace fr, DiagramRegion dr, string propertyName)
     {
-        double summ = 0.0;
+        double result = 0.0;
 
         ParameterMap[] arrayPM = dr.isbPMconnectedToFR(fr);
 
@@ -609,65 +591,65 @@ public partial class Model
         // other name.
         if (propertyName.EndsWith("_max"))
         {
-            summ = initValueMax;
+            result = initValueMax;
         }
         else if (propertyName.EndsWith("_min"))
         {
-            summ = initValueMin;
+            result = initValueMin;
         }
-        bool firstDS = true;
-        for (int i = 0; 0 + i < arrayPM.Length; i++)
+        bool firstPath = true;
+        for (int i = 0; i < arrayPM.Length; i++)
         {
             ParameterMap currentPM = arrayPM[i];
             if (currentPM.doesExist())
             {
-                double currentsumm = sumDSPropertyInDR(dr.getDSfromDRarray(currentPM.targetParameter), dr, propertyName);
+                double pathSum = sumDSPropertyInDR(dr.getDSfromDRarray(currentPM.targetParameter), dr, propertyName);
 
                 // The first existing path seeds the result, so the sentinel is never compared
                 // against a real value.
-                if (firstDS)
+                if (firstPath)
                 {
-                    summ = currentsumm;
-                    firstDS = false;
+                    result = pathSum;
+                    firstPath = false;
                 }
                 else
                 {
                     if (propertyName.EndsWith("_max"))
                     {
-                        if (currentsumm > summ)
+                        if (pathSum > result)
                         {
-                            summ = currentsumm;
+                            result = pathSum;
                         }
                     }
                     else if (propertyName.EndsWith("_min"))
                     {
-                        if (currentsumm < summ)
+                        if (pathSum < result)
                         {
-                            summ = currentsumm;
+                            result = pathSum;
                         }
                     }
                     else
                     {
-                        summ += currentsumm;
+                        result += pathSum;
                     }
                 }
             }
         }
-        return summ;
+        return result;
     }
 
     /// <summary>
     /// Returns the zero-based position of the ID in arrayGuid, or -1 if it is absent. The position
     /// matches the order in which printAllDSParameterstoExcel appended the IDs.
     /// </summary>
-    private int getParameterIndex(Guid Findg)
+    private int getParameterIndex(Guid parameterID)
     {
         int index = 0;
         Guid[] arrG = arrayGuid;
         bool found = false;
-        for (int i = 0; 0 + i < arrG.Length; i++)
+        for (int i = 0; i < arrG.Length; i++)
         {
-            if (arrG[i] == Findg)
+            if (arrG[i] == parameterID)
             {
                 found = true;
                 break;
