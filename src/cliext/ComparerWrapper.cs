@@ -6,7 +6,7 @@ namespace cliext
 internal class ComparerWrapper
 {
 	/// <summary>
-	/// Held as given: the constructor does no null check, so a null comparer is kept.
+	/// The constructor does no null check, so a null comparer is kept.
 	/// </summary>
 	internal IComparer _Mycomp;
 
