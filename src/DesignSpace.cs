@@ -84,16 +84,16 @@ public class DesignSpace
         foreach (CCParameter param in other.arrayParameters)
         {
             if (param.isGlobal())
-                this.arrayParameters.SetValue(new CCParameter(param, false), i);
+                this.arrayParameters[i] = new CCParameter(param, false);
             else
-                this.arrayParameters.SetValue(new CCParameter(param, newid), i);
+                this.arrayParameters[i] = new CCParameter(param, newid);
             i++;
         }
         this.arrayParameterMaps = new ParameterMap[other.arrayParameterMaps.Length];
         i = 0;
         foreach (ParameterMap pm in other.arrayParameterMaps)
         {
-            this.arrayParameterMaps.SetValue(new ParameterMap(pm, newid), i);
+            this.arrayParameterMaps[i] = new ParameterMap(pm, newid);
             i++;
         }
         if (newid)
@@ -197,8 +197,8 @@ public class DesignSpace
         // checked.
         for (int i = 0; i < this.arrayParameterMaps.Length; i++)
         {
-            Guid parmemtwo = arrayParameterMaps[i].GetParentParameterID();
-            if (pm.GetParentParameterID() == parmemtwo)
+            Guid parentID = arrayParameterMaps[i].GetParentParameterID();
+            if (pm.GetParentParameterID() == parentID)
             {
                 this.arrayParameterMaps[i] = arrayParameterMaps[arrayParameterMaps.Length - 1];
                 Array.Resize(ref this.arrayParameterMaps, this.arrayParameterMaps.Length - 1);
