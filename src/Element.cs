@@ -12,9 +12,9 @@ public class Element
     /// The type argument is accepted but never stored, so two calls differing only in type build
     /// equal elements.
     /// </summary>
-    public Element(Guid i, DRConnectionType type, float pX, float pY, float oX, float oY)
+    public Element(Guid id, DRConnectionType type, float pX, float pY, float oX, float oY)
     {
-        ID = i;
+        ID = id;
         posX = pX;
         posY = pY;
         offsetX = oX;

@@ -2,18 +2,18 @@ using System;
 //Struct auxiliar pra descobrir componentes do SE
 public struct FindComponentView
 {
-    private Guid g;
+    private Guid mapID;
 
     /// <summary>
     /// Intended as a predicate for searching ParameterMap arrays by ID.
     /// </summary>
-    public FindComponentView(Guid g_)
+    public FindComponentView(Guid mapID)
     {
-        this.g = g_;
+        this.mapID = mapID;
     }
 
     public bool IsMatch(ParameterMap pm)
     {
-        return pm.ID == g;
+        return pm.ID == mapID;
     }
 }
