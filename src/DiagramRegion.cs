@@ -34,8 +34,8 @@ public partial class DiagramRegion
     public string debug;
 
     /// <summary>
-    /// Not touched by the constructors or methods shown, so it stays null unless something outside
-    /// this class sets it.
+    /// Not touched by this class's constructors or methods, so it stays null unless something
+    /// outside this class sets it.
     /// </summary>
     public List<DesignSpace> posImportedDS;
 

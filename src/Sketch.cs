@@ -87,8 +87,8 @@ public class Sketch
 //***********************************       
             
         /// <summary>
-        /// Creates the pens, caps and images the drawing code reads. No art exists: the images are
-        /// plain drawn boxes.
+        /// Creates the pens, caps and images the drawing code reads. The shadow and selection
+        /// images are plain filled boxes.
         /// </summary>
         public Sketch(Model m)
         {
