@@ -140,9 +140,9 @@ public partial class DiagramRegion
     /// constructor below, the element shows at its position plus the pan offset, so the offset is
     /// set to put it 100 units from the view's left edge and 400 units from its top.
     /// </summary>
-    public DiagramRegion(String n, DesignSpace dsTop)
+    public DiagramRegion(String name, DesignSpace dsTop)
     {
-        Name = n;
+        Name = name;
         Scale = 1;
         arrayDRusesDS = new DesignSpace[0];
         arrayDRusesFR = new DesignSpace[0];
@@ -166,9 +166,9 @@ public partial class DiagramRegion
     /// element at 100 - (-20000) = 20100 on both axes, so it shows 100 units from the view's
     /// corner.
     /// </summary>
-    public DiagramRegion(String n)
+    public DiagramRegion(String name)
     {
-        Name = n;
+        Name = name;
         Scale = 1;
         arrayDRusesDS = new DesignSpace[0];
         arrayDRusesFR = new DesignSpace[0];
@@ -449,32 +449,32 @@ public partial class DiagramRegion
 
 
     /// <summary>
-    /// arrayGuid is a chain of CE IDs, nearest first: arrayGuid[0] must be the direct CE and each
+    /// ceIDChain is a chain of CE IDs, nearest first: ceIDChain[0] must be the direct CE and each
     /// later entry the CE above the previous one. An empty chain returns null.
     /// </summary>
-    public DesignSpace getDSfromDRarrayModelID(Guid inputg, Guid[] arrayGuid)
+    public DesignSpace getDSfromDRarrayModelID(Guid elementModelID, Guid[] ceIDChain)
     {
-        if (arrayGuid.Length > 0)
+        if (ceIDChain.Length > 0)
         {
-            foreach (DesignSpace ds in getDSfromDRarrayModelID(inputg, arrayGuid[0], false))
+            foreach (DesignSpace ds in getDSfromDRarrayModelID(elementModelID, ceIDChain[0], false))
             {
                 DesignSpace dsCE = getCEforDS(ds);
                 // A candidate with no enclosing CE ends the whole search with null; later
                 // candidates are not tried.
                 if (dsCE == null)
                     return null;
-                bool CEOK = true;
-                for (int i = 1; i < arrayGuid.Length; i++)
+                bool chainMatches = true;
+                for (int i = 1; i < ceIDChain.Length; i++)
                 {
                     dsCE = getCEforDS(dsCE);
-                    if (dsCE == null || (dsCE.ID != arrayGuid[i] && dsCE.modelID != arrayGuid[i]))
+                    if (dsCE == null || (dsCE.ID != ceIDChain[i] && dsCE.modelID != ceIDChain[i]))
                     {
-                        CEOK = false;
+                        chainMatches = false;
                         // Pushing i past the end leaves the loop at the first mismatch.
-                        i = arrayGuid.Length;
+                        i = ceIDChain.Length;
                     }
                 }
-                if (CEOK)
+                if (chainMatches)
                 {
                     return ds;//ds passed all CE check
                 }                    
@@ -490,16 +490,16 @@ public partial class DiagramRegion
     /// element. It collects every element whose modelID matches and whose enclosing CE matches by
     /// ID or modelID.
     /// </summary>
-    public DesignSpace[] getDSfromDRarrayModelID(Guid inputg, Guid modelCEID, bool fake)
+    public DesignSpace[] getDSfromDRarrayModelID(Guid elementModelID, Guid modelCEID, bool fake)
     {
         DesignSpace[] arrayDS = new DesignSpace[0];
         foreach (DesignSpace check in arrayDRusesDS)
         {
-            if (check.modelID == inputg)
+            if (check.modelID == elementModelID)
             {
-                DesignSpace dsChild = CEParent(check);
-                if (dsChild != null)
-                    if (dsChild.modelID == modelCEID || dsChild.ID == modelCEID)
+                DesignSpace ce = CEParent(check);
+                if (ce != null)
+                    if (ce.modelID == modelCEID || ce.ID == modelCEID)
                     {
                         Array.Resize<DesignSpace>(ref arrayDS, arrayDS.Length + 1);
                         arrayDS[arrayDS.Length - 1] = check;
@@ -509,11 +509,11 @@ public partial class DiagramRegion
 
         foreach (DesignSpace check in arrayDRusesFR)
         {
-            if (check.modelID == inputg)
+            if (check.modelID == elementModelID)
             {
-                DesignSpace dsChild = CEParent(check);
-                if (dsChild != null)
-                    if (dsChild.modelID == modelCEID || dsChild.ID == modelCEID)
+                DesignSpace ce = CEParent(check);
+                if (ce != null)
+                    if (ce.modelID == modelCEID || ce.ID == modelCEID)
                     {
                         Array.Resize<DesignSpace>(ref arrayDS, arrayDS.Length + 1);
                         arrayDS[arrayDS.Length - 1] = check;
@@ -523,11 +523,11 @@ public partial class DiagramRegion
 
         foreach (DesignSpace check in arrayDRusesC)
         {
-            if (check.modelID == inputg)
+            if (check.modelID == elementModelID)
             {
-                DesignSpace dsChild = CEParent(check);
-                if (dsChild != null)
-                    if (dsChild.modelID == modelCEID || dsChild.ID == modelCEID)
+                DesignSpace ce = CEParent(check);
+                if (ce != null)
+                    if (ce.modelID == modelCEID || ce.ID == modelCEID)
                     {
                         Array.Resize<DesignSpace>(ref arrayDS, arrayDS.Length + 1);
                         arrayDS[arrayDS.Length - 1] = check;
@@ -537,38 +537,38 @@ public partial class DiagramRegion
         return arrayDS;
     }
     
-    public DesignSpace getDSfromDRarrayModelID( Guid inputg , Guid modelCEID)
+    public DesignSpace getDSfromDRarrayModelID( Guid elementModelID , Guid modelCEID)
     {
 
         foreach (DesignSpace check in arrayDRusesDS)
         {
-            if (check.modelID == inputg)
+            if (check.modelID == elementModelID)
             {
-                DesignSpace dsChild = CEParent(check);
-                if (dsChild != null)
-                    if (dsChild.modelID == modelCEID || dsChild.ID == modelCEID)
+                DesignSpace ce = CEParent(check);
+                if (ce != null)
+                    if (ce.modelID == modelCEID || ce.ID == modelCEID)
                         return check;
             }
         }
 
         foreach (DesignSpace check in arrayDRusesFR)
         {
-            if (check.modelID == inputg)
+            if (check.modelID == elementModelID)
             {
-                DesignSpace dsChild = CEParent(check);
-                if (dsChild != null)
-                    if (dsChild.modelID == modelCEID || dsChild.ID == modelCEID)
+                DesignSpace ce = CEParent(check);
+                if (ce != null)
+                    if (ce.modelID == modelCEID || ce.ID == modelCEID)
                         return check;
             }
         }
 
         foreach (DesignSpace check in arrayDRusesC)
         {
-            if (check.modelID == inputg)
+            if (check.modelID == elementModelID)
             {
-                DesignSpace dsChild = CEParent(check);
-                if (dsChild != null)
-                    if (dsChild.modelID == modelCEID || dsChild.ID == modelCEID)
+                DesignSpace ce = CEParent(check);
+                if (ce != null)
+                    if (ce.modelID == modelCEID || ce.ID == modelCEID)
                         return check;
             }
         }
@@ -576,48 +576,48 @@ public partial class DiagramRegion
         return null;
     }
     
-    public ParameterMap getPMfromDRarrayModelID(Guid modelg)
+    public ParameterMap getPMfromDRarrayModelID(Guid pmModelID)
     {
 
         foreach (ParameterMap check in arrayDRconnections)
         {
-            if (check.modelID == modelg)
+            if (check.modelID == pmModelID)
                 return check;
         }
         return null;
     }
 
-    public DesignSpace getDSfromDRarrayID(Guid inputg, Guid CEID)
+    public DesignSpace getDSfromDRarrayID(Guid elementID, Guid CEID)
     {
         foreach (DesignSpace check in arrayDRusesDS)
         {
-            if (check.ID == inputg)
+            if (check.ID == elementID)
             {
-                DesignSpace dsChild = CEParent(check);
-                if (dsChild != null)
-                    if (dsChild.ID == CEID)
+                DesignSpace ce = CEParent(check);
+                if (ce != null)
+                    if (ce.ID == CEID)
                         return check;
             }
         }
 
         foreach (DesignSpace check in arrayDRusesFR)
         {
-            if (check.ID == inputg)
+            if (check.ID == elementID)
             {
-                DesignSpace dsChild = CEParent(check);
-                if (dsChild != null)
-                    if (dsChild.ID == CEID)
+                DesignSpace ce = CEParent(check);
+                if (ce != null)
+                    if (ce.ID == CEID)
                         return check;
             }
         }
 
         foreach (DesignSpace check in arrayDRusesC)
         {
-            if (check.ID == inputg)
+            if (check.ID == elementID)
             {
-                DesignSpace dsChild = CEParent(check);
-                if (dsChild != null)
-                    if (dsChild.ID == CEID)
+                DesignSpace ce = CEParent(check);
+                if (ce != null)
+                    if (ce.ID == CEID)
                         return check;
             }
         }
@@ -628,16 +628,16 @@ public partial class DiagramRegion
     /// The name says instance, but the element is still matched by modelID. Only the CE is matched
     /// by its instance ID.
     /// </summary>
-    public DesignSpace[] getDSfromDRarrayInstanceID(Guid inputg, Guid CEID)
+    public DesignSpace[] getDSfromDRarrayInstanceID(Guid elementModelID, Guid CEID)
     {
         DesignSpace[] arrayDS = new DesignSpace[0];
         foreach (DesignSpace check in arrayDRusesDS)
         {
-            if (check.modelID == inputg)
+            if (check.modelID == elementModelID)
             {
-                DesignSpace dsChild = CEParent(check);
-                if (dsChild != null)
-                    if (dsChild.ID == CEID)
+                DesignSpace ce = CEParent(check);
+                if (ce != null)
+                    if (ce.ID == CEID)
                     {
                         Array.Resize<DesignSpace>(ref arrayDS, arrayDS.Length + 1);
                         arrayDS[arrayDS.Length - 1] = check;
@@ -647,11 +647,11 @@ public partial class DiagramRegion
 
         foreach (DesignSpace check in arrayDRusesFR)
         {
-            if (check.modelID == inputg)
+            if (check.modelID == elementModelID)
             {
-                DesignSpace dsChild = CEParent(check);
-                if (dsChild != null)
-                    if (dsChild.ID == CEID)
+                DesignSpace ce = CEParent(check);
+                if (ce != null)
+                    if (ce.ID == CEID)
                     {
                         Array.Resize<DesignSpace>(ref arrayDS, arrayDS.Length + 1);
                         arrayDS[arrayDS.Length - 1] = check;
@@ -661,11 +661,11 @@ public partial class DiagramRegion
 
         foreach (DesignSpace check in arrayDRusesC)
         {
-            if (check.modelID == inputg)
+            if (check.modelID == elementModelID)
             {
-                DesignSpace dsChild = CEParent(check);
-                if (dsChild != null)
-                    if (dsChild.ID == CEID)
+                DesignSpace ce = CEParent(check);
+                if (ce != null)
+                    if (ce.ID == CEID)
                     {
                         Array.Resize<DesignSpace>(ref arrayDS, arrayDS.Length + 1);
                         arrayDS[arrayDS.Length - 1] = check;
@@ -693,27 +693,27 @@ public partial class DiagramRegion
 
     /// <summary>
     /// Walks the CE chain starting at checkFromIndex. The candidate CE itself must match
-    /// arrayGuid[checkFromIndex], and each later entry must match the next CE up.
+    /// ceIDChain[checkFromIndex], and each later entry must match the next CE up.
     /// </summary>
-    public DesignSpace getImportedCEfromDRarrayModelID(Guid[] arrayGuid , int checkFromIndex)
+    public DesignSpace getImportedCEfromDRarrayModelID(Guid[] ceIDChain , int checkFromIndex)
     {
         
-        if (arrayGuid.Length > checkFromIndex)
+        if (ceIDChain.Length > checkFromIndex)
         {
-            foreach (DesignSpace ds in getPossibleCEs(arrayGuid[checkFromIndex]))
+            foreach (DesignSpace ds in getPossibleCEs(ceIDChain[checkFromIndex]))
             {
                 DesignSpace dsCE = ds;
-                bool CEOK = true;
-                for (int i = checkFromIndex + 1; i < arrayGuid.Length; i++)
+                bool chainMatches = true;
+                for (int i = checkFromIndex + 1; i < ceIDChain.Length; i++)
                 {
                     dsCE = getCEforDS(dsCE);
-                    if (dsCE == null || (dsCE.ID != arrayGuid[i] && dsCE.modelID != arrayGuid[i]))
+                    if (dsCE == null || (dsCE.ID != ceIDChain[i] && dsCE.modelID != ceIDChain[i]))
                     {
-                        CEOK = false;
-                        i = arrayGuid.Length;
+                        chainMatches = false;
+                        i = ceIDChain.Length;
                     }
                 }
-                if (CEOK)
+                if (chainMatches)
                 {
                     return ds;//ds passed all CE check
                 }
@@ -731,18 +731,18 @@ public partial class DiagramRegion
     /// isCE() is true. Returns null when no connection targets the element. The parent found
     /// through getDS is used without a null check.
     /// </summary>
-    public DesignSpace CEParent(DesignSpace  @object)
+    public DesignSpace CEParent(DesignSpace  ds)
     {
         foreach (ParameterMap PM in arrayDRconnections)
         {
             if (PM.DRconnection == DRConnectionType.isbconnection || PM.DRconnection == DRConnectionType.ifrconnection)
-                if (@object.ID == PM.GetTargetParameter())
+                if (ds.ID == PM.GetTargetParameter())
                 {
-                    DesignSpace dsPM = getDS(PM.GetParentParameterID());
-                    if (dsPM.isCE())
-                        return dsPM;
+                    DesignSpace parent = getDS(PM.GetParentParameterID());
+                    if (parent.isCE())
+                        return parent;
                     else
-                        return CEParent(dsPM);
+                        return CEParent(parent);
                 }
         }
         return null;
@@ -779,52 +779,52 @@ public partial class DiagramRegion
 
 
 
-    public DesignSpace getDS(Guid g)
+    public DesignSpace getDS(Guid id)
     {
         foreach (DesignSpace check in arrayDRusesDS)
         {
-            if (check.ID == g)
+            if (check.ID == id)
                 return check;
         }
         foreach (DesignSpace check in arrayDRusesFR)
         {
-            if (check.ID == g)
+            if (check.ID == id)
                 return check;
         }
         foreach (DesignSpace check in arrayDRusesC)
         {
-            if (check.ID == g)
+            if (check.ID == id)
                 return check;
         }
 
         return null;
     }
 
-    public DesignSpace getDSfromDRarray(Guid g)
+    public DesignSpace getDSfromDRarray(Guid id)
     {
-        return getDS(g);
+        return getDS(id);
     }
 
-    public DesignSpace getDSfromDRarrayModelID(Guid g)
+    public DesignSpace getDSfromDRarrayModelID(Guid dsModelID)
     {
-        return getDSbyModelID(g);
+        return getDSbyModelID(dsModelID);
     }
 
-    public DesignSpace getDSbyModelID(Guid g)
+    public DesignSpace getDSbyModelID(Guid dsModelID)
     {
         foreach (DesignSpace check in arrayDRusesDS)
         {
-            if (check.modelID == g)
+            if (check.modelID == dsModelID)
                 return check;
         }
         foreach (DesignSpace check in arrayDRusesFR)
         {
-            if (check.modelID == g)
+            if (check.modelID == dsModelID)
                 return check;
         }
         foreach (DesignSpace check in arrayDRusesC)
         {
-            if (check.modelID == g)
+            if (check.modelID == dsModelID)
                 return check;
         }
 
@@ -837,17 +837,17 @@ public partial class DiagramRegion
     /// </summary>
     public DesignSpace getVisibleParanetDS(DesignSpace dsChild)
     {
-        DesignSpace returnObject = null;
+        DesignSpace parent = null;
 
-        DesignSpace visibleFR = GetFRforDS(dsChild);
-        if (visibleFR != null)
+        DesignSpace fr = GetFRforDS(dsChild);
+        if (fr != null)
         {
-            returnObject = GetDSforFR(visibleFR);
-            if (returnObject != null && returnObject.hiddenDR)
-                returnObject = getVisibleParanetDS(returnObject);
+            parent = GetDSforFR(fr);
+            if (parent != null && parent.hiddenDR)
+                parent = getVisibleParanetDS(parent);
         }
 
-        return returnObject;
+        return parent;
     }
 
     public bool isFR(DesignSpace dsCheck)
@@ -895,13 +895,13 @@ public partial class DiagramRegion
     /// </summary>
     public DesignSpace getVisibleParanetFR(DesignSpace frChild)
     {
-        DesignSpace returnObject;
-        returnObject = GetFRforDS(GetDSforFR(frChild));
+        DesignSpace parentFR;
+        parentFR = GetFRforDS(GetDSforFR(frChild));
 
-        if (returnObject != null && returnObject.hiddenDR)
-            returnObject = getVisibleParanetFR(returnObject);
+        if (parentFR != null && parentFR.hiddenDR)
+            parentFR = getVisibleParanetFR(parentFR);
 
-        return returnObject;
+        return parentFR;
     }
 
 
@@ -1078,7 +1078,7 @@ public partial class DiagramRegion
     public void deleteImported(Guid gCE)
     {
         int indexdelds = 0;
-        List<Guid> relatedModels = new List<Guid>();
+        List<Guid> importedIDs = new List<Guid>();
 
         int i;
 
@@ -1087,7 +1087,7 @@ public partial class DiagramRegion
             if (arrayDRusesDS[indexdelds].importingCE == gCE)
             {
                 if (arrayDRusesDS[indexdelds].DRimported)
-                    relatedModels.Add(arrayDRusesDS[indexdelds].ID);
+                    importedIDs.Add(arrayDRusesDS[indexdelds].ID);
 
                 DeleteUsedDS(indexdelds);                    
             }
@@ -1131,8 +1131,8 @@ public partial class DiagramRegion
                 i++;
         }
 
-        foreach (Guid check in relatedModels)
-            deleteImported(check);
+        foreach (Guid importedID in importedIDs)
+            deleteImported(importedID);
     }
 
     public void unSelectedAll()
@@ -1215,17 +1215,17 @@ public partial class DiagramRegion
             {
                 DesignSpace dsD = arrayDRusesDS[index];
 
-                Guid dg = dsD.ID;
+                Guid dsID = dsD.ID;
                 int j = 0;
                 //delete PM that are tunneling ds
                 while (j < arrayDRconnections.Length)
                 {
 
-                    Guid ggpp = arrayDRconnections[j].GetParentParameterID();
-                    Guid ggtp = arrayDRconnections[j].GetTargetParameter();
+                    Guid parentID = arrayDRconnections[j].GetParentParameterID();
+                    Guid targetID = arrayDRconnections[j].GetTargetParameter();
                     // j stays put after a deletion, because the connections after it have moved
                     // down one slot.
-                    if (ggpp == dg || ggtp == dg)
+                    if (parentID == dsID || targetID == dsID)
                     {
                         DeleteUsedPM(arrayDRconnections[j]);
                     }
@@ -1251,15 +1251,15 @@ public partial class DiagramRegion
     /// </summary>
     public void DeleteUsedDS(int index)
     {
-        Guid dg = arrayDRusesDS[index].ID;
+        Guid dsID = arrayDRusesDS[index].ID;
         int j = 0;
         //delete PM that are connected to ds
         while (j < arrayDRconnections.Length)
         {
 
-            Guid ggpp = arrayDRconnections[j].GetParentParameterID();
-            Guid ggtp = arrayDRconnections[j].GetTargetParameter();
-            if (ggpp == dg || ggtp == dg)
+            Guid parentID = arrayDRconnections[j].GetParentParameterID();
+            Guid targetID = arrayDRconnections[j].GetTargetParameter();
+            if (parentID == dsID || targetID == dsID)
             {
                 DeleteUsedPM(arrayDRconnections[j]);
             }
@@ -1288,13 +1288,13 @@ public partial class DiagramRegion
         //delete last element
         if (arrayDRusesC.Length > 0 && index < arrayDRusesC.Length)
         {
-            Guid cg = arrayDRusesC[index].ID;
+            Guid cID = arrayDRusesC[index].ID;
             int j = 0;
             //delete PM that are tunneling C
             while (j < arrayDRconnections.Length)
             {
 
-                if (arrayDRconnections[j].GetParentParameterID() == cg || arrayDRconnections[j].GetTargetParameter() == cg)
+                if (arrayDRconnections[j].GetParentParameterID() == cID || arrayDRconnections[j].GetTargetParameter() == cID)
                 {
                     DeleteUsedPM(j);
                 }
@@ -1310,13 +1310,13 @@ public partial class DiagramRegion
 
     public void DeleteUsedC(int index)
     {
-        Guid cg = arrayDRusesC[index].ID;
+        Guid cID = arrayDRusesC[index].ID;
         int j = 0;
         //delete PM that are connected to ds
         while (j < arrayDRconnections.Length)
         {
 
-            if (arrayDRconnections[j].GetParentParameterID() == cg || arrayDRconnections[j].GetTargetParameter() == cg)
+            if (arrayDRconnections[j].GetParentParameterID() == cID || arrayDRconnections[j].GetTargetParameter() == cID)
             {
                 DeleteUsedPM(j);
             }
@@ -1337,12 +1337,12 @@ public partial class DiagramRegion
 
     public void DeleteUsedFR(int index)
     {
-        Guid fg = arrayDRusesFR[index].ID;
+        Guid frID = arrayDRusesFR[index].ID;
         int j = 0;
         //delete PM that are connected to fr
         while (j < arrayDRconnections.Length)
         {
-            if (arrayDRconnections[j].GetParentParameterID() == fg || arrayDRconnections[j].GetTargetParameter() == fg)
+            if (arrayDRconnections[j].GetParentParameterID() == frID || arrayDRconnections[j].GetTargetParameter() == frID)
                 DeleteUsedPM(j);
             else
                 j++;
@@ -1357,25 +1357,25 @@ public partial class DiagramRegion
     /// named by iibID and couplediibID are then deleted recursively. A match in the last slot is
     /// only checked after the loop, where its links are collected.
     /// </summary>
-    public void DeleteUsedPM(Guid DeletepmID)
+    public void DeleteUsedPM(Guid pmID)
     {
 
         int i;
         bool found = false;
-        List<Guid> relatedModels = new List<Guid>();
+        List<Guid> linkedIDs = new List<Guid>();
             //find index
             for (i = 0; i <arrayDRconnections.Length - 1; i++)
             {
-                if (arrayDRconnections[i].ID == DeletepmID)
+                if (arrayDRconnections[i].ID == pmID)
                 {
                    if (arrayDRconnections[i].iibID != Guid.Empty)
-                       relatedModels.Add(arrayDRconnections[i].iibID);
+                       linkedIDs.Add(arrayDRconnections[i].iibID);
                    if (arrayDRconnections[i].couplediibID != Guid.Empty)
-                       relatedModels.Add(arrayDRconnections[i].couplediibID);
+                       linkedIDs.Add(arrayDRconnections[i].couplediibID);
 
                 }
 
-                if (arrayDRconnections[i].ID  == DeletepmID || found == true)
+                if (arrayDRconnections[i].ID  == pmID || found == true)
                 {
                     arrayDRconnections[i] = arrayDRconnections[i + 1];
 
@@ -1388,20 +1388,20 @@ public partial class DiagramRegion
             //delete last element
 
         if (arrayDRconnections.Length > 0)
-            if (found || arrayDRconnections[arrayDRconnections.Length - 1].ID == DeletepmID )
+            if (found || arrayDRconnections[arrayDRconnections.Length - 1].ID == pmID )
             {
                 if (!found)
                 {
                     if (arrayDRconnections[arrayDRconnections.Length - 1].iibID != Guid.Empty)
-                        relatedModels.Add(arrayDRconnections[arrayDRconnections.Length - 1].iibID);
+                        linkedIDs.Add(arrayDRconnections[arrayDRconnections.Length - 1].iibID);
                     if (arrayDRconnections[arrayDRconnections.Length - 1].couplediibID != Guid.Empty)
-                        relatedModels.Add(arrayDRconnections[arrayDRconnections.Length - 1].couplediibID);
+                        linkedIDs.Add(arrayDRconnections[arrayDRconnections.Length - 1].couplediibID);
                 }
                 Array.Resize<ParameterMap>(ref arrayDRconnections, arrayDRconnections.Length - 1);
             }
         
-        foreach (Guid checkModel in  relatedModels)
-            DeleteUsedPM(checkModel);
+        foreach (Guid linkedID in  linkedIDs)
+            DeleteUsedPM(linkedID);
 
                 
 
@@ -1420,7 +1420,7 @@ public partial class DiagramRegion
         int i;
         bool found = false;
 
-        List<Guid> relatedModels = new List<Guid>();
+        List<Guid> linkedIDs = new List<Guid>();
 
         if ((arrayDRconnections.Length >= 2))
         {
@@ -1433,9 +1433,9 @@ public partial class DiagramRegion
                 {
 
                     if (arrayDRconnections[i].iibID != Guid.Empty)
-                        relatedModels.Add(arrayDRconnections[i].iibID);
+                        linkedIDs.Add(arrayDRconnections[i].iibID);
                     if (arrayDRconnections[i].couplediibID != Guid.Empty)
-                        relatedModels.Add(arrayDRconnections[i].couplediibID);
+                        linkedIDs.Add(arrayDRconnections[i].couplediibID);
                 }
 
                 if (arrayDRconnections[i].ID == pm.ID || found == true)
@@ -1455,16 +1455,16 @@ public partial class DiagramRegion
                 if (!found)
                 {
                     if (arrayDRconnections[arrayDRconnections.Length - 1].iibID != Guid.Empty)
-                        relatedModels.Add(arrayDRconnections[arrayDRconnections.Length - 1].iibID);
+                        linkedIDs.Add(arrayDRconnections[arrayDRconnections.Length - 1].iibID);
                     if (arrayDRconnections[arrayDRconnections.Length - 1].couplediibID != Guid.Empty)
-                        relatedModels.Add(arrayDRconnections[arrayDRconnections.Length - 1].couplediibID);
+                        linkedIDs.Add(arrayDRconnections[arrayDRconnections.Length - 1].couplediibID);
                 }
                 Array.Resize<ParameterMap>(ref arrayDRconnections, arrayDRconnections.Length - 1);
             }
 
 
-        foreach (Guid checkModel in relatedModels)
-            DeleteUsedPM(checkModel);
+        foreach (Guid linkedID in linkedIDs)
+            DeleteUsedPM(linkedID);
 
 
 
@@ -1574,26 +1574,26 @@ public partial class DiagramRegion
         {
             if (arrayDRconnections[i].DRselected)
             {
-                bool pHasDS = false;
+                bool parentInRegion = false;
 
                 foreach (DesignSpace ds in arrayDRusesDS)
                 {
                     if (arrayDRconnections[i].parentParameterID == ds.ID)
-                        pHasDS = true;
+                        parentInRegion = true;
                 }
 
                 foreach (DesignSpace ds in arrayDRusesFR)
                 {
                     if (arrayDRconnections[i].parentParameterID == ds.ID)
-                        pHasDS = true;
+                        parentInRegion = true;
                 }
 
                 foreach (DesignSpace ds in arrayDRusesC)
                 {
                     if (arrayDRconnections[i].parentParameterID == ds.ID)
-                        pHasDS = true;
+                        parentInRegion = true;
                 }
-                if (pHasDS)
+                if (parentInRegion)
                     i = i + 1;
                 else
                 {
@@ -1636,9 +1636,9 @@ public partial class DiagramRegion
         ParameterMap[] arrayPM = new ParameterMap[0];
         foreach (ParameterMap pm in arrayDRconnections)
         {
-            DesignSpace fr = getDSfromDRarray(pm.parentParameterID);
-            if (fr != null)
-                if (ds_find != null && ds_find.ID == fr.ID && pm.DRconnection == DRConnectionType.ifrconnection)
+            DesignSpace parent = getDSfromDRarray(pm.parentParameterID);
+            if (parent != null)
+                if (ds_find != null && ds_find.ID == parent.ID && pm.DRconnection == DRConnectionType.ifrconnection)
                 {
                     Array.Resize<ParameterMap>(ref arrayPM, arrayPM.Length + 1);
                     arrayPM[arrayPM.Length - 1] = pm;
@@ -1649,13 +1649,13 @@ public partial class DiagramRegion
 
     public DesignSpace[] getSelected()
     {
-        DesignSpace[] arrayAux = new DesignSpace[0];
+        DesignSpace[] selected = new DesignSpace[0];
         foreach (DesignSpace ds in arrayDRusesDS)
         {
             if (ds.DRselected)
             {
-                Array.Resize<DesignSpace>(ref arrayAux, arrayAux.Length + 1);
-                arrayAux[arrayAux.Length - 1] = ds;
+                Array.Resize<DesignSpace>(ref selected, selected.Length + 1);
+                selected[selected.Length - 1] = ds;
 
             }
         }
@@ -1663,31 +1663,31 @@ public partial class DiagramRegion
         {
             if (ds.DRselected)
             {
-                Array.Resize<DesignSpace>(ref arrayAux, arrayAux.Length + 1);
-                arrayAux[arrayAux.Length - 1] = ds;
+                Array.Resize<DesignSpace>(ref selected, selected.Length + 1);
+                selected[selected.Length - 1] = ds;
             }
         }
         foreach (DesignSpace ds in arrayDRusesC)
         {
             if (ds.DRselected)
             {
-                Array.Resize<DesignSpace>(ref arrayAux, arrayAux.Length + 1);
-                arrayAux[arrayAux.Length - 1] = ds;
+                Array.Resize<DesignSpace>(ref selected, selected.Length + 1);
+                selected[selected.Length - 1] = ds;
             }
         }
-        return arrayAux;
+        return selected;
     }
 
 
     public DesignSpace[] getSelectedNotCopy()
     {
-        DesignSpace[] arrayAux = new DesignSpace[0];
+        DesignSpace[] selected = new DesignSpace[0];
         foreach (DesignSpace ds in arrayDRusesDS)
         {
             if (ds.DRselected && !ds.DRcopy)
             {
-                Array.Resize<DesignSpace>(ref arrayAux, arrayAux.Length + 1);
-                arrayAux[arrayAux.Length - 1] = ds;
+                Array.Resize<DesignSpace>(ref selected, selected.Length + 1);
+                selected[selected.Length - 1] = ds;
 
             }
         }
@@ -1695,19 +1695,19 @@ public partial class DiagramRegion
         {
             if (ds.DRselected && !ds.DRcopy)
             {
-                Array.Resize<DesignSpace>(ref arrayAux, arrayAux.Length + 1);
-                arrayAux[arrayAux.Length - 1] = ds;
+                Array.Resize<DesignSpace>(ref selected, selected.Length + 1);
+                selected[selected.Length - 1] = ds;
             }
         }
         foreach (DesignSpace ds in arrayDRusesC)
         {
             if (ds.DRselected && !ds.DRcopy)
             {
-                Array.Resize<DesignSpace>(ref arrayAux, arrayAux.Length + 1);
-                arrayAux[arrayAux.Length - 1] = ds;
+                Array.Resize<DesignSpace>(ref selected, selected.Length + 1);
+                selected[selected.Length - 1] = ds;
             }
         }
-        return arrayAux;
+        return selected;
     }
 
 
@@ -1718,19 +1718,19 @@ public partial class DiagramRegion
     public ParameterMap[] PMconnectedtoSelectedDR()
     {
        
-        ParameterMap[] arrayAUX = new ParameterMap[0];
+        ParameterMap[] connected = new ParameterMap[0];
         foreach (ParameterMap pm in arrayDRconnections)
         {
-            bool pmPhasds = false;
-            bool pmChasds = false;
+            bool parentSelected = false;
+            bool targetSelected = false;
             foreach (DesignSpace ds in arrayDRusesDS)
             {
                 if (ds.DRselected)
                 {
                     if (pm.parentParameterID == ds.ID)
-                        pmPhasds = true;
+                        parentSelected = true;
                     if (pm.targetParameter == ds.ID )
-                        pmChasds = true;
+                        targetSelected = true;
                 }
             }
 
@@ -1739,9 +1739,9 @@ public partial class DiagramRegion
                 if (ds.DRselected)
                 {
                     if (pm.parentParameterID == ds.ID)
-                        pmPhasds = true;
+                        parentSelected = true;
                     if (pm.targetParameter == ds.ID )
-                        pmChasds = true;
+                        targetSelected = true;
                 }
             }
 
@@ -1750,27 +1750,27 @@ public partial class DiagramRegion
                 if (ds.DRselected)
                 {
                     if (pm.parentParameterID == ds.ID)
-                        pmPhasds = true;
+                        parentSelected = true;
                     if (pm.targetParameter == ds.ID )
-                        pmChasds = true;
+                        targetSelected = true;
                 }
             }
 
-            if (pmPhasds && pmChasds)
+            if (parentSelected && targetSelected)
             {
-                Array.Resize<ParameterMap>(ref arrayAUX, arrayAUX.Length + 1);
-                arrayAUX[arrayAUX.Length - 1] = pm;
+                Array.Resize<ParameterMap>(ref connected, connected.Length + 1);
+                connected[connected.Length - 1] = pm;
             }
-            else if ((pmPhasds || pmChasds) && pm.externalIA)
+            else if ((parentSelected || targetSelected) && pm.externalIA)
             {
-                Array.Resize<ParameterMap>(ref arrayAUX, arrayAUX.Length + 1);
-                arrayAUX[arrayAUX.Length - 1] = pm;
+                Array.Resize<ParameterMap>(ref connected, connected.Length + 1);
+                connected[connected.Length - 1] = pm;
             }
 
 
 
         }
-        return arrayAUX;
+        return connected;
 
     }
 
@@ -1778,19 +1778,19 @@ public partial class DiagramRegion
     public ParameterMap[] PMconnectedtoSelectedDRnotCopy()
     {
 
-        ParameterMap[] arrayAUX = new ParameterMap[0];
+        ParameterMap[] connected = new ParameterMap[0];
         foreach (ParameterMap pm in arrayDRconnections)
         {
-            bool pmPhasds = false;
-            bool pmChasds = false;
+            bool parentSelected = false;
+            bool targetSelected = false;
             foreach (DesignSpace ds in arrayDRusesDS)
             {
                 if (ds.DRselected && !ds.DRcopy)
                 {
                     if (pm.parentParameterID == ds.ID)
-                        pmPhasds = true;
+                        parentSelected = true;
                     if (pm.targetParameter == ds.ID)
-                        pmChasds = true;
+                        targetSelected = true;
                 }
             }
 
@@ -1799,9 +1799,9 @@ public partial class DiagramRegion
                 if (ds.DRselected && !ds.DRcopy)
                 {
                     if (pm.parentParameterID == ds.ID)
-                        pmPhasds = true;
+                        parentSelected = true;
                     if (pm.targetParameter == ds.ID)
-                        pmChasds = true;
+                        targetSelected = true;
                 }
             }
 
@@ -1810,27 +1810,27 @@ public partial class DiagramRegion
                 if (ds.DRselected && !ds.DRcopy)
                 {
                     if (pm.parentParameterID == ds.ID)
-                        pmPhasds = true;
+                        parentSelected = true;
                     if (pm.targetParameter == ds.ID)
-                        pmChasds = true;
+                        targetSelected = true;
                 }
             }
 
-            if (pmPhasds && pmChasds)
+            if (parentSelected && targetSelected)
             {
-                Array.Resize<ParameterMap>(ref arrayAUX, arrayAUX.Length + 1);
-                arrayAUX[arrayAUX.Length - 1] = pm;
+                Array.Resize<ParameterMap>(ref connected, connected.Length + 1);
+                connected[connected.Length - 1] = pm;
             }
-            else if ((pmPhasds || pmChasds) && pm.externalIA)
+            else if ((parentSelected || targetSelected) && pm.externalIA)
             {
-                Array.Resize<ParameterMap>(ref arrayAUX, arrayAUX.Length + 1);
-                arrayAUX[arrayAUX.Length - 1] = pm;
+                Array.Resize<ParameterMap>(ref connected, connected.Length + 1);
+                connected[connected.Length - 1] = pm;
             }
 
 
 
         }
-        return arrayAUX;
+        return connected;
 
     }
 
@@ -1858,13 +1858,13 @@ public partial class DiagramRegion
     {
         if (arrayDRusesDS != null)
             if (arrayDRusesDS.Length > 0)
-                foreach (DesignSpace dsAux in arrayCIDS )
+                foreach (DesignSpace ds in arrayCIDS )
                 {
-                    foreach (CCParameter cpAux in dsAux.arrayParameters)
+                    foreach (CCParameter property in ds.arrayParameters)
                     {
-                        if (cpAux.isProperty() && cpAux.GetName() == pChild.GetName() )
+                        if (property.isProperty() && property.GetName() == pChild.GetName() )
                         {
-                            double percentvalue = (pChild.GetDoubleValue() / cpAux.GetDoubleValue()) * 100;
+                            double percentvalue = (pChild.GetDoubleValue() / property.GetDoubleValue()) * 100;
                             return Math.Max(Math.Min(percentvalue, 100), 0);
                         }
                     }
