@@ -87,13 +87,13 @@ public partial class DiagramRegion
 
         for (int i = 0; i < other.arrayDRusesDS.Length; i++)
         {      
-            arrayDRusesDS.SetValue(other.arrayDRusesDS[i], i);
+            arrayDRusesDS[i] = other.arrayDRusesDS[i];
         }
 
         arrayDRusesFR = new DesignSpace[other.arrayDRusesFR.Length];
         for (int i = 0; i < other.arrayDRusesFR.Length; i++)
         {
-            arrayDRusesFR.SetValue(other.arrayDRusesFR[i], i);
+            arrayDRusesFR[i] = other.arrayDRusesFR[i];
         }
 
         arrayDRconnections = new  ParameterMap[other.arrayDRconnections.Length];
@@ -101,14 +101,14 @@ public partial class DiagramRegion
         for (int i = 0; i < other.arrayDRconnections.Length; i++)
         {
             //copy parameters
-            arrayDRconnections.SetValue(new ParameterMap(other.arrayDRconnections[i],newID), i); 
+            arrayDRconnections[i] = new ParameterMap(other.arrayDRconnections[i],newID);
         }
 
         arrayDRusesC = new DesignSpace[other.arrayDRusesC.Length];
 
         for (int i = 0; i < other.arrayDRusesC.Length; i++)
         {
-            arrayDRusesC.SetValue(other.arrayDRusesC[i], i);
+            arrayDRusesC[i] = other.arrayDRusesC[i];
         }
 
         //copy guid
@@ -758,17 +758,17 @@ public partial class DiagramRegion
     {
         foreach (DesignSpace check in arrayDRusesDS)
         {
-            if ((object)check == (object)dsCheck)
+            if (check == dsCheck)
                 return DRType.top;
         }
         foreach (DesignSpace check in arrayDRusesFR)
         {
-            if ((object)check == (object)dsCheck)
+            if (check == dsCheck)
                 return DRType.fr;
         }
         foreach (DesignSpace check in arrayDRusesC)
         {
-            if ((object)check == (object)dsCheck)
+            if (check == dsCheck)
                 return DRType.c;
         }
 
@@ -1213,9 +1213,7 @@ public partial class DiagramRegion
             //delete last element
             if (arrayDRusesDS.Length > 0 && index < arrayDRusesDS.Length)
             {
-                DesignSpace dsD = arrayDRusesDS[index];
-
-                Guid dsID = dsD.ID;
+                Guid dsID = arrayDRusesDS[index].ID;
                 int j = 0;
                 //delete PM that are tunneling ds
                 while (j < arrayDRconnections.Length)
