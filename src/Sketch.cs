@@ -298,61 +298,61 @@ public class Sketch
         //**********************************************
         //Method DrawConection - Full parameterisation
         //**********************************************
-        private void DrawConnection(Graphics g, Component[] arrayCCs, int @out, ConnectionType tout, int @in, ConnectionType tin, int ParameterCount){
+        private void DrawConnection(Graphics g, Component[] arrayCCs, int fromIndex, ConnectionType fromType, int toIndex, ConnectionType toType, int linkIndex){
             Point[] points;
             int adjust;
 
-            if (tout == ConnectionType.InstanceToArrow)
+            if (fromType == ConnectionType.InstanceToArrow)
             {
-                // When @out equals @in, the stub sits at 0.3 of the component height instead of
+                // When fromIndex equals toIndex, the stub sits at 0.3 of the component height instead of
                 // 0.5, so it meets the curve that loops back into the same component.
-                if (@out == @in)
+                if (fromIndex == toIndex)
                 {
                     points = new Point[2];
                     // Every offset is scaled by scaleRate raised to InstanceLevel, so nested
                     // components shrink geometrically. For example, at level 0 with CCheight 105,
                     // adjust = (int)(105 * -0.3) = -31, and y - adjust puts the stub 31 px below
                     // the top. At level 1 it is (int)(0.8 * -31.5) = -25.
-                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[@in].InstanceLevel) * (CCheight * -0.3f));
+                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.3f));
                     // The stub runs ArrowWidth (2.5, truncated to 2) pixels leftward into the
                     // component's left edge. The arrowPen cap turns this short line into the arrow
                     // head.
-                    points[0] = new Point(arrayCCs[@in].getX() - (int) (double) ArrowWidth, arrayCCs[@in].getY() - adjust);
-                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[@in].InstanceLevel) * (CCheight * -0.3f));
-                    points[1] = new Point(arrayCCs[@in].getX(), arrayCCs[@in].getY() - adjust);
+                    points[0] = new Point(arrayCCs[toIndex].getX() - (int) (double) ArrowWidth, arrayCCs[toIndex].getY() - adjust);
+                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.3f));
+                    points[1] = new Point(arrayCCs[toIndex].getX(), arrayCCs[toIndex].getY() - adjust);
                     g.DrawLines(arrowPen, points);
                 }
                 else
                 {
                     points = new Point[2];
                     //Make an Arrow Entry Point to the IF==IA
-                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[@in].InstanceLevel) * (CCheight * -0.5f));
-                    points[0] = new Point(arrayCCs[@in].getX() - (int) (double) ArrowWidth, arrayCCs[@in].getY() - adjust);
-                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[@in].InstanceLevel) * (CCheight * -0.5f));
-                    points[1] = new Point(arrayCCs[@in].getX(), arrayCCs[@in].getY() - adjust);
+                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.5f));
+                    points[0] = new Point(arrayCCs[toIndex].getX() - (int) (double) ArrowWidth, arrayCCs[toIndex].getY() - adjust);
+                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.5f));
+                    points[1] = new Point(arrayCCs[toIndex].getX(), arrayCCs[toIndex].getY() - adjust);
                     g.DrawLines(arrowPen, points);
                 }
             }
-            else if (tin == ConnectionType.InstanceToFrame)
+            else if (toType == ConnectionType.InstanceToFrame)
             {
-                if (@out == @in)
+                if (fromIndex == toIndex)
                 {
                     points = new Point[2];
                     //Make an Arrow Entry Point to the IF==IA
-                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[@in].InstanceLevel) * (CCheight * -0.3f));
-                    points[0] = new Point(arrayCCs[@in].getX() - (int) (double) ArrowWidth, arrayCCs[@in].getY() - adjust);
-                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[@in].InstanceLevel) * (CCheight * -0.3f));
-                    points[1] = new Point(arrayCCs[@in].getX(), arrayCCs[@in].getY() - adjust);
+                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.3f));
+                    points[0] = new Point(arrayCCs[toIndex].getX() - (int) (double) ArrowWidth, arrayCCs[toIndex].getY() - adjust);
+                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.3f));
+                    points[1] = new Point(arrayCCs[toIndex].getX(), arrayCCs[toIndex].getY() - adjust);
                     g.DrawLines(arrowPen, points);
                 }
                 else
                 {
                     points = new Point[2];
                     //Make an Arrow Entry Point to the IF Point
-                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[@in].InstanceLevel) * (CCheight * -0.5f));
-                    points[0] = new Point(arrayCCs[@in].getX() - (int) (double) ArrowWidth, arrayCCs[@in].getY() - adjust);
-                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[@in].InstanceLevel) * (CCheight * -0.5f));
-                    points[1] = new Point(arrayCCs[@in].getX(), arrayCCs[@in].getY() - adjust);
+                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.5f));
+                    points[0] = new Point(arrayCCs[toIndex].getX() - (int) (double) ArrowWidth, arrayCCs[toIndex].getY() - adjust);
+                    adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.5f));
+                    points[1] = new Point(arrayCCs[toIndex].getX(), arrayCCs[toIndex].getY() - adjust);
                     g.DrawLines(arrowPen, points);
                 }
             }
@@ -360,52 +360,52 @@ public class Sketch
             {
                 points = new Point[2];
                 //Make an Arrow Entry Point to the CI
-                adjust = (int) (Math.Pow(scaleRate, arrayCCs[@in].InstanceLevel) * (CCwidth * -0.75f));
-                points[0] = new Point(arrayCCs[@in].getX() - adjust, arrayCCs[@in].getY() - (int) (double) ArrowWidth);
-                adjust = (int) (Math.Pow(scaleRate, arrayCCs[@in].InstanceLevel) * (CCwidth * -0.75f));
-                points[1] = new Point(arrayCCs[@in].getX() - adjust, arrayCCs[@in].getY());
+                adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCwidth * -0.75f));
+                points[0] = new Point(arrayCCs[toIndex].getX() - adjust, arrayCCs[toIndex].getY() - (int) (double) ArrowWidth);
+                adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCwidth * -0.75f));
+                points[1] = new Point(arrayCCs[toIndex].getX() - adjust, arrayCCs[toIndex].getY());
                 g.DrawLines(arrowPen, points);
             }
 
             // Only frame exits get an exit stub. It is placed at half height on the left edge of
-            // the @out component.
-            if (tout == ConnectionType.InstanceToFrame)
+            // the fromIndex component.
+            if (fromType == ConnectionType.InstanceToFrame)
             {
                 points = new Point[2];
                 //Make an Arrow Exit Point to the IF
-                adjust = (int) (Math.Pow(scaleRate, arrayCCs[@out].InstanceLevel) * (CCheight * -0.5f));
-                points[0] = new Point(arrayCCs[@out].getX() - (int) (double) ArrowWidth, arrayCCs[@out].getY() - adjust);
-                adjust = (int) (Math.Pow(scaleRate, arrayCCs[@out].InstanceLevel) * (CCheight * -0.5f));
-                points[1] = new Point(arrayCCs[@out].getX(), arrayCCs[@out].getY() - adjust);
+                adjust = (int) (Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * (CCheight * -0.5f));
+                points[0] = new Point(arrayCCs[fromIndex].getX() - (int) (double) ArrowWidth, arrayCCs[fromIndex].getY() - adjust);
+                adjust = (int) (Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * (CCheight * -0.5f));
+                points[1] = new Point(arrayCCs[fromIndex].getX(), arrayCCs[fromIndex].getY() - adjust);
                 g.DrawLines(arrowPen, points);
             }
 
-            if (tin == ConnectionType.InstanceToFrame)
+            if (toType == ConnectionType.InstanceToFrame)
             {
-                if (tout == ConnectionType.InstanceToArrow)
+                if (fromType == ConnectionType.InstanceToArrow)
                 {
                     //send line from IA to its own IF
-                    if (@out == @in)
+                    if (fromIndex == toIndex)
                     {
                         // Self-loop curve. It starts at the lower part of the component (0.35 of
                         // the height plus ArrowWidth), bends through the top-left corner, and ends
                         // at the left-edge stub drawn at 0.3 of the height above.
                         g.DrawBezier(IFPen,
-                        (float)((float)(arrayCCs[(@out)].getX()) + (float)((Math.Pow(scaleRate, arrayCCs[(@in)].InstanceLevel) * (double)(CCwidth) * 0.25))), (float)((float)(arrayCCs[(@out)].getY()) + (float)((float)((Math.Pow(scaleRate, arrayCCs[(@out)].InstanceLevel) * (CCheight * 0.35)) + (double)ArrowWidth))),
+                        (float)((float)(arrayCCs[(fromIndex)].getX()) + (float)((Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (double)(CCwidth) * 0.25))), (float)((float)(arrayCCs[(fromIndex)].getY()) + (float)((float)((Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (CCheight * 0.35)) + (double)ArrowWidth))),
 
-                        (float)(((float)((float)arrayCCs[@out].getX()) - (float)0)), (float)(((float)((float)(arrayCCs[@out].getY())) - (float)(ArrowWidth))),
-                        (float)(((float)((float)(arrayCCs[@in].getX())) - (float)(Math.Pow(scaleRate, arrayCCs[(@in)].InstanceLevel) * (double)(CCwidth) * 0.25) - (float)0)), (float)((float)arrayCCs[(@in)].getY() + (float)(Math.Pow(scaleRate, arrayCCs[(@in)].InstanceLevel) * (double)(CCheight) * 0.25)),
-                        (float)((float)((float)(arrayCCs[@in].getX()) - (float)(ArrowWidth))), (float)((float)arrayCCs[(@in)].getY() + (Math.Pow(scaleRate, arrayCCs[(@in)].InstanceLevel) * (double)(CCheight * 0.3))));
+                        (float)(((float)((float)arrayCCs[fromIndex].getX()) - (float)0)), (float)(((float)((float)(arrayCCs[fromIndex].getY())) - (float)(ArrowWidth))),
+                        (float)(((float)((float)(arrayCCs[toIndex].getX())) - (float)(Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (double)(CCwidth) * 0.25) - (float)0)), (float)((float)arrayCCs[(toIndex)].getY() + (float)(Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (double)(CCheight) * 0.25)),
+                        (float)((float)((float)(arrayCCs[toIndex].getX()) - (float)(ArrowWidth))), (float)((float)arrayCCs[(toIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (double)(CCheight * 0.3))));
                     }
                     else
                     {
                         // The control points go one full scaled width left of both components, so
                         // the curve bows out to the left instead of crossing the component bodies.
                         g.DrawBezier(IFPen,
-                        (float)((float)(arrayCCs[(@out)].getX()) + (float)((Math.Pow(scaleRate, arrayCCs[(@out)].InstanceLevel) * (double)(CCwidth) * 0.25))), (float)((float)(arrayCCs[(@out)].getY()) + (float)(ArrowWidth + (Math.Pow(scaleRate, arrayCCs[(@out)].InstanceLevel) * (double)(CCheight) * 0.35))),
-                        (float)(((float)((float)(arrayCCs[@out].getX())) - (float)(Math.Pow(scaleRate, arrayCCs[(@out)].InstanceLevel) * (double)(CCwidth)) - 0.0f)), (float)((float)arrayCCs[(@out)].getY() + (float)(ArrowWidth + (Math.Pow(scaleRate, arrayCCs[(@out)].InstanceLevel) * (double)(CCheight) * 0.5))),
-                        (float)(((float)((float)(arrayCCs[@in].getX())) - (float)(Math.Pow(scaleRate, arrayCCs[(@in)].InstanceLevel) * (double)(CCwidth)) - 0.0f)), (float)((float)arrayCCs[(@in)].getY() - (float)(ArrowWidth + (Math.Pow(scaleRate, arrayCCs[(@in)].InstanceLevel) * (double)(CCheight) * 0.2))),
-                        (float)((float)((float)(arrayCCs[@in].getX()) - (float)(ArrowWidth))), (float)((float)arrayCCs[(@in)].getY() + (Math.Pow(scaleRate, arrayCCs[(@in)].InstanceLevel) * (double)(CCheight * 0.5f))));
+                        (float)((float)(arrayCCs[(fromIndex)].getX()) + (float)((Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (double)(CCwidth) * 0.25))), (float)((float)(arrayCCs[(fromIndex)].getY()) + (float)(ArrowWidth + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (double)(CCheight) * 0.35))),
+                        (float)(((float)((float)(arrayCCs[fromIndex].getX())) - (float)(Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (double)(CCwidth)) - 0.0f)), (float)((float)arrayCCs[(fromIndex)].getY() + (float)(ArrowWidth + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (double)(CCheight) * 0.5))),
+                        (float)(((float)((float)(arrayCCs[toIndex].getX())) - (float)(Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (double)(CCwidth)) - 0.0f)), (float)((float)arrayCCs[(toIndex)].getY() - (float)(ArrowWidth + (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (double)(CCheight) * 0.2))),
+                        (float)((float)((float)(arrayCCs[toIndex].getX()) - (float)(ArrowWidth))), (float)((float)arrayCCs[(toIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (double)(CCheight * 0.5f))));
                     }
                 }
                 else
@@ -413,23 +413,23 @@ public class Sketch
                     // The fixed 85 px horizontal pull is not scaled by InstanceLevel, so deep
                     // nested levels still bulge by the full 85 px.
                     g.DrawBezier(IFPen,
-                    (float)((float)(arrayCCs[@out].getX()) - (ArrowWidth)), (float)((float)arrayCCs[(@out)].getY() + (Math.Pow(scaleRate, arrayCCs[(@out)].InstanceLevel) * (CCheight * 0.5f))),
-                    (float)((float)(arrayCCs[@out].getX()) - 85f), (float)((float)arrayCCs[(@out)].getY() + (Math.Pow(scaleRate, arrayCCs[(@out)].InstanceLevel) * (CCheight * 0.5f))),
-                    (float)((float)(arrayCCs[@in].getX()) - 85f), (float)((float)arrayCCs[(@in)].getY() + (Math.Pow(scaleRate, arrayCCs[(@in)].InstanceLevel) * (CCheight * 0.5f))),
-                    (float)((float)(arrayCCs[@in].getX()) - (float)(ArrowWidth)), (float)((float)arrayCCs[(@in)].getY() + (Math.Pow(scaleRate, arrayCCs[(@in)].InstanceLevel) * (CCheight * 0.5f))));
+                    (float)((float)(arrayCCs[fromIndex].getX()) - (ArrowWidth)), (float)((float)arrayCCs[(fromIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (CCheight * 0.5f))),
+                    (float)((float)(arrayCCs[fromIndex].getX()) - 85f), (float)((float)arrayCCs[(fromIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (CCheight * 0.5f))),
+                    (float)((float)(arrayCCs[toIndex].getX()) - 85f), (float)((float)arrayCCs[(toIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (CCheight * 0.5f))),
+                    (float)((float)(arrayCCs[toIndex].getX()) - (float)(ArrowWidth)), (float)((float)arrayCCs[(toIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (CCheight * 0.5f))));
                 }
             }
             else
             {
 
-                    // Source link: the curve leaves the bottom centre of @out, drops 1.6 heights,
-                    // and approaches @in from 65 scaled pixels above. It ends at the 0.75-width
+                    // Source link: the curve leaves the bottom centre of fromIndex, drops 1.6 heights,
+                    // and approaches toIndex from 65 scaled pixels above. It ends at the 0.75-width
                     // entry stub.
                     g.DrawBezier(blackPen,
-                     (float)((float)(arrayCCs[@out].getX()) + (Math.Pow(scaleRate, arrayCCs[(@out)].InstanceLevel) * (CCwidth * 0.5f))), (float)((float)arrayCCs[(@out)].getY() + (Math.Pow(scaleRate, arrayCCs[(@out)].InstanceLevel) * (CCheight))),
-                     (float)((float)(arrayCCs[@out].getX()) + (Math.Pow(scaleRate, arrayCCs[(@out)].InstanceLevel) * (CCwidth * 0.5f))), (float)((float)arrayCCs[(@out)].getY() + (Math.Pow(scaleRate, arrayCCs[(@out)].InstanceLevel) * (CCheight * 1.6f)) + (0)), 
-                     (float)((float)(arrayCCs[@in].getX()) + (Math.Pow(scaleRate, arrayCCs[(@in)].InstanceLevel) * (CCwidth * 0.75f))),  (float)((float)(arrayCCs[(@in)].getY()) - (Math.Pow(scaleRate, arrayCCs[(@in)].InstanceLevel) * (65))),
-                     (float)((float)(arrayCCs[@in].getX()) + (Math.Pow(scaleRate, arrayCCs[(@in)].InstanceLevel) * (CCwidth * 0.75f))), (float)((float)(arrayCCs[(@in)].getY()) - (Math.Pow(scaleRate, arrayCCs[(@in)].InstanceLevel) * (ArrowWidth))));
+                     (float)((float)(arrayCCs[fromIndex].getX()) + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (CCwidth * 0.5f))), (float)((float)arrayCCs[(fromIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (CCheight))),
+                     (float)((float)(arrayCCs[fromIndex].getX()) + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (CCwidth * 0.5f))), (float)((float)arrayCCs[(fromIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (CCheight * 1.6f)) + (0)), 
+                     (float)((float)(arrayCCs[toIndex].getX()) + (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (CCwidth * 0.75f))),  (float)((float)(arrayCCs[(toIndex)].getY()) - (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (65))),
+                     (float)((float)(arrayCCs[toIndex].getX()) + (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (CCwidth * 0.75f))), (float)((float)(arrayCCs[(toIndex)].getY()) - (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (ArrowWidth))));
             }
         }
 
@@ -439,7 +439,7 @@ public class Sketch
         public void DrawDRConnection(Graphics g, DesignSpace DSfrom, DesignSpace DSto, ParameterMap pm)
         {
 	
-	        Point[] p;
+	        Point[] stub;
 	
             // The connection type decides the curve shape, the arrow stub and the label text
             // below. Types without their own branch fall through to the standard local shape.
@@ -449,30 +449,30 @@ public class Sketch
             {
 
                 //adjust height of dr lines
-                float update = 0f;
+                float extraBulge = 0f;
                 if (type ==  DRConnectionType.Coupled)
                 {
                     // Coupled curves bulge further right the further apart the two spaces are
-                    // vertically. For example, posY 100 and 300 give update = -60, so the control
-                    // offset 150 - update becomes 210 px.
-                    update = -(float)((Math.Abs((DSfrom.posY - DSto.posY))) * 0.30f);
+                    // vertically. For example, posY 100 and 300 give extraBulge = -60, so the control
+                    // offset 150 - extraBulge becomes 210 px.
+                    extraBulge = -(float)((Math.Abs((DSfrom.posY - DSto.posY))) * 0.30f);
                 }
 
                 //cool greying of DRs
 
-                Guid CompGuid = pm.ID;
+                Guid connectionID = pm.ID;
 
-                Pen curveColor;
+                Pen inactivePen;
             
                 // External or copied connections use light blue for the inactive colour; all
                 // others use light grey. This pen is used only when the connection is inactive.
                 if (((pm.externalIA) == true) || (pm.DRcopy))
                 {
-                    curveColor = new Pen(Color.LightBlue, 0.5f);
+                    inactivePen = new Pen(Color.LightBlue, 0.5f);
                 }
                 else
                 {
-                    curveColor = new Pen(Color.LightGray, 0.5f);
+                    inactivePen = new Pen(Color.LightGray, 0.5f);
                 }
 
                 bool drConnectionActive = true;
@@ -494,13 +494,13 @@ public class Sketch
                     // The coloured base curve is always drawn first. The state-coloured curve is
                     // then drawn over the same points, so the colour shows as a wider band behind
                     // it. A copied connection gets a dash of 10 on, 10 off.
-                    Pen tmpIsiPen = new Pen(pm.getisiColor(), 2.5f);
+                    Pen isiPen = new Pen(pm.getisiColor(), 2.5f);
                     if (pm.DRcopy)
                     {
                         float[] dashVals = new float[2];
                         dashVals[0] = 10;
                         dashVals[1] = 10;
-                        tmpIsiPen.DashPattern = dashVals;
+                        isiPen.DashPattern = dashVals;
                     }
                     // These calls change the shared static extSuperPen, so every instance sees the
                     // round caps and dash-dot style from the first coupled draw onward.
@@ -508,54 +508,52 @@ public class Sketch
                     extSuperPen.DashStyle = DashStyle.DashDot;
 
                     // Ci to FO (and reverse for Co) coupling's conenction
-                    g.DrawBezier(tmpIsiPen, 
+                    g.DrawBezier(isiPen, 
                          ((float)DSwidth - 10.0F) + (float)DSfrom.posX,
                          (float)(DSheight * 0.3f) + (float)DSfrom.posY,
-                         3f + (float)DSwidth + (float)DSfrom.posX + (150f - update),
+                         3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge),
                          (float)(DSheight * 0.3f) + (float)DSfrom.posY,
-                         ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - update)), 
+                         ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), 
                          (float)(DSheight * 0.3f) + (float)DSto.posY,
                          ((float)DSwidth - 10.0F) + (float)DSto.posX, 
                          (float)(DSheight * 0.3f) + (float)DSto.posY);
-                    tmpIsiPen.Dispose();
+                    isiPen.Dispose();
 
                     // Priority of curve pens: selected, then inactive, then copied, then
                     // superimposed (external or not), then external, then the default grey. Only
                     // the first matching one is drawn.
                     if (pm.DRselected)
                     {
-                        g.DrawBezier(selectPen, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - update), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - update)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);    
+                        g.DrawBezier(selectPen, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);    
                     }
                     else if (!drConnectionActive)
                     {
-                        g.DrawBezier(curveColor, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - update), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - update)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
+                        g.DrawBezier(inactivePen, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
                     }
                     else if (pm.DRcopy)
                     {
-                        g.DrawBezier(externPen, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - update), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - update)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
+                        g.DrawBezier(externPen, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
                     }
                     else
                     {
-                        bool tempsuperimposed = pm.DRsuperImposed;
-
-                        if (tempsuperimposed && pm.externalIA)
+                        if (pm.DRsuperImposed && pm.externalIA)
                         {
-                            g.DrawBezier(extSuperPen, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - update), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - update)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
+                            g.DrawBezier(extSuperPen, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
                         }
 
-                        else if (tempsuperimposed)
+                        else if (pm.DRsuperImposed)
                         {
-                            g.DrawBezier(superImposed, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - update), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - update)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
+                            g.DrawBezier(superImposed, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
                         }
 
                         else if (pm.externalIA)
                         {
-                            g.DrawBezier(externPen, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - update), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - update)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
+                            g.DrawBezier(externPen, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
                         }
 
                         else
                         {
-                            g.DrawBezier(bezPenGrey, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - update), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - update)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
+                            g.DrawBezier(bezPenGrey, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
                         }
                     }
                 }
@@ -567,15 +565,15 @@ public class Sketch
                         // The vertical link runs from the bottom centre of the source (8 px above
                         // its lower edge) to the top centre of the target, with 85 px vertical
                         // pulls at both ends.
-                        g.DrawBezier(selectPen, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, ((float)DSheight - 8.0F) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, (((float)DSheight - 8.0F) + (float)((float)85 - update)) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, ((float)-85 - update) + (float)DSto.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, (float)DSto.posY);
+                        g.DrawBezier(selectPen, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, ((float)DSheight - 8.0F) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, (((float)DSheight - 8.0F) + (float)((float)85 - extraBulge)) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, ((float)-85 - extraBulge) + (float)DSto.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, (float)DSto.posY);
                     }
                     else if (!drConnectionActive)
                     {
-                        g.DrawBezier(curveColor, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, ((float)DSheight - 8.0F) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, (((float)DSheight - 8.0F) + (float)((float)85 - update)) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, ((float)-85 - update) + (float)DSto.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, (float)DSto.posY);
+                        g.DrawBezier(inactivePen, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, ((float)DSheight - 8.0F) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, (((float)DSheight - 8.0F) + (float)((float)85 - extraBulge)) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, ((float)-85 - extraBulge) + (float)DSto.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, (float)DSto.posY);
                     }
                     else
                     {
-                        g.DrawBezier(bezPenGrey, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, ((float)DSheight - 8.0F) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, (((float)DSheight - 8.0F) + (float)((float)85 - update)) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, ((float)-85 - update) + (float)DSto.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, (float)DSto.posY);
+                        g.DrawBezier(bezPenGrey, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, ((float)DSheight - 8.0F) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, (((float)DSheight - 8.0F) + (float)((float)85 - extraBulge)) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, ((float)-85 - extraBulge) + (float)DSto.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, (float)DSto.posY);
                     }
                 }
                 /********   draw ISL  *////
@@ -585,15 +583,15 @@ public class Sketch
                     {
                         // The curve ends at a quarter of the target's height, not half, matching
                         // the stub drawn for this type further down.
-                        g.DrawBezier(selectPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - ((float)85 - update), ((float)DSheight * 0.25f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.25f) + (float)DSto.posY);
+                        g.DrawBezier(selectPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - ((float)85 - extraBulge), ((float)DSheight * 0.25f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.25f) + (float)DSto.posY);
                     }
                     else if (!drConnectionActive)
                     {
-                        g.DrawBezier(curveColor, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - ((float)85 - update), ((float)DSheight * 0.25f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.25f) + (float)DSto.posY);
+                        g.DrawBezier(inactivePen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - ((float)85 - extraBulge), ((float)DSheight * 0.25f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.25f) + (float)DSto.posY);
                     }
                     else
                     {
-                        g.DrawBezier(bezPenGrey, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - ((float)85 - update), ((float)DSheight * 0.25f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.25f) + (float)DSto.posY);
+                        g.DrawBezier(bezPenGrey, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - ((float)85 - extraBulge), ((float)DSheight * 0.25f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.25f) + (float)DSto.posY);
                     }
                 }
                 /******** draw IIB  *///
@@ -603,34 +601,32 @@ public class Sketch
                     {
                         // This type pulls 125 px out of the source instead of 85, so it separates
                         // visually from a standard link between the same spaces.
-                        g.DrawBezier(selectPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - update), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                        g.DrawBezier(selectPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
                     }
                     else if (!drConnectionActive)
                     {
-                        g.DrawBezier(curveColor, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - update), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                        g.DrawBezier(inactivePen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
                     }
                     else
                     {
-                        bool temppm_superimposed = pm.DRsuperImposed;
-
-                        if (temppm_superimposed && pm.externalIA)
+                        if (pm.DRsuperImposed && pm.externalIA)
                         {
-                            g.DrawBezier(extSuperPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - update), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(extSuperPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
                         }
 
-                        else if (temppm_superimposed)
+                        else if (pm.DRsuperImposed)
                         {
-                            g.DrawBezier(superImposed, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - update), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(superImposed, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
                         }
                         else if (!pm.externalIA && !pm.DRcopy)
                         {
                             // Black only for a plain connection. External or copied connections
                             // that are not superimposed use externPen.
-                            g.DrawBezier(blackPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - update), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(blackPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
                         }
                         else
                         {
-                            g.DrawBezier(externPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - update), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(externPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
                         }
                     }
                 }
@@ -639,38 +635,36 @@ public class Sketch
                 {
                     if (pm.DRselected)
                     {
-                        g.DrawBezier(selectPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - update), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);             
+                        g.DrawBezier(selectPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);             
                     }
                     else if (!drConnectionActive)
                     {
-                        g.DrawBezier(curveColor, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - update), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                        g.DrawBezier(inactivePen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
                     }
                     else
                     {
-                        bool temppm_superimposed = pm.DRsuperImposed;
-
-                        if (temppm_superimposed && pm.externalIA){
-                            g.DrawBezier(extSuperPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - update), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                        if (pm.DRsuperImposed && pm.externalIA){
+                            g.DrawBezier(extSuperPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
                         }
 
-                        else if (temppm_superimposed)
+                        else if (pm.DRsuperImposed)
                         {
-                            g.DrawBezier(superImposed, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - update), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(superImposed, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
                         }
                         else if (!pm.externalIA && !pm.DRcopy)
                         {
-                            g.DrawBezier(blackPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - update), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(blackPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
                         }
                         else
                         {
-                            g.DrawBezier(externPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - update), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - update), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(externPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
                         }
                     }
 
                 }
 
 
-                curveColor.Dispose();
+                inactivePen.Dispose();
 
                 //start point of the bezier curves, independend of each other because of asymmetric shape of curves
                 if (type == DRConnectionType.Coupled)
@@ -680,43 +674,43 @@ public class Sketch
                     // of the height, matching the curve ends at width - 10.
                     if (pm.coupledIW)
                     {
-                        p = new Point[2];
+                        stub = new Point[2];
                         // Subtracting DSheight * -0.3f adds 45 px (150 * 0.3) below posY.
-                        p[0] = new Point((int)DSfrom.posX + (int)(double)ArrowWidth - 13 + DSwidth, (int)DSfrom.posY - (int)(DSheight * -0.3f));
-                        p[1] = new Point((int)DSfrom.posX - 13 + DSwidth, (int)DSfrom.posY - (int)(DSheight * -0.3f));
-                        g.DrawLines(arrowPenIW, p);
+                        stub[0] = new Point((int)DSfrom.posX + (int)(double)ArrowWidth - 13 + DSwidth, (int)DSfrom.posY - (int)(DSheight * -0.3f));
+                        stub[1] = new Point((int)DSfrom.posX - 13 + DSwidth, (int)DSfrom.posY - (int)(DSheight * -0.3f));
+                        g.DrawLines(arrowPenIW, stub);
                     }
 
-                    p = new Point[2];
-                    p[0] = new Point((int)DSto.posX + (int)(double)ArrowWidth - 13 + DSwidth, (int)DSto.posY - (int)(DSheight * -0.3f));
-                    p[1] = new Point((int)DSto.posX - 13 + DSwidth, (int)DSto.posY - (int)(DSheight * -0.3f));
-                    g.DrawLines(arrowPenIW, p);
+                    stub = new Point[2];
+                    stub[0] = new Point((int)DSto.posX + (int)(double)ArrowWidth - 13 + DSwidth, (int)DSto.posY - (int)(DSheight * -0.3f));
+                    stub[1] = new Point((int)DSto.posX - 13 + DSwidth, (int)DSto.posY - (int)(DSheight * -0.3f));
+                    g.DrawLines(arrowPenIW, stub);
 
                 }
                 else if (type == DRConnectionType.IBox)
                 {
 
-                    p = new Point[2];
+                    stub = new Point[2];
                     // The arrow points downward onto the top centre of the target, where the
                     // vertical curve ends.
-                    p[0] = new Point((int)((float)(DSwidth * 0.5f) + (float)DSto.posX), (int)DSto.posY);
-                    p[1] = new Point((int)((float)(DSwidth * 0.5f) + (float)DSto.posX), (int)DSto.posY + (int)(double)ArrowWidth);
-                    g.DrawLines(arrowPenGrey, p);
+                    stub[0] = new Point((int)((float)(DSwidth * 0.5f) + (float)DSto.posX), (int)DSto.posY);
+                    stub[1] = new Point((int)((float)(DSwidth * 0.5f) + (float)DSto.posX), (int)DSto.posY + (int)(double)ArrowWidth);
+                    g.DrawLines(arrowPenGrey, stub);
 
                 }
                 else if (type == DRConnectionType.ReducedBox)
                 {
-                    p = new Point[2];
-                    p[0] = new Point((int)DSto.posX - (int)(double)ArrowWidth, (int)DSto.posY - (int)(DSheight * -0.25f));
-                    p[1] = new Point((int)DSto.posX, (int)DSto.posY - (int)(DSheight * -0.25f));
-                    g.DrawLines(arrowPenGrey, p);               
+                    stub = new Point[2];
+                    stub[0] = new Point((int)DSto.posX - (int)(double)ArrowWidth, (int)DSto.posY - (int)(DSheight * -0.25f));
+                    stub[1] = new Point((int)DSto.posX, (int)DSto.posY - (int)(DSheight * -0.25f));
+                    g.DrawLines(arrowPenGrey, stub);               
                 }
                 else
                 {
-                    p = new Point[2];
-                    p[0] = new Point((int)DSto.posX - (int)(double)ArrowWidth, (int)DSto.posY - (int)(DSheight * -0.5f));
-                    p[1] = new Point((int)DSto.posX, (int)DSto.posY - (int)(DSheight * -0.5f));
-                    g.DrawLines(arrowPen, p);
+                    stub = new Point[2];
+                    stub[0] = new Point((int)DSto.posX - (int)(double)ArrowWidth, (int)DSto.posY - (int)(DSheight * -0.5f));
+                    stub[1] = new Point((int)DSto.posX, (int)DSto.posY - (int)(DSheight * -0.5f));
+                    g.DrawLines(arrowPen, stub);
 
                 }
                 //text value for the DR
@@ -726,26 +720,26 @@ public class Sketch
                 {
                     // The coupled label sits halfway between the two spaces, pushed 100 px right
                     // plus three quarters of the extra bulge. For example, posX 100 and 300, with
-                    // update -60, give 150 + 100 + 100 + 100 + 45 = 495.
+                    // extraBulge -60, give 150 + 100 + 100 + 100 + 45 = 495.
                     if ((float)DSfrom.posX > (float)DSto.posX)
                     {
-                        float temp = (float)(((double)(float)DSfrom.posX - (double)(float)DSto.posX) * 0.5);
-                        textPosX = (float)DSwidth + (float)DSto.posX + temp + (100f) - (update * 0.75f);
+                        float halfGap = (float)(((double)(float)DSfrom.posX - (double)(float)DSto.posX) * 0.5);
+                        textPosX = (float)DSwidth + (float)DSto.posX + halfGap + (100f) - (extraBulge * 0.75f);
                     }
                     else
                     {
-                        float temp = (float)(((double)(float)DSto.posX - (double)(float)DSfrom.posX) * 0.5);
-                        textPosX = (float)DSwidth + (float)DSfrom.posX + temp + (100f) - (update * 0.75f);
+                        float halfGap = (float)(((double)(float)DSto.posX - (double)(float)DSfrom.posX) * 0.5);
+                        textPosX = (float)DSwidth + (float)DSfrom.posX + halfGap + (100f) - (extraBulge * 0.75f);
                     }
                     if ((float)DSfrom.posY > (float)DSto.posY)
                     {
-                        float temp = (float)(((double)(float)DSfrom.posY - (double)(float)DSto.posY) * 0.5);
-                        textPosY = (float)((float)DSheight * 0.3) + (float)DSto.posY + temp;
+                        float halfGap = (float)(((double)(float)DSfrom.posY - (double)(float)DSto.posY) * 0.5);
+                        textPosY = (float)((float)DSheight * 0.3) + (float)DSto.posY + halfGap;
                     }
                     else
                     {
-                        float temp = (float)(((double)(float)DSto.posY - (double)(float)DSfrom.posY) * 0.5);
-                        textPosY = (float)((float)DSheight * 0.3) + (float)DSfrom.posY + temp;
+                        float halfGap = (float)(((double)(float)DSto.posY - (double)(float)DSfrom.posY) * 0.5);
+                        textPosY = (float)((float)DSheight * 0.3) + (float)DSfrom.posY + halfGap;
                     }
                 }
                 else
@@ -763,23 +757,23 @@ public class Sketch
                     // instead.
                     if (((float)DSfrom.posX - DSwidth) > (float)DSto.posX)
                     {
-                        float temp = (float)((((float)DSfrom.posX - (float)DSwidth) - (float)DSto.posX) * 0.5f);
-                        textPosX = (float)DSwidth + (float)DSto.posX + temp + textOffset;
+                        float halfGap = (float)((((float)DSfrom.posX - (float)DSwidth) - (float)DSto.posX) * 0.5f);
+                        textPosX = (float)DSwidth + (float)DSto.posX + halfGap + textOffset;
                     }
                     else
                     {
-                        float temp = (float)(((float)DSto.posX - ((float)DSfrom.posX + (float)DSwidth)) * 0.5f);
-                        textPosX = (float)DSwidth + (float)DSfrom.posX + temp + textOffset;
+                        float halfGap = (float)(((float)DSto.posX - ((float)DSfrom.posX + (float)DSwidth)) * 0.5f);
+                        textPosX = (float)DSwidth + (float)DSfrom.posX + halfGap + textOffset;
                     }
                     if ((float)DSfrom.posY > (float)DSto.posY)
                     {
-                        float temp = (float)(((double)(float)DSfrom.posY - (double)(float)DSto.posY) * 0.5);
-                        textPosY = (float)((float)DSheight * 0.5) + (float)DSto.posY + temp + textOffset;
+                        float halfGap = (float)(((double)(float)DSfrom.posY - (double)(float)DSto.posY) * 0.5);
+                        textPosY = (float)((float)DSheight * 0.5) + (float)DSto.posY + halfGap + textOffset;
                     }
                     else
                     {
-                        float temp = (float)(((double)(float)DSto.posY - (double)(float)DSfrom.posY) * 0.5);
-                        textPosY = (float)((float)DSheight * 0.5) + (float)DSfrom.posY + temp + textOffset;
+                        float halfGap = (float)(((double)(float)DSto.posY - (double)(float)DSfrom.posY) * 0.5);
+                        textPosY = (float)((float)DSheight * 0.5) + (float)DSfrom.posY + halfGap + textOffset;
                     }
                 }
 
@@ -804,37 +798,32 @@ public class Sketch
                 {
                     g.FillEllipse(textBGBrush, ((float)textPosX - 3f), ((float)textPosY + 1.0F), 25f, 15f);
                     g.DrawString("isb", font, brush, textPosX, textPosY);
-                    Element e = new Element(CompGuid, DRConnectionType.IC, textPosX, textPosY, 25, 15);
-                    Add(e);
+                    Add(new Element(connectionID, DRConnectionType.IC, textPosX, textPosY, 25, 15));
                 }
                 else if (type == DRConnectionType.OC)
                 {
                     g.FillEllipse(textBGBrush, ((float)textPosX - 4f), ((float)textPosY), 20f, 15f);
                     g.DrawString("rf", font, brush, textPosX, textPosY);
-                    Element e = new Element(CompGuid, DRConnectionType.OC, textPosX, textPosY, 20, 15);
-                    Add(e);
+                    Add(new Element(connectionID, DRConnectionType.OC, textPosX, textPosY, 20, 15));
                 }
                 else if (type == DRConnectionType.IBox)
                 {
                     g.FillEllipse(textBGBrush, ((float)textPosX - 3f), ((float)textPosY + 1.0F), 28f, 15f);
                     g.DrawString("icb", font, brush, (textPosX), (textPosY));
-                    Element e = new Element(CompGuid, DRConnectionType.IBox, textPosX, textPosY, 28, 15);
-                    Add(e);
+                    Add(new Element(connectionID, DRConnectionType.IBox, textPosX, textPosY, 28, 15));
 
                 }
                 else if (type == DRConnectionType.Coupled)
                 {
                     g.FillEllipse(textBGBrush, ((float)textPosX - 3f), ((float)textPosY + 1.0F), 22f, 15f);
                     g.DrawString("iw", font, brush, (textPosX), (textPosY));
-                    Element e = new Element(CompGuid, DRConnectionType.Coupled,textPosX, textPosY, 22, 15);
-                    Add(e);
+                    Add(new Element(connectionID, DRConnectionType.Coupled,textPosX, textPosY, 22, 15));
                 }
                 else if (type == DRConnectionType.ReducedBox)
                 {
                     g.FillEllipse(textBGBrush, ((float)textPosX - (2.5f)), ((float)textPosY + 1.0F), 39f, 15f);
                     g.DrawString("ipmb", font, brush, (textPosX), (textPosY));
-                    Element e = new Element(CompGuid, DRConnectionType.ReducedBox, textPosX, textPosY, 37, 15);
-                    Add(e);
+                    Add(new Element(connectionID, DRConnectionType.ReducedBox, textPosX, textPosY, 37, 15));
                 } 
                 else if (type == DRConnectionType.IndirectRemote)
                 {
@@ -844,16 +833,14 @@ public class Sketch
                     textPosX = (float)(textPosX + 25);
                     g.FillEllipse(textBGBrush, ((float)textPosX - 3f), ((float)textPosY + 1.0F), 25f, 15f);
                     g.DrawString("iib", font, brush, (textPosX), (textPosY));
-                    Element e = new Element(CompGuid, DRConnectionType.IndirectRemote, textPosX, textPosY, 25, 15);
-                    Add(e);
+                    Add(new Element(connectionID, DRConnectionType.IndirectRemote, textPosX, textPosY, 25, 15));
                 }
                 else if (type == DRConnectionType.OtherDrivesMeBecauseOfMe)
                 {
 
                     g.FillEllipse(textBGBrush, ((float)textPosX - 3f), ((float)textPosY + 1.0F), 25f, 15f);
                     g.DrawString("imb", font, brush, (textPosX), (textPosY));
-                    Element e = new Element(CompGuid, DRConnectionType.OtherDrivesMeBecauseOfMe, textPosX, textPosY, 25, 15);
-                    Add(e);
+                    Add(new Element(connectionID, DRConnectionType.OtherDrivesMeBecauseOfMe, textPosX, textPosY, 25, 15));
 
 
                 }
@@ -872,12 +859,12 @@ public class Sketch
 	        {  
 	
 		        Component cc = arrayCCs[i];
-		        ParameterMap[] pm;
+		        ParameterMap[] maps;
 		        DesignSpace[] arrayIADS;
-		        int temp;
-		        DesignSpace[] arrayDS;
+		        int instanceLinkCount;
+		        DesignSpace[] arrayCSDS;
 
-		        int parameliCount = 0;
+		        int sourceLinkCount = 0;
 		
 		        // Component-to-source links are drawn for DontShow and All; instance links for
 		        // DontShow and OnlyOut. So DontShow draws both kinds.
@@ -885,24 +872,24 @@ public class Sketch
 		        {
 	
 			        // ** for CS arrays:
-                    arrayDS = cc.arrayCSDS;
-                    for (int k = 0; k < arrayDS.Length; k++)
+                    arrayCSDS = cc.arrayCSDS;
+                    for (int k = 0; k < arrayCSDS.Length; k++)
                     {
-                        DesignSpace ds = arrayDS[k];
+                        DesignSpace ds = arrayCSDS[k];
                         // A design space with an empty CSID has no source to link to and is
                         // skipped.
                         if (ds.CSID != Guid.Empty)
                         {
-                            int temp2 = getCCIndexfromID(arrayCCs, ds.CSID);
-                            if (temp2 >= 0)
+                            int sourceIndex = getCCIndexfromID(arrayCCs, ds.CSID);
+                            if (sourceIndex >= 0)
                             {
                                 // Both ends must match the type filter unless the filter is All.
                                 if (showFilter == cc.cctype || showFilter == CCType.All)
                                 {
-                                    if (arrayCCs[temp2].cctype == showFilter || showFilter == CCType.All)
+                                    if (arrayCCs[sourceIndex].cctype == showFilter || showFilter == CCType.All)
                                     {
-                                        DrawConnection(g, arrayCCs, i, ConnectionType.ComponentToSource, temp2, ConnectionType.ComponentToInstance, parameliCount);
-                                        parameliCount++;
+                                        DrawConnection(g, arrayCCs, i, ConnectionType.ComponentToSource, sourceIndex, ConnectionType.ComponentToInstance, sourceLinkCount);
+                                        sourceLinkCount++;
                                     }
                                 }
                             }
@@ -911,9 +898,9 @@ public class Sketch
 
                 }
 
-                // temp counts the instance links drawn for this component. It is passed through
+                // instanceLinkCount counts the instance links drawn for this component. It is passed through
                 // but not read by DrawConnection.
-                temp = 0;
+                instanceLinkCount = 0;
 		
 		        if(showArrows==ArrowFilter.DontShow || showArrows==ArrowFilter.OnlyOut) //make sure the direction is out
 		        {
@@ -925,38 +912,37 @@ public class Sketch
 			        {  
 				
 				        // *** innerloop: All the RightParameterLinks
-				        pm = arrayIADS[j].arrayParameterMaps; //get all ParameterMaps of certain DS
+				        maps = arrayIADS[j].arrayParameterMaps; //get all ParameterMaps of certain DS
 				
-				        for (int k=0; k<pm.Length; k++) //loop all ParameterMaps of a DS
+				        for (int k=0; k<maps.Length; k++) //loop all ParameterMaps of a DS
 				        {
 					
 					        //out will be definitely known since are just drawing IA arrays
 					
-					        int tempIn =0; //get a local variable
-					        Guid ccID = pm[k].GetLinkedCCID();
+					        Guid ccID = maps[k].GetLinkedCCID();
 					        // Returns -1 if the linked id is not among arrayCCs; such a link is
 					        // not drawn.
-					        tempIn = getCCIndexfromID(arrayCCs, ccID);
+					        int linkedIndex = getCCIndexfromID(arrayCCs, ccID);
 					         //convert the ID to the array location, a mini-switch...
 					
 					
-					        if(pm[k].GetType() == MapType.IA && tempIn >= 0) //The connection between from CCIA and CCIF
+					        if(maps[k].GetType() == MapType.IA && linkedIndex >= 0) //The connection between from CCIA and CCIF
 					        {
-                                if (((int)cc.cctype == (int)showFilter || ((int)showFilter == (int)CCType.All)))
+                                if ((cc.cctype == showFilter || (showFilter == CCType.All)))
                                 {
-                                    DrawConnection(g, arrayCCs, i, ConnectionType.InstanceToArrow, tempIn, ConnectionType.InstanceToFrame, temp);
+                                    DrawConnection(g, arrayCCs, i, ConnectionType.InstanceToArrow, linkedIndex, ConnectionType.InstanceToFrame, instanceLinkCount);
 
-                                    if (pm[k].externalIA == false)
+                                    if (maps[k].externalIA == false)
                                     {
 
                                         // A non-external link also draws the component's own loop
                                         // from its arrow to its own frame. An external link draws
                                         // only the cross-component curve.
-                                        this.DrawConnection(g, arrayCCs, i, ConnectionType.InstanceToArrow, i, ConnectionType.InstanceToFrame, temp);
+                                        this.DrawConnection(g, arrayCCs, i, ConnectionType.InstanceToArrow, i, ConnectionType.InstanceToFrame, instanceLinkCount);
 
                                     }
 
-                                    temp++;
+                                    instanceLinkCount++;
                                 }
 					        }
 					
