@@ -317,7 +317,7 @@ public class Sketch
                     // The stub runs ArrowWidth (2.5, truncated to 2) pixels leftward into the
                     // component's left edge. The arrowPen cap turns this short line into the arrow
                     // head.
-                    points[0] = new Point(arrayCCs[toIndex].getX() - (int) (double) ArrowWidth, arrayCCs[toIndex].getY() - adjust);
+                    points[0] = new Point(arrayCCs[toIndex].getX() - (int)ArrowWidth, arrayCCs[toIndex].getY() - adjust);
                     adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.3f));
                     points[1] = new Point(arrayCCs[toIndex].getX(), arrayCCs[toIndex].getY() - adjust);
                     g.DrawLines(arrowPen, points);
@@ -327,7 +327,7 @@ public class Sketch
                     points = new Point[2];
                     //Make an Arrow Entry Point to the IF==IA
                     adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.5f));
-                    points[0] = new Point(arrayCCs[toIndex].getX() - (int) (double) ArrowWidth, arrayCCs[toIndex].getY() - adjust);
+                    points[0] = new Point(arrayCCs[toIndex].getX() - (int)ArrowWidth, arrayCCs[toIndex].getY() - adjust);
                     adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.5f));
                     points[1] = new Point(arrayCCs[toIndex].getX(), arrayCCs[toIndex].getY() - adjust);
                     g.DrawLines(arrowPen, points);
@@ -340,7 +340,7 @@ public class Sketch
                     points = new Point[2];
                     //Make an Arrow Entry Point to the IF==IA
                     adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.3f));
-                    points[0] = new Point(arrayCCs[toIndex].getX() - (int) (double) ArrowWidth, arrayCCs[toIndex].getY() - adjust);
+                    points[0] = new Point(arrayCCs[toIndex].getX() - (int)ArrowWidth, arrayCCs[toIndex].getY() - adjust);
                     adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.3f));
                     points[1] = new Point(arrayCCs[toIndex].getX(), arrayCCs[toIndex].getY() - adjust);
                     g.DrawLines(arrowPen, points);
@@ -350,7 +350,7 @@ public class Sketch
                     points = new Point[2];
                     //Make an Arrow Entry Point to the IF Point
                     adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.5f));
-                    points[0] = new Point(arrayCCs[toIndex].getX() - (int) (double) ArrowWidth, arrayCCs[toIndex].getY() - adjust);
+                    points[0] = new Point(arrayCCs[toIndex].getX() - (int)ArrowWidth, arrayCCs[toIndex].getY() - adjust);
                     adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * -0.5f));
                     points[1] = new Point(arrayCCs[toIndex].getX(), arrayCCs[toIndex].getY() - adjust);
                     g.DrawLines(arrowPen, points);
@@ -361,7 +361,7 @@ public class Sketch
                 points = new Point[2];
                 //Make an Arrow Entry Point to the CI
                 adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCwidth * -0.75f));
-                points[0] = new Point(arrayCCs[toIndex].getX() - adjust, arrayCCs[toIndex].getY() - (int) (double) ArrowWidth);
+                points[0] = new Point(arrayCCs[toIndex].getX() - adjust, arrayCCs[toIndex].getY() - (int)ArrowWidth);
                 adjust = (int) (Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCwidth * -0.75f));
                 points[1] = new Point(arrayCCs[toIndex].getX() - adjust, arrayCCs[toIndex].getY());
                 g.DrawLines(arrowPen, points);
@@ -374,7 +374,7 @@ public class Sketch
                 points = new Point[2];
                 //Make an Arrow Exit Point to the IF
                 adjust = (int) (Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * (CCheight * -0.5f));
-                points[0] = new Point(arrayCCs[fromIndex].getX() - (int) (double) ArrowWidth, arrayCCs[fromIndex].getY() - adjust);
+                points[0] = new Point(arrayCCs[fromIndex].getX() - (int)ArrowWidth, arrayCCs[fromIndex].getY() - adjust);
                 adjust = (int) (Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * (CCheight * -0.5f));
                 points[1] = new Point(arrayCCs[fromIndex].getX(), arrayCCs[fromIndex].getY() - adjust);
                 g.DrawLines(arrowPen, points);
@@ -509,14 +509,14 @@ public class Sketch
 
                     // Ci to FO (and reverse for Co) coupling's conenction
                     g.DrawBezier(isiPen, 
-                         ((float)DSwidth - 10.0F) + (float)DSfrom.posX,
-                         (float)(DSheight * 0.3f) + (float)DSfrom.posY,
+                         (DSwidth - 10f) + (float)DSfrom.posX,
+                         (DSheight * 0.3f) + (float)DSfrom.posY,
                          3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge),
-                         (float)(DSheight * 0.3f) + (float)DSfrom.posY,
-                         ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), 
-                         (float)(DSheight * 0.3f) + (float)DSto.posY,
-                         ((float)DSwidth - 10.0F) + (float)DSto.posX, 
-                         (float)(DSheight * 0.3f) + (float)DSto.posY);
+                         (DSheight * 0.3f) + (float)DSfrom.posY,
+                         (DSwidth - 10f) + (float)DSto.posX + ((150f - extraBulge)), 
+                         (DSheight * 0.3f) + (float)DSto.posY,
+                         (DSwidth - 10f) + (float)DSto.posX, 
+                         (DSheight * 0.3f) + (float)DSto.posY);
                     isiPen.Dispose();
 
                     // Priority of curve pens: selected, then inactive, then copied, then
@@ -524,36 +524,36 @@ public class Sketch
                     // the first matching one is drawn.
                     if (pm.DRselected)
                     {
-                        g.DrawBezier(selectPen, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);    
+                        g.DrawBezier(selectPen, (DSwidth - 10f) + (float)DSfrom.posX, (DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (DSheight * 0.3f) + (float)DSfrom.posY, (DSwidth - 10f) + (float)DSto.posX + ((150f - extraBulge)), (DSheight * 0.3f + (float)DSto.posY), (DSwidth - 10f) + (float)DSto.posX, (DSheight * 0.3f) + (float)DSto.posY);    
                     }
                     else if (!drConnectionActive)
                     {
-                        g.DrawBezier(inactivePen, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
+                        g.DrawBezier(inactivePen, (DSwidth - 10f) + (float)DSfrom.posX, (DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (DSheight * 0.3f) + (float)DSfrom.posY, (DSwidth - 10f) + (float)DSto.posX + ((150f - extraBulge)), (DSheight * 0.3f + (float)DSto.posY), (DSwidth - 10f) + (float)DSto.posX, (DSheight * 0.3f) + (float)DSto.posY);
                     }
                     else if (pm.DRcopy)
                     {
-                        g.DrawBezier(externPen, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
+                        g.DrawBezier(externPen, (DSwidth - 10f) + (float)DSfrom.posX, (DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (DSheight * 0.3f) + (float)DSfrom.posY, (DSwidth - 10f) + (float)DSto.posX + ((150f - extraBulge)), (DSheight * 0.3f + (float)DSto.posY), (DSwidth - 10f) + (float)DSto.posX, (DSheight * 0.3f) + (float)DSto.posY);
                     }
                     else
                     {
                         if (pm.DRsuperImposed && pm.externalIA)
                         {
-                            g.DrawBezier(extSuperPen, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
+                            g.DrawBezier(extSuperPen, (DSwidth - 10f) + (float)DSfrom.posX, (DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (DSheight * 0.3f) + (float)DSfrom.posY, (DSwidth - 10f) + (float)DSto.posX + ((150f - extraBulge)), (DSheight * 0.3f + (float)DSto.posY), (DSwidth - 10f) + (float)DSto.posX, (DSheight * 0.3f) + (float)DSto.posY);
                         }
 
                         else if (pm.DRsuperImposed)
                         {
-                            g.DrawBezier(superImposed, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
+                            g.DrawBezier(superImposed, (DSwidth - 10f) + (float)DSfrom.posX, (DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (DSheight * 0.3f) + (float)DSfrom.posY, (DSwidth - 10f) + (float)DSto.posX + ((150f - extraBulge)), (DSheight * 0.3f + (float)DSto.posY), (DSwidth - 10f) + (float)DSto.posX, (DSheight * 0.3f) + (float)DSto.posY);
                         }
 
                         else if (pm.externalIA)
                         {
-                            g.DrawBezier(externPen, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
+                            g.DrawBezier(externPen, (DSwidth - 10f) + (float)DSfrom.posX, (DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (DSheight * 0.3f) + (float)DSfrom.posY, (DSwidth - 10f) + (float)DSto.posX + ((150f - extraBulge)), (DSheight * 0.3f + (float)DSto.posY), (DSwidth - 10f) + (float)DSto.posX, (DSheight * 0.3f) + (float)DSto.posY);
                         }
 
                         else
                         {
-                            g.DrawBezier(bezPenGrey, ((float)DSwidth - 10.0F) + (float)DSfrom.posX, (float)(DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (float)(DSheight * 0.3f) + (float)DSfrom.posY, ((float)DSwidth - 10.0F) + (float)DSto.posX + ((150f - extraBulge)), (float)(((DSheight * 0.3f) + (float)DSto.posY)), ((float)DSwidth - 10.0F) + (float)DSto.posX, (float)(DSheight * 0.3f) + (float)DSto.posY);
+                            g.DrawBezier(bezPenGrey, (DSwidth - 10f) + (float)DSfrom.posX, (DSheight * 0.3f) + (float)DSfrom.posY, 3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge), (DSheight * 0.3f) + (float)DSfrom.posY, (DSwidth - 10f) + (float)DSto.posX + ((150f - extraBulge)), (DSheight * 0.3f + (float)DSto.posY), (DSwidth - 10f) + (float)DSto.posX, (DSheight * 0.3f) + (float)DSto.posY);
                         }
                     }
                 }
@@ -565,15 +565,15 @@ public class Sketch
                         // The vertical link runs from the bottom centre of the source (8 px above
                         // its lower edge) to the top centre of the target, with 85 px vertical
                         // pulls at both ends.
-                        g.DrawBezier(selectPen, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, ((float)DSheight - 8.0F) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, (((float)DSheight - 8.0F) + (float)((float)85 - extraBulge)) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, ((float)-85 - extraBulge) + (float)DSto.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, (float)DSto.posY);
+                        g.DrawBezier(selectPen, (DSwidth * 0.5f) + (float)DSfrom.posX, (DSheight - 8f) + (float)DSfrom.posY, (DSwidth * 0.5f) + (float)DSfrom.posX, ((DSheight - 8f) + (85f - extraBulge)) + (float)DSfrom.posY, (DSwidth * 0.5f) + (float)DSto.posX, (-85f - extraBulge) + (float)DSto.posY, (DSwidth * 0.5f) + (float)DSto.posX, (float)DSto.posY);
                     }
                     else if (!drConnectionActive)
                     {
-                        g.DrawBezier(inactivePen, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, ((float)DSheight - 8.0F) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, (((float)DSheight - 8.0F) + (float)((float)85 - extraBulge)) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, ((float)-85 - extraBulge) + (float)DSto.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, (float)DSto.posY);
+                        g.DrawBezier(inactivePen, (DSwidth * 0.5f) + (float)DSfrom.posX, (DSheight - 8f) + (float)DSfrom.posY, (DSwidth * 0.5f) + (float)DSfrom.posX, ((DSheight - 8f) + (85f - extraBulge)) + (float)DSfrom.posY, (DSwidth * 0.5f) + (float)DSto.posX, (-85f - extraBulge) + (float)DSto.posY, (DSwidth * 0.5f) + (float)DSto.posX, (float)DSto.posY);
                     }
                     else
                     {
-                        g.DrawBezier(bezPenGrey, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, ((float)DSheight - 8.0F) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSfrom.posX, (((float)DSheight - 8.0F) + (float)((float)85 - extraBulge)) + (float)DSfrom.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, ((float)-85 - extraBulge) + (float)DSto.posY, ((float)DSwidth * 0.5f) + (float)DSto.posX, (float)DSto.posY);
+                        g.DrawBezier(bezPenGrey, (DSwidth * 0.5f) + (float)DSfrom.posX, (DSheight - 8f) + (float)DSfrom.posY, (DSwidth * 0.5f) + (float)DSfrom.posX, ((DSheight - 8f) + (85f - extraBulge)) + (float)DSfrom.posY, (DSwidth * 0.5f) + (float)DSto.posX, (-85f - extraBulge) + (float)DSto.posY, (DSwidth * 0.5f) + (float)DSto.posX, (float)DSto.posY);
                     }
                 }
                 /********   draw ISL  *////
@@ -583,15 +583,15 @@ public class Sketch
                     {
                         // The curve ends at a quarter of the target's height, not half, matching
                         // the stub drawn for this type further down.
-                        g.DrawBezier(selectPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - ((float)85 - extraBulge), ((float)DSheight * 0.25f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.25f) + (float)DSto.posY);
+                        g.DrawBezier(selectPen, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (85f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.25f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.25f) + (float)DSto.posY);
                     }
                     else if (!drConnectionActive)
                     {
-                        g.DrawBezier(inactivePen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - ((float)85 - extraBulge), ((float)DSheight * 0.25f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.25f) + (float)DSto.posY);
+                        g.DrawBezier(inactivePen, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (85f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.25f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.25f) + (float)DSto.posY);
                     }
                     else
                     {
-                        g.DrawBezier(bezPenGrey, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - ((float)85 - extraBulge), ((float)DSheight * 0.25f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.25f) + (float)DSto.posY);
+                        g.DrawBezier(bezPenGrey, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (85f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.25f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.25f) + (float)DSto.posY);
                     }
                 }
                 /******** draw IIB  *///
@@ -601,32 +601,32 @@ public class Sketch
                     {
                         // This type pulls 125 px out of the source instead of 85, so it separates
                         // visually from a standard link between the same spaces.
-                        g.DrawBezier(selectPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                        g.DrawBezier(selectPen, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (125f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.5f) + (float)DSto.posY);
                     }
                     else if (!drConnectionActive)
                     {
-                        g.DrawBezier(inactivePen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                        g.DrawBezier(inactivePen, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (125f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.5f) + (float)DSto.posY);
                     }
                     else
                     {
                         if (pm.DRsuperImposed && pm.externalIA)
                         {
-                            g.DrawBezier(extSuperPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(extSuperPen, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (125f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.5f) + (float)DSto.posY);
                         }
 
                         else if (pm.DRsuperImposed)
                         {
-                            g.DrawBezier(superImposed, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(superImposed, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (125f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.5f) + (float)DSto.posY);
                         }
                         else if (!pm.externalIA && !pm.DRcopy)
                         {
                             // Black only for a plain connection. External or copied connections
                             // that are not superimposed use externPen.
-                            g.DrawBezier(blackPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(blackPen, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (125f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.5f) + (float)DSto.posY);
                         }
                         else
                         {
-                            g.DrawBezier(externPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)125 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(externPen, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (125f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.5f) + (float)DSto.posY);
                         }
                     }
                 }
@@ -635,29 +635,29 @@ public class Sketch
                 {
                     if (pm.DRselected)
                     {
-                        g.DrawBezier(selectPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);             
+                        g.DrawBezier(selectPen, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (85f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.5f) + (float)DSto.posY);             
                     }
                     else if (!drConnectionActive)
                     {
-                        g.DrawBezier(inactivePen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                        g.DrawBezier(inactivePen, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (85f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.5f) + (float)DSto.posY);
                     }
                     else
                     {
                         if (pm.DRsuperImposed && pm.externalIA){
-                            g.DrawBezier(extSuperPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(extSuperPen, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (85f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.5f) + (float)DSto.posY);
                         }
 
                         else if (pm.DRsuperImposed)
                         {
-                            g.DrawBezier(superImposed, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(superImposed, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (85f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.5f) + (float)DSto.posY);
                         }
                         else if (!pm.externalIA && !pm.DRcopy)
                         {
-                            g.DrawBezier(blackPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(blackPen, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (85f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.5f) + (float)DSto.posY);
                         }
                         else
                         {
-                            g.DrawBezier(externPen, ((float)DSwidth - 15.0F) + (float)DSfrom.posX, ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + ((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (float)((float)85 - extraBulge), ((float)DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - (float)ArrowWidth, ((float)DSheight * 0.5f) + (float)DSto.posY);
+                            g.DrawBezier(externPen, (DSwidth - 15f) + (float)DSfrom.posX, (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSwidth + 3f + (float)DSfrom.posX + (85f - extraBulge), (DSheight * 0.5f) + (float)DSfrom.posY, (float)DSto.posX - (85f - extraBulge), (DSheight * 0.5f) + (float)DSto.posY, (float)DSto.posX - ArrowWidth, (DSheight * 0.5f) + (float)DSto.posY);
                         }
                     }
 
@@ -676,14 +676,14 @@ public class Sketch
                     {
                         stub = new Point[2];
                         // Subtracting DSheight * -0.3f adds 45 px (150 * 0.3) below posY.
-                        stub[0] = new Point((int)DSfrom.posX + (int)(double)ArrowWidth - 13 + DSwidth, (int)DSfrom.posY - (int)(DSheight * -0.3f));
-                        stub[1] = new Point((int)DSfrom.posX - 13 + DSwidth, (int)DSfrom.posY - (int)(DSheight * -0.3f));
+                        stub[0] = new Point(DSfrom.posX + (int)ArrowWidth - 13 + DSwidth, DSfrom.posY - (int)(DSheight * -0.3f));
+                        stub[1] = new Point(DSfrom.posX - 13 + DSwidth, DSfrom.posY - (int)(DSheight * -0.3f));
                         g.DrawLines(arrowPenIW, stub);
                     }
 
                     stub = new Point[2];
-                    stub[0] = new Point((int)DSto.posX + (int)(double)ArrowWidth - 13 + DSwidth, (int)DSto.posY - (int)(DSheight * -0.3f));
-                    stub[1] = new Point((int)DSto.posX - 13 + DSwidth, (int)DSto.posY - (int)(DSheight * -0.3f));
+                    stub[0] = new Point(DSto.posX + (int)ArrowWidth - 13 + DSwidth, DSto.posY - (int)(DSheight * -0.3f));
+                    stub[1] = new Point(DSto.posX - 13 + DSwidth, DSto.posY - (int)(DSheight * -0.3f));
                     g.DrawLines(arrowPenIW, stub);
 
                 }
@@ -693,23 +693,23 @@ public class Sketch
                     stub = new Point[2];
                     // The arrow points downward onto the top centre of the target, where the
                     // vertical curve ends.
-                    stub[0] = new Point((int)((float)(DSwidth * 0.5f) + (float)DSto.posX), (int)DSto.posY);
-                    stub[1] = new Point((int)((float)(DSwidth * 0.5f) + (float)DSto.posX), (int)DSto.posY + (int)(double)ArrowWidth);
+                    stub[0] = new Point((int)((DSwidth * 0.5f) + (float)DSto.posX), DSto.posY);
+                    stub[1] = new Point((int)((DSwidth * 0.5f) + (float)DSto.posX), DSto.posY + (int)ArrowWidth);
                     g.DrawLines(arrowPenGrey, stub);
 
                 }
                 else if (type == DRConnectionType.ReducedBox)
                 {
                     stub = new Point[2];
-                    stub[0] = new Point((int)DSto.posX - (int)(double)ArrowWidth, (int)DSto.posY - (int)(DSheight * -0.25f));
-                    stub[1] = new Point((int)DSto.posX, (int)DSto.posY - (int)(DSheight * -0.25f));
+                    stub[0] = new Point(DSto.posX - (int)ArrowWidth, DSto.posY - (int)(DSheight * -0.25f));
+                    stub[1] = new Point(DSto.posX, DSto.posY - (int)(DSheight * -0.25f));
                     g.DrawLines(arrowPenGrey, stub);               
                 }
                 else
                 {
                     stub = new Point[2];
-                    stub[0] = new Point((int)DSto.posX - (int)(double)ArrowWidth, (int)DSto.posY - (int)(DSheight * -0.5f));
-                    stub[1] = new Point((int)DSto.posX, (int)DSto.posY - (int)(DSheight * -0.5f));
+                    stub[0] = new Point(DSto.posX - (int)ArrowWidth, DSto.posY - (int)(DSheight * -0.5f));
+                    stub[1] = new Point(DSto.posX, DSto.posY - (int)(DSheight * -0.5f));
                     g.DrawLines(arrowPen, stub);
 
                 }
@@ -796,32 +796,32 @@ public class Sketch
             #region drawConnection
                 if (type == DRConnectionType.IC)
                 {
-                    g.FillEllipse(textBGBrush, ((float)textPosX - 3f), ((float)textPosY + 1.0F), 25f, 15f);
+                    g.FillEllipse(textBGBrush, (textPosX - 3f), (textPosY + 1.0F), 25f, 15f);
                     g.DrawString("isb", font, brush, textPosX, textPosY);
                     Add(new Element(connectionID, DRConnectionType.IC, textPosX, textPosY, 25, 15));
                 }
                 else if (type == DRConnectionType.OC)
                 {
-                    g.FillEllipse(textBGBrush, ((float)textPosX - 4f), ((float)textPosY), 20f, 15f);
+                    g.FillEllipse(textBGBrush, (textPosX - 4f), textPosY, 20f, 15f);
                     g.DrawString("rf", font, brush, textPosX, textPosY);
                     Add(new Element(connectionID, DRConnectionType.OC, textPosX, textPosY, 20, 15));
                 }
                 else if (type == DRConnectionType.IBox)
                 {
-                    g.FillEllipse(textBGBrush, ((float)textPosX - 3f), ((float)textPosY + 1.0F), 28f, 15f);
+                    g.FillEllipse(textBGBrush, (textPosX - 3f), (textPosY + 1.0F), 28f, 15f);
                     g.DrawString("icb", font, brush, (textPosX), (textPosY));
                     Add(new Element(connectionID, DRConnectionType.IBox, textPosX, textPosY, 28, 15));
 
                 }
                 else if (type == DRConnectionType.Coupled)
                 {
-                    g.FillEllipse(textBGBrush, ((float)textPosX - 3f), ((float)textPosY + 1.0F), 22f, 15f);
+                    g.FillEllipse(textBGBrush, (textPosX - 3f), (textPosY + 1.0F), 22f, 15f);
                     g.DrawString("iw", font, brush, (textPosX), (textPosY));
                     Add(new Element(connectionID, DRConnectionType.Coupled,textPosX, textPosY, 22, 15));
                 }
                 else if (type == DRConnectionType.ReducedBox)
                 {
-                    g.FillEllipse(textBGBrush, ((float)textPosX - (2.5f)), ((float)textPosY + 1.0F), 39f, 15f);
+                    g.FillEllipse(textBGBrush, (textPosX - (2.5f)), (textPosY + 1.0F), 39f, 15f);
                     g.DrawString("ipmb", font, brush, (textPosX), (textPosY));
                     Add(new Element(connectionID, DRConnectionType.ReducedBox, textPosX, textPosY, 37, 15));
                 } 
@@ -829,16 +829,16 @@ public class Sketch
                 {
                     // This label is moved 25 px right and 10 px down before drawing, and the
                     // marker records the moved position.
-                    textPosY = (float)(textPosY + 10);
-                    textPosX = (float)(textPosX + 25);
-                    g.FillEllipse(textBGBrush, ((float)textPosX - 3f), ((float)textPosY + 1.0F), 25f, 15f);
+                    textPosY = textPosY + 10;
+                    textPosX = textPosX + 25;
+                    g.FillEllipse(textBGBrush, (textPosX - 3f), (textPosY + 1.0F), 25f, 15f);
                     g.DrawString("iib", font, brush, (textPosX), (textPosY));
                     Add(new Element(connectionID, DRConnectionType.IndirectRemote, textPosX, textPosY, 25, 15));
                 }
                 else if (type == DRConnectionType.OtherDrivesMeBecauseOfMe)
                 {
 
-                    g.FillEllipse(textBGBrush, ((float)textPosX - 3f), ((float)textPosY + 1.0F), 25f, 15f);
+                    g.FillEllipse(textBGBrush, (textPosX - 3f), (textPosY + 1.0F), 25f, 15f);
                     g.DrawString("imb", font, brush, (textPosX), (textPosY));
                     Add(new Element(connectionID, DRConnectionType.OtherDrivesMeBecauseOfMe, textPosX, textPosY, 25, 15));
 
