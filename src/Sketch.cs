@@ -391,21 +391,21 @@ public class Sketch
                         // the height plus ArrowWidth), bends through the top-left corner, and ends
                         // at the left-edge stub drawn at 0.3 of the height above.
                         g.DrawBezier(IFPen,
-                        (float)((float)(arrayCCs[(fromIndex)].getX()) + (float)((Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (double)(CCwidth) * 0.25))), (float)((float)(arrayCCs[(fromIndex)].getY()) + (float)((float)((Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (CCheight * 0.35)) + (double)ArrowWidth))),
+                        (float)arrayCCs[fromIndex].getX() + (float)(Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * CCwidth * 0.25), (float)arrayCCs[fromIndex].getY() + (float)(Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * (CCheight * 0.35) + ArrowWidth),
 
-                        (float)(((float)((float)arrayCCs[fromIndex].getX()) - (float)0)), (float)(((float)((float)(arrayCCs[fromIndex].getY())) - (float)(ArrowWidth))),
-                        (float)(((float)((float)(arrayCCs[toIndex].getX())) - (float)(Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (double)(CCwidth) * 0.25) - (float)0)), (float)((float)arrayCCs[(toIndex)].getY() + (float)(Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (double)(CCheight) * 0.25)),
-                        (float)((float)((float)(arrayCCs[toIndex].getX()) - (float)(ArrowWidth))), (float)((float)arrayCCs[(toIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (double)(CCheight * 0.3))));
+                        (float)arrayCCs[fromIndex].getX(), (float)arrayCCs[fromIndex].getY() - ArrowWidth,
+                        (float)arrayCCs[toIndex].getX() - (float)(Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * CCwidth * 0.25), (float)arrayCCs[toIndex].getY() + (float)(Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * CCheight * 0.25),
+                        (float)arrayCCs[toIndex].getX() - ArrowWidth, (float)((float)arrayCCs[toIndex].getY() + Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * 0.3)));
                     }
                     else
                     {
                         // The control points go one full scaled width left of both components, so
                         // the curve bows out to the left instead of crossing the component bodies.
                         g.DrawBezier(IFPen,
-                        (float)((float)(arrayCCs[(fromIndex)].getX()) + (float)((Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (double)(CCwidth) * 0.25))), (float)((float)(arrayCCs[(fromIndex)].getY()) + (float)(ArrowWidth + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (double)(CCheight) * 0.35))),
-                        (float)(((float)((float)(arrayCCs[fromIndex].getX())) - (float)(Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (double)(CCwidth)) - 0.0f)), (float)((float)arrayCCs[(fromIndex)].getY() + (float)(ArrowWidth + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (double)(CCheight) * 0.5))),
-                        (float)(((float)((float)(arrayCCs[toIndex].getX())) - (float)(Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (double)(CCwidth)) - 0.0f)), (float)((float)arrayCCs[(toIndex)].getY() - (float)(ArrowWidth + (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (double)(CCheight) * 0.2))),
-                        (float)((float)((float)(arrayCCs[toIndex].getX()) - (float)(ArrowWidth))), (float)((float)arrayCCs[(toIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (double)(CCheight * 0.5f))));
+                        (float)arrayCCs[fromIndex].getX() + (float)(Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * CCwidth * 0.25), (float)arrayCCs[fromIndex].getY() + (float)(ArrowWidth + Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * CCheight * 0.35),
+                        (float)arrayCCs[fromIndex].getX() - (float)(Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * CCwidth), (float)arrayCCs[fromIndex].getY() + (float)(ArrowWidth + Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * CCheight * 0.5),
+                        (float)arrayCCs[toIndex].getX() - (float)(Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * CCwidth), (float)arrayCCs[toIndex].getY() - (float)(ArrowWidth + Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * CCheight * 0.2),
+                        (float)arrayCCs[toIndex].getX() - ArrowWidth, (float)((float)arrayCCs[toIndex].getY() + Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * 0.5f)));
                     }
                 }
                 else
@@ -413,10 +413,10 @@ public class Sketch
                     // The fixed 85 px horizontal pull is not scaled by InstanceLevel, so deep
                     // nested levels still bulge by the full 85 px.
                     g.DrawBezier(IFPen,
-                    (float)((float)(arrayCCs[fromIndex].getX()) - (ArrowWidth)), (float)((float)arrayCCs[(fromIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (CCheight * 0.5f))),
-                    (float)((float)(arrayCCs[fromIndex].getX()) - 85f), (float)((float)arrayCCs[(fromIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (CCheight * 0.5f))),
-                    (float)((float)(arrayCCs[toIndex].getX()) - 85f), (float)((float)arrayCCs[(toIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (CCheight * 0.5f))),
-                    (float)((float)(arrayCCs[toIndex].getX()) - (float)(ArrowWidth)), (float)((float)arrayCCs[(toIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (CCheight * 0.5f))));
+                    (float)arrayCCs[fromIndex].getX() - ArrowWidth, (float)((float)arrayCCs[fromIndex].getY() + Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * (CCheight * 0.5f)),
+                    (float)arrayCCs[fromIndex].getX() - 85f, (float)((float)arrayCCs[fromIndex].getY() + Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * (CCheight * 0.5f)),
+                    (float)arrayCCs[toIndex].getX() - 85f, (float)((float)arrayCCs[toIndex].getY() + Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * 0.5f)),
+                    (float)arrayCCs[toIndex].getX() - ArrowWidth, (float)((float)arrayCCs[toIndex].getY() + Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCheight * 0.5f)));
                 }
             }
             else
@@ -426,10 +426,10 @@ public class Sketch
                     // and approaches toIndex from 65 scaled pixels above. It ends at the 0.75-width
                     // entry stub.
                     g.DrawBezier(blackPen,
-                     (float)((float)(arrayCCs[fromIndex].getX()) + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (CCwidth * 0.5f))), (float)((float)arrayCCs[(fromIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (CCheight))),
-                     (float)((float)(arrayCCs[fromIndex].getX()) + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (CCwidth * 0.5f))), (float)((float)arrayCCs[(fromIndex)].getY() + (Math.Pow(scaleRate, arrayCCs[(fromIndex)].InstanceLevel) * (CCheight * 1.6f)) + (0)), 
-                     (float)((float)(arrayCCs[toIndex].getX()) + (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (CCwidth * 0.75f))),  (float)((float)(arrayCCs[(toIndex)].getY()) - (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (65))),
-                     (float)((float)(arrayCCs[toIndex].getX()) + (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (CCwidth * 0.75f))), (float)((float)(arrayCCs[(toIndex)].getY()) - (Math.Pow(scaleRate, arrayCCs[(toIndex)].InstanceLevel) * (ArrowWidth))));
+                     (float)((float)arrayCCs[fromIndex].getX() + Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * (CCwidth * 0.5f)), (float)((float)arrayCCs[fromIndex].getY() + Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * CCheight),
+                     (float)((float)arrayCCs[fromIndex].getX() + Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * (CCwidth * 0.5f)), (float)((float)arrayCCs[fromIndex].getY() + Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * (CCheight * 1.6f)),
+                     (float)((float)arrayCCs[toIndex].getX() + Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCwidth * 0.75f)), (float)((float)arrayCCs[toIndex].getY() - Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * 65),
+                     (float)((float)arrayCCs[toIndex].getX() + Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * (CCwidth * 0.75f)), (float)((float)arrayCCs[toIndex].getY() - Math.Pow(scaleRate, arrayCCs[toIndex].InstanceLevel) * ArrowWidth));
             }
         }
 
@@ -455,7 +455,7 @@ public class Sketch
                     // Coupled curves bulge further right the further apart the two spaces are
                     // vertically. For example, posY 100 and 300 give extraBulge = -60, so the control
                     // offset 150 - extraBulge becomes 210 px.
-                    extraBulge = -(float)((Math.Abs((DSfrom.posY - DSto.posY))) * 0.30f);
+                    extraBulge = -(Math.Abs(DSfrom.posY - DSto.posY) * 0.30f);
                 }
 
                 //cool greying of DRs
@@ -757,12 +757,12 @@ public class Sketch
                     // instead.
                     if (((float)DSfrom.posX - DSwidth) > (float)DSto.posX)
                     {
-                        float halfGap = (float)((((float)DSfrom.posX - (float)DSwidth) - (float)DSto.posX) * 0.5f);
+                        float halfGap = (((float)DSfrom.posX - DSwidth) - (float)DSto.posX) * 0.5f;
                         textPosX = (float)DSwidth + (float)DSto.posX + halfGap + textOffset;
                     }
                     else
                     {
-                        float halfGap = (float)(((float)DSto.posX - ((float)DSfrom.posX + (float)DSwidth)) * 0.5f);
+                        float halfGap = ((float)DSto.posX - ((float)DSfrom.posX + DSwidth)) * 0.5f;
                         textPosX = (float)DSwidth + (float)DSfrom.posX + halfGap + textOffset;
                     }
                     if ((float)DSfrom.posY > (float)DSto.posY)
