@@ -304,8 +304,8 @@ public class Sketch
 
             if (fromType == ConnectionType.InstanceToArrow)
             {
-                // When fromIndex equals toIndex, the stub sits at 0.3 of the component height instead of
-                // 0.5, so it meets the curve that loops back into the same component.
+                // When fromIndex equals toIndex, the stub sits at 0.3 of the component height
+                // instead of 0.5, so it meets the curve that loops back into the same component.
                 if (fromIndex == toIndex)
                 {
                     points = new Point[2];
@@ -422,9 +422,9 @@ public class Sketch
             else
             {
 
-                    // Source link: the curve leaves the bottom centre of fromIndex, drops 1.6 heights,
-                    // and approaches toIndex from 65 scaled pixels above. It ends at the 0.75-width
-                    // entry stub.
+                    // Source link: the curve leaves the bottom centre of the fromIndex component,
+                    // drops 1.6 heights, and approaches the toIndex component from 65 scaled pixels
+                    // above. It ends at the 0.75-width entry stub.
                     g.DrawBezier(blackPen,
                      (float)((float)arrayCCs[fromIndex].getX() + Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * (CCwidth * 0.5f)), (float)((float)arrayCCs[fromIndex].getY() + Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * CCheight),
                      (float)((float)arrayCCs[fromIndex].getX() + Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * (CCwidth * 0.5f)), (float)((float)arrayCCs[fromIndex].getY() + Math.Pow(scaleRate, arrayCCs[fromIndex].InstanceLevel) * (CCheight * 1.6f)),
@@ -898,8 +898,8 @@ public class Sketch
 
                 }
 
-                // instanceLinkCount counts the instance links drawn for this component. It is passed through
-                // but not read by DrawConnection.
+                // instanceLinkCount counts the instance links drawn for this component. It is
+                // passed through as linkIndex but not read by DrawConnection.
                 instanceLinkCount = 0;
 		
 		        if(showArrows==ArrowFilter.DontShow || showArrows==ArrowFilter.OnlyOut) //make sure the direction is out
