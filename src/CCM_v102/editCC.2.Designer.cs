@@ -141,14 +141,13 @@ namespace CCM_v102
 			this.groupBox24.TabIndex = 29;
 			this.groupBox24.TabStop = false;
 			this.groupBox24.Text = "Parameter Set";
-			ColumnHeader[] array = new ColumnHeader[]
+			this.listView10.Columns.AddRange(new ColumnHeader[]
 			{
 				this.columnHeader39,
 				this.columnHeader40,
 				this.columnHeader41,
 				this.columnHeader42
-			};
-			this.listView10.Columns.AddRange(array);
+			});
 			this.listView10.Dock = DockStyle.Fill;
 			this.listView10.FullRowSelect = true;
 			this.listView10.HeaderStyle = ColumnHeaderStyle.Nonclickable;
@@ -170,11 +169,10 @@ namespace CCM_v102
 			this.columnHeader41.Width = 100;
 			this.columnHeader42.Text = "Map Type";
 			this.columnHeader42.Width = 84;
-			array = new ColumnHeader[]
+			this.listView11.Columns.AddRange(new ColumnHeader[]
 			{
 				this.columnHeader43
-			};
-			this.listView11.Columns.AddRange(array);
+			});
 			this.listView11.Dock = DockStyle.Fill;
 			this.listView11.FullRowSelect = true;
 			this.listView11.HeaderStyle = ColumnHeaderStyle.Nonclickable;
@@ -233,14 +231,13 @@ namespace CCM_v102
 			this.groupBox26.TabIndex = 29;
 			this.groupBox26.TabStop = false;
 			this.groupBox26.Text = "Parameter Set";
-			ColumnHeader[] array2 = new ColumnHeader[]
+			this.listView13.Columns.AddRange(new ColumnHeader[]
 			{
 				this.columnHeader45,
 				this.columnHeader46,
 				this.columnHeader47,
 				this.columnHeader48
-			};
-			this.listView13.Columns.AddRange(array2);
+			});
 			this.listView13.Dock = DockStyle.Fill;
 			this.listView13.FullRowSelect = true;
 			this.listView13.HeaderStyle = ColumnHeaderStyle.Nonclickable;
@@ -262,14 +259,13 @@ namespace CCM_v102
 			this.columnHeader47.Width = 100;
 			this.columnHeader48.Text = "Map Type";
 			this.columnHeader48.Width = 84;
-			array2 = new ColumnHeader[]
+			this.listView14.Columns.AddRange(new ColumnHeader[]
 			{
 				this.columnHeader49,
 				this.columnHeader50,
 				this.columnHeader51,
 				this.columnHeader52
-			};
-			this.listView14.Columns.AddRange(array2);
+			});
 			this.listView14.Dock = DockStyle.Fill;
 			this.listView14.FullRowSelect = true;
 			this.listView14.HeaderStyle = ColumnHeaderStyle.Nonclickable;
@@ -342,14 +338,13 @@ namespace CCM_v102
 			this.groupBox29.TabIndex = 29;
 			this.groupBox29.TabStop = false;
 			this.groupBox29.Text = "Parameter Set";
-			ColumnHeader[] array3 = new ColumnHeader[]
+			this.listView12.Columns.AddRange(new ColumnHeader[]
 			{
 				this.columnHeader63,
 				this.columnHeader64,
 				this.columnHeader65,
 				this.columnHeader66
-			};
-			this.listView12.Columns.AddRange(array3);
+			});
 			this.listView12.Dock = DockStyle.Fill;
 			this.listView12.FullRowSelect = true;
 			this.listView12.HeaderStyle = ColumnHeaderStyle.Nonclickable;
@@ -540,14 +535,13 @@ namespace CCM_v102
 			this.groupBox46.TabIndex = 29;
 			this.groupBox46.TabStop = false;
 			this.groupBox46.Text = "Parameter Set";
-			ColumnHeader[] array4 = new ColumnHeader[]
+			this.listView16.Columns.AddRange(new ColumnHeader[]
 			{
 				this.columnHeader76,
 				this.columnHeader77,
 				this.columnHeader78,
 				this.columnHeader79
-			};
-			this.listView16.Columns.AddRange(array4);
+			});
 			this.listView16.Dock = DockStyle.Fill;
 			this.listView16.FullRowSelect = true;
 			this.listView16.HeaderStyle = ColumnHeaderStyle.Nonclickable;
@@ -737,14 +731,13 @@ namespace CCM_v102
 			this.groupBox51.TabIndex = 29;
 			this.groupBox51.TabStop = false;
 			this.groupBox51.Text = "Parameter Set";
-			ColumnHeader[] array5 = new ColumnHeader[]
+			this.listView18.Columns.AddRange(new ColumnHeader[]
 			{
 				this.columnHeader81,
 				this.columnHeader82,
 				this.columnHeader83,
 				this.columnHeader84
-			};
-			this.listView18.Columns.AddRange(array5);
+			});
 			this.listView18.Dock = DockStyle.Fill;
 			this.listView18.FullRowSelect = true;
 			this.listView18.HeaderStyle = ColumnHeaderStyle.Nonclickable;
