@@ -32,7 +32,7 @@ namespace CCM_v102
                     {
                         if (MessageBox.Show("Are you sure that you want to remove parameter " + activeCluster.arrayIFDS[ifIndex].arrayParameters[index].GetName() + "?", "Remove Parameter?", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                         {
-                            model.DeleteParameter((CCParameter)activeCluster.arrayIFDS[ifIndex].arrayParameters[index]);
+                            model.DeleteParameter(activeCluster.arrayIFDS[ifIndex].arrayParameters[index]);
                         }
                     }
                     // The tab is refreshed whatever the user answered, so the list always reflects
@@ -88,8 +88,7 @@ namespace CCM_v102
                     if (activeCluster.arrayIFDS[index].arrayParameters[i].GetName() == "Type")
                     {
                         typeExists = true;
-                        Color grayOut = Color.DarkGray;
-                        Item.ForeColor = grayOut;
+                        Item.ForeColor = Color.DarkGray;
 
                         if (activeCluster.arrayIFDS[index].arrayParameters[i].GetStringValue() != null)
                         {
@@ -115,8 +114,7 @@ namespace CCM_v102
 
                     ListViewItem Item = new ListViewItem(name);
 
-                    Color grayOut = Color.DarkGray;
-                    Item.ForeColor = grayOut;
+                    Item.ForeColor = Color.DarkGray;
 
                     Item.SubItems.Add("String");
                     Item.SubItems.Add("");
@@ -143,9 +141,7 @@ namespace CCM_v102
                     Rule ruleWindow = new Rule(model, activeCluster, activeCluster.arrayIFDS[index].arrayParameters[parameterIndex]);
                     if (ruleWindow.ShowDialog() == DialogResult.OK)
                     {
-                        // The cast assumes the entries of arrayIFDS are DesignSolution instances;
-                        // any other type throws here.
-                        DesignSolution ds = (DesignSolution)activeCluster.arrayIFDS[index];
+                        DesignSolution ds = activeCluster.arrayIFDS[index];
                         model.SetMap(ds, ds.arrayParameters[parameterIndex], ruleWindow.getMap());
                     }
 
@@ -230,7 +226,7 @@ namespace CCM_v102
 
                     if (MessageBox.Show("Are you sure that you want to remove parameter " + activeCluster.arrayCSDS[csIndex].arrayParameters[index].GetName() + "?", "Remove Parameter?", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                     {
-                        model.DeleteParameter((CCParameter)activeCluster.arrayCSDS[csIndex].arrayParameters[index]);
+                        model.DeleteParameter(activeCluster.arrayCSDS[csIndex].arrayParameters[index]);
                     }
 
                     RefreshCSTab();
@@ -295,7 +291,7 @@ namespace CCM_v102
                     Rule ruleWindow = new Rule(model, activeCluster, activeCluster.arrayCSDS[index].arrayParameters[parameterIndex]);
                     if (ruleWindow.ShowDialog() == DialogResult.OK)
                     {
-                        DesignSolution ds = (DesignSolution)activeCluster.arrayCSDS[index];
+                        DesignSolution ds = activeCluster.arrayCSDS[index];
                         model.SetMap(ds, ds.arrayParameters[parameterIndex], ruleWindow.getMap());
                     }
 
@@ -348,7 +344,7 @@ namespace CCM_v102
             {
                 // Guid.Empty is the CSID (not a CE); the constructor gives the interaction its
                 // own new ID, as for every other kind.
-                DesignSolution newDS = new DesignSolution((String)n.OutData, Guid.Empty);
+                DesignSolution newDS = new DesignSolution(n.OutData, Guid.Empty);
                 activeCluster.AddIADS(newDS);
                 RefreshIADSTab();
             }
@@ -365,7 +361,7 @@ namespace CCM_v102
 
                 if (typeSVPDialog.ShowDialog() == DialogResult.OK)
                 {
-                    CCParameter CCPParameter = new CCParameter((String)typeSVPDialog.OutData[0]);
+                    CCParameter CCPParameter = new CCParameter(typeSVPDialog.OutData[0]);
                     activeCluster.arrayIADS[index].AddParameter(CCPParameter);
                     RefreshIADSTab();
                 }
@@ -445,8 +441,7 @@ namespace CCM_v102
 
                     if (activeCluster.arrayIADS[index].arrayParameters[i].GetName() == "Type")
                     {
-                        Color grayOut = Color.DarkGray;
-                        Item.ForeColor = grayOut;
+                        Item.ForeColor = Color.DarkGray;
                         typeExists = true;
 
                         if (activeCluster.arrayIADS[index].arrayParameters[i].GetStringValue() != null)
@@ -468,8 +463,7 @@ namespace CCM_v102
 
                     ListViewItem Item = new ListViewItem(name);
 
-                    Color grayOut = Color.DarkGray;
-                    Item.ForeColor = grayOut;
+                    Item.ForeColor = Color.DarkGray;
 
                     Item.SubItems.Add("String");
                     Item.SubItems.Add("");
@@ -507,7 +501,7 @@ namespace CCM_v102
                     Rule ruleWindow = new Rule(model, activeCluster, activeCluster.arrayIADS[index].arrayParameters[parameterIndex]);
                     if (ruleWindow.ShowDialog() == DialogResult.OK)
                     {
-                        DesignSolution ds = (DesignSolution)activeCluster.arrayIADS[index];
+                        DesignSolution ds = activeCluster.arrayIADS[index];
                         model.SetMap(ds, ds.arrayParameters[parameterIndex], ruleWindow.getMap());
                     }
 
@@ -745,7 +739,7 @@ namespace CCM_v102
                     {
                         if (MessageBox.Show("Are you sure that you want to remove parameter " + activeCluster.arrayIADS[iaIndex].arrayParameters[index].GetName() + "?", "Remove Parameter?", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                         {
-                            model.DeleteParameter((CCParameter)activeCluster.arrayIADS[iaIndex].arrayParameters[index]);
+                            model.DeleteParameter(activeCluster.arrayIADS[iaIndex].arrayParameters[index]);
                         }
                     }
                     RefreshIADSTab();
@@ -968,8 +962,8 @@ namespace CCM_v102
                         // The position is offset by the current pan, so the item appears at
                         // 100,100 in view coordinates. For example, a pan of 40.7 is truncated to
                         // 40 and gives posX = 60. The (int) cast truncates toward zero.
-                        ds.posX = 100 - (int)(double)translateDR_X;
-                        ds.posY = 100 - (int)(double)translateDR_Y;
+                        ds.posX = 100 - (int)translateDR_X;
+                        ds.posY = 100 - (int)translateDR_Y;
                     }
                 }
 
