@@ -189,20 +189,20 @@ namespace CCM_v102
                 {
                     int parameterIndex = lvCSParameters.SelectedIndices[0];
 
-                    NewVP typeSVPDialog = new NewVP("Edit Composition Element");
-                    typeSVPDialog.cbType.Enabled = false;
-                    typeSVPDialog.cbGlobalParameter.Enabled = true;
+                    NewVP parameterDialog = new NewVP("Edit Composition Element");
+                    parameterDialog.cbType.Enabled = false;
+                    parameterDialog.cbGlobalParameter.Enabled = true;
 
-                    typeSVPDialog.cbGlobalParameter.Checked = activeCluster.arrayCSDS[index].arrayParameters[parameterIndex].isGlobal();
+                    parameterDialog.cbGlobalParameter.Checked = activeCluster.arrayCSDS[index].arrayParameters[parameterIndex].isGlobal();
 
-                    typeSVPDialog.tbName.Text = activeCluster.arrayCSDS[index].arrayParameters[parameterIndex].GetName();
+                    parameterDialog.tbName.Text = activeCluster.arrayCSDS[index].arrayParameters[parameterIndex].GetName();
 
-                    if (typeSVPDialog.ShowDialog() == DialogResult.OK)
+                    if (parameterDialog.ShowDialog() == DialogResult.OK)
                     {
                         // The new name is taken from the dialog's OutData[0], not read from
                         // tbName.
-                        activeCluster.arrayCSDS[index].arrayParameters[parameterIndex].SetName(typeSVPDialog.OutData[0]);
-                        activeCluster.arrayCSDS[index].arrayParameters[parameterIndex].SetGlobalStatus(typeSVPDialog.cbGlobalParameter.Checked);
+                        activeCluster.arrayCSDS[index].arrayParameters[parameterIndex].SetName(parameterDialog.OutData[0]);
+                        activeCluster.arrayCSDS[index].arrayParameters[parameterIndex].SetGlobalStatus(parameterDialog.cbGlobalParameter.Checked);
                         RefreshCSTab();
                     }
 
@@ -246,9 +246,9 @@ namespace CCM_v102
                 // The parameter array is captured before the confirmation dialog, so the loop
                 // below walks the parameters that existed when the button was pressed.
                 CCParameter[] theCCParameters = activeCluster.arrayCIDS[index].arrayParameters;
-                String message = activeCluster.arrayCIDS[index].Name;
+                String ciName = activeCluster.arrayCIDS[index].Name;
                 
-                if (MessageBox.Show("Are you sure that you want to remove design solution " + message + "?", "Remove Parameter?", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                if (MessageBox.Show("Are you sure that you want to remove design solution " + ciName + "?", "Remove Parameter?", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                 {
                     for (int i = 0; i < theCCParameters.Length; i++)
                     {
@@ -339,12 +339,12 @@ namespace CCM_v102
 
         private void bnNewIA_Click(object sender, EventArgs e)
         {
-            NameDialog n = new NameDialog("New DS");
-            if (n.ShowDialog() == DialogResult.OK)
+            NameDialog nameDialog = new NameDialog("New DS");
+            if (nameDialog.ShowDialog() == DialogResult.OK)
             {
                 // Guid.Empty is the CSID (not a CE); the constructor gives the interaction its
                 // own new ID, as for every other kind.
-                DesignSolution newDS = new DesignSolution(n.OutData, Guid.Empty);
+                DesignSolution newDS = new DesignSolution(nameDialog.OutData, Guid.Empty);
                 activeCluster.AddIADS(newDS);
                 RefreshIADSTab();
             }
@@ -356,13 +356,13 @@ namespace CCM_v102
             {
                 int index = lvIADS.SelectedIndices[0];
 
-                NewVP typeSVPDialog = new NewVP("New Parameter");
-                typeSVPDialog.cbType.Enabled = false;
+                NewVP parameterDialog = new NewVP("New Parameter");
+                parameterDialog.cbType.Enabled = false;
 
-                if (typeSVPDialog.ShowDialog() == DialogResult.OK)
+                if (parameterDialog.ShowDialog() == DialogResult.OK)
                 {
-                    CCParameter CCPParameter = new CCParameter(typeSVPDialog.OutData[0]);
-                    activeCluster.arrayIADS[index].AddParameter(CCPParameter);
+                    CCParameter newParameter = new CCParameter(parameterDialog.OutData[0]);
+                    activeCluster.arrayIADS[index].AddParameter(newParameter);
                     RefreshIADSTab();
                 }
             }
@@ -387,9 +387,9 @@ namespace CCM_v102
                         int i = 0;
                         // Every item is compared, so if several items match, the last one wins. If
                         // none matches, the combo keeps its previous selection.
-                        foreach (var i_ in cbIAType.Items)
+                        foreach (var typeItem in cbIAType.Items)
                         {
-                            if (i_.ToString().Equals(activeCluster.arrayIADS[index].arrayParameters[lvIADSParameters.SelectedIndices[0]].GetValue()))
+                            if (typeItem.ToString().Equals(activeCluster.arrayIADS[index].arrayParameters[lvIADSParameters.SelectedIndices[0]].GetValue()))
                             {
                                 cbIAType.SelectedIndex = i;
                             }
@@ -822,9 +822,9 @@ namespace CCM_v102
                     bool compositionUsed = false;
                     foreach (DesignRepresentation dr in activeCluster.arrayDR)
                     {
-                        foreach (DesignSolution dr_ds in dr.arrayDRusesDS)
+                        foreach (DesignSolution usedDS in dr.arrayDRusesDS)
                         {
-                            if (dr_ds.ID == activeCluster.arrayCSDS[index].ID)
+                            if (usedDS.ID == activeCluster.arrayCSDS[index].ID)
                             {
                                 // The flag limits the warning to one message box, which names the
                                 // first representation found using the composition. The loops
@@ -870,25 +870,25 @@ namespace CCM_v102
         {
             foreach (DesignRepresentation dr in activeCluster.arrayDR)
             {
-                foreach (DesignSolution ds_iadesds in dr.arrayDRusesDS)
+                foreach (DesignSolution usedDS in dr.arrayDRusesDS)
                 {
-                    if (ds_iadesds.ID == ds.ID)
+                    if (usedDS.ID == ds.ID)
                     {
                         return true;
                     }
                 }
 
-                foreach (DesignSolution ds_fr in dr.arrayDRusesFR)
+                foreach (DesignSolution usedFR in dr.arrayDRusesFR)
                 {
-                    if (ds_fr.ID == ds.ID)
+                    if (usedFR.ID == ds.ID)
                     {
                         return true;
                     }
                 }
 
-                foreach (DesignSolution ds_cs in dr.arrayDRusesC)
+                foreach (DesignSolution usedC in dr.arrayDRusesC)
                 {
-                    if (ds_cs.ID == ds.ID)
+                    if (usedC.ID == ds.ID)
                     {
                         return true;
                     }
@@ -950,14 +950,14 @@ namespace CCM_v102
             {
                 int drIndex = lvDR.SelectedIndices[0];
 
-                NameDialog n = new NameDialog("Get DS", activeCluster);
-                if (n.ShowDialog() == DialogResult.OK)
+                NameDialog nameDialog = new NameDialog("Get DS", activeCluster);
+                if (nameDialog.ShowDialog() == DialogResult.OK)
                 {
                     // SelectedIndex is -1 when nothing was picked, so OK with an empty choice adds
                     // nothing.
-                    if (n.cbDS.SelectedIndex != -1)
+                    if (nameDialog.cbDS.SelectedIndex != -1)
                     {
-                        DesignSolution ds = n.arraySelectableDS[n.cbDS.SelectedIndex];
+                        DesignSolution ds = nameDialog.arraySelectableDS[nameDialog.cbDS.SelectedIndex];
                         activeCluster.arrayDR[drIndex].AddDRusesDS(ds);
                         // The position is offset by the current pan, so the item appears at
                         // 100,100 in view coordinates. For example, a pan of 40.7 is truncated to
