@@ -150,17 +150,15 @@ namespace CCM_v102
 
             // With one cluster or none, the only cluster is at most the active one, so there is
             // nothing to offer and the tree stays empty.
-            int sizeCC = clusters.Length;
-
-            if (sizeCC > 1)
+            if (clusters.Length > 1)
             {
 
                 // Nodes are added in array order with the active cluster skipped. bnUseCC_Click
                 // depends on this order to turn a node index back into a clusters index.
                 for (int i = 0; i < clusters.Length; i++)
                 {
-                    Guid tmpID = activeCluster.GetID();
-                    if (clusters[i].GetID() != tmpID)
+                    Guid activeID = activeCluster.GetID();
+                    if (clusters[i].GetID() != activeID)
                     {
                         treeAvailableCCs.Nodes.Add(new TreeNode(clusters[i].GetName()));
 
@@ -552,23 +550,23 @@ namespace CCM_v102
             if (treeAvailableCCs.SelectedNode != null)
             {
 
-                int tmp_index = treeAvailableCCs.SelectedNode.Index;
+                int clusterIndex = treeAvailableCCs.SelectedNode.Index;
 
-                Guid tmpID = activeCluster.GetID();
-                int tmpInd = getCCIndexfromID(tmpID);
+                Guid activeID = activeCluster.GetID();
+                int activeIndex = getCCIndexfromID(activeID);
                 // The shift applies only when the active cluster was found. A result of -1 leaves
                 // the node index as it is.
-                if (tmp_index >= tmpInd && tmpInd != -1)
+                if (clusterIndex >= activeIndex && activeIndex != -1)
                 {
 
-                    tmp_index = tmp_index + 1;
+                    clusterIndex = clusterIndex + 1;
 
                 }
                 
-                Guid iid = clusters[tmp_index].GetID();
+                Guid usedID = clusters[clusterIndex].GetID();
                 // The used component is recorded as a design solution that carries the other
                 // cluster's name and ID.
-                DesignSolution dstmp = new DesignSolution(clusters[tmp_index].GetName(),iid);
+                DesignSolution dstmp = new DesignSolution(clusters[clusterIndex].GetName(),usedID);
 
                 activeCluster.AddCSDS(dstmp);
 
@@ -581,16 +579,16 @@ namespace CCM_v102
         /// Returns the position in clusters of the first cluster with this ID, or -1 when none has
         /// it.
         /// </summary>
-        private int getCCIndexfromID(Guid tmpID)
+        private int getCCIndexfromID(Guid id)
         {
-            int tmpInd = 0;
-            foreach (var cctmp in clusters)
+            int index = 0;
+            foreach (var cc in clusters)
             {
-                if (cctmp.GetID() == tmpID)
+                if (cc.GetID() == id)
                 {
-                    return tmpInd;
+                    return index;
                 }
-                tmpInd = tmpInd + 1;
+                index = index + 1;
                 
             }
             return -1;
@@ -662,11 +660,11 @@ namespace CCM_v102
             
                 int index = lvDS.SelectedIndices[0];
                 gbDesignSolution.Text = activeCluster.arrayDS[index].Name;
-                Bitmap bitmapT = activeCluster.arrayDS[index].imageDS;
-                if (bitmapT != null)
+                Bitmap image = activeCluster.arrayDS[index].imageDS;
+                if (image != null)
                 {
 
-                    pbDSpic.BackgroundImage = bitmapT;
+                    pbDSpic.BackgroundImage = image;
                 }
                 else
                 {
@@ -724,9 +722,9 @@ namespace CCM_v102
 
                 }  
                 
-                RealizationType realiztaionTmp = activeCluster.arrayDS[index].realizationType;
+                RealizationType realization = activeCluster.arrayDS[index].realizationType;
 
-                if (realiztaionTmp == RealizationType.CATIAVBA)
+                if (realization == RealizationType.CATIAVBA)
                 {
                     // CATIA VBA shows CatiaExcelPath. Every other path-based realization shows
                     // RealizationPath.
@@ -734,27 +732,27 @@ namespace CCM_v102
                     bnBrowsePath.Enabled = true;
                     lbPath.Text = activeCluster.arrayDS[index].CatiaExcelPath;
                 }
-                else if (realiztaionTmp == RealizationType.CATIAVBS)
+                else if (realization == RealizationType.CATIAVBS)
                 {
                     cbRealization.SelectedIndex = 3;
                     bnBrowsePath.Enabled = true;
                     lbPath.Text = activeCluster.arrayDS[index].RealizationPath;
                 }
-                else if (realiztaionTmp == RealizationType.JavaScript)
+                else if (realization == RealizationType.JavaScript)
                 {
                     cbRealization.SelectedIndex = 4;
                     bnBrowsePath.Enabled = true;
                     lbPath.Text = activeCluster.arrayDS[index].RealizationPath;
                     cbEraseAfterRead.Enabled = true;
                 }
-                else if (realiztaionTmp == RealizationType.Python)
+                else if (realization == RealizationType.Python)
                 {
                     cbRealization.SelectedIndex = 5;
                     bnBrowsePath.Enabled = true;
                     lbPath.Text = activeCluster.arrayDS[index].RealizationPath;
                     cbEraseAfterRead.Enabled = true;
                 }
-                else if (realiztaionTmp == RealizationType.SQLThread)
+                else if (realization == RealizationType.SQLThread)
                 {
                     cbRealization.SelectedIndex = 6;
                     bnBrowsePath.Enabled = true;
@@ -762,7 +760,7 @@ namespace CCM_v102
                 
                 
                 }
-                else if (realiztaionTmp != RealizationType.Spreadsheet)
+                else if (realization != RealizationType.Spreadsheet)
                 {
                     // Any other realization type leaves the combo with no selection.
                     cbRealization.SelectedIndex = -1;
@@ -826,12 +824,12 @@ namespace CCM_v102
                 {
                     // The row position in lvParameterSet is used as the index into
                     // arrayParameters. The rows are built in array order.
-                    int index2 = lvParameterSet.SelectedIndices[0];
-                    if (MessageBox.Show("Are you sure that you want to remove parameter " + activeCluster.arrayDS[index].arrayParameters[index2].GetName() + "?", "Remove Parameter?", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                    int parameterIndex = lvParameterSet.SelectedIndices[0];
+                    if (MessageBox.Show("Are you sure that you want to remove parameter " + activeCluster.arrayDS[index].arrayParameters[parameterIndex].GetName() + "?", "Remove Parameter?", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                     {
                         // Only the model is asked to delete the parameter. The refresh that
                         // follows runs whether or not the user confirmed.
-                        model.DeleteParameter(activeCluster.arrayDS[index].arrayParameters[index2]);
+                        model.DeleteParameter(activeCluster.arrayDS[index].arrayParameters[parameterIndex]);
                     }
                     RefreshDSTab();
                 }
@@ -842,21 +840,21 @@ namespace CCM_v102
         {
             if (lvDS.SelectedItems != null && lvDS.SelectedItems.Count > 0)
             {
-                int DSID = lvDS.SelectedIndices[0];
+                int dsIndex = lvDS.SelectedIndices[0];
                 if (lvParameterSet.SelectedItems != null && lvParameterSet.SelectedItems.Count > 0)
                 {
-                    int paraID = lvParameterSet.SelectedIndices[0];
+                    int parameterIndex = lvParameterSet.SelectedIndices[0];
                     // The rule dialog is given the model and the component so that it can build a
                     // mapping for this one parameter.
-                    Rule r = new Rule(model, activeCluster, activeCluster.arrayDS[DSID].arrayParameters[paraID]);
+                    Rule r = new Rule(model, activeCluster, activeCluster.arrayDS[dsIndex].arrayParameters[parameterIndex]);
 
                     if (r.ShowDialog() == DialogResult.OK)
                     {
-                        DesignSolution formule = activeCluster.arrayDS[DSID];
+                        DesignSolution ds = activeCluster.arrayDS[dsIndex];
                         // The mapping is stored in the model under the solution and the parameter.
                         // lvDS_SelectedIndexChanged checks this with MapExist when it shows
                         // "Excel" in the mapping column.
-                        model.SetMap(formule, formule.arrayParameters[paraID], r.getMap());
+                        model.SetMap(ds, ds.arrayParameters[parameterIndex], r.getMap());
                     }
                     RefreshDSTab();
                 }
@@ -980,12 +978,12 @@ namespace CCM_v102
                 int index = lvCI.SelectedIndices[0];
                 if (lvParameterSetCI.SelectedItems != null && lvParameterSetCI.SelectedItems.Count > 0)
                 {
-                    int index2 = lvParameterSetCI.SelectedIndices[0];
+                    int parameterIndex = lvParameterSetCI.SelectedIndices[0];
                     // The rows of lvParameterSetCI are taken to follow arrayParameters order for
                     // the selected control interface.
-                    if (MessageBox.Show("Are you sure that you want to remove parameter " + activeCluster.arrayCIDS[index].arrayParameters[index2].GetName() + "?", "Remove Parameter?", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                    if (MessageBox.Show("Are you sure that you want to remove parameter " + activeCluster.arrayCIDS[index].arrayParameters[parameterIndex].GetName() + "?", "Remove Parameter?", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                     {
-                        model.DeleteParameter(activeCluster.arrayCIDS[index].arrayParameters[index2]);
+                        model.DeleteParameter(activeCluster.arrayCIDS[index].arrayParameters[parameterIndex]);
                         
                       
                     }
@@ -998,18 +996,18 @@ namespace CCM_v102
         {
             if (lvCI.SelectedItems != null && lvCI.SelectedItems.Count > 0)
             {
-                int DSID = lvCI.SelectedIndices[0];
+                int ciIndex = lvCI.SelectedIndices[0];
                 if (lvParameterSetCI.SelectedItems != null && lvParameterSetCI.SelectedItems.Count > 0)
                 {
-                    int paraID = lvParameterSetCI.SelectedIndices[0];
+                    int parameterIndex = lvParameterSetCI.SelectedIndices[0];
                     // Mapping works as it does for design solutions, but is keyed on the
                     // control-interface solution.
-                    Rule r = new Rule(model, activeCluster, activeCluster.arrayCIDS[DSID].arrayParameters[paraID]);
+                    Rule r = new Rule(model, activeCluster, activeCluster.arrayCIDS[ciIndex].arrayParameters[parameterIndex]);
 
                     if (r.ShowDialog() == DialogResult.OK)
                     {
-                        DesignSolution formule = activeCluster.arrayCIDS[DSID];
-                        model.SetMap(formule, formule.arrayParameters[paraID], r.getMap());
+                        DesignSolution ci = activeCluster.arrayCIDS[ciIndex];
+                        model.SetMap(ci, ci.arrayParameters[parameterIndex], r.getMap());
 
                     }
                     RefreshCITab();
