@@ -22,7 +22,7 @@ namespace CCM_v102
                 {
                     int index = lvIFParameters.SelectedIndices[0];
 
-                    // The "Type" parameter cannot be removed. The selection handler above would
+                    // The "Type" parameter cannot be removed. lvInterface_SelectedIndexChanged would
                     // recreate it anyway the next time the interface is shown.
                     if (activeCluster.arrayIFDS[ifIndex].arrayParameters[index].GetName() == "Type")
                     {
