@@ -73,9 +73,8 @@ namespace CCM_v102
 				Stream DSimageSteam = Assembly.GetExecutingAssembly().GetManifestResourceStream("DS.png");
 				if (DSimageSteam != null)
 				{
-					var map = new System.Drawing.Bitmap(DSimageSteam);
-					imageDS = map;
-					map.SetResolution(96f, 96f);
+					imageDS = new System.Drawing.Bitmap(DSimageSteam);
+					imageDS.SetResolution(96f, 96f);
 				}
 				
 				this.parentForm = pform;
@@ -156,23 +155,23 @@ namespace CCM_v102
 				CCParameter[] ccParams = m.getAllCCandGlobalParameters(activeCluster);
 				this.allCCandGlobalParameters = ccParams;
 
-				int index = -1;
+				int pathIndex = -1;
 				foreach (CCParameter p in ccParams)
 				{
-					int index2;
+					int itemIndex;
 					// Global parameters get a "#G#" prefix so they can be told apart from
 					// component parameters that share a name.
-					if (p.isGlobal()) index2 = cbConfigPath.Items.Add("#G#" + p.GetName());
-					else index2 = cbConfigPath.Items.Add(p.GetName());
+					if (p.isGlobal()) itemIndex = cbConfigPath.Items.Add("#G#" + p.GetName());
+					else itemIndex = cbConfigPath.Items.Add(p.GetName());
 					// When several parameters match the path parameter's ID, the last match is the
 					// one selected. When none match, the index stays -1 and nothing is selected.
 					if (activeCluster.pathParameter != null)
 					{
 						Guid id = activeCluster.pathParameter.GetID();
-						if (p.GetID() == id) index = index2;
+						if (p.GetID() == id) pathIndex = itemIndex;
 					}
 				}
-				if (index >= 0) this.cbConfigPath.SelectedIndex = index;
+				if (pathIndex >= 0) this.cbConfigPath.SelectedIndex = pathIndex;
 
 				this.IFIATypes = new string[0];
 				this.cbIAType.Items.Clear();
