@@ -972,7 +972,7 @@ namespace CCM_v102
 			// 
 			// lvParameterSetCI
 			// 
-			// columnHeader53-56 ("Name", "Type", "Parameter Map", "Map Type") get their Text and Width in Part5.
+			// columnHeader53-56 ("Name", "Type", "Parameter Map", "Map Type") get their Text and Width in InitializeComponentPart5.
 			this.lvParameterSetCI.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.columnHeader53, this.columnHeader54, this.columnHeader55, this.columnHeader56 });
 			this.lvParameterSetCI.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.lvParameterSetCI.FullRowSelect = true;
@@ -1083,8 +1083,8 @@ namespace CCM_v102
 			this.bnRenameIF.UseVisualStyleBackColor = true;
 			this.bnRenameIF.Click += new System.EventHandler(this.bnRenameIF_Click);
 
-			// The rest of the designer code, in order; Part6 ends with the form settings and the
-			// ResumeLayout/EndInit calls matching the SuspendLayout/BeginInit calls above.
+			// The rest of the designer code, in order; InitializeComponentPart6 ends with the form
+			// settings and the ResumeLayout/EndInit calls matching the SuspendLayout/BeginInit calls above.
 			this.InitializeComponentPart2();
 			this.InitializeComponentPart3();
 			this.InitializeComponentPart4();
