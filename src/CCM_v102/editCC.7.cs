@@ -24,11 +24,9 @@ namespace CCM_v102
             DRcopy = false;
             if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
             {
-                // The location is boxed as ValueType because findDR has an overload for a point as
-                // well as one for a Guid, and point1 keeps the press position for the later drag.
-                ValueType point = (ValueType)e.Location;
-                point1 = point;
-                ds = findDR(point);
+                // point1 keeps the press position for the later drag.
+                point1 = e.Location;
+                ds = findDR(e.Location);
                 if (ds != null)
                 {
                     // A hidden item is treated as empty canvas, so it can neither be dragged nor
@@ -93,27 +91,23 @@ namespace CCM_v102
             // divided by that value, so a value of 100 means scale 2.
             trackDR.Value = Math.Min(Math.Max(trackDR.Value - (int)delta, trackDR.Minimum), trackDR.Maximum);
             scaleDR = Convert.ToSingle(200.0 / trackDR.Value);
-            float movemouse_x = e.X;
-            float movemouse_y = e.Y;
+            float mouseX = e.X;
+            float mouseY = e.Y;
             float newScale = scaleDR;
             // Shifts the translation by how far the mouse position moves in model units between
             // the old and new scale. Example: mouse x 400, old scale 1, new scale 2 gives 400 -
             // 200 = 200 subtracted from translateDR_X.
-            translateDR_X -= (float)((double)(float)((double)movemouse_x / (double)oldScale - (double)movemouse_x / (double)newScale));
-            translateDR_Y -= (float)((double)(float)((double)movemouse_y / (double)oldScale - (double)movemouse_y / (double)newScale));
+            translateDR_X -= (float)((double)mouseX / oldScale - (double)mouseX / newScale);
+            translateDR_Y -= (float)((double)mouseY / oldScale - (double)mouseY / newScale);
 
-            Component localCC = activeCluster;
-            DesignRepresentation[] localDR = localCC.arrayDR;
             // The new scale is stored on the tree only when DR_Index is within range, which keeps
             // an empty or just-shrunk tree list from throwing. The translation is kept only in the
             // form's fields here.
-            int m = localDR.Length;
-            if (m > 0)
+            if (activeCluster.arrayDR.Length > 0)
             {
-                int n = DR_Index;
-                if (m > n)
+                if (activeCluster.arrayDR.Length > DR_Index)
                 {
-                    localDR[n].Scale = newScale;
+                    activeCluster.arrayDR[DR_Index].Scale = newScale;
                 }
             }
             showScaleDR();
@@ -201,13 +195,12 @@ namespace CCM_v102
         /// translate) * scale. The last hit in drawing order wins, so the box drawn on top is
         /// found.
         /// </summary>
-        private DesignSolution findDR(ValueType point)
+        private DesignSolution findDR(Point p)
         {
             DesignSolution found = null;
             DesignRepresentation localDR = currentDR();
-            if (localDR != null && point is Point)
+            if (localDR != null)
             {
-                Point p = (Point)point;
                 float x = p.X / scaleDR - translateDR_X;
                 float y = p.Y / scaleDR - translateDR_Y;
                 foreach (DesignSolution ds in shownDRitems(localDR))
@@ -677,8 +670,8 @@ namespace CCM_v102
                     // It is placed at a random offset of 10 to 149 from the visible top-left, so
                     // that several new FRs do not stack on one spot. The offset is subtracted
                     // because translation is negative for a view that is panned right.
-                    ds.posX = randObj.Next(10, 150) - (int)(double)translateDR_X;
-                    ds.posY = randObj.Next(10, 150) - (int)(double)translateDR_Y;
+                    ds.posX = randObj.Next(10, 150) - (int)translateDR_X;
+                    ds.posY = randObj.Next(10, 150) - (int)translateDR_Y;
                 }
                 RefreshFRTab();
                 bufferedPanel.Refresh();
@@ -1191,9 +1184,8 @@ namespace CCM_v102
             DesignSolution[] localDRusesDS1;
             if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
             {
-                int x3 = lvDR.SelectedIndices[0];
-                DR_Index = x3;
-                lbDRName.Text = activeCluster.arrayDR[x3].Name;
+                DR_Index = lvDR.SelectedIndices[0];
+                lbDRName.Text = activeCluster.arrayDR[DR_Index].Name;
                 activeCluster.arrayDR[DR_Index].unSelectedAll();
                 cbShowContraints.Checked = activeCluster.arrayDR[DR_Index].showConstraints;
                 cbShowShadowsDR.Checked = activeCluster.arrayDR[DR_Index].showShadows;
@@ -1206,8 +1198,8 @@ namespace CCM_v102
                 {
                     DesignSolution ds = new DesignSolution(bnName.Text);
                     ds.DRtop = true;
-                    ds.posX = 100 - (int)(double)activeCluster.arrayDR[DR_Index].translateX;
-                    ds.posY = 100 - (int)(double)activeCluster.arrayDR[DR_Index].translateY;
+                    ds.posX = 100 - (int)activeCluster.arrayDR[DR_Index].translateX;
+                    ds.posY = 100 - (int)activeCluster.arrayDR[DR_Index].translateY;
                     MessageBox.Show("Top DS is added for compability. Make sure top DS named as CC and representing CC, is connected to top node", "Top DS added",
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     activeCluster.arrayDR[DR_Index].AddDRusesTopDS(ds);
@@ -1267,12 +1259,9 @@ namespace CCM_v102
                 scaleDR = activeCluster.arrayDR[DR_Index].Scale;
                 // The track bar is set back from the scale as 200 / scale, clamped to its range.
                 // Example: scale 0.5 gives 400.
-                trackDR.Value = Math.Min(Math.Max((int)(200.0 / (double)scaleDR), trackDR.Minimum), trackDR.Maximum);
-                int xyz = DR_Index;
-                Component ccobj = activeCluster;
-
-                translateDR_X = ccobj.arrayDR[xyz].translateX;
-                translateDR_Y = ccobj.arrayDR[xyz].translateY;
+                trackDR.Value = Math.Min(Math.Max((int)(200.0 / scaleDR), trackDR.Minimum), trackDR.Maximum);
+                translateDR_X = activeCluster.arrayDR[DR_Index].translateX;
+                translateDR_Y = activeCluster.arrayDR[DR_Index].translateY;
             }
             else if (!this.isInstanceiated)
             {
@@ -1346,7 +1335,7 @@ namespace CCM_v102
             {
                 activeCluster.arrayDR[DR_Index].Scale = Math.Min(activeCluster.arrayDR[DR_Index].Scale + 0.05f, 200f / trackDR.Minimum);
                 this.scaleDR = activeCluster.arrayDR[DR_Index].Scale;
-                trackDR.Value = Math.Min(Math.Max((int)(200.0 / (double)scaleDR), trackDR.Minimum), trackDR.Maximum);
+                trackDR.Value = Math.Min(Math.Max((int)(200.0 / scaleDR), trackDR.Minimum), trackDR.Maximum);
                 showScaleDR();
                 this.bufferedPanel.Refresh();
             }
@@ -1359,7 +1348,7 @@ namespace CCM_v102
             {
                 activeCluster.arrayDR[DR_Index].Scale = Math.Max(activeCluster.arrayDR[DR_Index].Scale - 0.05f, 200f / trackDR.Maximum);
                 this.scaleDR = activeCluster.arrayDR[DR_Index].Scale;
-                trackDR.Value = Math.Min(Math.Max((int)(200.0 / (double)scaleDR), trackDR.Minimum), trackDR.Maximum);
+                trackDR.Value = Math.Min(Math.Max((int)(200.0 / scaleDR), trackDR.Minimum), trackDR.Maximum);
                 showScaleDR();
                 this.bufferedPanel.Refresh();
             }
@@ -1378,7 +1367,7 @@ namespace CCM_v102
                 activeCluster.arrayDR[DR_Index].translateY = 100 - top.posY;
                 translateDR_Y = 100 - top.posY;
                 scaleDR = activeCluster.arrayDR[DR_Index].Scale;
-                trackDR.Value = Math.Min(Math.Max((int)(200.0 / (double)scaleDR), trackDR.Minimum), trackDR.Maximum);
+                trackDR.Value = Math.Min(Math.Max((int)(200.0 / scaleDR), trackDR.Minimum), trackDR.Maximum);
                 showScaleDR();
                 bufferedPanel.Refresh();
             }
@@ -1564,8 +1553,8 @@ namespace CCM_v102
                     ds = new DesignSolution(nameDialog.OutData);
                     activeCluster.AddC(ds);
                     activeCluster.arrayDR[DR_Index].AddDRusesC(ds);
-                    ds.posX = 100 - (int)(double)translateDR_X;
-                    ds.posY = 100 - (int)(double)translateDR_Y;
+                    ds.posX = 100 - (int)translateDR_X;
+                    ds.posY = 100 - (int)translateDR_Y;
                 }
                 RefreshCTab();
                 bufferedPanel.Refresh();
@@ -1633,15 +1622,14 @@ namespace CCM_v102
         private void trackDR_Scroll(object sender, System.EventArgs e)
         {
             // The same scale rule as the wheel, scale = 200 / track value. Example: 50 gives 4.
-            float num = Convert.ToSingle(200.0 / (float)this.trackDR.Value);
-            this.scaleDR = num;
+            float scale = Convert.ToSingle(200.0 / this.trackDR.Value);
+            this.scaleDR = scale;
             DesignRepresentation[] localDRs = activeCluster.arrayDR;
             if (localDRs != null)
             {
-                int localDR_index = this.DR_Index;
-                if (localDR_index < localDRs.Length)
+                if (this.DR_Index < localDRs.Length)
                 {
-                    localDRs[localDR_index].Scale = num;
+                    localDRs[this.DR_Index].Scale = scale;
                 }
             }
             showScaleDR();
