@@ -688,7 +688,7 @@ namespace CCM_v102
         {
             DesignRepresentation localDR = activeCluster.arrayDR[DR_Index];
             DRType dRtype = localDR.getDRType(connectTo);
-            bool found = false;
+            bool targetIsDS = false;
             DesignSolution[] localUseDS = localDR.arrayDRusesDS;
             int m = 0;
             int n = localUseDS.Length;
@@ -696,25 +696,24 @@ namespace CCM_v102
             {
                 do
                 {
-                    // found ends true if connectTo is a DS in this tree; DS-to-DS links are INT or
-                    // OPT, and otherwise the type comes from dRtype.
-                    found = (localUseDS[m] == connectTo ? true : found);
+                    // targetIsDS ends true if connectTo is a DS in this tree; DS-to-DS links are
+                    // INT or OPT, and otherwise the type comes from dRtype.
+                    targetIsDS = (localUseDS[m] == connectTo ? true : targetIsDS);
                     m++;
                 } while (m < n);
             }
             DesignSolution connectFrom = null;
             DRConnectionType cType = default(DRConnectionType);
-            DesignSolution[] ds4array = localDR.arrayDRusesDS;
-            int ds4length = ds4array.Length;
-            int ds4index = 0;
-            // mark is the numeric DRType of connectTo. 0 marks an FR or constraint target, 1 a CON
-            // target and 2 a VER target, as the branches below use it.
-            long mark = (long)dRtype;
-            if (0 < ds4length)
+            int dsCount = localUseDS.Length;
+            int dsIndex = 0;
+            // dRtype tells which list of the tree connectTo is in: top for a DS (or an item in
+            // none of the lists), fr for an FR and c for a constraint. A DS links to an FR by CON
+            // and to a constraint by VER.
+            if (0 < dsCount)
             {
                 do
                 {
-                    DesignSolution ds = ds4array[ds4index];
+                    DesignSolution ds = localUseDS[dsIndex];
                     // Each selected DS overwrites connectFrom, so with several DS selected the
                     // last one in the list wins.
                     if (ds.DRselected)
@@ -724,7 +723,7 @@ namespace CCM_v102
                         {
                             return 1;
                         }
-                        else if (found)
+                        else if (targetIsDS)
                         {
                             // A target marked isCO is linked as an option, OPT, with none of the
                             // INT checks.
@@ -742,12 +741,12 @@ namespace CCM_v102
                                     connectFrom = null;
                                 }
                                 ParameterMap[] localParameterMap = localDR.arrayDRconnections;
-                                int n2 = 0;
+                                int mapIndex = 0;
                                 if (0 < localParameterMap.Length)
                                 {
                                     do
                                     {
-                                        ParameterMap map = localParameterMap[n2];
+                                        ParameterMap map = localParameterMap[mapIndex];
                                         Guid parentParameterID = map.GetParentParameterID();
                                         // An INT link is allowed only between leaves. If either
                                         // end is already the parent of a CON link, connectFrom is
@@ -760,17 +759,17 @@ namespace CCM_v102
                                                 model.Log("Both DS are not at lowest level. Not possible to connect with iw", LogLevel.ERROR);
                                             }
                                         }
-                                        n2++;
-                                    } while (n2 < localParameterMap.Length);
+                                        mapIndex++;
+                                    } while (mapIndex < localParameterMap.Length);
                                 }
                                 cType = DRConnectionType.INT;
                             }
                         }
-                        else if (mark == 1L)
+                        else if (dRtype == DRType.fr)
                         {
                             cType = DRConnectionType.CON;
                         }
-                        else if (mark == 2L)
+                        else if (dRtype == DRType.c)
                         {
                             cType = DRConnectionType.VER;
                         }
@@ -779,74 +778,73 @@ namespace CCM_v102
                             connectFrom = null;
                         }
                     }
-                    ds4index++;
-                } while (ds4index < ds4length);
+                    dsIndex++;
+                } while (dsIndex < dsCount);
             }
-            // A selected FR overrides any DS chosen above. To a target with mark 0 it gives ISB,
-            // or UNI if the target is already solved by an ISB; to any other target the link is
-            // refused.
+            // A selected FR overrides any DS chosen above. To a DS target it gives ISB, or UNI if
+            // the target is already solved by an ISB; to any other target the link is refused.
             DesignSolution[] usedFR = localDR.arrayDRusesFR;
-            DesignSolution ds3;
-            for (int fr = 0; fr < usedFR.Length; fr++)
+            DesignSolution fr;
+            for (int frIndex = 0; frIndex < usedFR.Length; frIndex++)
             {
-                ds3 = usedFR[fr];
-                if (ds3.DRselected)
+                fr = usedFR[frIndex];
+                if (fr.DRselected)
                 {
-                    connectFrom = ds3;
-                    if (mark == 0L)
+                    connectFrom = fr;
+                    if (dRtype == DRType.top)
                     {
                         bool alreadySolved = false;
                         ParameterMap[] localParameterMap2 = localDR.arrayDRconnections;
-                        int n3 = 0;
+                        int mapIndex = 0;
                         if (0 < localParameterMap2.Length)
                         {
                             ParameterMap map2;
                             Guid connectToID;
                             do
                             {
-                                map2 = localParameterMap2[n3];
+                                map2 = localParameterMap2[mapIndex];
                                 connectToID = connectTo.ID;
                                 if (map2.GetTargetParameter() == connectToID && map2.DRconnection == DRConnectionType.ISB)
                                 {
                                     alreadySolved = true;
                                     break;
                                 }
-                                n3++;
-                            } while (n3 < localParameterMap2.Length);
+                                mapIndex++;
+                            } while (mapIndex < localParameterMap2.Length);
                         }
                         cType = alreadySolved ? DRConnectionType.UNI : DRConnectionType.ISB;
                     }
-                    else if (ds3 != connectTo)
+                    else if (fr != connectTo)
                     {
                         connectFrom = null;
                     }
                 }
             }
-            // A selected constraint overrides both and becomes an ASO link to a target with mark
-            // 0; to any other target the link is refused.
+            // A selected constraint overrides both and becomes an ASO link to a DS target; to any
+            // other target the link is refused.
             DesignSolution[] usedC = localDR.arrayDRusesC;
-            int c = 0;
-            int n4 = usedC.Length;
-            if (0 < n4)
+            int cIndex = 0;
+            int cCount = usedC.Length;
+            if (0 < cCount)
             {
-                DesignSolution dscon;
+                DesignSolution constraint;
                 do
                 {
-                    dscon = usedC[c];
-                    if (dscon.DRselected)
+                    constraint = usedC[cIndex];
+                    if (constraint.DRselected)
                     {
-                        connectFrom = dscon;
-                        if (mark == 0L)
+                        connectFrom = constraint;
+                        if (dRtype == DRType.top)
                         {
                             cType = DRConnectionType.ASO;
                         }
-                        else if (dscon != connectTo)
+                        else if (constraint != connectTo)
                         {
                             connectFrom = null;
                         }
                     }
-                    c++;
-                } while (c < n4);
+                    cIndex++;
+                } while (cIndex < cCount);
             }
             // This catches a selected FR or constraint clicked on itself, which the checks above
             // let through.
@@ -859,135 +857,127 @@ namespace CCM_v102
                 deSelectDRs();
                 return 0;
             }
-            Guid connectFromID = connectFrom.ID;
-            Guid connectToID_ = connectTo.ID;
+            Guid mapFromID = connectFrom.ID;
+            Guid mapToID = connectTo.ID;
             bool setExtIA = false;
             // A copied item is stored by its modelID, the ID of the item it copies, and the link
             // is marked external.
             if (connectFrom.DRcopy)
             {
-                connectFromID = connectFrom.modelID;
+                mapFromID = connectFrom.modelID;
                 setExtIA = true;
             }
             if (connectTo.DRcopy)
             {
-                connectToID_ = connectTo.modelID;
+                mapToID = connectTo.modelID;
                 setExtIA = true;
             }
-            ParameterMap map3 = new ParameterMap(connectFromID, "DR map");
-            map3.SetTargetParameter(connectToID_);
-            map3.DRconnection = cType;
-            map3.externalIA = setExtIA;
-            bool handledIWear = false;
+            ParameterMap newMap = new ParameterMap(mapFromID, "DR map");
+            newMap.SetTargetParameter(mapToID);
+            newMap.DRconnection = cType;
+            newMap.externalIA = setExtIA;
+            bool reverseCoupled = false;
             // If the reverse INT link already exists, that link is flagged as coupled instead of a
             // second map being added.
             if (cType == DRConnectionType.INT)
             {
-                Guid tmpguid = connectTo.ID;
-                Guid tmpguid1 = connectFrom.ID;
+                Guid toID = connectTo.ID;
+                Guid fromID = connectFrom.ID;
                 ParameterMap[] localParameterMap3 = localDR.arrayDRconnections;
-                int n5 = 0;
+                int mapIndex = 0;
                 if (0 < localParameterMap3.Length)
                 {
                     Guid parentParameterID2;
                     Guid targetParameter;
                     do
                     {
-                        ParameterMap pm = localParameterMap3[n5];
+                        ParameterMap pm = localParameterMap3[mapIndex];
                         parentParameterID2 = pm.parentParameterID;
                         targetParameter = pm.targetParameter;
-                        if (parentParameterID2 == tmpguid && targetParameter == tmpguid1 && pm.DRconnection == DRConnectionType.INT)
+                        if (parentParameterID2 == toID && targetParameter == fromID && pm.DRconnection == DRConnectionType.INT)
                         {
                             pm.coupledIW = true;
-                            handledIWear = true;
+                            reverseCoupled = true;
                         }
-                        n5++;
-                    } while (n5 < localParameterMap3.Length);
+                        mapIndex++;
+                    } while (mapIndex < localParameterMap3.Length);
                 }
             }
             // For a copied end, the map records the CE chain from that end's own CE up to, but not
             // including, the first CE it shares with the other end. The chain walk stops after 100
             // steps, so a cycle in the CE parents cannot loop forever.
-            DesignSolution fromCEDS = model.findFirstCommonCE(localDR, connectTo, connectFrom);
+            DesignSolution commonCE = model.findFirstCommonCE(localDR, connectTo, connectFrom);
             if (connectTo.DRcopy)
             {
-                DesignSolution CEDS = localDR.getCEforDS(connectTo);
-                if (CEDS != null && CEDS != fromCEDS)
+                DesignSolution toCE = localDR.getCEforDS(connectTo);
+                if (toCE != null && toCE != commonCE)
                 {
-                    if (CEDS.DRcopy)
+                    if (toCE.DRcopy)
                     {
-                        Guid guid = CEDS.modelID;
-                        map3.targetParameterCEID = guid;
-                        map3.addTargetParameterCEID(CEDS.modelID);
+                        newMap.targetParameterCEID = toCE.modelID;
+                        newMap.addTargetParameterCEID(toCE.modelID);
                     }
                     else
                     {
-                        Guid guid2 = CEDS.ID;
-                        map3.targetParameterCEID = guid2;
-                        Guid guid3 = CEDS.ID;
-                        map3.addTargetParameterCEID(guid3);
+                        newMap.targetParameterCEID = toCE.ID;
+                        newMap.addTargetParameterCEID(toCE.ID);
                     }
-                    int n1 = 0;
+                    int steps = 0;
                     do
                     {
-                        CEDS = localDR.getCEforDS(CEDS);
-                        if (CEDS == null || (fromCEDS != null && CEDS == fromCEDS))
+                        toCE = localDR.getCEforDS(toCE);
+                        if (toCE == null || (commonCE != null && toCE == commonCE))
                         {
                             break;
                         }
-                        if (CEDS.DRcopy)
+                        if (toCE.DRcopy)
                         {
-                            map3.addTargetParameterCEID(CEDS.modelID);
+                            newMap.addTargetParameterCEID(toCE.modelID);
                         }
                         else
                         {
-                            Guid guid4 = CEDS.ID;
-                            map3.addTargetParameterCEID(guid4);
+                            newMap.addTargetParameterCEID(toCE.ID);
                         }
-                        n1++;
-                    } while (n1 < 100);
+                        steps++;
+                    } while (steps < 100);
                 }
             }
             if (connectFrom.DRcopy)
             {
-                DesignSolution CEDS2 = localDR.getCEforDS(connectFrom);
-                if (CEDS2 != null && CEDS2 != fromCEDS)
+                DesignSolution fromCE = localDR.getCEforDS(connectFrom);
+                if (fromCE != null && fromCE != commonCE)
                 {
-                    if (CEDS2.DRcopy)
+                    if (fromCE.DRcopy)
                     {
-                        Guid guid5 = CEDS2.modelID;
-                        map3.parentParameterCEID = guid5;
-                        map3.addParentParameterCEID(CEDS2.modelID);
+                        newMap.parentParameterCEID = fromCE.modelID;
+                        newMap.addParentParameterCEID(fromCE.modelID);
                     }
                     else
                     {
-                        Guid guid6 = CEDS2.ID;
-                        map3.parentParameterCEID = guid6;
-                        Guid guid7 = CEDS2.ID;
-                        map3.addParentParameterCEID(guid7);
+                        newMap.parentParameterCEID = fromCE.ID;
+                        newMap.addParentParameterCEID(fromCE.ID);
                     }
-                    int n2 = 0;
+                    int steps = 0;
                     do
                     {
-                        CEDS2 = localDR.getCEforDS(CEDS2);
-                        if (CEDS2 == null || (fromCEDS != null && CEDS2 == fromCEDS))
+                        fromCE = localDR.getCEforDS(fromCE);
+                        if (fromCE == null || (commonCE != null && fromCE == commonCE))
                         {
                             break;
                         }
-                        if (CEDS2.DRcopy)
+                        if (fromCE.DRcopy)
                         {
-                            map3.addParentParameterCEID(CEDS2.modelID);
+                            newMap.addParentParameterCEID(fromCE.modelID);
                         }
                         else
                         {
-                            Guid guid8 = CEDS2.ID;
-                            map3.addParentParameterCEID(guid8);
+                            newMap.addParentParameterCEID(fromCE.ID);
                         }
-                        n2++;
-                    } while (n2 < 100);
+                        steps++;
+                    } while (steps < 100);
                 }
             }
-            bool setLastMapValue = false;
+            bool mapStored = false;
             // Only INT and UNI may join two copies. Any other type returns 0 with the selection
             // still in place.
             if (connectTo.DRcopy && connectFrom.DRcopy)
@@ -1000,73 +990,65 @@ namespace CCM_v102
                             // With no common component the map stays in this tree. Otherwise it is
                             // stored in the first tree of the common component, and a copy that
                             // uses local IDs and ends in the common CE is added here.
-                            Component ccfromCC = model.findFirstCommonCC(localDR, connectTo, connectFrom);
-                            if (ccfromCC == null)
+                            Component commonCC = model.findFirstCommonCC(localDR, connectTo, connectFrom);
+                            if (commonCC == null)
                             {
-                                localDR.AddDRParameterMap(map3);
-                                Guid id = activeCluster.GetID();
-                                map3.residentCC = id;
-                                setLastMapValue = true;
+                                localDR.AddDRParameterMap(newMap);
+                                newMap.residentCC = activeCluster.GetID();
+                                mapStored = true;
                             }
                             else
                             {
-                                DesignRepresentation[] drInCC = ccfromCC.arrayDR;
+                                DesignRepresentation[] drInCC = commonCC.arrayDR;
                                 if (drInCC.Length > 0)
                                 {
-                                    drInCC[0].AddDRParameterMap(map3);
-                                    Guid id2 = ccfromCC.GetID();
-                                    map3.residentCC = id2;
-                                    ParameterMap map = new ParameterMap(map3, true);
+                                    drInCC[0].AddDRParameterMap(newMap);
+                                    newMap.residentCC = commonCC.GetID();
+                                    ParameterMap map = new ParameterMap(newMap, true);
                                     map.DRcopy = true;
-                                    Guid[] parentCE = map.arrayParentParameterCEID;
-                                    if (parentCE != null && parentCE.Length > 0)
+                                    Guid[] ceChain = map.arrayParentParameterCEID;
+                                    if (ceChain != null && ceChain.Length > 0)
                                     {
-                                        Guid guid9 = fromCEDS.ID;
-                                        map.addParentParameterCEID(guid9);
+                                        map.addParentParameterCEID(commonCE.ID);
                                     }
-                                    parentCE = map.arrayTargetParameterCEID;
-                                    if (parentCE != null && parentCE.Length > 0)
+                                    ceChain = map.arrayTargetParameterCEID;
+                                    if (ceChain != null && ceChain.Length > 0)
                                     {
-                                        Guid guid10 = fromCEDS.ID;
-                                        map.addTargetParameterCEID(guid10);
+                                        map.addTargetParameterCEID(commonCE.ID);
                                     }
-                                    Guid guid11 = connectFrom.ID;
-                                    map.parentParameterID = guid11;
-                                    Guid guid12 = connectTo.ID;
-                                    map.targetParameter = guid12;
+                                    map.parentParameterID = connectFrom.ID;
+                                    map.targetParameter = connectTo.ID;
                                     localDR.AddDRParameterMap(map);
                                     DesignSolution[] localDRusesDS2 = localDR.arrayDRusesDS;
-                                    int n3 = 0;
+                                    int i = 0;
                                     if (0 < localDRusesDS2.Length)
                                     {
                                         do
                                         {
-                                            DesignSolution u = localDRusesDS2[n3];
-                                            if (u.modelID == fromCEDS.modelID)
+                                            DesignSolution u = localDRusesDS2[i];
+                                            if (u.modelID == commonCE.modelID)
                                             {
                                                 // mapu is built and filled in but never added to any
                                                 // tree.
-                                                ParameterMap mapu = new ParameterMap(map3, true);
+                                                ParameterMap mapu = new ParameterMap(newMap, true);
                                                 mapu.DRcopy = true;
-                                                Guid[] parentCE2 = mapu.arrayParentParameterCEID;
-                                                if (parentCE2 != null && parentCE2.Length > 0)
+                                                Guid[] mapuChain = mapu.arrayParentParameterCEID;
+                                                if (mapuChain != null && mapuChain.Length > 0)
                                                 {
-                                                    Guid ID = u.ID;
-                                                    mapu.addParentParameterCEID(ID);
+                                                    mapu.addParentParameterCEID(u.ID);
                                                 }
-                                                parentCE2 = mapu.arrayTargetParameterCEID;
-                                                if (parentCE2 != null && parentCE2.Length > 0)
+                                                mapuChain = mapu.arrayTargetParameterCEID;
+                                                if (mapuChain != null && mapuChain.Length > 0)
                                                 {
-                                                    Guid ID2 = u.ID;
-                                                    mapu.addTargetParameterCEID(ID2);
+                                                    mapu.addTargetParameterCEID(u.ID);
                                                 }
                                                 mapu.parentParameterID = connectFrom.modelID;
                                                 mapu.targetParameter = connectTo.modelID;
                                             }
-                                            n3++;
-                                        } while (n3 < localDRusesDS2.Length);
+                                            i++;
+                                        } while (i < localDRusesDS2.Length);
                                     }
-                                    setLastMapValue = true;
+                                    mapStored = true;
                                 }
                             }
                             break;
@@ -1079,14 +1061,13 @@ namespace CCM_v102
             }
             else
             {
-                Guid id4 = activeCluster.GetID();
-                map3.residentCC = id4;
+                newMap.residentCC = activeCluster.GetID();
             }
             // A map goes in only if no coupled reverse was flagged, no equal map exists and the
             // copy branch has not stored it already.
-            if (!handledIWear && !localDR.PMexists(map3) && !setLastMapValue)
+            if (!reverseCoupled && !localDR.PMexists(newMap) && !mapStored)
             {
-                localDR.AddDRParameterMap(map3);
+                localDR.AddDRParameterMap(newMap);
             }
             // Only hierarchy links (CON, ISB) change the tree's layout, so only they trigger
             // auto-arrange.
