@@ -511,8 +511,7 @@ namespace CCM_v102
                         // and the other links between items are not followed.
                         if (DRConnection == DRConnectionType.CON || DRConnection == DRConnectionType.ISB || DRConnection == DRConnectionType.VER)
                         {
-                            Guid guid = map.GetTargetParameter();
-                            ds = findDR(guid);
+                            ds = findDR(map.GetTargetParameter());
                             if (ds != null)
                             {
                                 ds.hiddenDR = hidden;
@@ -528,8 +527,7 @@ namespace CCM_v102
                     // into.
                     if (map.GetTargetParameter() == parentDSID && map.DRconnection == DRConnectionType.ASO)
                     {
-                        Guid parentParameterID = map.GetParentParameterID();
-                        ds = findDR(parentParameterID);
+                        ds = findDR(map.GetParentParameterID());
                         if (ds != null)
                         {
                             ds.hiddenDR = hidden;
@@ -549,9 +547,9 @@ namespace CCM_v102
         {
             if (g != Guid.Empty)
             {
-                DesignRepresentation[] registerTreeObjects = activeCluster.arrayDR;
+                DesignRepresentation[] localDRs = activeCluster.arrayDR;
                      
-                if (registerTreeObjects != null && registerTreeObjects.Length > 0)
+                if (localDRs != null && localDRs.Length > 0)
                 {
                     // This assumes DR_Index is a valid index whenever the cluster has at least one
                     // tree.
@@ -1092,55 +1090,53 @@ namespace CCM_v102
             DesignSolution[] localUseFR;
             DesignSolution[] localUseC;
             ParameterMap[] localParameterMap;
-            DesignRepresentation[] registerTreeObjects = activeCluster.arrayDR;
+            DesignRepresentation[] localDRs = activeCluster.arrayDR;
             
-            if (registerTreeObjects != null)
+            if (localDRs != null)
             {
-                int x = registerTreeObjects.Length;
-                if (x > 0)
+                if (localDRs.Length > 0)
                 {
-                    int y = DR_Index;
-                    if (y < x)
+                    if (DR_Index < localDRs.Length)
                     {
-                        localUseDS = registerTreeObjects[y].arrayDRusesDS;
-                        int x4 = 0;
+                        localUseDS = localDRs[DR_Index].arrayDRusesDS;
+                        int dsIndex = 0;
                         if (0 < localUseDS.Length)
                         {
                             do
                             {
-                                localUseDS[x4].DRselected = false;
-                                x4++;
-                            } while (x4 < localUseDS.Length);
+                                localUseDS[dsIndex].DRselected = false;
+                                dsIndex++;
+                            } while (dsIndex < localUseDS.Length);
                         }
                         localUseFR = activeCluster.arrayDR[DR_Index].arrayDRusesFR;
-                        int x3 = 0;
+                        int frIndex = 0;
                         if (0 < localUseFR.Length)
                         {
                             do
                             {
-                                localUseFR[x3].DRselected = false;
-                                x3++;
-                            } while (x3 < localUseFR.Length);
+                                localUseFR[frIndex].DRselected = false;
+                                frIndex++;
+                            } while (frIndex < localUseFR.Length);
                         }
                         localUseC = activeCluster.arrayDR[DR_Index].arrayDRusesC;
-                        int x2 = 0;
+                        int cIndex = 0;
                         if (0 < localUseC.Length)
                         {
                             do
                             {
-                                localUseC[x2].DRselected = false;
-                                x2++;
-                            } while (x2 < localUseC.Length);
+                                localUseC[cIndex].DRselected = false;
+                                cIndex++;
+                            } while (cIndex < localUseC.Length);
                         }
                         localParameterMap = activeCluster.arrayDR[DR_Index].arrayDRconnections;
-                        int x1 = 0;
+                        int mapIndex = 0;
                         if (0 < localParameterMap.Length)
                         {
                             do
                             {
-                                localParameterMap[x1].DRselected = false;
-                                x1++;
-                            } while (x1 < localParameterMap.Length);
+                                localParameterMap[mapIndex].DRselected = false;
+                                mapIndex++;
+                            } while (mapIndex < localParameterMap.Length);
                         }
                     }
                 }
@@ -1197,17 +1193,16 @@ namespace CCM_v102
                     {
                         int j;
                         int i;
-                        DesignSolution[] dsarray = localDRusesDS1;
                         j = 0;
-                        if (0 < dsarray.Length)
+                        if (0 < localDRusesDS1.Length)
                         {
                             do
                             {
-                                DesignSolution ds2 = dsarray[j];
-                                ds2.posX += 10000;
-                                ds2.posY += 10000;
+                                DesignSolution ds = localDRusesDS1[j];
+                                ds.posX += 10000;
+                                ds.posY += 10000;
                                 j++;
-                            } while (j < dsarray.Length);
+                            } while (j < localDRusesDS1.Length);
                         }
                         DesignSolution[] localDRusesFR = activeCluster.arrayDR[DR_Index].arrayDRusesFR;
                         i = 0;
@@ -1215,9 +1210,9 @@ namespace CCM_v102
                         {
                             do
                             {
-                                DesignSolution ds4 = localDRusesFR[i];
-                                ds4.posX += 10000;
-                                ds4.posY += 10000;
+                                DesignSolution fr = localDRusesFR[i];
+                                fr.posX += 10000;
+                                fr.posY += 10000;
                                 i++;
                             } while (i < localDRusesFR.Length);
                         }
@@ -1227,9 +1222,9 @@ namespace CCM_v102
                         {
                             do
                             {
-                                DesignSolution ds3 = localDRusesC[x];
-                                ds3.posX += 10000;
-                                ds3.posY += 10000;
+                                DesignSolution c = localDRusesC[x];
+                                c.posX += 10000;
+                                c.posY += 10000;
                                 x++;
                             } while (x < localDRusesC.Length);
                         }
@@ -1389,20 +1384,20 @@ namespace CCM_v102
                 }
                 for (j = 0; j < activeCluster.arrayDR[DR_Index].arrayDRusesFR.Length; )
                 {
-                    DesignRepresentation fR = activeCluster.arrayDR[DR_Index];
-                    if (fR.arrayDRusesFR[j].DRselected)
+                    DesignRepresentation dr = activeCluster.arrayDR[DR_Index];
+                    if (dr.arrayDRusesFR[j].DRselected)
                     {
-                        fR.DeleteUsedFR(j);
+                        dr.DeleteUsedFR(j);
                         continue;
                     }
                     j++;
                 }
                 for (i = 0; i < activeCluster.arrayDR[DR_Index].arrayDRusesC.Length; )
                 {
-                    DesignRepresentation dr1 = activeCluster.arrayDR[DR_Index];
-                    if (dr1.arrayDRusesC[i].DRselected)
+                    DesignRepresentation dr = activeCluster.arrayDR[DR_Index];
+                    if (dr.arrayDRusesC[i].DRselected)
                     {
-                        dr1.DeleteUsedC(i);
+                        dr.DeleteUsedC(i);
                         continue;
                     }
                     i++;
@@ -1419,15 +1414,15 @@ namespace CCM_v102
                             Component ccForPM = model.getCCfromID(map.residentCC);
                             if (ccForPM != null)
                             {
-                                DesignRepresentation[] dr1 = ccForPM.arrayDR;
+                                DesignRepresentation[] residentDRs = ccForPM.arrayDR;
                                 int n = 0;
-                                if (0 < dr1.Length)
+                                if (0 < residentDRs.Length)
                                 {
                                     do
                                     {
-                                        dr1[n].DeleteUsedPMfrommodelID(map);
+                                        residentDRs[n].DeleteUsedPMfrommodelID(map);
                                         n++;
-                                    } while (n < dr1.Length);
+                                    } while (n < residentDRs.Length);
                                 }
                             }
                         }
@@ -1454,32 +1449,30 @@ namespace CCM_v102
             DesignRepresentation[] localDRs = activeCluster.arrayDR;
             if (localDRs != null)
             {
-                int localDR_count = localDRs.Length;
-                if (localDR_count > 0)
+                if (localDRs.Length > 0)
                 {
-                    int DRindex = DR_Index;
-                    if (DRindex < localDR_count)
+                    if (DR_Index < localDRs.Length)
                     {
-                        bool copy = false;
-                        DesignSolution[] localUseDS = localDRs[DRindex].arrayDRusesDS;
+                        bool copied = false;
+                        DesignSolution[] localUseDS = localDRs[DR_Index].arrayDRusesDS;
                         int j = 0;
                         if (0 < localUseDS.Length)
                         {
                             do
                             {
-                                DesignSolution ds2 = localUseDS[j];
-                                if (ds2.DRselected == true)
+                                DesignSolution original = localUseDS[j];
+                                if (original.DRselected == true)
                                 {
                                     // A copy is registered on the cluster with AddDS (an FR copy
                                     // below with AddFR), and the original is deselected so only
                                     // the copy moves.
-                                    DesignSolution ds = new DesignSolution(ds2, true);           // true makes a copy
-                                    ds.posX = ds.posX + 100;
-                                    ds.posY = ds.posY + 100;
-                                    activeCluster.AddDS(ds);
-                                    activeCluster.arrayDR[DR_Index].AddDRusesDS(ds);
-                                    ds2.DRselected = false;
-                                    copy = true;
+                                    DesignSolution copy = new DesignSolution(original, true);           // true makes a copy
+                                    copy.posX = copy.posX + 100;
+                                    copy.posY = copy.posY + 100;
+                                    activeCluster.AddDS(copy);
+                                    activeCluster.arrayDR[DR_Index].AddDRusesDS(copy);
+                                    original.DRselected = false;
+                                    copied = true;
                                 }
                                 j++;
                             } while (j < localUseDS.Length);
@@ -1490,21 +1483,21 @@ namespace CCM_v102
                         {
                             do
                             {
-                                DesignSolution ds2 = localUseFR[i];
-                                if (ds2.DRselected == true)
+                                DesignSolution original = localUseFR[i];
+                                if (original.DRselected == true)
                                 {
-                                    DesignSolution ds = new DesignSolution(ds2, true);           // true makes a copy
-                                    ds.posX = ds.posX + 100;
-                                    ds.posY = ds.posY + 100;
-                                    activeCluster.AddFR(ds);
-                                    activeCluster.arrayDR[DR_Index].AddDRusesFR(ds);
-                                    ds2.DRselected = false;
-                                    copy = true;
+                                    DesignSolution copy = new DesignSolution(original, true);           // true makes a copy
+                                    copy.posX = copy.posX + 100;
+                                    copy.posY = copy.posY + 100;
+                                    activeCluster.AddFR(copy);
+                                    activeCluster.arrayDR[DR_Index].AddDRusesFR(copy);
+                                    original.DRselected = false;
+                                    copied = true;
                                 }
                                 i++;
                             } while (i < localUseFR.Length);
                         }
-                        if (copy)
+                        if (copied)
                         {
                             // These flags make the next drag move the copies; the next mouse press
                             // clears DRcopy.
