@@ -20,74 +20,65 @@ namespace CCM_v102
 			// Every handler that works on the current diagram first checks for a selected list
 			// entry, because DR_Index is used to index arrayDR and is only meaningful while an
 			// entry is selected.
-			bool flag = ((this.lvDR.SelectedItems != null) && (this.lvDR.SelectedItems.Count > 0));
-			if (flag)
+			if ((this.lvDR.SelectedItems != null) && (this.lvDR.SelectedItems.Count > 0))
 			{
-				DesignSolution[] array = this.activeCluster.arrayDR[this.DR_Index].getSelected();
+				DesignSolution[] selected = this.activeCluster.arrayDR[this.DR_Index].getSelected();
 				// Partitioning needs a non-empty selection and a move target of type dNORMAL.
 				// Otherwise nothing changes.
-				bool flag2 = this.dsMove != null && array.Length > 0 && this.activeCluster.arrayDR[this.DR_Index].getDRType(this.dsMove) == DType.dNORMAL;
-				if (flag2)
+				if (this.dsMove != null && selected.Length > 0 && this.activeCluster.arrayDR[this.DR_Index].getDRType(this.dsMove) == DType.dNORMAL)
 				{
-					bool flag3 = array.Length >= 1;
-					if (flag3)
+					if (selected.Length >= 1)
 					{
 						this.activeCluster.arrayDR[this.DR_Index].selectBranch(this.dsMove);
 						this.activeCluster.arrayDR[this.DR_Index].getSelected();
 					}
-					string name = this.dsMove.Name;
-					Component cC = this.model.AddNewCC(name);
+					Component newCC = this.model.AddNewCC(this.dsMove.Name);
 					this.clusters = this.model.Components;
-					Guid id = cC.GetID();
+					Guid id = newCC.GetID();
 					// The placeholder shares the new component's ID and sits at the moved root's
 					// position.
-					DesignSolution dS = new DesignSolution(cC.GetName(), id);
-					dS.posX = this.dsMove.posX;
-					dS.posY = this.dsMove.posY;
-					this.activeCluster.AddCSDS(dS);
-					this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(dS);
+					DesignSolution placeholder = new DesignSolution(newCC.GetName(), id);
+					placeholder.posX = this.dsMove.posX;
+					placeholder.posY = this.dsMove.posY;
+					this.activeCluster.AddCSDS(placeholder);
+					this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(placeholder);
 					// Connections that pointed at the moved branch root are retargeted to the new
 					// placeholder, so links from the remaining diagram now end at the new
 					// component.
 					ParameterMap[] arrayDRconnections = this.activeCluster.arrayDR[this.DR_Index].arrayDRconnections;
 					for (int i = 0; i < arrayDRconnections.Length; i++)
 					{
-						ParameterMap parameterMap = arrayDRconnections[i];
-                        Guid id2 = this.dsMove.ID;
-						bool flag4 = parameterMap.GetTargetParameter() == id2;
-						if (flag4)
+						ParameterMap map = arrayDRconnections[i];
+						if (map.GetTargetParameter() == this.dsMove.ID)
 						{
-                            Guid id3 = dS.ID;
-							parameterMap.SetTargetParameter(id3);
+							map.SetTargetParameter(placeholder.ID);
 						}
 					}
 					// The new diagram takes the branch root as its own and keeps the old view's
 					// pan and scale, so the moved branch appears where it was.
-					DesignRepresentation dR = new DesignRepresentation(this.dsMove.Name + " - Moved from CC:" + this.activeCluster.GetName(), this.dsMove);
-					cC.AddDR(dR);
-					dR.translateX = this.activeCluster.arrayDR[this.DR_Index].translateX;
-					dR.translateY = this.activeCluster.arrayDR[this.DR_Index].translateY;
-					dR.Scale = this.activeCluster.arrayDR[this.DR_Index].Scale;
+					DesignRepresentation newDR = new DesignRepresentation(this.dsMove.Name + " - Moved from CC:" + this.activeCluster.GetName(), this.dsMove);
+					newCC.AddDR(newDR);
+					newDR.translateX = this.activeCluster.arrayDR[this.DR_Index].translateX;
+					newDR.translateY = this.activeCluster.arrayDR[this.DR_Index].translateY;
+					newDR.Scale = this.activeCluster.arrayDR[this.DR_Index].Scale;
 					// Parameter maps touching the selection are moved into the new diagram before
 					// the selected solutions are removed, while the selection flags they depend on
 					// are still set.
-					ParameterMap[] array3 = this.activeCluster.arrayDR[this.DR_Index].PMconnectedtoSelectedDR();
-					for (int i = 0; i < array3.Length; i++)
+					ParameterMap[] connectedMaps = this.activeCluster.arrayDR[this.DR_Index].PMconnectedtoSelectedDR();
+					for (int i = 0; i < connectedMaps.Length; i++)
 					{
-						dR.AddDRParameterMap(array3[i]);
-						this.activeCluster.arrayDR[this.DR_Index].DeleteUsedPM(array3[i]);
+						newDR.AddDRParameterMap(connectedMaps[i]);
+						this.activeCluster.arrayDR[this.DR_Index].DeleteUsedPM(connectedMaps[i]);
 					}
 					// The index only advances when the item is kept. DeleteUsedDS(i) removes slot
 					// i and shifts the next item into it, so incrementing after a delete would
 					// skip that item.
 					for (int i = 0; i < this.activeCluster.arrayDR[this.DR_Index].arrayDRusesDS.Length; )
 					{
-						var dsMove2 = this.activeCluster.arrayDR[this.DR_Index].arrayDRusesDS[i];
-						bool flag5 = dsMove2.DRselected;
-						if (flag5)
+						var ds = this.activeCluster.arrayDR[this.DR_Index].arrayDRusesDS[i];
+						if (ds.DRselected)
 						{
-                            var dSuseForDr = dsMove2;
-							DSType type = this.model.getDSType(dSuseForDr);
+							DSType type = this.model.getDSType(ds);
 							// Each kind is added to the new component, its parameters are removed
 							// from the model, and it is deleted from the active component. Kinds
 							// not listed here are only moved between diagrams.
@@ -96,42 +87,39 @@ namespace CCM_v102
 							case DSType.DS:
 							case DSType.InputTraining:
 							{
-								cC.AddDS(dSuseForDr);
-								CCParameter[] arrayParameters = dSuseForDr.arrayParameters;
+								newCC.AddDS(ds);
+								CCParameter[] arrayParameters = ds.arrayParameters;
 								for (int j = 0; j < arrayParameters.Length; j++)
 								{
-									CCParameter parameter = arrayParameters[j];
-									this.model.DeleteParameter(parameter);
+									this.model.DeleteParameter(arrayParameters[j]);
 								}
-								this.activeCluster.DeleteDS(dSuseForDr);
+								this.activeCluster.DeleteDS(ds);
 								break;
 							}
 							case DSType.IFDS:
 							{
-								cC.AddIFDS(dSuseForDr);
-								CCParameter[] arrayParameters = dSuseForDr.arrayParameters;
+								newCC.AddIFDS(ds);
+								CCParameter[] arrayParameters = ds.arrayParameters;
 								for (int j = 0; j < arrayParameters.Length; j++)
 								{
-									CCParameter parameter2 = arrayParameters[j];
-									this.model.DeleteParameter(parameter2);
+									this.model.DeleteParameter(arrayParameters[j]);
 								}
-								this.activeCluster.DeleteIF(dSuseForDr);
+								this.activeCluster.DeleteIF(ds);
 								break;
 							}
 							case DSType.CSDS:
 							{
-								cC.AddCSDS(dSuseForDr);
-								CCParameter[] arrayParameters = dSuseForDr.arrayParameters;
+								newCC.AddCSDS(ds);
+								CCParameter[] arrayParameters = ds.arrayParameters;
 								for (int j = 0; j < arrayParameters.Length; j++)
 								{
-									CCParameter parameter3 = arrayParameters[j];
-									this.model.DeleteParameter(parameter3);
+									this.model.DeleteParameter(arrayParameters[j]);
 								}
-								this.activeCluster.DeleteCS(dSuseForDr);
+								this.activeCluster.DeleteCS(ds);
 								break;
 							}
 							}
-							dR.AddDRusesDS(dSuseForDr);
+							newDR.AddDRusesDS(ds);
 							this.activeCluster.arrayDR[this.DR_Index].DeleteUsedDS(i);
 						}
 						else
@@ -142,12 +130,11 @@ namespace CCM_v102
 					// The same delete-or-advance pattern as above, applied to the FR list.
 					for (int i = 0; i < this.activeCluster.arrayDR[this.DR_Index].arrayDRusesFR.Length; )
 					{
-						var sS = this.activeCluster.arrayDR[this.DR_Index].arrayDRusesFR[i];
-						bool flag6 = sS.DRselected;
-						if (flag6)
+						var fr = this.activeCluster.arrayDR[this.DR_Index].arrayDRusesFR[i];
+						if (fr.DRselected)
 						{
-							cC.AddFR(sS);
-							dR.AddDRusesFR(this.activeCluster.arrayDR[this.DR_Index].arrayDRusesFR[i]);
+							newCC.AddFR(fr);
+							newDR.AddDRusesFR(this.activeCluster.arrayDR[this.DR_Index].arrayDRusesFR[i]);
 							this.activeCluster.DeleteFR(this.activeCluster.arrayDR[this.DR_Index].arrayDRusesFR[i]);
 							this.activeCluster.arrayDR[this.DR_Index].DeleteUsedFR(i);
 						}
@@ -159,12 +146,11 @@ namespace CCM_v102
 					// The same delete-or-advance pattern, applied to the C list.
 					for (int i = 0; i < this.activeCluster.arrayDR[this.DR_Index].arrayDRusesC.Length; )
 					{
-                        var dS2 = this.activeCluster.arrayDR[this.DR_Index].arrayDRusesC[i];
-						bool flag7 = dS2.DRselected;
-						if (flag7)
+                        var c = this.activeCluster.arrayDR[this.DR_Index].arrayDRusesC[i];
+						if (c.DRselected)
 						{
-							cC.AddC(dS2);
-							dR.AddDRusesC(this.activeCluster.arrayDR[this.DR_Index].arrayDRusesC[i]);
+							newCC.AddC(c);
+							newDR.AddDRusesC(this.activeCluster.arrayDR[this.DR_Index].arrayDRusesC[i]);
 							this.activeCluster.DeleteC(this.activeCluster.arrayDR[this.DR_Index].arrayDRusesC[i]);
 							this.activeCluster.arrayDR[this.DR_Index].DeleteUsedC(i);
 						}
@@ -173,8 +159,7 @@ namespace CCM_v102
 							i++;
 						}
 					}
-					bool autoArrange = this.activeCluster.arrayDR[this.DR_Index].autoArrange;
-					if (autoArrange)
+					if (this.activeCluster.arrayDR[this.DR_Index].autoArrange)
 					{
 						this.autoArrange();
 					}
@@ -186,51 +171,45 @@ namespace CCM_v102
 
 		private void bnNewCEfromDR_Click(object sender, EventArgs e)
 		{
-			Component[] selection = null;
-			bool flag = ((this.lvDR.SelectedItems != null) && (this.lvDR.SelectedItems.Count > 0));
-			if (flag)
+			Component[] choices = null;
+			if ((this.lvDR.SelectedItems != null) && (this.lvDR.SelectedItems.Count > 0))
 			{
 				// The placeholder goes into the diagram at the first selected list index. This is
 				// not necessarily DR_Index.
 				int index = this.lvDR.SelectedIndices[0];
-				selection = new Component[0];
-				int num = this.clusters.Length;
-				bool flag2 = num > 0;
-				if (flag2)
+				choices = new Component[0];
+				if (this.clusters.Length > 0)
 				{
-					int num2 = 0;
+					int i = 0;
 					do
 					{
 						// The active component is left out of the choices, so a component cannot
 						// reference itself.
-						Guid id = this.activeCluster.GetID();
-						bool flag3 = this.clusters[num2].GetID() != id;
-						if (flag3)
+						Guid activeID = this.activeCluster.GetID();
+						if (this.clusters[i].GetID() != activeID)
 						{
-							Array.Resize<Component>(ref selection, selection.Length + 1);
-							selection[selection.Length - 1] = this.clusters[num2];
+							Array.Resize<Component>(ref choices, choices.Length + 1);
+							choices[choices.Length - 1] = this.clusters[i];
 						}
-						num2++;
+						i++;
 					}
-					while (num2 < this.clusters.Length);
+					while (i < this.clusters.Length);
 				}
-				bool flag4 = selection.Length > 0;
-				if (flag4)
+				if (choices.Length > 0)
 				{
-					NameDialog nameDialog = new NameDialog("Create CE", selection);
-					bool flag5 = nameDialog.ShowDialog() == DialogResult.OK && nameDialog.cbDS.SelectedIndex != -1;
-					if (flag5)
+					NameDialog nameDialog = new NameDialog("Create CE", choices);
+					if (nameDialog.ShowDialog() == DialogResult.OK && nameDialog.cbDS.SelectedIndex != -1)
 					{
-						Component cC = selection[nameDialog.cbDS.SelectedIndex];
-						Guid id2 = cC.GetID();
-						DesignSolution dS = new DesignSolution(cC.GetName(), id2);
+						Component chosen = choices[nameDialog.cbDS.SelectedIndex];
+						Guid chosenID = chosen.GetID();
+						DesignSolution placeholder = new DesignSolution(chosen.GetName(), chosenID);
 						// Random.Next(10, 150) returns 10 to 149. Subtracting the pan offset
 						// places the element inside the visible area. For example, with
 						// translateDR_X = 40 the range becomes -30 to 109.
-						dS.posX = this.randObj.Next(10, 150) - (int)this.translateDR_X;
-						dS.posY = this.randObj.Next(10, 150) - (int)this.translateDR_Y;
-						this.activeCluster.AddCSDS(dS);
-						this.activeCluster.arrayDR[index].AddDRusesDS(dS);
+						placeholder.posX = this.randObj.Next(10, 150) - (int)this.translateDR_X;
+						placeholder.posY = this.randObj.Next(10, 150) - (int)this.translateDR_Y;
+						this.activeCluster.AddCSDS(placeholder);
+						this.activeCluster.arrayDR[index].AddDRusesDS(placeholder);
 					}
 				}
 			}
@@ -241,8 +220,7 @@ namespace CCM_v102
 
 		private void cbShowTRL_CheckedChanged(object sender, EventArgs e)
 		{
-			bool flag = ((this.lvDR.SelectedItems != null) && (this.lvDR.SelectedItems.Count > 0));
-            if (flag)
+            if ((this.lvDR.SelectedItems != null) && (this.lvDR.SelectedItems.Count > 0))
 			{
 				this.activeCluster.arrayDR[this.DR_Index].showTRL = this.cbShowTRL.Checked;
 			}
@@ -251,52 +229,49 @@ namespace CCM_v102
 
 		private void bnExpandAll_Click(object sender, EventArgs e)
 		{
-			bool flag = ((this.lvDR.SelectedItems != null) && (this.lvDR.SelectedItems.Count > 0));
-			if (flag)
+			if ((this.lvDR.SelectedItems != null) && (this.lvDR.SelectedItems.Count > 0))
 			{
-				bool flag2;
+				bool imported;
 				// Expansion repeats until a pass imports nothing, because an imported diagram can
 				// itself contain solutions that reference other components. DRimported stops any
 				// solution from being imported twice, which lets the loop end.
 				do
 				{
-					flag2 = false;
+					imported = false;
 					DesignSolution[] arrayDRusesDS = this.activeCluster.arrayDR[this.DR_Index].arrayDRusesDS;
 					for (int i = 0; i < arrayDRusesDS.Length; i++)
 					{
-						DesignSolution dS = arrayDRusesDS[i];
-                        bool flag5 = dS.CSID != Guid.Empty;
+						DesignSolution ds = arrayDRusesDS[i];
                         var ccForOuterCS = default(Component);
-						if (flag5)
+						if (ds.CSID != Guid.Empty)
 						{
                             // With a single component tab, IDs are looked up among the instance
                             // components instead of the design components.
                             ccForOuterCS = (tbCC.TabCount == 1) ?
-                                model.getCCfromID(dS.CSID, model.InstanceComponents) : 
-                                model.getCCfromID(dS.CSID);
+                                model.getCCfromID(ds.CSID, model.InstanceComponents) : 
+                                model.getCCfromID(ds.CSID);
 						}
                         if (ccForOuterCS != null)
                         {
                             DesignRepresentation[] arrayDR = ccForOuterCS.arrayDR;
-                            if (arrayDR.Length > 0 && !dS.DRimported)
+                            if (arrayDR.Length > 0 && !ds.DRimported)
                             {
                                 // Only the first diagram of the referenced component is imported.
-                                this.importDRcopy(arrayDR[0], dS);
-                                dS.DRselected = false;
+                                this.importDRcopy(arrayDR[0], ds);
+                                ds.DRselected = false;
                                 this.DRDSMove = false;
                                 this.DRMultiAreSelected = true;
-                                dS.DRimported = true;
-                                flag2 = true;
+                                ds.DRimported = true;
+                                imported = true;
                             }
                         }
                     }
 				}
-				while (flag2);
+				while (imported);
 				// Formulas are marked invalid because the set of elements in the diagram has
 				// changed.
 				this.DRformulasValid = false;
-				bool autoArrange = this.activeCluster.arrayDR[this.DR_Index].autoArrange;
-				if (autoArrange)
+				if (this.activeCluster.arrayDR[this.DR_Index].autoArrange)
 				{
 					this.autoArrange();
 				}
@@ -308,104 +283,88 @@ namespace CCM_v102
 		{
 			// The bounding box starts with min = 1e8 and max = 0, so the first element always
 			// replaces both. For an empty diagram, width and height fall back to 1.
-			double num = 1E+08;
-			double num2 = 100000000.0;
-			double num3 = 0.0;
-			double num4 = 0.0;
+			double minX = 1E+08;
+			double minY = 100000000.0;
+			double maxX = 0.0;
+			double maxY = 0.0;
 			DesignRepresentation[] arrayDR = this.activeCluster.arrayDR;
-			bool flag = arrayDR != null && arrayDR.Length > 0;
-			if (flag)
+			if (arrayDR != null && arrayDR.Length > 0)
 			{
 				DesignSolution[] arrayDRusesDS = arrayDR[this.DR_Index].arrayDRusesDS;
 				for (int i = 0; i < arrayDRusesDS.Length; i++)
 				{
-					DesignSolution dS = arrayDRusesDS[i];
-					double num5 = (double)dS.posX;
-					bool flag2 = num5 < num;
-					if (flag2)
+					DesignSolution ds = arrayDRusesDS[i];
+					if (ds.posX < minX)
 					{
-						num = num5;
+						minX = ds.posX;
 					}
-					bool flag3 = (double)dS.posY < num2;
-					if (flag3)
+					if (ds.posY < minY)
 					{
-						num2 = (double)dS.posY;
+						minY = ds.posY;
 					}
 					// The box's right and bottom edges add the element's size to its position.
 					// Elements at x = 40 and x = 240 give a width of 200 plus one element width.
-					bool flag4 = (double)(Sketch.DSwidth + dS.posX) > num3;
-					if (flag4)
+					if (Sketch.DSwidth + ds.posX > maxX)
 					{
-						num3 = (double)(Sketch.DSwidth + dS.posX);
+						maxX = Sketch.DSwidth + ds.posX;
 					}
-					bool flag5 = (double)(Sketch.DSheight + dS.posY) > num4;
-					if (flag5)
+					if (Sketch.DSheight + ds.posY > maxY)
 					{
-						num4 = (double)(Sketch.DSheight + dS.posY);
+						maxY = Sketch.DSheight + ds.posY;
 					}
 				}
 				DesignSolution[] arrayDRusesFR = this.activeCluster.arrayDR[this.DR_Index].arrayDRusesFR;
 				for (int i = 0; i < arrayDRusesFR.Length; i++)
 				{
-					DesignSolution dS2 = arrayDRusesFR[i];
-					double num5 = (double)dS2.posX;
-					bool flag6 = num5 < num;
-					if (flag6)
+					DesignSolution fr = arrayDRusesFR[i];
+					if (fr.posX < minX)
 					{
-						num = num5;
+						minX = fr.posX;
 					}
-					bool flag7 = (double)dS2.posY < num2;
-					if (flag7)
+					if (fr.posY < minY)
 					{
-						num2 = (double)dS2.posY;
+						minY = fr.posY;
 					}
-					bool flag8 = (double)(Sketch.DSwidth + dS2.posX) > num3;
-					if (flag8)
+					if (Sketch.DSwidth + fr.posX > maxX)
 					{
-						num3 = (double)(Sketch.DSwidth + dS2.posX);
+						maxX = Sketch.DSwidth + fr.posX;
 					}
-					bool flag9 = (double)(Sketch.DSheight + dS2.posY) > num4;
-					if (flag9)
+					if (Sketch.DSheight + fr.posY > maxY)
 					{
-						num4 = (double)(Sketch.DSheight + dS2.posY);
+						maxY = Sketch.DSheight + fr.posY;
 					}
 				}
 				DesignSolution[] arrayDRusesC = this.activeCluster.arrayDR[this.DR_Index].arrayDRusesC;
 				for (int i = 0; i < arrayDRusesC.Length; i++)
 				{
-					DesignSolution dS3 = arrayDRusesC[i];
-					double num5 = (double)dS3.posX;
-					bool flag10 = num5 < num;
-					if (flag10)
+					DesignSolution c = arrayDRusesC[i];
+					if (c.posX < minX)
 					{
-						num = num5;
+						minX = c.posX;
 					}
-					bool flag11 = (double)dS3.posY < num2;
-					if (flag11)
+					if (c.posY < minY)
 					{
-						num2 = (double)dS3.posY;
+						minY = c.posY;
 					}
-					bool flag12 = (double)(Sketch.DSwidth + dS3.posX) > num3;
-					if (flag12)
+					if (Sketch.DSwidth + c.posX > maxX)
 					{
-						num3 = (double)(Sketch.DSwidth + dS3.posX);
+						maxX = Sketch.DSwidth + c.posX;
 					}
-					bool flag13 = (double)(Sketch.DSheight + dS3.posY) > num4;
-					if (flag13)
+					if (Sketch.DSheight + c.posY > maxY)
 					{
-						num4 = (double)(Sketch.DSheight + dS3.posY);
+						maxY = Sketch.DSheight + c.posY;
 					}
 				}
 				this.scaleDR = this.activeCluster.arrayDR[this.DR_Index].Scale;
-				int width = Math.Max((int)(num3 - num), 1);
-				int height = Math.Max((int)(num4 - num2), 1);
+				int width = Math.Max((int)(maxX - minX), 1);
+				int height = Math.Max((int)(maxY - minY), 1);
 				// The bitmap gets 500 px extra width and 100 px extra height beyond the element
 				// box.
 				this.bitmap = new Bitmap(width + 500, height + 100);
 				// The negated minimum is the shift that moves the top-left element to the image
 				// origin.
-				this.snapX = (int)(-num);
-				this.snapY = (int)(-num2);
+				this.snapX = (int)(-minX);
+				this.snapY = (int)(-minY);
 				this.takeSnap = true;
 				this.bufferedPanel.Refresh();
 				this.bufferedPanel.Refresh();
@@ -417,22 +376,19 @@ namespace CCM_v102
 			this.activeCluster.SetName(this.bnName.Text);
 			// Combo index 3 maps to EVALUATION, 2 to COMMUNICATION and 1 to PROCESSING. Any other
 			// index, including -1, maps to NORMAL. Keep this order in sync with the combo items.
-			bool flag = this.ComboBoxCCType.SelectedIndex == 3;
-			if (flag)
+			if (this.ComboBoxCCType.SelectedIndex == 3)
 			{
 				this.activeCluster.cctype = CCType.EVALUATION;
 			}
 			else
 			{
-				bool flag2 = this.ComboBoxCCType.SelectedIndex == 2;
-				if (flag2)
+				if (this.ComboBoxCCType.SelectedIndex == 2)
 				{
 					this.activeCluster.cctype = CCType.COMMUNICATION;
 				}
 				else
 				{
-					bool flag3 = this.ComboBoxCCType.SelectedIndex == 1;
-					if (flag3)
+					if (this.ComboBoxCCType.SelectedIndex == 1)
 					{
 						this.activeCluster.cctype = CCType.PROCESSING;
 					}
@@ -447,8 +403,7 @@ namespace CCM_v102
 			{
 				// Every diagram of the component is cleared before the form closes, not only the
 				// one shown.
-				DesignRepresentation dDR = arrayDR[i];
-				this.ClearDR(dDR);
+				this.ClearDR(arrayDR[i]);
 			}
 			// needRefresh is set and the timer is stopped before closing, so the parent redraws
 			// from the final state.
@@ -464,8 +419,7 @@ namespace CCM_v102
 
 		private void timerForcedUpdate_Tick(object sender, EventArgs e)
 		{
-			bool flag = this.activeCluster.checkForcedDRUpdate();
-			if (flag)
+			if (this.activeCluster.checkForcedDRUpdate())
 			{
 				this.bufferedPanel.Refresh();
 			}
@@ -474,8 +428,7 @@ namespace CCM_v102
 		private void cbConfigPath_SelectionChangeCommitted(object sender, EventArgs e)
 		{
 			int selectedIndex = this.cbConfigPath.SelectedIndex;
-			bool flag = selectedIndex >= 0 && selectedIndex < this.allCCandGlobalParameters.Length;
-			if (flag)
+			if (selectedIndex >= 0 && selectedIndex < this.allCCandGlobalParameters.Length)
 			{
 				this.activeCluster.pathParameter = this.allCCandGlobalParameters[selectedIndex];
 			}
@@ -498,53 +451,48 @@ namespace CCM_v102
 		private int arrangeBranch(DesignRepresentation dr, DesignSolution ds, int relX, int relY, int levelX, int levelY)
 		{
 			int result = levelY;
-			bool flag = ds != null && dr != null;
-			if (flag)
+			if (ds != null && dr != null)
 			{
-				ParameterMap[] array;
+				ParameterMap[] childMaps;
 				// FR nodes follow a different connection query than other solutions.
-				bool flag2 = dr.isFR(ds);
-				if (flag2)
+				if (dr.isFR(ds))
 				{
-					array = dr.isbPMconnectedToFR(ds);
+					childMaps = dr.isbPMconnectedToFR(ds);
 				}
 				else
 				{
-					array = dr.rfPMconnectedToDS(ds);
+					childMaps = dr.rfPMconnectedToDS(ds);
 				}
 				dr.levelX++;
-				int num = levelX + 1;
+				int column = levelX + 1;
 				// Columns are 300 px apart and rows 200 px apart, measured from the root's
 				// position. levelX = 0 and levelY = 2 give posX = 300 + relX and posY = 400 +
 				// relY.
-				ds.posX = num * 300 + relX;
+				ds.posX = column * 300 + relX;
 				ds.posY = levelY * 200 + relY;
-				int num2 = array.Length;
-				bool flag3 = num2 == 0;
-				if (flag3)
+				int childCount = childMaps.Length;
+				if (childCount == 0)
 				{
 					result = levelY;
 				}
 				else
 				{
-					int num3 = 0;
-					for (int i = 0; i < num2; i++)
+					int shownChildren = 0;
+					for (int i = 0; i < childCount; i++)
 					{
-						ParameterMap parameterMap = array[i];
-						DesignSolution dS = dr.getDSfromDRarray(parameterMap.targetParameter);
+						ParameterMap map = childMaps[i];
+						DesignSolution child = dr.getDSfromDRarray(map.targetParameter);
 						// Hidden or unresolved targets are skipped and take no row.
-						bool flag4 = dS != null && !dS.hiddenDR;
-						if (flag4)
+						if (child != null && !child.hiddenDR)
 						{
 							// The first visible child stays on the parent's row. Each later child
 							// starts one row below the end of the previous subtree.
-							bool flag5 = num3 > 0;
-							if (flag5)
+							if (shownChildren > 0)
 							{
 								levelY++;
 							}
-							num3++;
-							levelY = this.arrangeBranch(dr, dS, relX, relY, num, levelY);
+							shownChildren++;
+							levelY = this.arrangeBranch(dr, child, relX, relY, column, levelY);
 						}
 					}
 					result = levelY;
@@ -557,74 +505,71 @@ namespace CCM_v102
 		{
 			// Only the pasted copies end up selected, so the paste can be dragged as a group.
 			this.activeCluster.arrayDR[this.DR_Index].unSelectedAll();
-			bool flag = this.model.selectedDS != null && this.model.selectedDS.Length > 0;
-			if (flag)
+			if (this.model.selectedDS != null && this.model.selectedDS.Length > 0)
 			{
-				bool flag2 = true;
+				bool copied = true;
 				for (int i = 0; i < this.model.selectedDS.Length; i++)
 				{
-					DesignSolution dS = this.model.selectedDS[i];
+					DesignSolution original = this.model.selectedDS[i];
 					// Each copy is offset by 100 px in each direction, so it does not hide its
 					// original. The selection array is overwritten with the copies. Later passes
 					// match against these copies.
-					var dSCopy = new DesignSolution(dS, true);
-					dSCopy.posX += 100;
-					dSCopy.posY += 100;
-					DSType dType = this.model.getDSType(dS);
+					var copy = new DesignSolution(original, true);
+					copy.posX += 100;
+					copy.posY += 100;
+					DSType dType = this.model.getDSType(original);
 					if (dType == DSType.DS || dType == DSType.InputTraining)
 					{
-						this.activeCluster.AddDS(dSCopy);
-						this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(dSCopy);
-						this.model.selectedDS[i] = dSCopy;
+						this.activeCluster.AddDS(copy);
+						this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(copy);
+						this.model.selectedDS[i] = copy;
 					}
 					else if (dType == DSType.IFDS)
 					{
-						this.activeCluster.AddIFDS(dSCopy);
-						this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(dSCopy);
-						this.model.selectedDS[i] = dSCopy;
+						this.activeCluster.AddIFDS(copy);
+						this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(copy);
+						this.model.selectedDS[i] = copy;
 					}
 					else if (dType == DSType.C)
 					{
 						// A constraint is added to the C list, and an FR (DRM) to the FR list,
 						// matching the kind stored for each.
-						this.activeCluster.AddC(dSCopy);
-						this.activeCluster.arrayDR[this.DR_Index].AddDRusesC(dSCopy);
-						this.model.selectedDS[i] = dSCopy;
+						this.activeCluster.AddC(copy);
+						this.activeCluster.arrayDR[this.DR_Index].AddDRusesC(copy);
+						this.model.selectedDS[i] = copy;
 					}
 					else if (dType == DSType.CSDS)
 					{
-						this.activeCluster.AddCSDS(dSCopy);
-						this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(dSCopy);
-						this.model.selectedDS[i] = dSCopy;
+						this.activeCluster.AddCSDS(copy);
+						this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(copy);
+						this.model.selectedDS[i] = copy;
 					}
 					else if (dType == DSType.DRM)
 					{
-						this.activeCluster.AddFR(dSCopy);
-						this.activeCluster.arrayDR[this.DR_Index].AddDRusesFR(dSCopy);
-						this.model.selectedDS[i] = dSCopy;
+						this.activeCluster.AddFR(copy);
+						this.activeCluster.arrayDR[this.DR_Index].AddDRusesFR(copy);
+						this.model.selectedDS[i] = copy;
 					}
-					dSCopy.DRselected = true;
+					copy.DRselected = true;
 				}
 				for (int i = 0; i < this.model.selectedPM.Length; i++)
 				{
 					var selectedPMCopy = new ParameterMap(this.model.selectedPM[i], true);
-					DesignSolution[] array = this.model.selectedDS;
-					for (int j = 0; j < array.Length; j++)
+					DesignSolution[] pastedDS = this.model.selectedDS;
+					for (int j = 0; j < pastedDS.Length; j++)
 					{
-						var dsForSelectedPM = array[j];
+						var dsForSelectedPM = pastedDS[j];
                         // Copied maps still point at the originals. Each end is rewired by
                         // matching the original's ID against the copies' modelID.
                         bool targetMatches = selectedPMCopy.GetTargetParameter() == dsForSelectedPM.modelID;
 						if (targetMatches)
 						{
-							Guid iD = dsForSelectedPM.ID;
-							selectedPMCopy.SetTargetParameter(iD);
+							selectedPMCopy.SetTargetParameter(dsForSelectedPM.ID);
 						}
 						bool parentMatches = (selectedPMCopy.GetParentParameterID() == dsForSelectedPM.modelID);
 						if (parentMatches)
 						{
-							Guid iD2 = dsForSelectedPM.ID;
-							selectedPMCopy.parentParameterID = iD2;
+							selectedPMCopy.parentParameterID = dsForSelectedPM.ID;
 						}
 					}
 					this.model.selectedPM[i] = selectedPMCopy;
@@ -639,51 +584,47 @@ namespace CCM_v102
 					bool hasIib = selectedPM.iibID != Guid.Empty;
 					if (hasIib)
 					{
-						ParameterMap[] selectedPM3 = this.model.selectedPM;
-						for (int k = 0; k < selectedPM3.Length; k++)
+						for (int k = 0; k < selectedPMs.Length; k++)
 						{
-							ParameterMap selectedPMFordRuses = selectedPM3[k];
-							bool iibMatches = selectedPM.iibID == selectedPMFordRuses.modelID;
+							ParameterMap other = selectedPMs[k];
+							bool iibMatches = selectedPM.iibID == other.modelID;
 							if (iibMatches)
 							{
-								selectedPM.iibID = selectedPMFordRuses.ID;
+								selectedPM.iibID = other.ID;
 							}
 						}
 					}
 					bool hasCoupledIib = selectedPM.couplediibID != Guid.Empty;
 					if (hasCoupledIib)
 					{
-						ParameterMap[] selectedPM4 = this.model.selectedPM;
-						for (int l = 0; l < selectedPM4.Length; l++)
+						for (int l = 0; l < selectedPMs.Length; l++)
 						{
-							ParameterMap selectedPMForiibs = selectedPM4[l];
-							bool coupledIibMatches = selectedPM.couplediibID == selectedPMForiibs.modelID;
+							ParameterMap other = selectedPMs[l];
+							bool coupledIibMatches = selectedPM.couplediibID == other.modelID;
 							if (coupledIibMatches)
 							{
-								selectedPM.couplediibID = selectedPMForiibs.ID;
+								selectedPM.couplediibID = other.ID;
 							}
 						}
 					}
 				}
 				// modelID is cleared on the maps and solutions once rewiring is done, so a later
 				// paste cannot match against stale links.
-				ParameterMap[] selectedPM5 = this.model.selectedPM;
-				for (int j = 0; j < selectedPM5.Length; j++)
+				for (int j = 0; j < selectedPMs.Length; j++)
 				{
-					ParameterMap parameterMap = selectedPM5[j];
-					parameterMap.modelID = Guid.Empty;
+					ParameterMap map = selectedPMs[j];
+					map.modelID = Guid.Empty;
 				}
-				int num2 = 0;
+				int dsIndex = 0;
 				// This do-while indexes element 0 without checking. The enclosing check guarantees
 				// a non-empty selection.
 				do
 				{
-					this.model.selectedDS[num2].modelID = Guid.Empty;
-					num2++;
+					this.model.selectedDS[dsIndex].modelID = Guid.Empty;
+					dsIndex++;
 				}
-				while (num2 < this.model.selectedDS.Length);
-				bool flag5 = flag2;
-				if (flag5)
+				while (dsIndex < this.model.selectedDS.Length);
+				if (copied)
 				{
 					this.DRMultiAreSelected = true;
 					this.DRcopy = true;
@@ -709,41 +650,33 @@ namespace CCM_v102
 
 		private void autoArrange()
 		{
-			bool flag = ((this.lvDR.SelectedItems != null) && (this.lvDR.SelectedItems.Count > 0));
-			if (flag)
+			if ((this.lvDR.SelectedItems != null) && (this.lvDR.SelectedItems.Count > 0))
 			{
 				// The layout root is always the first solution in the diagram. Only branches
 				// reachable from it get moved.
-				DesignRepresentation dR = this.activeCluster.arrayDR[this.DR_Index];
-				dR.levelX = 0;
-				dR.levelY = 0;
-				bool flag2 = dR != null;
-				if (flag2)
+				DesignRepresentation dr = this.activeCluster.arrayDR[this.DR_Index];
+				dr.levelX = 0;
+				dr.levelY = 0;
+				if (dr != null)
 				{
-					DesignSolution dS = (dR.arrayDRusesDS.Length > 0) ? dR.arrayDRusesDS[0] : null;
-					bool flag3 = dS != null;
-					if (flag3)
+					DesignSolution root = (dr.arrayDRusesDS.Length > 0) ? dr.arrayDRusesDS[0] : null;
+					if (root != null)
 					{
-						DesignSolution dS2 = dS;
-						ParameterMap[] array = dR.rfPMconnectedToDS(dS2);
-						int num = array.Length;
-						bool flag4 = num != 0;
-						if (flag4)
+						ParameterMap[] rootMaps = dr.rfPMconnectedToDS(root);
+						int mapCount = rootMaps.Length;
+						if (mapCount != 0)
 						{
-							int num2 = 0;
-							for (int i = 0; i < num; i++)
+							int levelY = 0;
+							for (int i = 0; i < mapCount; i++)
 							{
-								ParameterMap parameterMap = array[i];
-								DesignSolution dS3 = dR.getDSfromDRarray(parameterMap.targetParameter);
-								bool flag5 = dS3 != null && !dS3.hiddenDR;
-								if (flag5)
+								ParameterMap map = rootMaps[i];
+								DesignSolution child = dr.getDSfromDRarray(map.targetParameter);
+								if (child != null && !child.hiddenDR)
 								{
-									int num3 = dS2.posY;
-									int num4 = dS2.posX;
-									num2 = this.arrangeBranch(dR, dS3, num4, num3, 0, num2);
+									levelY = this.arrangeBranch(dr, child, root.posX, root.posY, 0, levelY);
 									// After each top-level branch, the next branch starts on the
 									// row below the last row that branch used.
-									num2++;
+									levelY++;
 								}
 							}
 						}
@@ -755,42 +688,37 @@ namespace CCM_v102
 
 		private void cbAutoArrange_CheckedChanged(object sender, EventArgs e)
 		{
-			bool flag = ((this.lvDR.SelectedItems != null) && (this.lvDR.SelectedItems.Count > 0));
-			if (flag)
+			if ((this.lvDR.SelectedItems != null) && (this.lvDR.SelectedItems.Count > 0))
 			{
-				DesignRepresentation dR = this.activeCluster.arrayDR[this.DR_Index];
-				bool flag2 = dR != null;
-				if (flag2)
+				DesignRepresentation dr = this.activeCluster.arrayDR[this.DR_Index];
+				if (dr != null)
 				{
 					if (this.cbAutoArrange.Checked)
 					{
 						// Manual positions are saved before the first arrange, so switching
 						// auto-arrange off can restore them. Copies are skipped both when saving
 						// and when restoring.
-						bool flag3 = !dR.autoArrange;
-						if (flag3)
+						if (!dr.autoArrange)
 						{
-							dR.autoArrange = true;
-							DesignSolution[] arrayDRusesDS = dR.arrayDRusesDS;
+							dr.autoArrange = true;
+							DesignSolution[] arrayDRusesDS = dr.arrayDRusesDS;
 							for (int i = 0; i < arrayDRusesDS.Length; i++)
 							{
-								DesignSolution dS = arrayDRusesDS[i];
-								bool drcopy = dS.DRcopy;
-								if (!drcopy)
+								DesignSolution ds = arrayDRusesDS[i];
+								if (!ds.DRcopy)
 								{
-									dS.posManX = dS.posX;
-									dS.posManY = dS.posY;
+									ds.posManX = ds.posX;
+									ds.posManY = ds.posY;
 								}
 							}
-							DesignSolution[] arrayDRusesFR = dR.arrayDRusesFR;
+							DesignSolution[] arrayDRusesFR = dr.arrayDRusesFR;
 							for (int i = 0; i < arrayDRusesFR.Length; i++)
 							{
-								DesignSolution dS2 = arrayDRusesFR[i];
-								bool drcopy2 = dS2.DRcopy;
-								if (!drcopy2)
+								DesignSolution fr = arrayDRusesFR[i];
+								if (!fr.DRcopy)
 								{
-									dS2.posManX = dS2.posX;
-									dS2.posManY = dS2.posY;
+									fr.posManX = fr.posX;
+									fr.posManY = fr.posY;
 								}
 							}
 							this.autoArrange();
@@ -800,27 +728,25 @@ namespace CCM_v102
 					{
 						// Unchecking puts the saved manual positions back. A solution that was
 						// never saved gets whatever posManX and posManY hold.
-						dR.autoArrange = false;
-						DesignSolution[] arrayDRusesDS2 = dR.arrayDRusesDS;
+						dr.autoArrange = false;
+						DesignSolution[] arrayDRusesDS2 = dr.arrayDRusesDS;
 						for (int j = 0; j < arrayDRusesDS2.Length; j++)
 						{
-							DesignSolution dS3 = arrayDRusesDS2[j];
-							bool drcopy3 = dS3.DRcopy;
-							if (!drcopy3)
+							DesignSolution ds = arrayDRusesDS2[j];
+							if (!ds.DRcopy)
 							{
-								dS3.posX = dS3.posManX;
-								dS3.posY = dS3.posManY;
+								ds.posX = ds.posManX;
+								ds.posY = ds.posManY;
 							}
 						}
-						DesignSolution[] arrayDRusesFR2 = dR.arrayDRusesFR;
+						DesignSolution[] arrayDRusesFR2 = dr.arrayDRusesFR;
 						for (int j = 0; j < arrayDRusesFR2.Length; j++)
 						{
-							DesignSolution dS4 = arrayDRusesFR2[j];
-							bool drcopy4 = dS4.DRcopy;
-							if (!drcopy4)
+							DesignSolution fr = arrayDRusesFR2[j];
+							if (!fr.DRcopy)
 							{
-								dS4.posX = dS4.posManX;
-								dS4.posY = dS4.posManY;
+								fr.posX = fr.posManX;
+								fr.posY = fr.posManY;
 							}
 						}
 					}
