@@ -28,16 +28,15 @@ namespace CCM_v102
                         if ((selection != -1))
                         {
                             // Make sure newlyselected CC is not the one which the DR is already positioned within (edited)
-                            Guid tempCC = this.model.Components[selection].GetID();
+                            Guid targetID = this.model.Components[selection].GetID();
                             // Moving to the component being edited is silently ignored.
-                            if ((this.activeCluster.GetID() != tempCC))
+                            if ((this.activeCluster.GetID() != targetID))
                             {
                                 // Add DRconnections to DR in target CC
-                                ParameterMap[] prvConPM = new ParameterMap[0];
                                 // The connections are collected before any element is moved. The
                                 // loop below then detaches them from the source DR and hands them
                                 // to the new DR.
-                                prvConPM = this.activeCluster.arrayDR[this.DR_Index].PMconnectedtoSelectedDR();
+                                ParameterMap[] connectedMaps = this.activeCluster.arrayDR[this.DR_Index].PMconnectedtoSelectedDR();
 
                                 // Create DR in new CC
                                 DesignSolution ce = this.dsMove;
@@ -47,13 +46,11 @@ namespace CCM_v102
                                 // name only.
                                 if ((ce != null) && (this.activeCluster.arrayDR[this.DR_Index].getDRType(ce) == DRType.TOP))
                                 {
-                                    Component tempCC2 = this.activeCluster;
-                                    moveDR = new DesignRepresentation(("Moved from CC:" + (tempCC2.GetName() + ("/DR:" + tempCC2.arrayDR[this.DR_Index].Name))), this.dsMove);
+                                    moveDR = new DesignRepresentation("Moved from CC:" + this.activeCluster.GetName() + "/DR:" + this.activeCluster.arrayDR[this.DR_Index].Name, this.dsMove);
                                 }
                                 else
                                 {
-                                    Component tempCC2 = this.activeCluster;
-                                    moveDR = new DesignRepresentation(("Moved from CC:" + (tempCC2.GetName() + ("/DR:" + tempCC2.arrayDR[this.DR_Index].Name))));
+                                    moveDR = new DesignRepresentation("Moved from CC:" + this.activeCluster.GetName() + "/DR:" + this.activeCluster.arrayDR[this.DR_Index].Name);
                                 }
 
                                 // Add DR
@@ -65,10 +62,10 @@ namespace CCM_v102
                                 moveDR.Scale = this.activeCluster.arrayDR[this.DR_Index].Scale;
 
                                 // Add DR connections
-                                for (int i = 0; (i < prvConPM.Length); i = (i + 1))
+                                for (int i = 0; (i < connectedMaps.Length); i = (i + 1))
                                 {
-                                    moveDR.AddDRParameterMap(prvConPM[i]);
-                                    this.activeCluster.arrayDR[this.DR_Index].DeleteUsedPM(prvConPM[i]);
+                                    moveDR.AddDRParameterMap(connectedMaps[i]);
+                                    this.activeCluster.arrayDR[this.DR_Index].DeleteUsedPM(connectedMaps[i]);
                                 }
 
                                 // Add DR CEs
@@ -77,8 +74,7 @@ namespace CCM_v102
                                     DesignSolution d = this.activeCluster.arrayDR[this.DR_Index].arrayDRusesDS[i];
                                     if (d.DRselected)
                                     {
-                                        DesignSolution b = d;
-                                        DSType ceType = this.model.getDSType(b);
+                                        DSType ceType = this.model.getDSType(d);
                                         // The parameters of a moved solution are removed from the
                                         // model after the solution has been added to the target
                                         // component. Kinds not listed here are still attached to
@@ -86,43 +82,43 @@ namespace CCM_v102
                                         switch (ceType)
                                         {
                                             case DSType.IAIBDS:
-                                                this.model.Components[selection].AddDS(b);
-                                                CCParameter[] parArray = b.arrayParameters;
-                                                for (int j = 0; (j < parArray.Length); j = (j + 1))
+                                                this.model.Components[selection].AddDS(d);
+                                                CCParameter[] iaibParameters = d.arrayParameters;
+                                                for (int j = 0; (j < iaibParameters.Length); j = (j + 1))
                                                 {
-                                                    this.model.DeleteParameter(parArray[j]);
+                                                    this.model.DeleteParameter(iaibParameters[j]);
                                                 }
-                                                this.activeCluster.DeleteDS(b);
+                                                this.activeCluster.DeleteDS(d);
                                                 break;
                                             case DSType.IADS:
-                                                this.model.Components[selection].AddIADS(b);
-                                                CCParameter[] parArray4 = b.arrayParameters;
-                                                for (int j = 0; (j < parArray4.Length); j = (j + 1))
+                                                this.model.Components[selection].AddIADS(d);
+                                                CCParameter[] iaParameters = d.arrayParameters;
+                                                for (int j = 0; (j < iaParameters.Length); j = (j + 1))
                                                 {
-                                                    this.model.DeleteParameter(parArray4[j]);
+                                                    this.model.DeleteParameter(iaParameters[j]);
                                                 }
-                                                this.activeCluster.DeleteIA(b);
+                                                this.activeCluster.DeleteIA(d);
                                                 break;
                                             case DSType.IFDS:
-                                                this.model.Components[selection].AddIFDS(b);
-                                                CCParameter[] parArray2 = b.arrayParameters;
-                                                for (int j = 0; (j < parArray2.Length); j = (j + 1))
+                                                this.model.Components[selection].AddIFDS(d);
+                                                CCParameter[] ifParameters = d.arrayParameters;
+                                                for (int j = 0; (j < ifParameters.Length); j = (j + 1))
                                                 {
-                                                    this.model.DeleteParameter(parArray2[j]);
+                                                    this.model.DeleteParameter(ifParameters[j]);
                                                 }
-                                                this.activeCluster.DeleteIF(b);
+                                                this.activeCluster.DeleteIF(d);
                                                 break;
                                             case DSType.CSDS:
-                                                this.model.Components[selection].AddCSDS(b);
-                                                CCParameter[] parArray3 = b.arrayParameters;
-                                                for (int j = 0; (j < parArray3.Length); j = (j + 1))
+                                                this.model.Components[selection].AddCSDS(d);
+                                                CCParameter[] csParameters = d.arrayParameters;
+                                                for (int j = 0; (j < csParameters.Length); j = (j + 1))
                                                 {
-                                                    this.model.DeleteParameter(parArray3[j]);
+                                                    this.model.DeleteParameter(csParameters[j]);
                                                 }
-                                                this.activeCluster.DeleteCS(b);
+                                                this.activeCluster.DeleteCS(d);
                                                 break;
                                         }
-                                        moveDR.AddDRusesDS(b);
+                                        moveDR.AddDRusesDS(d);
                                         this.activeCluster.arrayDR[this.DR_Index].DeleteUsedDS(i);
                                     }
                                     else
@@ -456,25 +452,25 @@ namespace CCM_v102
                     this.scaleDR = scale;
 
                     // Update scale
-                    int val = ((int)((200d / scale)));
+                    int trackValue = (int)(200d / scale);
                     // The value is clamped to the slider range before it is assigned, because
                     // assigning an out-of-range value to TrackBar.Value throws.
-                    val = System.Math.Max(val, this.trackDR.Minimum);
-                    val = System.Math.Min(val, this.trackDR.Maximum);
+                    trackValue = System.Math.Max(trackValue, this.trackDR.Minimum);
+                    trackValue = System.Math.Min(trackValue, this.trackDR.Maximum);
                     // The scale is recomputed from the clamped integer so it matches the slider
                     // exactly. For example, 200 / 148 gives about 1.351 rather than 1.35.
-                    this.scaleDR = ((float)((200 / ((float)(val)))));
-                    this.trackDR.Value = val;
+                    this.scaleDR = 200 / (float)trackValue;
+                    this.trackDR.Value = trackValue;
                     this.activeCluster.arrayDR[this.DR_Index].Scale = this.scaleDR;
                     this.showScaleDR();
 
-                    float cS = this.scaleDR;
-                    double m = 1d / cS;
+                    float finalScale = this.scaleDR;
+                    double inverseScale = 1d / finalScale;
                     // This centres the box horizontally in diagram units. For example, with scale
                     // 1.351, width 800 and box width 400, the result is ((800 - 540.5) / 1.351) *
                     // 0.5, about 96, minus minX.
-                    this.translateDR_X = ((float)(((float)(((float)(((width - (cS * dRwidth)) * m) * 0.5)) - ((float)(minX)))) + 0));
-                    this.translateDR_Y = ((float)(((float)(((float)(((height - (cS * dRheight)) * m) * 0.5)) - ((float)(minY)))) + 0));
+                    this.translateDR_X = (float)((width - finalScale * dRwidth) * inverseScale * 0.5) - (float)minX;
+                    this.translateDR_Y = (float)((height - finalScale * dRheight) * inverseScale * 0.5) - (float)minY;
                     this.bufferedPanel.Refresh();
                 }
 
@@ -500,10 +496,10 @@ namespace CCM_v102
             DesignSolution[] impArray = importDR.arrayDRusesDS;
             // This assumes the imported DR has at least one used DS. The first one decides whether
             // there is a top element to anchor the offset to.
-            DesignSolution dr = impArray[0];
-            if (dr.DRtop)
+            DesignSolution first = impArray[0];
+            if (first.DRtop)
             {
-                boundingBoxTL = dr;
+                boundingBoxTL = first;
                 // The offset moves the imported set so that its top element lands on the
                 // connecting element. For example, a connecting element at (300, 200) and a top at
                 // (100, 50) give an offset of (200, 150).
@@ -512,10 +508,9 @@ namespace CCM_v102
             }
 
             // Add CEs imported from DR
-            DesignSolution[] dsArray = impArray;
-            for (int i = 0; (i < dsArray.Length); i = (i + 1))
+            for (int i = 0; (i < impArray.Length); i = (i + 1))
             {
-                DesignSolution d = dsArray[i];
+                DesignSolution d = impArray[i];
                 // The top element itself is never imported. Connections that point to it are
                 // redirected to connectingCE further down.
                 if (!d.DRtop)
@@ -567,10 +562,9 @@ namespace CCM_v102
                 // Each map is copied, so the source DR keeps its own connections.
                 ParameterMap pm = new ParameterMap(arrayPM[i], true);
                 pm.DRcopy = true;
-                DesignSolution[] addedDSs = newDSs;
-                for (int pmIndex = 0; (pmIndex < addedDSs.Length); pmIndex = (pmIndex + 1))
+                for (int dsIndex = 0; (dsIndex < newDSs.Length); dsIndex = (dsIndex + 1))
                 {
-                    DesignSolution d = addedDSs[pmIndex];
+                    DesignSolution d = newDSs[dsIndex];
                     // The maps still refer to the elements' modelID. Here they are rewritten to
                     // the ID of the element now in this DR.
                     if ((pm.targetParameter == d.modelID))
@@ -619,23 +613,22 @@ namespace CCM_v102
             DesignSolution[] newDSs = new DesignSolution[0];
             DesignSolution boundingBoxTL = null;
             DesignSolution[] impArray = importDR.arrayDRusesDS;
-            DesignSolution dr = impArray[0];
-            if (dr.DRtop)
+            DesignSolution first = impArray[0];
+            if (first.DRtop)
             {
-                boundingBoxTL = dr;
+                boundingBoxTL = first;
                 posOffsetX = (connectingCE.posX - boundingBoxTL.posX);
                 posOffsetY = (connectingCE.posY - boundingBoxTL.posY);
             }
 
             // Add CEs imported from DR
-            DesignSolution[] dsArray = impArray;
-            for (int i = 0; (i < dsArray.Length); i = (i + 1))
+            for (int i = 0; (i < impArray.Length); i = (i + 1))
             {
-                DesignSolution de = dsArray[i];
-                if (!de.DRtop)
+                DesignSolution original = impArray[i];
+                if (!original.DRtop)
                 {
                     // Update attr
-                    DesignSolution d = new DesignSolution(de, true);
+                    DesignSolution d = new DesignSolution(original, true);
                     d.DRcopy = true;
                     d.importingCE = connectingCE.ID;
                     d.DRselected = true;
@@ -652,8 +645,8 @@ namespace CCM_v102
             DesignSolution[] frArray = importDR.arrayDRusesFR;
             for (int i = 0; (i < frArray.Length); i = (i + 1))
             {
-                DesignSolution de = frArray[i];
-                DesignSolution d = new DesignSolution(de, true);
+                DesignSolution original = frArray[i];
+                DesignSolution d = new DesignSolution(original, true);
                 d.DRcopy = true;
                 d.importingCE = connectingCE.ID;
                 d.DRselected = true;
@@ -668,8 +661,8 @@ namespace CCM_v102
             DesignSolution[] cArray = importDR.arrayDRusesC;
             for (int i = 0; (i < cArray.Length); i = (i + 1))
             {
-                DesignSolution de = cArray[i];
-                DesignSolution d = new DesignSolution(de, true);
+                DesignSolution original = cArray[i];
+                DesignSolution d = new DesignSolution(original, true);
                 d.DRcopy = true;
                 d.DRselected = true;
                 d.importingCE = connectingCE.ID;
@@ -687,10 +680,9 @@ namespace CCM_v102
                 ParameterMap pm = new ParameterMap(arrayPM[i], true);
                 pm.DRcopy = true;
                 pm.importingCE = connectingCE.ID;
-                DesignSolution[] addedDSs = newDSs;
-                for (int dsIndex = 0; (dsIndex < addedDSs.Length); dsIndex = (dsIndex + 1))
+                for (int dsIndex = 0; (dsIndex < newDSs.Length); dsIndex = (dsIndex + 1))
                 {
-                    DesignSolution d = addedDSs[dsIndex];
+                    DesignSolution d = newDSs[dsIndex];
                     if ((pm.targetParameter == d.modelID))
                     {
                         pm.targetParameter = d.ID;
@@ -714,20 +706,20 @@ namespace CCM_v102
                 }
                 // A map that already carries a parent or target CE chain gets connectingCE added
                 // to it. An empty or null chain is left as it is.
-                Guid[] tpdr = pm.arrayParentParameterCEID;
-                if ((tpdr != null))
+                Guid[] ceChain = pm.arrayParentParameterCEID;
+                if ((ceChain != null))
                 {
-                    if ((tpdr.Length > 0))
+                    if ((ceChain.Length > 0))
                     {
                         pm.addParentParameterCEID(connectingCE.ID);
                     }
 
                 }
 
-                tpdr = pm.arrayTargetParameterCEID;
-                if ((tpdr != null))
+                ceChain = pm.arrayTargetParameterCEID;
+                if ((ceChain != null))
                 {
-                    if ((tpdr.Length > 0))
+                    if ((ceChain.Length > 0))
                     {
                         pm.addTargetParameterCEID(connectingCE.ID);
                     }
@@ -805,10 +797,10 @@ namespace CCM_v102
             // handler.
             if ((this.tbCC.SelectedTab.Text == "DR"))
             {
-                DesignRepresentation[] t = this.activeCluster.arrayDR;
-                if ((t != null))
+                DesignRepresentation[] trees = this.activeCluster.arrayDR;
+                if ((trees != null))
                 {
-                    if ((t.Length > 0))
+                    if ((trees.Length > 0))
                     {
                         // The first DR is selected first because fitView does nothing when no DR
                         // is selected.
@@ -915,23 +907,18 @@ namespace CCM_v102
             {
                 System.Drawing.Image ccImage = System.Drawing.Image.FromFile(this.openFileDialogEditCC.FileName);
                 System.Drawing.Bitmap displayImage;
-                double heightRatio;
-                double widthRatio;
                 // The longer side is scaled to the picture box and the aspect ratio is kept. For
                 // example, a 1200x800 image in a 300-wide box gives a ratio of 4, so the result is
                 // 300x200.
                 if ((ccImage.Height > ccImage.Width))
                 {
-                    double ratio;
-                    heightRatio = ((double)(ccImage.Height));
-                    ratio = (heightRatio / ((double)(this.picCC.Height)));
+                    double ratio = (double)ccImage.Height / this.picCC.Height;
                     displayImage = new System.Drawing.Bitmap(ccImage, ((int)((ccImage.Width / ratio))), this.picCC.Height);
                 }
                 else
                 {
-                    widthRatio = ((double)(ccImage.Width));
-                    heightRatio = (widthRatio / ((double)(this.picCC.Width)));
-                    displayImage = new System.Drawing.Bitmap(ccImage, this.picCC.Width, ((int)((ccImage.Height / heightRatio))));
+                    double ratio = (double)ccImage.Width / this.picCC.Width;
+                    displayImage = new System.Drawing.Bitmap(ccImage, this.picCC.Width, ((int)((ccImage.Height / ratio))));
                 }
                 // The scaled copy is kept; the source is released so the file is not locked.
                 ccImage.Dispose();
@@ -970,13 +957,13 @@ namespace CCM_v102
                     NameDialog IAdialog = new NameDialog("New IA");
                     if ((IAdialog.ShowDialog() == DialogResult.OK))
                     {
-                        DesignSolution newA = new DesignSolution(IAdialog.OutData);
-                        this.activeCluster.AddIADS(newA);
-                        this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(newA);
+                        DesignSolution newIA = new DesignSolution(IAdialog.OutData);
+                        this.activeCluster.AddIADS(newIA);
+                        this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(newIA);
                         // The new element is placed 100 units in from the visible origin by
                         // undoing the current translation.
-                        newA.posX = (100 - ((int)(translateDR_X)));
-                        newA.posY = (100 - ((int)(translateDR_Y)));
+                        newIA.posX = (100 - ((int)(translateDR_X)));
+                        newIA.posY = (100 - ((int)(translateDR_Y)));
                         this.bufferedPanel.Refresh();
                         this.RefreshIADSTab();
                     }
