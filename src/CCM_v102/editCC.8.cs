@@ -828,14 +828,14 @@ namespace CCM_v102
                 int i;
                 // F12 writes the parent and target parameter IDs of every connection in the shown
                 // DR to the model log.
-                ParameterMap[] temparr = activeCluster.arrayDR[DR_Index].arrayDRconnections;
-                for (i = 0; i < temparr.Length; i++)
+                ParameterMap[] connections = activeCluster.arrayDR[DR_Index].arrayDRconnections;
+                for (i = 0; i < connections.Length; i++)
                 {
-                    ParameterMap PM = temparr[i];
-                    Guid p = PM.GetParentParameterID();
-                    model.iLog("Parent:" + Convert.ToString(p));
-                    Guid t = PM.GetTargetParameter();
-                    model.iLog("Target: " + Convert.ToString(t));
+                    ParameterMap map = connections[i];
+                    Guid parentID = map.GetParentParameterID();
+                    model.iLog("Parent:" + Convert.ToString(parentID));
+                    Guid targetID = map.GetTargetParameter();
+                    model.iLog("Target: " + Convert.ToString(targetID));
                 }
                 bufferedPanel.Refresh();
 
@@ -888,62 +888,62 @@ namespace CCM_v102
             labelFormula.Text = "";
             if (lvDS.SelectedItems != null && lvDS.SelectedItems.Count > 0)
             {
-                int dsitem = lvDS.SelectedIndices[0];
+                int dsIndex = lvDS.SelectedIndices[0];
                 if (lvParameterSet.SelectedItems != null && lvParameterSet.SelectedItems.Count > 0)
                 {
                     int index = lvParameterSet.SelectedIndices[0];
-                    CCParameter ccp = activeCluster.arrayDS[dsitem].arrayParameters[index]; 
+                    CCParameter ccp = activeCluster.arrayDS[dsIndex].arrayParameters[index]; 
                     if (model.MapExist(ccp))
                     {
-                        ParameterMap ee = model.GetMap(ccp);
-                        String f = ee.GetFormula();
+                        ParameterMap map = model.GetMap(ccp);
+                        String formula = map.GetFormula();
 
                         // For CO parameters, the formula cells refer to different lists depending
                         // on direction: input maps use the selected parameters, and output maps
                         // use the external ones.
                         if (model.getDSType(ccp) == DSType.CO)
                         {
-                            if (ee.mapDirection == MapDirection.Input)
+                            if (map.mapDirection == MapDirection.Input)
                             {
                                 // Replacing all parameters
-                                for (int x = ee.arrayGuidSelectedParameters.Length - 1; x >= 0; x--)
+                                for (int x = map.arrayGuidSelectedParameters.Length - 1; x >= 0; x--)
                                 {
                                     // Cell B(n) stands for the n-th entry of the list, 1-based.
                                     // With two entries, "B1*B2" becomes "p1*p2". Replacing is
                                     // plain text, so the cells go from the last down: B10 is
                                     // replaced before "B1" could match inside it.
                                     string excelCell = "B" + Convert.ToString(x + 1);
-                                    string pname = model.GetParameter(ee.arrayGuidSelectedParameters[x]).GetName();
-                                    // A map with no formula leaves f null, and the label shows
-                                    // nothing.
-                                    if (f != null)
-                                        f = f.Replace(excelCell, pname);
+                                    string pname = model.GetParameter(map.arrayGuidSelectedParameters[x]).GetName();
+                                    // A map without a formula leaves formula null, and the label
+                                    // shows nothing.
+                                    if (formula != null)
+                                        formula = formula.Replace(excelCell, pname);
                                 }
                             }
-                            else if (ee.mapDirection == MapDirection.Output)
+                            else if (map.mapDirection == MapDirection.Output)
                             {
                                 // Replacing all external parameters
-                                for (int x = ee.arrayGuidSelectedExternalParameters.Length - 1; x >= 0; x--)
+                                for (int x = map.arrayGuidSelectedExternalParameters.Length - 1; x >= 0; x--)
                                 {
                                     string excelCell = "B" + Convert.ToString(x + 1);
-                                    string pname = model.GetParameter(ee.arrayGuidSelectedExternalParameters[x]).GetName();
-                                    if (f != null)
-                                        f = f.Replace(excelCell, pname);
+                                    string pname = model.GetParameter(map.arrayGuidSelectedExternalParameters[x]).GetName();
+                                    if (formula != null)
+                                        formula = formula.Replace(excelCell, pname);
                                 }
                             }
                         }
                         else
                         {
-                            for (int x = ee.arrayGuidSelectedParameters.Length - 1; x >= 0; x--)
+                            for (int x = map.arrayGuidSelectedParameters.Length - 1; x >= 0; x--)
                             {
                                 string excelCell = "B" + Convert.ToString(x + 1);
-                                string pname = model.GetParameter(ee.arrayGuidSelectedParameters[x]).GetName();
-                                if (f != null)
-                                    f = f.Replace(excelCell, pname);
+                                string pname = model.GetParameter(map.arrayGuidSelectedParameters[x]).GetName();
+                                if (formula != null)
+                                    formula = formula.Replace(excelCell, pname);
                             }
                         }
 
-                        labelFormula.Text = f;
+                        labelFormula.Text = formula;
 
                     }
                 }
