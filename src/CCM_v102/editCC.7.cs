@@ -24,11 +24,9 @@ namespace CCM_v102
             DRcopy = false;
             if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
             {
-                // The location is boxed as ValueType because findDR has an overload for a point as
-                // well as one for a Guid, and point1 keeps the press position for the later drag.
-                ValueType point = (ValueType)e.Location;
-                point1 = point;
-                ds = findDR(point);
+                // point1 keeps the press position for the later drag.
+                point1 = e.Location;
+                ds = findDR(e.Location);
                 if (ds != null)
                 {
                     // A hidden item is treated as empty canvas, so it can neither be dragged nor
@@ -93,27 +91,23 @@ namespace CCM_v102
             // divided by that value, so a value of 100 means scale 2.
             trackDR.Value = Math.Min(Math.Max(trackDR.Value - (int)delta, trackDR.Minimum), trackDR.Maximum);
             scaleDR = Convert.ToSingle(200.0 / trackDR.Value);
-            float movemouse_x = e.X;
-            float movemouse_y = e.Y;
+            float mouseX = e.X;
+            float mouseY = e.Y;
             float newScale = scaleDR;
             // Shifts the translation by how far the mouse position moves in model units between
             // the old and new scale. Example: mouse x 400, old scale 1, new scale 2 gives 400 -
             // 200 = 200 subtracted from translateDR_X.
-            translateDR_X -= (float)((double)(float)((double)movemouse_x / (double)oldScale - (double)movemouse_x / (double)newScale));
-            translateDR_Y -= (float)((double)(float)((double)movemouse_y / (double)oldScale - (double)movemouse_y / (double)newScale));
+            translateDR_X -= (float)((double)mouseX / oldScale - (double)mouseX / newScale);
+            translateDR_Y -= (float)((double)mouseY / oldScale - (double)mouseY / newScale);
 
-            Component localCC = activeCluster;
-            DesignRepresentation[] localDR = localCC.arrayDR;
             // The new scale is stored on the tree only when DR_Index is within range, which keeps
             // an empty or just-shrunk tree list from throwing. The translation is kept only in the
             // form's fields here.
-            int m = localDR.Length;
-            if (m > 0)
+            if (activeCluster.arrayDR.Length > 0)
             {
-                int n = DR_Index;
-                if (m > n)
+                if (activeCluster.arrayDR.Length > DR_Index)
                 {
-                    localDR[n].Scale = newScale;
+                    activeCluster.arrayDR[DR_Index].Scale = newScale;
                 }
             }
             showScaleDR();
@@ -201,13 +195,12 @@ namespace CCM_v102
         /// translate) * scale. The last hit in drawing order wins, so the box drawn on top is
         /// found.
         /// </summary>
-        private DesignSolution findDR(ValueType point)
+        private DesignSolution findDR(Point p)
         {
             DesignSolution found = null;
             DesignRepresentation localDR = currentDR();
-            if (localDR != null && point is Point)
+            if (localDR != null)
             {
-                Point p = (Point)point;
                 float x = p.X / scaleDR - translateDR_X;
                 float y = p.Y / scaleDR - translateDR_Y;
                 foreach (DesignSolution ds in shownDRitems(localDR))
@@ -518,8 +511,7 @@ namespace CCM_v102
                         // and the other links between items are not followed.
                         if (DRConnection == DRConnectionType.CON || DRConnection == DRConnectionType.ISB || DRConnection == DRConnectionType.VER)
                         {
-                            Guid guid = map.GetTargetParameter();
-                            ds = findDR(guid);
+                            ds = findDR(map.GetTargetParameter());
                             if (ds != null)
                             {
                                 ds.hiddenDR = hidden;
@@ -535,8 +527,7 @@ namespace CCM_v102
                     // into.
                     if (map.GetTargetParameter() == parentDSID && map.DRconnection == DRConnectionType.ASO)
                     {
-                        Guid parentParameterID = map.GetParentParameterID();
-                        ds = findDR(parentParameterID);
+                        ds = findDR(map.GetParentParameterID());
                         if (ds != null)
                         {
                             ds.hiddenDR = hidden;
@@ -556,9 +547,9 @@ namespace CCM_v102
         {
             if (g != Guid.Empty)
             {
-                DesignRepresentation[] registerTreeObjects = activeCluster.arrayDR;
+                DesignRepresentation[] localDRs = activeCluster.arrayDR;
                      
-                if (registerTreeObjects != null && registerTreeObjects.Length > 0)
+                if (localDRs != null && localDRs.Length > 0)
                 {
                     // This assumes DR_Index is a valid index whenever the cluster has at least one
                     // tree.
@@ -677,8 +668,8 @@ namespace CCM_v102
                     // It is placed at a random offset of 10 to 149 from the visible top-left, so
                     // that several new FRs do not stack on one spot. The offset is subtracted
                     // because translation is negative for a view that is panned right.
-                    ds.posX = randObj.Next(10, 150) - (int)(double)translateDR_X;
-                    ds.posY = randObj.Next(10, 150) - (int)(double)translateDR_Y;
+                    ds.posX = randObj.Next(10, 150) - (int)translateDR_X;
+                    ds.posY = randObj.Next(10, 150) - (int)translateDR_Y;
                 }
                 RefreshFRTab();
                 bufferedPanel.Refresh();
@@ -695,7 +686,7 @@ namespace CCM_v102
         {
             DesignRepresentation localDR = activeCluster.arrayDR[DR_Index];
             DRType dRtype = localDR.getDRType(connectTo);
-            bool found = false;
+            bool targetIsDS = false;
             DesignSolution[] localUseDS = localDR.arrayDRusesDS;
             int m = 0;
             int n = localUseDS.Length;
@@ -703,25 +694,24 @@ namespace CCM_v102
             {
                 do
                 {
-                    // found ends true if connectTo is a DS in this tree; DS-to-DS links are INT or
-                    // OPT, and otherwise the type comes from dRtype.
-                    found = (localUseDS[m] == connectTo ? true : found);
+                    // targetIsDS ends true if connectTo is a DS in this tree; DS-to-DS links are
+                    // INT or OPT, and otherwise the type comes from dRtype.
+                    targetIsDS = (localUseDS[m] == connectTo ? true : targetIsDS);
                     m++;
                 } while (m < n);
             }
             DesignSolution connectFrom = null;
             DRConnectionType cType = default(DRConnectionType);
-            DesignSolution[] ds4array = localDR.arrayDRusesDS;
-            int ds4length = ds4array.Length;
-            int ds4index = 0;
-            // mark is the numeric DRType of connectTo. 0 marks an FR or constraint target, 1 a CON
-            // target and 2 a VER target, as the branches below use it.
-            long mark = (long)dRtype;
-            if (0 < ds4length)
+            int dsCount = localUseDS.Length;
+            int dsIndex = 0;
+            // dRtype tells which list of the tree connectTo is in: top for a DS (or an item in
+            // none of the lists), fr for an FR and c for a constraint. A DS links to an FR by CON
+            // and to a constraint by VER.
+            if (0 < dsCount)
             {
                 do
                 {
-                    DesignSolution ds = ds4array[ds4index];
+                    DesignSolution ds = localUseDS[dsIndex];
                     // Each selected DS overwrites connectFrom, so with several DS selected the
                     // last one in the list wins.
                     if (ds.DRselected)
@@ -731,7 +721,7 @@ namespace CCM_v102
                         {
                             return 1;
                         }
-                        else if (found)
+                        else if (targetIsDS)
                         {
                             // A target marked isCO is linked as an option, OPT, with none of the
                             // INT checks.
@@ -749,12 +739,12 @@ namespace CCM_v102
                                     connectFrom = null;
                                 }
                                 ParameterMap[] localParameterMap = localDR.arrayDRconnections;
-                                int n2 = 0;
+                                int mapIndex = 0;
                                 if (0 < localParameterMap.Length)
                                 {
                                     do
                                     {
-                                        ParameterMap map = localParameterMap[n2];
+                                        ParameterMap map = localParameterMap[mapIndex];
                                         Guid parentParameterID = map.GetParentParameterID();
                                         // An INT link is allowed only between leaves. If either
                                         // end is already the parent of a CON link, connectFrom is
@@ -767,17 +757,17 @@ namespace CCM_v102
                                                 model.Log("Both DS are not at lowest level. Not possible to connect with iw", LogLevel.ERROR);
                                             }
                                         }
-                                        n2++;
-                                    } while (n2 < localParameterMap.Length);
+                                        mapIndex++;
+                                    } while (mapIndex < localParameterMap.Length);
                                 }
                                 cType = DRConnectionType.INT;
                             }
                         }
-                        else if (mark == 1L)
+                        else if (dRtype == DRType.fr)
                         {
                             cType = DRConnectionType.CON;
                         }
-                        else if (mark == 2L)
+                        else if (dRtype == DRType.c)
                         {
                             cType = DRConnectionType.VER;
                         }
@@ -786,74 +776,73 @@ namespace CCM_v102
                             connectFrom = null;
                         }
                     }
-                    ds4index++;
-                } while (ds4index < ds4length);
+                    dsIndex++;
+                } while (dsIndex < dsCount);
             }
-            // A selected FR overrides any DS chosen above. To a target with mark 0 it gives ISB,
-            // or UNI if the target is already solved by an ISB; to any other target the link is
-            // refused.
+            // A selected FR overrides any DS chosen above. To a DS target it gives ISB, or UNI if
+            // the target is already solved by an ISB; to any other target the link is refused.
             DesignSolution[] usedFR = localDR.arrayDRusesFR;
-            DesignSolution ds3;
-            for (int fr = 0; fr < usedFR.Length; fr++)
+            DesignSolution fr;
+            for (int frIndex = 0; frIndex < usedFR.Length; frIndex++)
             {
-                ds3 = usedFR[fr];
-                if (ds3.DRselected)
+                fr = usedFR[frIndex];
+                if (fr.DRselected)
                 {
-                    connectFrom = ds3;
-                    if (mark == 0L)
+                    connectFrom = fr;
+                    if (dRtype == DRType.top)
                     {
                         bool alreadySolved = false;
                         ParameterMap[] localParameterMap2 = localDR.arrayDRconnections;
-                        int n3 = 0;
+                        int mapIndex = 0;
                         if (0 < localParameterMap2.Length)
                         {
                             ParameterMap map2;
                             Guid connectToID;
                             do
                             {
-                                map2 = localParameterMap2[n3];
+                                map2 = localParameterMap2[mapIndex];
                                 connectToID = connectTo.ID;
                                 if (map2.GetTargetParameter() == connectToID && map2.DRconnection == DRConnectionType.ISB)
                                 {
                                     alreadySolved = true;
                                     break;
                                 }
-                                n3++;
-                            } while (n3 < localParameterMap2.Length);
+                                mapIndex++;
+                            } while (mapIndex < localParameterMap2.Length);
                         }
                         cType = alreadySolved ? DRConnectionType.UNI : DRConnectionType.ISB;
                     }
-                    else if (ds3 != connectTo)
+                    else if (fr != connectTo)
                     {
                         connectFrom = null;
                     }
                 }
             }
-            // A selected constraint overrides both and becomes an ASO link to a target with mark
-            // 0; to any other target the link is refused.
+            // A selected constraint overrides both and becomes an ASO link to a DS target; to any
+            // other target the link is refused.
             DesignSolution[] usedC = localDR.arrayDRusesC;
-            int c = 0;
-            int n4 = usedC.Length;
-            if (0 < n4)
+            int cIndex = 0;
+            int cCount = usedC.Length;
+            if (0 < cCount)
             {
-                DesignSolution dscon;
+                DesignSolution constraint;
                 do
                 {
-                    dscon = usedC[c];
-                    if (dscon.DRselected)
+                    constraint = usedC[cIndex];
+                    if (constraint.DRselected)
                     {
-                        connectFrom = dscon;
-                        if (mark == 0L)
+                        connectFrom = constraint;
+                        if (dRtype == DRType.top)
                         {
                             cType = DRConnectionType.ASO;
                         }
-                        else if (dscon != connectTo)
+                        else if (constraint != connectTo)
                         {
                             connectFrom = null;
                         }
                     }
-                    c++;
-                } while (c < n4);
+                    cIndex++;
+                } while (cIndex < cCount);
             }
             // This catches a selected FR or constraint clicked on itself, which the checks above
             // let through.
@@ -866,135 +855,127 @@ namespace CCM_v102
                 deSelectDRs();
                 return 0;
             }
-            Guid connectFromID = connectFrom.ID;
-            Guid connectToID_ = connectTo.ID;
+            Guid mapFromID = connectFrom.ID;
+            Guid mapToID = connectTo.ID;
             bool setExtIA = false;
             // A copied item is stored by its modelID, the ID of the item it copies, and the link
             // is marked external.
             if (connectFrom.DRcopy)
             {
-                connectFromID = connectFrom.modelID;
+                mapFromID = connectFrom.modelID;
                 setExtIA = true;
             }
             if (connectTo.DRcopy)
             {
-                connectToID_ = connectTo.modelID;
+                mapToID = connectTo.modelID;
                 setExtIA = true;
             }
-            ParameterMap map3 = new ParameterMap(connectFromID, "DR map");
-            map3.SetTargetParameter(connectToID_);
-            map3.DRconnection = cType;
-            map3.externalIA = setExtIA;
-            bool handledIWear = false;
+            ParameterMap newMap = new ParameterMap(mapFromID, "DR map");
+            newMap.SetTargetParameter(mapToID);
+            newMap.DRconnection = cType;
+            newMap.externalIA = setExtIA;
+            bool reverseCoupled = false;
             // If the reverse INT link already exists, that link is flagged as coupled instead of a
             // second map being added.
             if (cType == DRConnectionType.INT)
             {
-                Guid tmpguid = connectTo.ID;
-                Guid tmpguid1 = connectFrom.ID;
+                Guid toID = connectTo.ID;
+                Guid fromID = connectFrom.ID;
                 ParameterMap[] localParameterMap3 = localDR.arrayDRconnections;
-                int n5 = 0;
+                int mapIndex = 0;
                 if (0 < localParameterMap3.Length)
                 {
                     Guid parentParameterID2;
                     Guid targetParameter;
                     do
                     {
-                        ParameterMap pm = localParameterMap3[n5];
+                        ParameterMap pm = localParameterMap3[mapIndex];
                         parentParameterID2 = pm.parentParameterID;
                         targetParameter = pm.targetParameter;
-                        if (parentParameterID2 == tmpguid && targetParameter == tmpguid1 && pm.DRconnection == DRConnectionType.INT)
+                        if (parentParameterID2 == toID && targetParameter == fromID && pm.DRconnection == DRConnectionType.INT)
                         {
                             pm.coupledIW = true;
-                            handledIWear = true;
+                            reverseCoupled = true;
                         }
-                        n5++;
-                    } while (n5 < localParameterMap3.Length);
+                        mapIndex++;
+                    } while (mapIndex < localParameterMap3.Length);
                 }
             }
             // For a copied end, the map records the CE chain from that end's own CE up to, but not
             // including, the first CE it shares with the other end. The chain walk stops after 100
             // steps, so a cycle in the CE parents cannot loop forever.
-            DesignSolution fromCEDS = model.findFirstCommonCE(localDR, connectTo, connectFrom);
+            DesignSolution commonCE = model.findFirstCommonCE(localDR, connectTo, connectFrom);
             if (connectTo.DRcopy)
             {
-                DesignSolution CEDS = localDR.getCEforDS(connectTo);
-                if (CEDS != null && CEDS != fromCEDS)
+                DesignSolution toCE = localDR.getCEforDS(connectTo);
+                if (toCE != null && toCE != commonCE)
                 {
-                    if (CEDS.DRcopy)
+                    if (toCE.DRcopy)
                     {
-                        Guid guid = CEDS.modelID;
-                        map3.targetParameterCEID = guid;
-                        map3.addTargetParameterCEID(CEDS.modelID);
+                        newMap.targetParameterCEID = toCE.modelID;
+                        newMap.addTargetParameterCEID(toCE.modelID);
                     }
                     else
                     {
-                        Guid guid2 = CEDS.ID;
-                        map3.targetParameterCEID = guid2;
-                        Guid guid3 = CEDS.ID;
-                        map3.addTargetParameterCEID(guid3);
+                        newMap.targetParameterCEID = toCE.ID;
+                        newMap.addTargetParameterCEID(toCE.ID);
                     }
-                    int n1 = 0;
+                    int steps = 0;
                     do
                     {
-                        CEDS = localDR.getCEforDS(CEDS);
-                        if (CEDS == null || (fromCEDS != null && CEDS == fromCEDS))
+                        toCE = localDR.getCEforDS(toCE);
+                        if (toCE == null || (commonCE != null && toCE == commonCE))
                         {
                             break;
                         }
-                        if (CEDS.DRcopy)
+                        if (toCE.DRcopy)
                         {
-                            map3.addTargetParameterCEID(CEDS.modelID);
+                            newMap.addTargetParameterCEID(toCE.modelID);
                         }
                         else
                         {
-                            Guid guid4 = CEDS.ID;
-                            map3.addTargetParameterCEID(guid4);
+                            newMap.addTargetParameterCEID(toCE.ID);
                         }
-                        n1++;
-                    } while (n1 < 100);
+                        steps++;
+                    } while (steps < 100);
                 }
             }
             if (connectFrom.DRcopy)
             {
-                DesignSolution CEDS2 = localDR.getCEforDS(connectFrom);
-                if (CEDS2 != null && CEDS2 != fromCEDS)
+                DesignSolution fromCE = localDR.getCEforDS(connectFrom);
+                if (fromCE != null && fromCE != commonCE)
                 {
-                    if (CEDS2.DRcopy)
+                    if (fromCE.DRcopy)
                     {
-                        Guid guid5 = CEDS2.modelID;
-                        map3.parentParameterCEID = guid5;
-                        map3.addParentParameterCEID(CEDS2.modelID);
+                        newMap.parentParameterCEID = fromCE.modelID;
+                        newMap.addParentParameterCEID(fromCE.modelID);
                     }
                     else
                     {
-                        Guid guid6 = CEDS2.ID;
-                        map3.parentParameterCEID = guid6;
-                        Guid guid7 = CEDS2.ID;
-                        map3.addParentParameterCEID(guid7);
+                        newMap.parentParameterCEID = fromCE.ID;
+                        newMap.addParentParameterCEID(fromCE.ID);
                     }
-                    int n2 = 0;
+                    int steps = 0;
                     do
                     {
-                        CEDS2 = localDR.getCEforDS(CEDS2);
-                        if (CEDS2 == null || (fromCEDS != null && CEDS2 == fromCEDS))
+                        fromCE = localDR.getCEforDS(fromCE);
+                        if (fromCE == null || (commonCE != null && fromCE == commonCE))
                         {
                             break;
                         }
-                        if (CEDS2.DRcopy)
+                        if (fromCE.DRcopy)
                         {
-                            map3.addParentParameterCEID(CEDS2.modelID);
+                            newMap.addParentParameterCEID(fromCE.modelID);
                         }
                         else
                         {
-                            Guid guid8 = CEDS2.ID;
-                            map3.addParentParameterCEID(guid8);
+                            newMap.addParentParameterCEID(fromCE.ID);
                         }
-                        n2++;
-                    } while (n2 < 100);
+                        steps++;
+                    } while (steps < 100);
                 }
             }
-            bool setLastMapValue = false;
+            bool mapStored = false;
             // Only INT and UNI may join two copies. Any other type returns 0 with the selection
             // still in place.
             if (connectTo.DRcopy && connectFrom.DRcopy)
@@ -1007,73 +988,65 @@ namespace CCM_v102
                             // With no common component the map stays in this tree. Otherwise it is
                             // stored in the first tree of the common component, and a copy that
                             // uses local IDs and ends in the common CE is added here.
-                            Component ccfromCC = model.findFirstCommonCC(localDR, connectTo, connectFrom);
-                            if (ccfromCC == null)
+                            Component commonCC = model.findFirstCommonCC(localDR, connectTo, connectFrom);
+                            if (commonCC == null)
                             {
-                                localDR.AddDRParameterMap(map3);
-                                Guid id = activeCluster.GetID();
-                                map3.residentCC = id;
-                                setLastMapValue = true;
+                                localDR.AddDRParameterMap(newMap);
+                                newMap.residentCC = activeCluster.GetID();
+                                mapStored = true;
                             }
                             else
                             {
-                                DesignRepresentation[] drInCC = ccfromCC.arrayDR;
+                                DesignRepresentation[] drInCC = commonCC.arrayDR;
                                 if (drInCC.Length > 0)
                                 {
-                                    drInCC[0].AddDRParameterMap(map3);
-                                    Guid id2 = ccfromCC.GetID();
-                                    map3.residentCC = id2;
-                                    ParameterMap map = new ParameterMap(map3, true);
+                                    drInCC[0].AddDRParameterMap(newMap);
+                                    newMap.residentCC = commonCC.GetID();
+                                    ParameterMap map = new ParameterMap(newMap, true);
                                     map.DRcopy = true;
-                                    Guid[] parentCE = map.arrayParentParameterCEID;
-                                    if (parentCE != null && parentCE.Length > 0)
+                                    Guid[] ceChain = map.arrayParentParameterCEID;
+                                    if (ceChain != null && ceChain.Length > 0)
                                     {
-                                        Guid guid9 = fromCEDS.ID;
-                                        map.addParentParameterCEID(guid9);
+                                        map.addParentParameterCEID(commonCE.ID);
                                     }
-                                    parentCE = map.arrayTargetParameterCEID;
-                                    if (parentCE != null && parentCE.Length > 0)
+                                    ceChain = map.arrayTargetParameterCEID;
+                                    if (ceChain != null && ceChain.Length > 0)
                                     {
-                                        Guid guid10 = fromCEDS.ID;
-                                        map.addTargetParameterCEID(guid10);
+                                        map.addTargetParameterCEID(commonCE.ID);
                                     }
-                                    Guid guid11 = connectFrom.ID;
-                                    map.parentParameterID = guid11;
-                                    Guid guid12 = connectTo.ID;
-                                    map.targetParameter = guid12;
+                                    map.parentParameterID = connectFrom.ID;
+                                    map.targetParameter = connectTo.ID;
                                     localDR.AddDRParameterMap(map);
                                     DesignSolution[] localDRusesDS2 = localDR.arrayDRusesDS;
-                                    int n3 = 0;
+                                    int i = 0;
                                     if (0 < localDRusesDS2.Length)
                                     {
                                         do
                                         {
-                                            DesignSolution u = localDRusesDS2[n3];
-                                            if (u.modelID == fromCEDS.modelID)
+                                            DesignSolution u = localDRusesDS2[i];
+                                            if (u.modelID == commonCE.modelID)
                                             {
                                                 // mapu is built and filled in but never added to any
                                                 // tree.
-                                                ParameterMap mapu = new ParameterMap(map3, true);
+                                                ParameterMap mapu = new ParameterMap(newMap, true);
                                                 mapu.DRcopy = true;
-                                                Guid[] parentCE2 = mapu.arrayParentParameterCEID;
-                                                if (parentCE2 != null && parentCE2.Length > 0)
+                                                Guid[] mapuChain = mapu.arrayParentParameterCEID;
+                                                if (mapuChain != null && mapuChain.Length > 0)
                                                 {
-                                                    Guid ID = u.ID;
-                                                    mapu.addParentParameterCEID(ID);
+                                                    mapu.addParentParameterCEID(u.ID);
                                                 }
-                                                parentCE2 = mapu.arrayTargetParameterCEID;
-                                                if (parentCE2 != null && parentCE2.Length > 0)
+                                                mapuChain = mapu.arrayTargetParameterCEID;
+                                                if (mapuChain != null && mapuChain.Length > 0)
                                                 {
-                                                    Guid ID2 = u.ID;
-                                                    mapu.addTargetParameterCEID(ID2);
+                                                    mapu.addTargetParameterCEID(u.ID);
                                                 }
                                                 mapu.parentParameterID = connectFrom.modelID;
                                                 mapu.targetParameter = connectTo.modelID;
                                             }
-                                            n3++;
-                                        } while (n3 < localDRusesDS2.Length);
+                                            i++;
+                                        } while (i < localDRusesDS2.Length);
                                     }
-                                    setLastMapValue = true;
+                                    mapStored = true;
                                 }
                             }
                             break;
@@ -1086,14 +1059,13 @@ namespace CCM_v102
             }
             else
             {
-                Guid id4 = activeCluster.GetID();
-                map3.residentCC = id4;
+                newMap.residentCC = activeCluster.GetID();
             }
             // A map goes in only if no coupled reverse was flagged, no equal map exists and the
             // copy branch has not stored it already.
-            if (!handledIWear && !localDR.PMexists(map3) && !setLastMapValue)
+            if (!reverseCoupled && !localDR.PMexists(newMap) && !mapStored)
             {
-                localDR.AddDRParameterMap(map3);
+                localDR.AddDRParameterMap(newMap);
             }
             // Only hierarchy links (CON, ISB) change the tree's layout, so only they trigger
             // auto-arrange.
@@ -1118,55 +1090,53 @@ namespace CCM_v102
             DesignSolution[] localUseFR;
             DesignSolution[] localUseC;
             ParameterMap[] localParameterMap;
-            DesignRepresentation[] registerTreeObjects = activeCluster.arrayDR;
+            DesignRepresentation[] localDRs = activeCluster.arrayDR;
             
-            if (registerTreeObjects != null)
+            if (localDRs != null)
             {
-                int x = registerTreeObjects.Length;
-                if (x > 0)
+                if (localDRs.Length > 0)
                 {
-                    int y = DR_Index;
-                    if (y < x)
+                    if (DR_Index < localDRs.Length)
                     {
-                        localUseDS = registerTreeObjects[y].arrayDRusesDS;
-                        int x4 = 0;
+                        localUseDS = localDRs[DR_Index].arrayDRusesDS;
+                        int dsIndex = 0;
                         if (0 < localUseDS.Length)
                         {
                             do
                             {
-                                localUseDS[x4].DRselected = false;
-                                x4++;
-                            } while (x4 < localUseDS.Length);
+                                localUseDS[dsIndex].DRselected = false;
+                                dsIndex++;
+                            } while (dsIndex < localUseDS.Length);
                         }
                         localUseFR = activeCluster.arrayDR[DR_Index].arrayDRusesFR;
-                        int x3 = 0;
+                        int frIndex = 0;
                         if (0 < localUseFR.Length)
                         {
                             do
                             {
-                                localUseFR[x3].DRselected = false;
-                                x3++;
-                            } while (x3 < localUseFR.Length);
+                                localUseFR[frIndex].DRselected = false;
+                                frIndex++;
+                            } while (frIndex < localUseFR.Length);
                         }
                         localUseC = activeCluster.arrayDR[DR_Index].arrayDRusesC;
-                        int x2 = 0;
+                        int cIndex = 0;
                         if (0 < localUseC.Length)
                         {
                             do
                             {
-                                localUseC[x2].DRselected = false;
-                                x2++;
-                            } while (x2 < localUseC.Length);
+                                localUseC[cIndex].DRselected = false;
+                                cIndex++;
+                            } while (cIndex < localUseC.Length);
                         }
                         localParameterMap = activeCluster.arrayDR[DR_Index].arrayDRconnections;
-                        int x1 = 0;
+                        int mapIndex = 0;
                         if (0 < localParameterMap.Length)
                         {
                             do
                             {
-                                localParameterMap[x1].DRselected = false;
-                                x1++;
-                            } while (x1 < localParameterMap.Length);
+                                localParameterMap[mapIndex].DRselected = false;
+                                mapIndex++;
+                            } while (mapIndex < localParameterMap.Length);
                         }
                     }
                 }
@@ -1191,9 +1161,8 @@ namespace CCM_v102
             DesignSolution[] localDRusesDS1;
             if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
             {
-                int x3 = lvDR.SelectedIndices[0];
-                DR_Index = x3;
-                lbDRName.Text = activeCluster.arrayDR[x3].Name;
+                DR_Index = lvDR.SelectedIndices[0];
+                lbDRName.Text = activeCluster.arrayDR[DR_Index].Name;
                 activeCluster.arrayDR[DR_Index].unSelectedAll();
                 cbShowContraints.Checked = activeCluster.arrayDR[DR_Index].showConstraints;
                 cbShowShadowsDR.Checked = activeCluster.arrayDR[DR_Index].showShadows;
@@ -1206,8 +1175,8 @@ namespace CCM_v102
                 {
                     DesignSolution ds = new DesignSolution(bnName.Text);
                     ds.DRtop = true;
-                    ds.posX = 100 - (int)(double)activeCluster.arrayDR[DR_Index].translateX;
-                    ds.posY = 100 - (int)(double)activeCluster.arrayDR[DR_Index].translateY;
+                    ds.posX = 100 - (int)activeCluster.arrayDR[DR_Index].translateX;
+                    ds.posY = 100 - (int)activeCluster.arrayDR[DR_Index].translateY;
                     MessageBox.Show("Top DS is added for compability. Make sure top DS named as CC and representing CC, is connected to top node", "Top DS added",
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     activeCluster.arrayDR[DR_Index].AddDRusesTopDS(ds);
@@ -1224,17 +1193,16 @@ namespace CCM_v102
                     {
                         int j;
                         int i;
-                        DesignSolution[] dsarray = localDRusesDS1;
                         j = 0;
-                        if (0 < dsarray.Length)
+                        if (0 < localDRusesDS1.Length)
                         {
                             do
                             {
-                                DesignSolution ds2 = dsarray[j];
-                                ds2.posX += 10000;
-                                ds2.posY += 10000;
+                                DesignSolution ds = localDRusesDS1[j];
+                                ds.posX += 10000;
+                                ds.posY += 10000;
                                 j++;
-                            } while (j < dsarray.Length);
+                            } while (j < localDRusesDS1.Length);
                         }
                         DesignSolution[] localDRusesFR = activeCluster.arrayDR[DR_Index].arrayDRusesFR;
                         i = 0;
@@ -1242,9 +1210,9 @@ namespace CCM_v102
                         {
                             do
                             {
-                                DesignSolution ds4 = localDRusesFR[i];
-                                ds4.posX += 10000;
-                                ds4.posY += 10000;
+                                DesignSolution fr = localDRusesFR[i];
+                                fr.posX += 10000;
+                                fr.posY += 10000;
                                 i++;
                             } while (i < localDRusesFR.Length);
                         }
@@ -1254,9 +1222,9 @@ namespace CCM_v102
                         {
                             do
                             {
-                                DesignSolution ds3 = localDRusesC[x];
-                                ds3.posX += 10000;
-                                ds3.posY += 10000;
+                                DesignSolution c = localDRusesC[x];
+                                c.posX += 10000;
+                                c.posY += 10000;
                                 x++;
                             } while (x < localDRusesC.Length);
                         }
@@ -1267,12 +1235,9 @@ namespace CCM_v102
                 scaleDR = activeCluster.arrayDR[DR_Index].Scale;
                 // The track bar is set back from the scale as 200 / scale, clamped to its range.
                 // Example: scale 0.5 gives 400.
-                trackDR.Value = Math.Min(Math.Max((int)(200.0 / (double)scaleDR), trackDR.Minimum), trackDR.Maximum);
-                int xyz = DR_Index;
-                Component ccobj = activeCluster;
-
-                translateDR_X = ccobj.arrayDR[xyz].translateX;
-                translateDR_Y = ccobj.arrayDR[xyz].translateY;
+                trackDR.Value = Math.Min(Math.Max((int)(200.0 / scaleDR), trackDR.Minimum), trackDR.Maximum);
+                translateDR_X = activeCluster.arrayDR[DR_Index].translateX;
+                translateDR_Y = activeCluster.arrayDR[DR_Index].translateY;
             }
             else if (!this.isInstanceiated)
             {
@@ -1346,7 +1311,7 @@ namespace CCM_v102
             {
                 activeCluster.arrayDR[DR_Index].Scale = Math.Min(activeCluster.arrayDR[DR_Index].Scale + 0.05f, 200f / trackDR.Minimum);
                 this.scaleDR = activeCluster.arrayDR[DR_Index].Scale;
-                trackDR.Value = Math.Min(Math.Max((int)(200.0 / (double)scaleDR), trackDR.Minimum), trackDR.Maximum);
+                trackDR.Value = Math.Min(Math.Max((int)(200.0 / scaleDR), trackDR.Minimum), trackDR.Maximum);
                 showScaleDR();
                 this.bufferedPanel.Refresh();
             }
@@ -1359,7 +1324,7 @@ namespace CCM_v102
             {
                 activeCluster.arrayDR[DR_Index].Scale = Math.Max(activeCluster.arrayDR[DR_Index].Scale - 0.05f, 200f / trackDR.Maximum);
                 this.scaleDR = activeCluster.arrayDR[DR_Index].Scale;
-                trackDR.Value = Math.Min(Math.Max((int)(200.0 / (double)scaleDR), trackDR.Minimum), trackDR.Maximum);
+                trackDR.Value = Math.Min(Math.Max((int)(200.0 / scaleDR), trackDR.Minimum), trackDR.Maximum);
                 showScaleDR();
                 this.bufferedPanel.Refresh();
             }
@@ -1378,7 +1343,7 @@ namespace CCM_v102
                 activeCluster.arrayDR[DR_Index].translateY = 100 - top.posY;
                 translateDR_Y = 100 - top.posY;
                 scaleDR = activeCluster.arrayDR[DR_Index].Scale;
-                trackDR.Value = Math.Min(Math.Max((int)(200.0 / (double)scaleDR), trackDR.Minimum), trackDR.Maximum);
+                trackDR.Value = Math.Min(Math.Max((int)(200.0 / scaleDR), trackDR.Minimum), trackDR.Maximum);
                 showScaleDR();
                 bufferedPanel.Refresh();
             }
@@ -1419,20 +1384,20 @@ namespace CCM_v102
                 }
                 for (j = 0; j < activeCluster.arrayDR[DR_Index].arrayDRusesFR.Length; )
                 {
-                    DesignRepresentation fR = activeCluster.arrayDR[DR_Index];
-                    if (fR.arrayDRusesFR[j].DRselected)
+                    DesignRepresentation dr = activeCluster.arrayDR[DR_Index];
+                    if (dr.arrayDRusesFR[j].DRselected)
                     {
-                        fR.DeleteUsedFR(j);
+                        dr.DeleteUsedFR(j);
                         continue;
                     }
                     j++;
                 }
                 for (i = 0; i < activeCluster.arrayDR[DR_Index].arrayDRusesC.Length; )
                 {
-                    DesignRepresentation dr1 = activeCluster.arrayDR[DR_Index];
-                    if (dr1.arrayDRusesC[i].DRselected)
+                    DesignRepresentation dr = activeCluster.arrayDR[DR_Index];
+                    if (dr.arrayDRusesC[i].DRselected)
                     {
-                        dr1.DeleteUsedC(i);
+                        dr.DeleteUsedC(i);
                         continue;
                     }
                     i++;
@@ -1449,15 +1414,15 @@ namespace CCM_v102
                             Component ccForPM = model.getCCfromID(map.residentCC);
                             if (ccForPM != null)
                             {
-                                DesignRepresentation[] dr1 = ccForPM.arrayDR;
+                                DesignRepresentation[] residentDRs = ccForPM.arrayDR;
                                 int n = 0;
-                                if (0 < dr1.Length)
+                                if (0 < residentDRs.Length)
                                 {
                                     do
                                     {
-                                        dr1[n].DeleteUsedPMfrommodelID(map);
+                                        residentDRs[n].DeleteUsedPMfrommodelID(map);
                                         n++;
-                                    } while (n < dr1.Length);
+                                    } while (n < residentDRs.Length);
                                 }
                             }
                         }
@@ -1484,32 +1449,30 @@ namespace CCM_v102
             DesignRepresentation[] localDRs = activeCluster.arrayDR;
             if (localDRs != null)
             {
-                int localDR_count = localDRs.Length;
-                if (localDR_count > 0)
+                if (localDRs.Length > 0)
                 {
-                    int DRindex = DR_Index;
-                    if (DRindex < localDR_count)
+                    if (DR_Index < localDRs.Length)
                     {
-                        bool copy = false;
-                        DesignSolution[] localUseDS = localDRs[DRindex].arrayDRusesDS;
+                        bool copied = false;
+                        DesignSolution[] localUseDS = localDRs[DR_Index].arrayDRusesDS;
                         int j = 0;
                         if (0 < localUseDS.Length)
                         {
                             do
                             {
-                                DesignSolution ds2 = localUseDS[j];
-                                if (ds2.DRselected == true)
+                                DesignSolution original = localUseDS[j];
+                                if (original.DRselected == true)
                                 {
                                     // A copy is registered on the cluster with AddDS (an FR copy
                                     // below with AddFR), and the original is deselected so only
                                     // the copy moves.
-                                    DesignSolution ds = new DesignSolution(ds2, true);           // true makes a copy
-                                    ds.posX = ds.posX + 100;
-                                    ds.posY = ds.posY + 100;
-                                    activeCluster.AddDS(ds);
-                                    activeCluster.arrayDR[DR_Index].AddDRusesDS(ds);
-                                    ds2.DRselected = false;
-                                    copy = true;
+                                    DesignSolution copy = new DesignSolution(original, true);           // true makes a copy
+                                    copy.posX = copy.posX + 100;
+                                    copy.posY = copy.posY + 100;
+                                    activeCluster.AddDS(copy);
+                                    activeCluster.arrayDR[DR_Index].AddDRusesDS(copy);
+                                    original.DRselected = false;
+                                    copied = true;
                                 }
                                 j++;
                             } while (j < localUseDS.Length);
@@ -1520,21 +1483,21 @@ namespace CCM_v102
                         {
                             do
                             {
-                                DesignSolution ds2 = localUseFR[i];
-                                if (ds2.DRselected == true)
+                                DesignSolution original = localUseFR[i];
+                                if (original.DRselected == true)
                                 {
-                                    DesignSolution ds = new DesignSolution(ds2, true);           // true makes a copy
-                                    ds.posX = ds.posX + 100;
-                                    ds.posY = ds.posY + 100;
-                                    activeCluster.AddFR(ds);
-                                    activeCluster.arrayDR[DR_Index].AddDRusesFR(ds);
-                                    ds2.DRselected = false;
-                                    copy = true;
+                                    DesignSolution copy = new DesignSolution(original, true);           // true makes a copy
+                                    copy.posX = copy.posX + 100;
+                                    copy.posY = copy.posY + 100;
+                                    activeCluster.AddFR(copy);
+                                    activeCluster.arrayDR[DR_Index].AddDRusesFR(copy);
+                                    original.DRselected = false;
+                                    copied = true;
                                 }
                                 i++;
                             } while (i < localUseFR.Length);
                         }
-                        if (copy)
+                        if (copied)
                         {
                             // These flags make the next drag move the copies; the next mouse press
                             // clears DRcopy.
@@ -1564,8 +1527,8 @@ namespace CCM_v102
                     ds = new DesignSolution(nameDialog.OutData);
                     activeCluster.AddC(ds);
                     activeCluster.arrayDR[DR_Index].AddDRusesC(ds);
-                    ds.posX = 100 - (int)(double)translateDR_X;
-                    ds.posY = 100 - (int)(double)translateDR_Y;
+                    ds.posX = 100 - (int)translateDR_X;
+                    ds.posY = 100 - (int)translateDR_Y;
                 }
                 RefreshCTab();
                 bufferedPanel.Refresh();
@@ -1633,15 +1596,14 @@ namespace CCM_v102
         private void trackDR_Scroll(object sender, System.EventArgs e)
         {
             // The same scale rule as the wheel, scale = 200 / track value. Example: 50 gives 4.
-            float num = Convert.ToSingle(200.0 / (float)this.trackDR.Value);
-            this.scaleDR = num;
+            float scale = Convert.ToSingle(200.0 / this.trackDR.Value);
+            this.scaleDR = scale;
             DesignRepresentation[] localDRs = activeCluster.arrayDR;
             if (localDRs != null)
             {
-                int localDR_index = this.DR_Index;
-                if (localDR_index < localDRs.Length)
+                if (this.DR_Index < localDRs.Length)
                 {
-                    localDRs[localDR_index].Scale = num;
+                    localDRs[this.DR_Index].Scale = scale;
                 }
             }
             showScaleDR();
