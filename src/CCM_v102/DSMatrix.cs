@@ -71,7 +71,7 @@ namespace CCM_v102
 		/// </summary>
 		public DSMatrix(DesignRepresentation DR, DSMType dsmtype, Model m)
 		{
-			bool flag = false;
+			bool initialized = false;
 			// Integer arithmetic in this block is checked, so an overflow throws instead of
 			// wrapping.
 			checked
@@ -122,13 +122,13 @@ namespace CCM_v102
 					{
 						this.groupBox1.Height = this.tbLayout.Height;
 					}
-					flag = true;
+					initialized = true;
 				}
 				finally
 				{
 					// Reached only when something above threw. Disposing here releases the
 					// controls already created.
-					if (!flag)
+					if (!initialized)
 					{
 						base.Dispose(true);
 					}
@@ -247,10 +247,10 @@ namespace CCM_v102
 			{
 				DesignSolution ds = this.dr.arrayDRusesDS[i];
 				bool hasChildren = false;
-				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+				foreach (ParameterMap connection in this.dr.arrayDRconnections)
 				{
-					Guid parentID = parameterMap.GetParentParameterID();
-					if (ds.ID.Equals(parentID) && parameterMap.DRconnection == DRConnectionType.TO)
+					Guid parentID = connection.GetParentParameterID();
+					if (ds.ID.Equals(parentID) && connection.DRconnection == DRConnectionType.TO)
 					{
 						hasChildren = true;
 					}
@@ -337,34 +337,34 @@ namespace CCM_v102
 				this.tbLayout.Controls.Add(rotatedLabel, i + 1, 0);
 			}
 			// Only XFORM connections become cells. A cell is indexed [source column, target row].
-			foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+			foreach (ParameterMap connection in this.dr.arrayDRconnections)
 			{
-				if (parameterMap.DRconnection == DRConnectionType.XFORM)
+				if (connection.DRconnection == DRConnectionType.XFORM)
 				{
-					Guid parentID = parameterMap.GetParentParameterID();
+					Guid parentID = connection.GetParentParameterID();
 					DesignSolution source = this.dr.getDSfromDRarray(parentID);
-					Guid targetID = parameterMap.GetTargetParameter();
+					Guid targetID = connection.GetTargetParameter();
 					DesignSolution target = this.dr.getDSfromDRarray(targetID);
 					// External interactions may point at the other model. Each end is looked up in
 					// this order: by ID, then by model ID, then through the imported CE IDs. The
 					// first non-null hit wins.
-					if (parameterMap.externalIA)
+					if (connection.externalIA)
 					{
 						if (source == null)
 						{
-							Guid parentModelID = parameterMap.GetParentParameterID();
+							Guid parentModelID = connection.GetParentParameterID();
 							source = this.dr.getDSfromDRarrayModelID(parentModelID);
 						}
 						if (target == null)
 						{
-							Guid targetModelID = parameterMap.GetTargetParameter();
+							Guid targetModelID = connection.GetTargetParameter();
 							target = this.dr.getDSfromDRarrayModelID(targetModelID);
 						}
 						if (source == null)
 						{
-							for (int i = 0; i < parameterMap.arrayParentParameterCEID.Length; i++)
+							for (int i = 0; i < connection.arrayParentParameterCEID.Length; i++)
 							{
-								source = this.dr.getImportedCEfromDRarrayModelID(parameterMap.arrayParentParameterCEID, i);
+								source = this.dr.getImportedCEfromDRarrayModelID(connection.arrayParentParameterCEID, i);
 								if (source != null)
 								{
 									break;
@@ -373,9 +373,9 @@ namespace CCM_v102
 						}
 						if (target == null)
 						{
-							for (int i = 0; i < parameterMap.arrayTargetParameterCEID.Length; i++)
+							for (int i = 0; i < connection.arrayTargetParameterCEID.Length; i++)
 							{
-								target = this.dr.getImportedCEfromDRarrayModelID(parameterMap.arrayTargetParameterCEID, i);
+								target = this.dr.getImportedCEfromDRarrayModelID(connection.arrayTargetParameterCEID, i);
 								if (target != null)
 								{
 									break;
@@ -413,25 +413,25 @@ namespace CCM_v102
 						}
 						if (sourceListed && targetListed)
 						{
-							parameterMap.matrixDuplicate = false;
+							connection.matrixDuplicate = false;
 							// The first map to reach a cell is stored with matrixDuplicate false.
 							// A later map for the same cell replaces it and is marked as a
 							// duplicate, so the cell shows the orange "M".
 							if (this.matrixDSM[source.DSMcol, target.DSMrow] == null)
 							{
-								this.matrixDSM[source.DSMcol, target.DSMrow] = parameterMap;
+								this.matrixDSM[source.DSMcol, target.DSMrow] = connection;
 							}
 							else
 							{
-								parameterMap.matrixDuplicate = true;
-								this.matrixDSM[source.DSMcol, target.DSMrow] = parameterMap;
+								connection.matrixDuplicate = true;
+								this.matrixDSM[source.DSMcol, target.DSMrow] = connection;
 							}
 							// A coupled interaction also fills the mirrored cell. Rows and columns
 							// share indices, so [target.DSMrow, source.DSMcol] is the transposed
 							// position.
-							if (parameterMap.coupledIW)
+							if (connection.coupledIW)
 							{
-								this.matrixDSM[target.DSMrow, source.DSMcol] = parameterMap;
+								this.matrixDSM[target.DSMrow, source.DSMcol] = connection;
 							}
 						}
 					}
@@ -556,22 +556,22 @@ namespace CCM_v102
 			{
 				if (ds.isCO)
 				{
-					Label label = new Label();
-					label.Dock = DockStyle.Fill;
-					label.TextAlign = ContentAlignment.MiddleCenter;
-					label.Text = "CO: " + ds.Name;
+					Label columnLabel = new Label();
+					columnLabel.Dock = DockStyle.Fill;
+					columnLabel.TextAlign = ContentAlignment.MiddleCenter;
+					columnLabel.Text = "CO: " + ds.Name;
 					this.tbLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, (float)(100.0 / (double)this.DimensionCol)));
-					this.tbLayout.Controls.Add(label, colIndex, 0);
+					this.tbLayout.Controls.Add(columnLabel, colIndex, 0);
 					colIndex++;
 				}
 				else
 				{
-					Label label2 = new Label();
-					label2.Dock = DockStyle.Fill;
-					label2.TextAlign = ContentAlignment.MiddleCenter;
-					label2.Text = "DS: " + ds.Name;
+					Label rowLabel = new Label();
+					rowLabel.Dock = DockStyle.Fill;
+					rowLabel.TextAlign = ContentAlignment.MiddleCenter;
+					rowLabel.Text = "DS: " + ds.Name;
 					this.tbLayout.RowStyles.Add(new RowStyle(SizeType.Percent, (float)(100.0 / (double)this.DimensionRow)));
-					this.tbLayout.Controls.Add(label2, 0, rowIndex);
+					this.tbLayout.Controls.Add(rowLabel, 0, rowIndex);
 					rowIndex++;
 				}
 			}
@@ -616,9 +616,9 @@ namespace CCM_v102
 		/// </summary>
 		private void findCOstoDS(Guid coID)
 		{
-			foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+			foreach (ParameterMap connection in this.dr.arrayDRconnections)
 			{
-				Guid other = parameterMap.GetParentParameterID() == coID ? parameterMap.GetTargetParameter() : (parameterMap.GetTargetParameter() == coID ? parameterMap.GetParentParameterID() : Guid.Empty);
+				Guid other = connection.GetParentParameterID() == coID ? connection.GetTargetParameter() : (connection.GetTargetParameter() == coID ? connection.GetParentParameterID() : Guid.Empty);
 				DesignSolution ds = this.getDS(other);
 				if (ds != null && !ds.isCO)
 				{
@@ -630,9 +630,9 @@ namespace CCM_v102
 		/// <summary>
 		/// True when the ID is one of the tree's design solutions, false for an FR or C.
 		/// </summary>
-		private bool isDS(Guid guidDS)
+		private bool isDS(Guid id)
 		{
-			return this.getDS(guidDS) != null;
+			return this.getDS(id) != null;
 		}
 
 		/// <summary>
@@ -640,26 +640,26 @@ namespace CCM_v102
 		/// toward its parent. A non-DS with no such parent counts as a connected top FR. For a DS,
 		/// it follows its first isb connection; a DS without one returns false.
 		/// </summary>
-		private bool isConnectedToActiveTopFR(Guid guidDS)
+		private bool isConnectedToActiveTopFR(Guid nodeID)
 		{
-			if (!this.isDS(guidDS))
+			if (!this.isDS(nodeID))
 			{
-				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+				foreach (ParameterMap connection in this.dr.arrayDRconnections)
 				{
-					if (parameterMap.GetTargetParameter() == guidDS && parameterMap.DRconnection == DRConnectionType.TO)
+					if (connection.GetTargetParameter() == nodeID && connection.DRconnection == DRConnectionType.TO)
 					{
-						Guid parentID = parameterMap.GetParentParameterID();
+						Guid parentID = connection.GetParentParameterID();
 						return this.isConnectedToActiveTopFR(parentID);
 					}
 				}
 			}
 			else
 			{
-				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+				foreach (ParameterMap connection in this.dr.arrayDRconnections)
 				{
-					if (parameterMap.GetTargetParameter() == guidDS && parameterMap.DRconnection == DRConnectionType.isb)
+					if (connection.GetTargetParameter() == nodeID && connection.DRconnection == DRConnectionType.isb)
 					{
-						Guid parentID = parameterMap.GetParentParameterID();
+						Guid parentID = connection.GetParentParameterID();
 						return this.isConnectedToActiveTopFR(parentID);
 					}
 				}
@@ -674,30 +674,30 @@ namespace CCM_v102
 		/// node with no existing parent link ends it with false. Only the first matching connection
 		/// at each level is followed.
 		/// </summary>
-		private bool isConnectedToActiveTopDS(Guid guidDS)
+		private bool isConnectedToActiveTopDS(Guid nodeID)
 		{
-			if (!this.isDS(guidDS))
+			if (!this.isDS(nodeID))
 			{
-				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+				foreach (ParameterMap connection in this.dr.arrayDRconnections)
 				{
-					if (parameterMap.GetTargetParameter() == guidDS && parameterMap.DRconnection == DRConnectionType.TO && parameterMap.doesExist())
+					if (connection.GetTargetParameter() == nodeID && connection.DRconnection == DRConnectionType.TO && connection.doesExist())
 					{
-						Guid parentID = parameterMap.GetParentParameterID();
+						Guid parentID = connection.GetParentParameterID();
 						return this.isConnectedToActiveTopDS(parentID);
 					}
 				}
 			}
 			else
 			{
-				if (this.getDS(guidDS).DRtop)
+				if (this.getDS(nodeID).DRtop)
 				{
 					return true;
 				}
-				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+				foreach (ParameterMap connection in this.dr.arrayDRconnections)
 				{
-					if (parameterMap.GetTargetParameter() == guidDS && parameterMap.DRconnection == DRConnectionType.isb && parameterMap.doesExist())
+					if (connection.GetTargetParameter() == nodeID && connection.DRconnection == DRConnectionType.isb && connection.doesExist())
 					{
-						Guid parentID = parameterMap.GetParentParameterID();
+						Guid parentID = connection.GetParentParameterID();
 						return this.isConnectedToActiveTopDS(parentID);
 					}
 				}
@@ -735,10 +735,10 @@ namespace CCM_v102
 			{
 				DesignSolution ds = this.dr.arrayDRusesDS[i];
 				bool hasChildren = false;
-				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+				foreach (ParameterMap connection in this.dr.arrayDRconnections)
 				{
-					Guid parentID = parameterMap.GetParentParameterID();
-					if (ds.ID.Equals(parentID) && parameterMap.DRconnection == DRConnectionType.TO)
+					Guid parentID = connection.GetParentParameterID();
+					if (ds.ID.Equals(parentID) && connection.DRconnection == DRConnectionType.TO)
 					{
 						hasChildren = true;
 					}
@@ -854,25 +854,25 @@ namespace CCM_v102
 				this.matrixDSM[ds.DSMcol, requirement.DSMrow] = isb;
 			}
 			int failedCount = 0;
-			foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+			foreach (ParameterMap connection in this.dr.arrayDRconnections)
 			{
 				// An iib connection may run either way between a DS and an FR. Whichever end is a
 				// DS supplies the column and the other end supplies the row.
-				if (parameterMap.DRconnection == DRConnectionType.iib)
+				if (connection.DRconnection == DRConnectionType.iib)
 				{
-					Guid parentID = parameterMap.GetParentParameterID();
+					Guid parentID = connection.GetParentParameterID();
 					DesignSolution source = this.dr.getDSfromDRarray(parentID);
-					Guid targetID = parameterMap.GetTargetParameter();
+					Guid targetID = connection.GetTargetParameter();
 					DesignSolution target = this.dr.getDSfromDRarray(targetID);
 					if (source == null)
 					{
-						Guid parentModelID = parameterMap.GetParentParameterID();
+						Guid parentModelID = connection.GetParentParameterID();
 						source = this.dr.getDSfromDRarrayModelID(parentModelID);
 						if (source == null)
 						{
-							for (int i = 0; i < parameterMap.arrayParentParameterCEID.Length; i++)
+							for (int i = 0; i < connection.arrayParentParameterCEID.Length; i++)
 							{
-								source = this.dr.getImportedCEfromDRarrayModelID(parameterMap.arrayParentParameterCEID, i);
+								source = this.dr.getImportedCEfromDRarrayModelID(connection.arrayParentParameterCEID, i);
 								if (source != null)
 								{
 									break;
@@ -882,13 +882,13 @@ namespace CCM_v102
 					}
 					if (target == null)
 					{
-						Guid targetModelID = parameterMap.GetTargetParameter();
+						Guid targetModelID = connection.GetTargetParameter();
 						target = this.dr.getDSfromDRarrayModelID(targetModelID);
 						if (target == null)
 						{
-							for (int i = 0; i < parameterMap.arrayTargetParameterCEID.Length; i++)
+							for (int i = 0; i < connection.arrayTargetParameterCEID.Length; i++)
 							{
-								target = this.dr.getImportedCEfromDRarrayModelID(parameterMap.arrayTargetParameterCEID, i);
+								target = this.dr.getImportedCEfromDRarrayModelID(connection.arrayTargetParameterCEID, i);
 								if (target != null)
 								{
 									break;
@@ -951,11 +951,11 @@ namespace CCM_v102
 						{
 							if (this.isDS(source.ID))
 							{
-								this.matrixDSM[source.DSMcol, target.DSMrow] = parameterMap;
+								this.matrixDSM[source.DSMcol, target.DSMrow] = connection;
 							}
 							else
 							{
-								this.matrixDSM[target.DSMcol, source.DSMrow] = parameterMap;
+								this.matrixDSM[target.DSMcol, source.DSMrow] = connection;
 							}
 						}
 						else
@@ -973,8 +973,8 @@ namespace CCM_v102
 							MessageBox.Show("Failed to connect iib!", "Failed to connect iib!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							this.dr.unSelectedAll();
 						}
-						parameterMap.DRselected = true;
-						string text = "Failed to connect iib! ID: " + parameterMap.ID;
+						connection.DRselected = true;
+						string text = "Failed to connect iib! ID: " + connection.ID;
 						if (source == null || target == null)
 						{
 							text += " Couldn't find outgoing nor incoming DS! ";
@@ -1167,18 +1167,18 @@ namespace CCM_v102
 					}
 					// Rotates the header row 90 degrees so long solution names fit in narrow
 					// columns. Only columns up to ZZ are covered.
-					Microsoft.Office.Interop.Excel.Range range = worksheet.get_Range("A1:ZZ1", Type.Missing);
+					Microsoft.Office.Interop.Excel.Range headerRange = worksheet.get_Range("A1:ZZ1", Type.Missing);
 					System.Threading.Thread.Sleep(100);
-					range.Orientation = 90;
-					System.Threading.Thread.Sleep(100);
-
-					Microsoft.Office.Interop.Excel.Range range2 = worksheet.get_Range("A1:ZZ200", Type.Missing);
+					headerRange.Orientation = 90;
 					System.Threading.Thread.Sleep(100);
 
-					range2.Columns.AutoFit();
+					Microsoft.Office.Interop.Excel.Range tableRange = worksheet.get_Range("A1:ZZ200", Type.Missing);
 					System.Threading.Thread.Sleep(100);
 
-					range2.Rows.AutoFit();
+					tableRange.Columns.AutoFit();
+					System.Threading.Thread.Sleep(100);
+
+					tableRange.Rows.AutoFit();
 					excel.Visible = true;
 					excel.ScreenUpdating = true;
 					excel.DisplayAlerts = true;
