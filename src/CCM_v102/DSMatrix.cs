@@ -286,10 +286,9 @@ namespace CCM_v102
 				this.DimensionRow++;
 			}
 			this.matrixDSM = new ParameterMap[this.DimensionCol, this.DimensionRow];
-			YComparer yComparer = new YComparer();
 			// Row and column indices are assigned after sorting. The YComparer order becomes the
 			// order on screen and in the export.
-			Array.Sort<DesignSolution>(designSolutions, yComparer);
+			Array.Sort<DesignSolution>(designSolutions, new YComparer());
 			int maxNameLength = 0;
 			for (int i = 0; i < designSolutions.Length; i++)
 			{
@@ -352,13 +351,11 @@ namespace CCM_v102
 					{
 						if (source == null)
 						{
-							Guid parentModelID = connection.GetParentParameterID();
-							source = this.dr.getDSfromDRarrayModelID(parentModelID);
+							source = this.dr.getDSfromDRarrayModelID(connection.GetParentParameterID());
 						}
 						if (target == null)
 						{
-							Guid targetModelID = connection.GetTargetParameter();
-							target = this.dr.getDSfromDRarrayModelID(targetModelID);
+							target = this.dr.getDSfromDRarrayModelID(connection.GetTargetParameter());
 						}
 						if (source == null)
 						{
@@ -465,11 +462,11 @@ namespace CCM_v102
 								text = text.Substring(0, 4);
 							}
 							cellLabel.Text = text;
-							if (this.matrixDSM[col, row].DRsuperImposed)
+							if (entry.DRsuperImposed)
 							{
 								cellLabel.Text = "s" + cellLabel.Text;
 							}
-							if (this.matrixDSM[col, row].externalIA)
+							if (entry.externalIA)
 							{
 								cellLabel.Text += "e";
 							}
@@ -514,7 +511,6 @@ namespace CCM_v102
 		/// </summary>
 		private void drawDSMdsTOco()
 		{
-			bool exists = true;
 			this.DimensionCol = 0;
 			this.DimensionRow = 0;
 			foreach (DesignSolution ds in this.dr.arrayDRusesDS)
@@ -541,11 +537,11 @@ namespace CCM_v102
 			this.tbLayout.Dock = DockStyle.Fill;
 			this.tbLayout.AutoSize = true;
 			this.tbLayout.ColumnCount = this.DimensionCol + 1;
-			this.tbLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, (float)(100.0 / (double)this.DimensionCol)));
+			this.tbLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, (float)(100.0 / this.DimensionCol)));
 			this.tbLayout.Location = new Point(5, 5);
 			this.tbLayout.Name = "tbLayout";
 			this.tbLayout.RowCount = 2;
-			this.tbLayout.RowStyles.Add(new RowStyle(SizeType.Percent, (float)(100.0 / (double)this.DimensionRow)));
+			this.tbLayout.RowStyles.Add(new RowStyle(SizeType.Percent, (float)(100.0 / this.DimensionRow)));
 			this.tbLayout.Size = new Size(545, 20);
 			this.tbLayout.TabIndex = 0;
 			this.tbLayout.BorderStyle = BorderStyle.Fixed3D;
@@ -560,7 +556,7 @@ namespace CCM_v102
 					columnLabel.Dock = DockStyle.Fill;
 					columnLabel.TextAlign = ContentAlignment.MiddleCenter;
 					columnLabel.Text = "CO: " + ds.Name;
-					this.tbLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, (float)(100.0 / (double)this.DimensionCol)));
+					this.tbLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, (float)(100.0 / this.DimensionCol)));
 					this.tbLayout.Controls.Add(columnLabel, colIndex, 0);
 					colIndex++;
 				}
@@ -570,7 +566,7 @@ namespace CCM_v102
 					rowLabel.Dock = DockStyle.Fill;
 					rowLabel.TextAlign = ContentAlignment.MiddleCenter;
 					rowLabel.Text = "DS: " + ds.Name;
-					this.tbLayout.RowStyles.Add(new RowStyle(SizeType.Percent, (float)(100.0 / (double)this.DimensionRow)));
+					this.tbLayout.RowStyles.Add(new RowStyle(SizeType.Percent, (float)(100.0 / this.DimensionRow)));
 					this.tbLayout.Controls.Add(rowLabel, 0, rowIndex);
 					rowIndex++;
 				}
@@ -591,7 +587,7 @@ namespace CCM_v102
 				for (int col = 0; col < this.DimensionCol; col++)
 				{
 					// Rows and columns are different items here, so there is no diagonal mark.
-					if (this.matrix[col, row] == exists)
+					if (this.matrix[col, row])
 					{
 						Label cellLabel = new Label();
 						cellLabel.TextAlign = ContentAlignment.MiddleCenter;
@@ -602,9 +598,8 @@ namespace CCM_v102
 				}
 			}
 			base.Controls.Add(this.tbLayout);
-			DesignRepresentation designRepresentation = this.dr;
-			this.arrayRowDS = designRepresentation.arrayDRusesDS;
-			this.arrayColDS = designRepresentation.arrayDRusesDS;
+			this.arrayRowDS = this.dr.arrayDRusesDS;
+			this.arrayColDS = this.dr.arrayDRusesDS;
 		}
 
 		private void searchForLink(ParameterMap map)
@@ -762,8 +757,7 @@ namespace CCM_v102
 					this.DimensionRow++;
 				}
 			}
-			YComparer yComparer = new YComparer();
-			Array.Sort<DesignSolution>(designSolutions, yComparer);
+			Array.Sort<DesignSolution>(designSolutions, new YComparer());
 			// The counters are reused for other purposes here. This pass numbers only the FR rows,
 			// and both counters are reset again below before the final dimensions are set.
 			this.DimensionCol = 0;
@@ -866,8 +860,7 @@ namespace CCM_v102
 					DesignSolution target = this.dr.getDSfromDRarray(targetID);
 					if (source == null)
 					{
-						Guid parentModelID = connection.GetParentParameterID();
-						source = this.dr.getDSfromDRarrayModelID(parentModelID);
+						source = this.dr.getDSfromDRarrayModelID(connection.GetParentParameterID());
 						if (source == null)
 						{
 							for (int i = 0; i < connection.arrayParentParameterCEID.Length; i++)
@@ -882,8 +875,7 @@ namespace CCM_v102
 					}
 					if (target == null)
 					{
-						Guid targetModelID = connection.GetTargetParameter();
-						target = this.dr.getDSfromDRarrayModelID(targetModelID);
+						target = this.dr.getDSfromDRarrayModelID(connection.GetTargetParameter());
 						if (target == null)
 						{
 							for (int i = 0; i < connection.arrayTargetParameterCEID.Length; i++)
@@ -1043,7 +1035,6 @@ namespace CCM_v102
 		/// </summary>
 		private void exportMatrix_Click(object sender, EventArgs e)
 		{
-			bool exists = true;
 			// matrixDSM is exported when it was built. Otherwise the bool matrix is exported.
 			if (this.matrix != null || this.matrixDSM != null)
 			{
@@ -1075,13 +1066,11 @@ namespace CCM_v102
 
 					for (int i = 0; i < this.arrayRowDS.Length; i++)
 					{
-						string name = this.arrayRowDS[i].Name;
-						worksheet.Cells[i + 2, 1] = name;
+						worksheet.Cells[i + 2, 1] = this.arrayRowDS[i].Name;
 					}
 					for (int i = 0; i < this.arrayColDS.Length; i++)
 					{
-						string name = this.arrayColDS[i].Name;
-						worksheet.Cells[1, i + 2] = name;
+						worksheet.Cells[1, i + 2] = this.arrayColDS[i].Name;
 					}
 					if (this.matrixDSM != null)
 					{
@@ -1118,7 +1107,7 @@ namespace CCM_v102
 						{
 							for (int col = 0; col < this.DimensionCol; col++)
 							{
-								if (this.matrix[col, row] == exists)
+								if (this.matrix[col, row])
 								{
 									worksheet.Cells[row + 2, col + 2] = "X";
 								}
@@ -1142,19 +1131,17 @@ namespace CCM_v102
 					{
 						for (int i = 0; i < this.arrayRowDS.Length; i++)
 						{
-							string name = this.arrayRowDS[i].Name;
-							worksheet.Cells[i + 2, 1] = name;
+							worksheet.Cells[i + 2, 1] = this.arrayRowDS[i].Name;
 						}
 						for (int i = 0; i < this.arrayColDS.Length; i++)
 						{
-							string name = this.arrayColDS[i].Name;
-							worksheet.Cells[1, i + 2] = name;
+							worksheet.Cells[1, i + 2] = this.arrayColDS[i].Name;
 						}
 						for (int row = 0; row < this.DimensionRow; row++)
 						{
 							for (int col = 0; col < this.DimensionCol; col++)
 							{
-								if (this.matrix[col, row] == exists)
+								if (this.matrix[col, row])
 								{
 									worksheet.Cells[row + 2, col + 2] = "X";
 								}
