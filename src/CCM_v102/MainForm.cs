@@ -38,12 +38,12 @@ namespace CCM_v102
         /// </summary>
         public void SaveProject(string path)
         {
-            Project p = new Project(model);
-            p.saved_savedSetiCCs = model.savedSetiCCs;
-            p.saved_scaleRate = model.scaleRate;
+            Project project = new Project(model);
+            project.saved_savedSetiCCs = model.savedSetiCCs;
+            project.saved_scaleRate = model.scaleRate;
             using (FileStream file = File.Create(path))
             using (GZipStream zip = new GZipStream(file, CompressionMode.Compress))
-                new BinaryFormatter().Serialize(zip, p);
+                new BinaryFormatter().Serialize(zip, project);
         }
 
         /// <summary>
@@ -51,12 +51,12 @@ namespace CCM_v102
         /// </summary>
         public void OpenProject(string path)
         {
-            Project p;
+            Project project;
             using (FileStream file = File.OpenRead(path))
             using (GZipStream zip = new GZipStream(file, CompressionMode.Decompress))
-                p = (Project)new BinaryFormatter().Deserialize(zip);
+                project = (Project)new BinaryFormatter().Deserialize(zip);
             treeViewCC.Nodes.Clear();
-            model = new Model(p, rtbLog, statusLabel, treeViewCC);
+            model = new Model(project, rtbLog, statusLabel, treeViewCC);
             foreach (Component[] set in InstanceSets())
                 if (set.Length > 0 && set[0].tnCC != null && set[0].tnCC.TreeView == null)
                     treeViewCC.Nodes.Add(set[0].tnCC);
