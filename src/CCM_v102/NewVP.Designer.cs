@@ -32,10 +32,10 @@ namespace CCM_v102
             tbName.Enabled = false;
         }
 
-        public NewVP(string inputLabel)
+        public NewVP(string title)
         {
             InitializeComponent();
-            this.Text = inputLabel;
+            this.Text = title;
         }
 
         protected override void Dispose(bool disposing)
