@@ -71,7 +71,7 @@ namespace CCM_v102
 		/// </summary>
 		public DSMatrix(DesignRepresentation DR, DSMType dsmtype, Model m)
 		{
-			bool flag = false;
+			bool initialized = false;
 			// Integer arithmetic in this block is checked, so an overflow throws instead of
 			// wrapping.
 			checked
@@ -122,13 +122,13 @@ namespace CCM_v102
 					{
 						this.groupBox1.Height = this.tbLayout.Height;
 					}
-					flag = true;
+					initialized = true;
 				}
 				finally
 				{
 					// Reached only when something above threw. Disposing here releases the
 					// controls already created.
-					if (!flag)
+					if (!initialized)
 					{
 						base.Dispose(true);
 					}
@@ -247,10 +247,10 @@ namespace CCM_v102
 			{
 				DesignSolution ds = this.dr.arrayDRusesDS[i];
 				bool hasChildren = false;
-				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+				foreach (ParameterMap connection in this.dr.arrayDRconnections)
 				{
-					Guid parentID = parameterMap.GetParentParameterID();
-					if (ds.ID.Equals(parentID) && parameterMap.DRconnection == DRConnectionType.TO)
+					Guid parentID = connection.GetParentParameterID();
+					if (ds.ID.Equals(parentID) && connection.DRconnection == DRConnectionType.TO)
 					{
 						hasChildren = true;
 					}
@@ -286,10 +286,9 @@ namespace CCM_v102
 				this.DimensionRow++;
 			}
 			this.matrixDSM = new ParameterMap[this.DimensionCol, this.DimensionRow];
-			YComparer yComparer = new YComparer();
 			// Row and column indices are assigned after sorting. The YComparer order becomes the
 			// order on screen and in the export.
-			Array.Sort<DesignSolution>(designSolutions, yComparer);
+			Array.Sort<DesignSolution>(designSolutions, new YComparer());
 			int maxNameLength = 0;
 			for (int i = 0; i < designSolutions.Length; i++)
 			{
@@ -337,34 +336,32 @@ namespace CCM_v102
 				this.tbLayout.Controls.Add(rotatedLabel, i + 1, 0);
 			}
 			// Only XFORM connections become cells. A cell is indexed [source column, target row].
-			foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+			foreach (ParameterMap connection in this.dr.arrayDRconnections)
 			{
-				if (parameterMap.DRconnection == DRConnectionType.XFORM)
+				if (connection.DRconnection == DRConnectionType.XFORM)
 				{
-					Guid parentID = parameterMap.GetParentParameterID();
+					Guid parentID = connection.GetParentParameterID();
 					DesignSolution source = this.dr.getDSfromDRarray(parentID);
-					Guid targetID = parameterMap.GetTargetParameter();
+					Guid targetID = connection.GetTargetParameter();
 					DesignSolution target = this.dr.getDSfromDRarray(targetID);
 					// External interactions may point at the other model. Each end is looked up in
 					// this order: by ID, then by model ID, then through the imported CE IDs. The
 					// first non-null hit wins.
-					if (parameterMap.externalIA)
+					if (connection.externalIA)
 					{
 						if (source == null)
 						{
-							Guid parentModelID = parameterMap.GetParentParameterID();
-							source = this.dr.getDSfromDRarrayModelID(parentModelID);
+							source = this.dr.getDSfromDRarrayModelID(connection.GetParentParameterID());
 						}
 						if (target == null)
 						{
-							Guid targetModelID = parameterMap.GetTargetParameter();
-							target = this.dr.getDSfromDRarrayModelID(targetModelID);
+							target = this.dr.getDSfromDRarrayModelID(connection.GetTargetParameter());
 						}
 						if (source == null)
 						{
-							for (int i = 0; i < parameterMap.arrayParentParameterCEID.Length; i++)
+							for (int i = 0; i < connection.arrayParentParameterCEID.Length; i++)
 							{
-								source = this.dr.getImportedCEfromDRarrayModelID(parameterMap.arrayParentParameterCEID, i);
+								source = this.dr.getImportedCEfromDRarrayModelID(connection.arrayParentParameterCEID, i);
 								if (source != null)
 								{
 									break;
@@ -373,9 +370,9 @@ namespace CCM_v102
 						}
 						if (target == null)
 						{
-							for (int i = 0; i < parameterMap.arrayTargetParameterCEID.Length; i++)
+							for (int i = 0; i < connection.arrayTargetParameterCEID.Length; i++)
 							{
-								target = this.dr.getImportedCEfromDRarrayModelID(parameterMap.arrayTargetParameterCEID, i);
+								target = this.dr.getImportedCEfromDRarrayModelID(connection.arrayTargetParameterCEID, i);
 								if (target != null)
 								{
 									break;
@@ -413,25 +410,25 @@ namespace CCM_v102
 						}
 						if (sourceListed && targetListed)
 						{
-							parameterMap.matrixDuplicate = false;
+							connection.matrixDuplicate = false;
 							// The first map to reach a cell is stored with matrixDuplicate false.
 							// A later map for the same cell replaces it and is marked as a
 							// duplicate, so the cell shows the orange "M".
 							if (this.matrixDSM[source.DSMcol, target.DSMrow] == null)
 							{
-								this.matrixDSM[source.DSMcol, target.DSMrow] = parameterMap;
+								this.matrixDSM[source.DSMcol, target.DSMrow] = connection;
 							}
 							else
 							{
-								parameterMap.matrixDuplicate = true;
-								this.matrixDSM[source.DSMcol, target.DSMrow] = parameterMap;
+								connection.matrixDuplicate = true;
+								this.matrixDSM[source.DSMcol, target.DSMrow] = connection;
 							}
 							// A coupled interaction also fills the mirrored cell. Rows and columns
 							// share indices, so [target.DSMrow, source.DSMcol] is the transposed
 							// position.
-							if (parameterMap.coupledIW)
+							if (connection.coupledIW)
 							{
-								this.matrixDSM[target.DSMrow, source.DSMcol] = parameterMap;
+								this.matrixDSM[target.DSMrow, source.DSMcol] = connection;
 							}
 						}
 					}
@@ -465,11 +462,11 @@ namespace CCM_v102
 								text = text.Substring(0, 4);
 							}
 							cellLabel.Text = text;
-							if (this.matrixDSM[col, row].DRsuperImposed)
+							if (entry.DRsuperImposed)
 							{
 								cellLabel.Text = "s" + cellLabel.Text;
 							}
-							if (this.matrixDSM[col, row].externalIA)
+							if (entry.externalIA)
 							{
 								cellLabel.Text += "e";
 							}
@@ -514,7 +511,6 @@ namespace CCM_v102
 		/// </summary>
 		private void drawDSMdsTOco()
 		{
-			bool exists = true;
 			this.DimensionCol = 0;
 			this.DimensionRow = 0;
 			foreach (DesignSolution ds in this.dr.arrayDRusesDS)
@@ -541,11 +537,11 @@ namespace CCM_v102
 			this.tbLayout.Dock = DockStyle.Fill;
 			this.tbLayout.AutoSize = true;
 			this.tbLayout.ColumnCount = this.DimensionCol + 1;
-			this.tbLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, (float)(100.0 / (double)this.DimensionCol)));
+			this.tbLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, (float)(100.0 / this.DimensionCol)));
 			this.tbLayout.Location = new Point(5, 5);
 			this.tbLayout.Name = "tbLayout";
 			this.tbLayout.RowCount = 2;
-			this.tbLayout.RowStyles.Add(new RowStyle(SizeType.Percent, (float)(100.0 / (double)this.DimensionRow)));
+			this.tbLayout.RowStyles.Add(new RowStyle(SizeType.Percent, (float)(100.0 / this.DimensionRow)));
 			this.tbLayout.Size = new Size(545, 20);
 			this.tbLayout.TabIndex = 0;
 			this.tbLayout.BorderStyle = BorderStyle.Fixed3D;
@@ -556,22 +552,22 @@ namespace CCM_v102
 			{
 				if (ds.isCO)
 				{
-					Label label = new Label();
-					label.Dock = DockStyle.Fill;
-					label.TextAlign = ContentAlignment.MiddleCenter;
-					label.Text = "CO: " + ds.Name;
-					this.tbLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, (float)(100.0 / (double)this.DimensionCol)));
-					this.tbLayout.Controls.Add(label, colIndex, 0);
+					Label columnLabel = new Label();
+					columnLabel.Dock = DockStyle.Fill;
+					columnLabel.TextAlign = ContentAlignment.MiddleCenter;
+					columnLabel.Text = "CO: " + ds.Name;
+					this.tbLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, (float)(100.0 / this.DimensionCol)));
+					this.tbLayout.Controls.Add(columnLabel, colIndex, 0);
 					colIndex++;
 				}
 				else
 				{
-					Label label2 = new Label();
-					label2.Dock = DockStyle.Fill;
-					label2.TextAlign = ContentAlignment.MiddleCenter;
-					label2.Text = "DS: " + ds.Name;
-					this.tbLayout.RowStyles.Add(new RowStyle(SizeType.Percent, (float)(100.0 / (double)this.DimensionRow)));
-					this.tbLayout.Controls.Add(label2, 0, rowIndex);
+					Label rowLabel = new Label();
+					rowLabel.Dock = DockStyle.Fill;
+					rowLabel.TextAlign = ContentAlignment.MiddleCenter;
+					rowLabel.Text = "DS: " + ds.Name;
+					this.tbLayout.RowStyles.Add(new RowStyle(SizeType.Percent, (float)(100.0 / this.DimensionRow)));
+					this.tbLayout.Controls.Add(rowLabel, 0, rowIndex);
 					rowIndex++;
 				}
 			}
@@ -591,7 +587,7 @@ namespace CCM_v102
 				for (int col = 0; col < this.DimensionCol; col++)
 				{
 					// Rows and columns are different items here, so there is no diagonal mark.
-					if (this.matrix[col, row] == exists)
+					if (this.matrix[col, row])
 					{
 						Label cellLabel = new Label();
 						cellLabel.TextAlign = ContentAlignment.MiddleCenter;
@@ -602,9 +598,8 @@ namespace CCM_v102
 				}
 			}
 			base.Controls.Add(this.tbLayout);
-			DesignRepresentation designRepresentation = this.dr;
-			this.arrayRowDS = designRepresentation.arrayDRusesDS;
-			this.arrayColDS = designRepresentation.arrayDRusesDS;
+			this.arrayRowDS = this.dr.arrayDRusesDS;
+			this.arrayColDS = this.dr.arrayDRusesDS;
 		}
 
 		private void searchForLink(ParameterMap map)
@@ -616,9 +611,9 @@ namespace CCM_v102
 		/// </summary>
 		private void findCOstoDS(Guid coID)
 		{
-			foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+			foreach (ParameterMap connection in this.dr.arrayDRconnections)
 			{
-				Guid other = parameterMap.GetParentParameterID() == coID ? parameterMap.GetTargetParameter() : (parameterMap.GetTargetParameter() == coID ? parameterMap.GetParentParameterID() : Guid.Empty);
+				Guid other = connection.GetParentParameterID() == coID ? connection.GetTargetParameter() : (connection.GetTargetParameter() == coID ? connection.GetParentParameterID() : Guid.Empty);
 				DesignSolution ds = this.getDS(other);
 				if (ds != null && !ds.isCO)
 				{
@@ -630,9 +625,9 @@ namespace CCM_v102
 		/// <summary>
 		/// True when the ID is one of the tree's design solutions, false for an FR or C.
 		/// </summary>
-		private bool isDS(Guid guidDS)
+		private bool isDS(Guid id)
 		{
-			return this.getDS(guidDS) != null;
+			return this.getDS(id) != null;
 		}
 
 		/// <summary>
@@ -640,26 +635,26 @@ namespace CCM_v102
 		/// toward its parent. A non-DS with no such parent counts as a connected top FR. For a DS,
 		/// it follows its first isb connection; a DS without one returns false.
 		/// </summary>
-		private bool isConnectedToActiveTopFR(Guid guidDS)
+		private bool isConnectedToActiveTopFR(Guid nodeID)
 		{
-			if (!this.isDS(guidDS))
+			if (!this.isDS(nodeID))
 			{
-				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+				foreach (ParameterMap connection in this.dr.arrayDRconnections)
 				{
-					if (parameterMap.GetTargetParameter() == guidDS && parameterMap.DRconnection == DRConnectionType.TO)
+					if (connection.GetTargetParameter() == nodeID && connection.DRconnection == DRConnectionType.TO)
 					{
-						Guid parentID = parameterMap.GetParentParameterID();
+						Guid parentID = connection.GetParentParameterID();
 						return this.isConnectedToActiveTopFR(parentID);
 					}
 				}
 			}
 			else
 			{
-				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+				foreach (ParameterMap connection in this.dr.arrayDRconnections)
 				{
-					if (parameterMap.GetTargetParameter() == guidDS && parameterMap.DRconnection == DRConnectionType.isb)
+					if (connection.GetTargetParameter() == nodeID && connection.DRconnection == DRConnectionType.isb)
 					{
-						Guid parentID = parameterMap.GetParentParameterID();
+						Guid parentID = connection.GetParentParameterID();
 						return this.isConnectedToActiveTopFR(parentID);
 					}
 				}
@@ -674,30 +669,30 @@ namespace CCM_v102
 		/// node with no existing parent link ends it with false. Only the first matching connection
 		/// at each level is followed.
 		/// </summary>
-		private bool isConnectedToActiveTopDS(Guid guidDS)
+		private bool isConnectedToActiveTopDS(Guid nodeID)
 		{
-			if (!this.isDS(guidDS))
+			if (!this.isDS(nodeID))
 			{
-				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+				foreach (ParameterMap connection in this.dr.arrayDRconnections)
 				{
-					if (parameterMap.GetTargetParameter() == guidDS && parameterMap.DRconnection == DRConnectionType.TO && parameterMap.doesExist())
+					if (connection.GetTargetParameter() == nodeID && connection.DRconnection == DRConnectionType.TO && connection.doesExist())
 					{
-						Guid parentID = parameterMap.GetParentParameterID();
+						Guid parentID = connection.GetParentParameterID();
 						return this.isConnectedToActiveTopDS(parentID);
 					}
 				}
 			}
 			else
 			{
-				if (this.getDS(guidDS).DRtop)
+				if (this.getDS(nodeID).DRtop)
 				{
 					return true;
 				}
-				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+				foreach (ParameterMap connection in this.dr.arrayDRconnections)
 				{
-					if (parameterMap.GetTargetParameter() == guidDS && parameterMap.DRconnection == DRConnectionType.isb && parameterMap.doesExist())
+					if (connection.GetTargetParameter() == nodeID && connection.DRconnection == DRConnectionType.isb && connection.doesExist())
 					{
-						Guid parentID = parameterMap.GetParentParameterID();
+						Guid parentID = connection.GetParentParameterID();
 						return this.isConnectedToActiveTopDS(parentID);
 					}
 				}
@@ -735,10 +730,10 @@ namespace CCM_v102
 			{
 				DesignSolution ds = this.dr.arrayDRusesDS[i];
 				bool hasChildren = false;
-				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+				foreach (ParameterMap connection in this.dr.arrayDRconnections)
 				{
-					Guid parentID = parameterMap.GetParentParameterID();
-					if (ds.ID.Equals(parentID) && parameterMap.DRconnection == DRConnectionType.TO)
+					Guid parentID = connection.GetParentParameterID();
+					if (ds.ID.Equals(parentID) && connection.DRconnection == DRConnectionType.TO)
 					{
 						hasChildren = true;
 					}
@@ -762,8 +757,7 @@ namespace CCM_v102
 					this.DimensionRow++;
 				}
 			}
-			YComparer yComparer = new YComparer();
-			Array.Sort<DesignSolution>(designSolutions, yComparer);
+			Array.Sort<DesignSolution>(designSolutions, new YComparer());
 			// The counters are reused for other purposes here. This pass numbers only the FR rows,
 			// and both counters are reset again below before the final dimensions are set.
 			this.DimensionCol = 0;
@@ -854,25 +848,24 @@ namespace CCM_v102
 				this.matrixDSM[ds.DSMcol, requirement.DSMrow] = isb;
 			}
 			int failedCount = 0;
-			foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
+			foreach (ParameterMap connection in this.dr.arrayDRconnections)
 			{
 				// An iib connection may run either way between a DS and an FR. Whichever end is a
 				// DS supplies the column and the other end supplies the row.
-				if (parameterMap.DRconnection == DRConnectionType.iib)
+				if (connection.DRconnection == DRConnectionType.iib)
 				{
-					Guid parentID = parameterMap.GetParentParameterID();
+					Guid parentID = connection.GetParentParameterID();
 					DesignSolution source = this.dr.getDSfromDRarray(parentID);
-					Guid targetID = parameterMap.GetTargetParameter();
+					Guid targetID = connection.GetTargetParameter();
 					DesignSolution target = this.dr.getDSfromDRarray(targetID);
 					if (source == null)
 					{
-						Guid parentModelID = parameterMap.GetParentParameterID();
-						source = this.dr.getDSfromDRarrayModelID(parentModelID);
+						source = this.dr.getDSfromDRarrayModelID(connection.GetParentParameterID());
 						if (source == null)
 						{
-							for (int i = 0; i < parameterMap.arrayParentParameterCEID.Length; i++)
+							for (int i = 0; i < connection.arrayParentParameterCEID.Length; i++)
 							{
-								source = this.dr.getImportedCEfromDRarrayModelID(parameterMap.arrayParentParameterCEID, i);
+								source = this.dr.getImportedCEfromDRarrayModelID(connection.arrayParentParameterCEID, i);
 								if (source != null)
 								{
 									break;
@@ -882,13 +875,12 @@ namespace CCM_v102
 					}
 					if (target == null)
 					{
-						Guid targetModelID = parameterMap.GetTargetParameter();
-						target = this.dr.getDSfromDRarrayModelID(targetModelID);
+						target = this.dr.getDSfromDRarrayModelID(connection.GetTargetParameter());
 						if (target == null)
 						{
-							for (int i = 0; i < parameterMap.arrayTargetParameterCEID.Length; i++)
+							for (int i = 0; i < connection.arrayTargetParameterCEID.Length; i++)
 							{
-								target = this.dr.getImportedCEfromDRarrayModelID(parameterMap.arrayTargetParameterCEID, i);
+								target = this.dr.getImportedCEfromDRarrayModelID(connection.arrayTargetParameterCEID, i);
 								if (target != null)
 								{
 									break;
@@ -951,11 +943,11 @@ namespace CCM_v102
 						{
 							if (this.isDS(source.ID))
 							{
-								this.matrixDSM[source.DSMcol, target.DSMrow] = parameterMap;
+								this.matrixDSM[source.DSMcol, target.DSMrow] = connection;
 							}
 							else
 							{
-								this.matrixDSM[target.DSMcol, source.DSMrow] = parameterMap;
+								this.matrixDSM[target.DSMcol, source.DSMrow] = connection;
 							}
 						}
 						else
@@ -973,8 +965,8 @@ namespace CCM_v102
 							MessageBox.Show("Failed to connect iib!", "Failed to connect iib!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							this.dr.unSelectedAll();
 						}
-						parameterMap.DRselected = true;
-						string text = "Failed to connect iib! ID: " + parameterMap.ID;
+						connection.DRselected = true;
+						string text = "Failed to connect iib! ID: " + connection.ID;
 						if (source == null || target == null)
 						{
 							text += " Couldn't find outgoing nor incoming DS! ";
@@ -1043,7 +1035,6 @@ namespace CCM_v102
 		/// </summary>
 		private void exportMatrix_Click(object sender, EventArgs e)
 		{
-			bool exists = true;
 			// matrixDSM is exported when it was built. Otherwise the bool matrix is exported.
 			if (this.matrix != null || this.matrixDSM != null)
 			{
@@ -1052,16 +1043,16 @@ namespace CCM_v102
 				if (excel != null)
 				{
 					excel.Workbooks.Add();
-					int count = excel.ActiveWorkbook.Sheets.Count;
+					int sheetCount = excel.ActiveWorkbook.Sheets.Count;
 					// Removes sheets from the last one down until only the first remains.
-					if (count > 1)
+					if (sheetCount > 1)
 					{
 						do
 						{
-							((Microsoft.Office.Interop.Excel.Worksheet)excel.ActiveWorkbook.Sheets[count]).Delete();
-							count--;
+							((Microsoft.Office.Interop.Excel.Worksheet)excel.ActiveWorkbook.Sheets[sheetCount]).Delete();
+							sheetCount--;
 						}
-						while (count > 1);
+						while (sheetCount > 1);
 					}
 					Microsoft.Office.Interop.Excel.Worksheet worksheet = (Microsoft.Office.Interop.Excel.Worksheet)excel.ActiveSheet;
 
@@ -1075,13 +1066,11 @@ namespace CCM_v102
 
 					for (int i = 0; i < this.arrayRowDS.Length; i++)
 					{
-						string name = this.arrayRowDS[i].Name;
-						worksheet.Cells[i + 2, 1] = name;
+						worksheet.Cells[i + 2, 1] = this.arrayRowDS[i].Name;
 					}
 					for (int i = 0; i < this.arrayColDS.Length; i++)
 					{
-						string name = this.arrayColDS[i].Name;
-						worksheet.Cells[1, i + 2] = name;
+						worksheet.Cells[1, i + 2] = this.arrayColDS[i].Name;
 					}
 					if (this.matrixDSM != null)
 					{
@@ -1118,7 +1107,7 @@ namespace CCM_v102
 						{
 							for (int col = 0; col < this.DimensionCol; col++)
 							{
-								if (this.matrix[col, row] == exists)
+								if (this.matrix[col, row])
 								{
 									worksheet.Cells[row + 2, col + 2] = "X";
 								}
@@ -1142,19 +1131,17 @@ namespace CCM_v102
 					{
 						for (int i = 0; i < this.arrayRowDS.Length; i++)
 						{
-							string name = this.arrayRowDS[i].Name;
-							worksheet.Cells[i + 2, 1] = name;
+							worksheet.Cells[i + 2, 1] = this.arrayRowDS[i].Name;
 						}
 						for (int i = 0; i < this.arrayColDS.Length; i++)
 						{
-							string name = this.arrayColDS[i].Name;
-							worksheet.Cells[1, i + 2] = name;
+							worksheet.Cells[1, i + 2] = this.arrayColDS[i].Name;
 						}
 						for (int row = 0; row < this.DimensionRow; row++)
 						{
 							for (int col = 0; col < this.DimensionCol; col++)
 							{
-								if (this.matrix[col, row] == exists)
+								if (this.matrix[col, row])
 								{
 									worksheet.Cells[row + 2, col + 2] = "X";
 								}
@@ -1167,18 +1154,18 @@ namespace CCM_v102
 					}
 					// Rotates the header row 90 degrees so long solution names fit in narrow
 					// columns. Only columns up to ZZ are covered.
-					Microsoft.Office.Interop.Excel.Range range = worksheet.get_Range("A1:ZZ1", Type.Missing);
+					Microsoft.Office.Interop.Excel.Range headerRange = worksheet.get_Range("A1:ZZ1", Type.Missing);
 					System.Threading.Thread.Sleep(100);
-					range.Orientation = 90;
-					System.Threading.Thread.Sleep(100);
-
-					Microsoft.Office.Interop.Excel.Range range2 = worksheet.get_Range("A1:ZZ200", Type.Missing);
+					headerRange.Orientation = 90;
 					System.Threading.Thread.Sleep(100);
 
-					range2.Columns.AutoFit();
+					Microsoft.Office.Interop.Excel.Range tableRange = worksheet.get_Range("A1:ZZ200", Type.Missing);
 					System.Threading.Thread.Sleep(100);
 
-					range2.Rows.AutoFit();
+					tableRange.Columns.AutoFit();
+					System.Threading.Thread.Sleep(100);
+
+					tableRange.Rows.AutoFit();
 					excel.Visible = true;
 					excel.ScreenUpdating = true;
 					excel.DisplayAlerts = true;
