@@ -17,7 +17,7 @@ using System.Windows.Forms;
             // InstanceComponents.
             reConnectGlobal(InstanceComponents);
 
-            DateTime startTime = DateTime.Now;
+            DateTime start = DateTime.Now;
             // The formulas run in a fixed order: DS, then FR, C, IFDS and IADS, then the DR
             // formulas. A later group may read values an earlier group has just set, so changing
             // this order can change the results.
@@ -26,46 +26,46 @@ using System.Windows.Forms;
             //De instantierende CC zijn maar lokaal DS
             for (i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
-                for (j = 0; j < maps.Length; j++)
+                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
+                for (j = 0; j < tmpParameterMap.Length; j++)
                 {
-                    ExecuteFormula(maps[j]);
+                    ExecuteFormula(tmpParameterMap[j]);
                 }
             }
             tmpArrayDS = instanciateCC.arrayFR;
             for (i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
-                for (j = 0; j < maps.Length; j++)
+                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
+                for (j = 0; j < tmpParameterMap.Length; j++)
                 {
-                    ExecuteFormula(maps[j]);
+                    ExecuteFormula(tmpParameterMap[j]);
                 }
             }
             tmpArrayDS = instanciateCC.arrayC;
             for (i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
-                for (j = 0; j < maps.Length; j++)
+                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
+                for (j = 0; j < tmpParameterMap.Length; j++)
                 {
-                    ExecuteFormula(maps[j]);
+                    ExecuteFormula(tmpParameterMap[j]);
                 }
             }
             tmpArrayDS = instanciateCC.arrayIFDS;
             for (i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
-                for (j = 0; j < maps.Length; j++)
+                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
+                for (j = 0; j < tmpParameterMap.Length; j++)
                 {
-                    ExecuteFormula(maps[j]);
+                    ExecuteFormula(tmpParameterMap[j]);
                 }
             }
             tmpArrayDS = instanciateCC.arrayIADS;
             for (i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
-                for (j = 0; j < maps.Length; j++)
+                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
+                for (j = 0; j < tmpParameterMap.Length; j++)
                 {
-                    ExecuteFormula(maps[j]);
+                    ExecuteFormula(tmpParameterMap[j]);
                 }
             }
 
@@ -75,7 +75,7 @@ using System.Windows.Forms;
 
             markUnusedInstaciatedIF();
 
-            TimeSpan tsTest = DateTime.Now - startTime;
+            TimeSpan tsTest = DateTime.Now - start;
 
             /****** FindDS needed for FR *****/
             DiagramRegion[] tmpArrayDR = instanciateCC.arrayDR;
@@ -83,25 +83,25 @@ using System.Windows.Forms;
             // only when multiInstances is set.
             if (tmpArrayDR.Length > 0)
             {
-                DiagramRegion firstDR = tmpArrayDR[0];//only need to check the first DS in the right-hand side of the DR
-                DesignSpace[] drUsesDS = firstDR.arrayDRusesDS;
+                DiagramRegion tempDR = tmpArrayDR[0];//only need to check the first DS in the right-hand side of the DR
+                DesignSpace[] drUsesDS = tempDR.arrayDRusesDS;
                 if (drUsesDS.Length > 0 && multiInstances)
                 {
                     DesignSpace firstUsedDS = drUsesDS[0];
-                    ParameterMap[] drConnections = firstDR.arrayDRconnections;
+                    ParameterMap[] drConnections = tempDR.arrayDRconnections;
                     for (int i1 = 0; i1 < drConnections.Length; i1++)
                     {
                         ParameterMap drc = drConnections[i1];
                         if (firstUsedDS.ID == drc.parentParameterID && drc.DRconnection == DRConnectionType.order)
                         {
-                            DesignSpace ds4fr = firstDR.getDSfromDRarray(drc.targetParameter);
-                            checkFRforMultiDS(ds4fr, firstDR, instanciateCC);
+                            DesignSpace ds4fr = tempDR.getDSfromDRarray(drc.targetParameter);
+                            checkFRforMultiDS(ds4fr, tempDR, instanciateCC);
                         }
                     }
                 }
             }
 
-            startTime = DateTime.Now;
+            start = DateTime.Now;
             // A CS is kept only when at least one DR uses it, matched by ID. Every other CS is
             // removed below before anything is instantiated from it.
             DesignSpace[] tmpArrayCSDS = instanciateCC.arrayCSDS;
@@ -137,10 +137,10 @@ using System.Windows.Forms;
                 else
                     n++;
             }
-            TimeSpan ts = DateTime.Now - startTime;
+            TimeSpan ts = DateTime.Now - start;
 
 
-            startTime = DateTime.Now;
+            start = DateTime.Now;
             n = 0;
             // The length is read again on every pass. Copies added by AddCSDS are appended to the
             // end and are visited by this same loop.
@@ -236,7 +236,7 @@ using System.Windows.Forms;
                 }
             }
 
-            tsTest = DateTime.Now - startTime;
+            tsTest = DateTime.Now - start;
 
             /************** HERE IS THE REAL START *********************/
             tmpArrayCSDS = instanciateCC.arrayCSDS;
@@ -250,18 +250,18 @@ using System.Windows.Forms;
                 // this component again.
                 if (csds.csChoosen && !csds.csExcecuted)
                 {
-                    Component childCC = getCCfromID(csds.CSID);
-                    if (childCC != null)
+                    Component tempCC = getCCfromID(csds.CSID);
+                    if (tempCC != null)
                     {
                         // addInstance gives the copy new parameter IDs. The lines that follow
                         // point this CS and its maps at the new instance.
-                        childCC = addInstance(ref InstanceComponents, childCC, posX + offsetX, level * 200 + posY, csds.iName, csds.ID);
+                        tempCC = addInstance(ref InstanceComponents, tempCC, posX + offsetX, level * 200 + posY, csds.iName, csds.ID);
 
-                        childCC.InstanceLevel = instanciateCC.InstanceLevel + 1;
+                        tempCC.InstanceLevel = instanciateCC.InstanceLevel + 1;
 
                         offsetX += 200;
                         //sets new ID based on the model ID
-                        Guid newCCID = childCC.GetID();
+                        Guid newCCID = tempCC.GetID();
                         // From here on the CS refers to the new instance, not to the template
                         // component.
                         csds.CSID = newCCID;
@@ -278,23 +278,23 @@ using System.Windows.Forms;
                                 // Selected parameters are translated from template (model) IDs to
                                 // the IDs of the new instance. Unlike addInstance, there is no
                                 // fallback here: the result of the lookup is stored as returned.
-                                newID = childCC.getNewParameterIDfromModelID(oldID);
+                                newID = tempCC.getNewParameterIDfromModelID(oldID);
                                 tempMap.arrayGuidSelectedParameters[v] = newID;
                             }
                             // An empty target means the map has no target, so it is left empty.
                             if (tempMap.targetParameter != Guid.Empty)
                             {
-                                newID = childCC.getNewParameterIDfromModelID(tempMap.targetParameter);
+                                newID = tempCC.getNewParameterIDfromModelID(tempMap.targetParameter);
                                 tempMap.targetParameter = newID;
                             }
                         }
 
-                        if (childCC.iName != null && childCC.iName != "")
-                            childCC.tnCC = new TreeNode("CC: " + childCC.GetName() + " - " + childCC.iName);
+                        if (tempCC.iName != null && tempCC.iName != "")
+                            tempCC.tnCC = new TreeNode("CC: " + tempCC.GetName() + " - " + tempCC.iName);
                         else
-                            childCC.tnCC = new TreeNode("CC: " + childCC.GetName());
+                            tempCC.tnCC = new TreeNode("CC: " + tempCC.GetName());
 
-                        instanciateCC.tnCC.Nodes.Add(childCC.tnCC);
+                        instanciateCC.tnCC.Nodes.Add(tempCC.tnCC);
 
                         // All CS formulas are evaluated again after each child is created, because
                         // the remapped IDs now point at the child's own parameters.
@@ -310,7 +310,7 @@ using System.Windows.Forms;
                         // The CS is marked as executed before the recursive call, so the recursion
                         // does not instantiate it again.
                         csds.csExcecuted = true;
-                        Instanceiate(childCC);
+                        Instanceiate(tempCC);
                     }
 
                 }
@@ -398,19 +398,19 @@ using System.Windows.Forms;
         /// </summary>
         public Component addInstance(ref Component[] arrayCCs, Component cc, int X, int Y, String instanceName, Guid instanciatingCSID)
         {
-            Component newCC = new Component(cc, true, X, Y);
-            newCC.SetInstanciatingCSID(instanciatingCSID);
-            newCC.iName = instanceName;
+            Component tempCC = new Component(cc, true, X, Y);
+            tempCC.SetInstanciatingCSID(instanciatingCSID);
+            tempCC.iName = instanceName;
 
             /* SetGuids */
-            DesignSpace[] tmpArrayDS = newCC.arrayFR;
+            DesignSpace[] tmpArrayDS = tempCC.arrayFR;
             for (int i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
-                for (int j = 0; j < maps.Length; j++)
+                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
+                for (int j = 0; j < tmpParameterMap.Length; j++)
                 {
                     Guid oldID, newID = new Guid();
-                    ParameterMap tempMap = maps[j];
+                    ParameterMap tempMap = tmpParameterMap[j];
                     Guid[] tmpArrGuidSelected = tempMap.arrayGuidSelectedParameters;
                     for (int k = 0; k < tmpArrGuidSelected.Length; k++)
                     {
@@ -418,10 +418,10 @@ using System.Windows.Forms;
                         // Lookup order: first the model ID, then the clone ID. If neither is
                         // found, the ID is kept unchanged, so references outside this component
                         // stay valid.
-                        newID = newCC.getNewParameterIDfromModelID(oldID);
+                        newID = tempCC.getNewParameterIDfromModelID(oldID);
                         if (newID == Guid.Empty)
                         {
-                            newID = newCC.getNewParameterIDfromCloneID(oldID);
+                            newID = tempCC.getNewParameterIDfromCloneID(oldID);
                             if (newID == Guid.Empty)
                             {
                                 newID = oldID;
@@ -430,31 +430,31 @@ using System.Windows.Forms;
                         tempMap.arrayGuidSelectedParameters[k] = newID;
                     }
                     //het ding is te weten vanuit parameterMap calculatie
-                    newID = newCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
+                    newID = tempCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
                     if (newID == Guid.Empty)
                     {
-                        newID = newCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
+                        newID = tempCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
                     }
                     tempMap.parentParameterID = newID;
                 }
             }
 
-            tmpArrayDS = newCC.arrayC;
+            tmpArrayDS = tempCC.arrayC;
             for (int i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
-                for (int j = 0; j < maps.Length; j++)
+                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
+                for (int j = 0; j < tmpParameterMap.Length; j++)
                 {
                     Guid oldID, newID = new Guid();
-                    ParameterMap tempMap = maps[j];
+                    ParameterMap tempMap = tmpParameterMap[j];
                     Guid[] tmpArrGuidSelected = tempMap.arrayGuidSelectedParameters;
                     for (int k = 0; k < tmpArrGuidSelected.Length; k++)
                     {
                         oldID = tmpArrGuidSelected[k];
-                        newID = newCC.getNewParameterIDfromModelID(oldID);
+                        newID = tempCC.getNewParameterIDfromModelID(oldID);
                         if (newID == Guid.Empty)
                         {
-                            newID = newCC.getNewParameterIDfromCloneID(oldID);
+                            newID = tempCC.getNewParameterIDfromCloneID(oldID);
                             if (newID == Guid.Empty)
                             {
                                 newID = oldID;
@@ -463,31 +463,31 @@ using System.Windows.Forms;
                         tempMap.arrayGuidSelectedParameters[k] = newID;
                     }
                     //het ding is te weten vanuit parameterMap calculatie
-                    newID = newCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
+                    newID = tempCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
                     if (newID == Guid.Empty)
                     {
-                        newID = newCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
+                        newID = tempCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
                     }
                     tempMap.parentParameterID = newID;
                 }
             }
 
-            tmpArrayDS = newCC.arrayDS;
+            tmpArrayDS = tempCC.arrayDS;
             for (int i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
-                for (int j = 0; j < maps.Length; j++)
+                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
+                for (int j = 0; j < tmpParameterMap.Length; j++)
                 {
                     Guid oldID, newID = new Guid();
-                    ParameterMap tempMap = maps[j];
+                    ParameterMap tempMap = tmpParameterMap[j];
                     Guid[] tmpArrGuidSelected = tempMap.arrayGuidSelectedParameters;
                     for (int k = 0; k < tmpArrGuidSelected.Length; k++)
                     {
                         oldID = tmpArrGuidSelected[k];
-                        newID = newCC.getNewParameterIDfromModelID(oldID);
+                        newID = tempCC.getNewParameterIDfromModelID(oldID);
                         if (newID == Guid.Empty)
                         {
-                            newID = newCC.getNewParameterIDfromCloneID(oldID);
+                            newID = tempCC.getNewParameterIDfromCloneID(oldID);
                             if (newID == Guid.Empty)
                             {
                                 newID = oldID;
@@ -496,46 +496,46 @@ using System.Windows.Forms;
                         tempMap.arrayGuidSelectedParameters[k] = newID;
                     }
                     //het ding is te weten vanuit parameterMap calculatie
-                    newID = newCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
+                    newID = tempCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
                     if (newID == Guid.Empty)
                     {
-                        newID = newCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
+                        newID = tempCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
                     }
                     tempMap.parentParameterID = newID;
                 }
             }
 
-            tmpArrayDS = newCC.arrayCSDS;
+            tmpArrayDS = tempCC.arrayCSDS;
             for (int i = 0; i < tmpArrayDS.Length; i++)
             {
                 DesignSpace csds = tmpArrayDS[i];
-                ParameterMap[] maps = csds.arrayParameterMaps;
-                for (int j = 0; j < maps.Length; j++)
+                ParameterMap[] tmpArrayParameterMaps = csds.arrayParameterMaps;
+                for (int j = 0; j < tmpArrayParameterMaps.Length; j++)
                 {
-                    ParameterMap tempMap = maps[j];
+                    ParameterMap tmpParameterMap = tmpArrayParameterMaps[j];
                     Guid oldID, newID = new Guid();
-                    Guid[] tmpArrGuidSelected = tempMap.arrayGuidSelectedParameters;
+                    Guid[] tmpArrGuidSelected = tmpParameterMap.arrayGuidSelectedParameters;
                     for (int k = 0; k < tmpArrGuidSelected.Length; k++)
                     {
                         oldID = tmpArrGuidSelected[k];
-                        newID = newCC.getNewParameterIDfromModelID(oldID);
+                        newID = tempCC.getNewParameterIDfromModelID(oldID);
                         if (newID == Guid.Empty)
                         {
-                            newID = newCC.getNewParameterIDfromCloneID(oldID);
+                            newID = tempCC.getNewParameterIDfromCloneID(oldID);
                             if (newID == Guid.Empty)
                             {
                                 newID = oldID;
                             }
                         }
-                        tempMap.arrayGuidSelectedParameters[k] = newID;
+                        tmpParameterMap.arrayGuidSelectedParameters[k] = newID;
                     }
                     //het ding is te weten vanuit parameterMap calculatie
-                    newID = newCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
+                    newID = tempCC.getNewParameterIDfromModelID(tmpParameterMap.parentParameterID);
                     if (newID == Guid.Empty)
                     {
-                        newID = newCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
+                        newID = tempCC.getNewParameterIDfromCloneID(tmpParameterMap.parentParameterID);
                     }
-                    tempMap.parentParameterID = newID;
+                    tmpParameterMap.parentParameterID = newID;
                 }
 
 
@@ -549,10 +549,10 @@ using System.Windows.Forms;
                     for (int k = 0; k < tmpArrGuidSelected.Length; k++)
                     {
                         ruleOldID = tmpArrGuidSelected[k];
-                        ruleNewID = newCC.getNewParameterIDfromModelID(ruleOldID);
+                        ruleNewID = tempCC.getNewParameterIDfromModelID(ruleOldID);
                         if (ruleNewID == Guid.Empty)
                         {
-                            ruleNewID = newCC.getNewParameterIDfromCloneID(ruleOldID);
+                            ruleNewID = tempCC.getNewParameterIDfromCloneID(ruleOldID);
                             if (ruleNewID == Guid.Empty)
                             {
                                 ruleNewID = ruleOldID;
@@ -561,30 +561,30 @@ using System.Windows.Forms;
                         tmpCompositionRuleMap.arrayGuidSelectedParameters[k] = ruleNewID;
                     }
                     //het ding is te weten vanuit parameterMap calculatie
-                    ruleNewID = newCC.getNewParameterIDfromModelID(tmpCompositionRuleMap.parentParameterID);
+                    ruleNewID = tempCC.getNewParameterIDfromModelID(tmpCompositionRuleMap.parentParameterID);
                     if (ruleNewID == Guid.Empty)
                     {
-                        ruleNewID = newCC.getNewParameterIDfromCloneID(tmpCompositionRuleMap.parentParameterID);
+                        ruleNewID = tempCC.getNewParameterIDfromCloneID(tmpCompositionRuleMap.parentParameterID);
                     }
                     tmpCompositionRuleMap.parentParameterID = ruleNewID;
                 }
             }
-            tmpArrayDS = newCC.arrayCIDS;
+            tmpArrayDS = tempCC.arrayCIDS;
             for (int i = 0; i < tmpArrayDS.Length; i++)
             {
-                ParameterMap[] maps = tmpArrayDS[i].arrayParameterMaps;
-                for (int j = 0; j < maps.Length; j++)
+                ParameterMap[] tmpParameterMap = tmpArrayDS[i].arrayParameterMaps;
+                for (int j = 0; j < tmpParameterMap.Length; j++)
                 {
-                    ParameterMap tempMap = maps[j];
+                    ParameterMap tempMap = tmpParameterMap[j];
                     Guid oldID, newID = new Guid();
                     Guid[] tmpArrGuidSelected = tempMap.arrayGuidSelectedParameters;
                     for (int k = 0; k < tmpArrGuidSelected.Length; k++)
                     {
                         oldID = tmpArrGuidSelected[k];
-                        newID = newCC.getNewParameterIDfromModelID(oldID);
+                        newID = tempCC.getNewParameterIDfromModelID(oldID);
                         if (newID == Guid.Empty)
                         {
-                            newID = newCC.getNewParameterIDfromCloneID(oldID);
+                            newID = tempCC.getNewParameterIDfromCloneID(oldID);
                             if (newID == Guid.Empty)
                             {
                                 newID = oldID;
@@ -593,33 +593,33 @@ using System.Windows.Forms;
                         tempMap.arrayGuidSelectedParameters[k] = newID;
                     }
                     //het ding is te weten vanuit parameterMap calculatie
-                    newID = newCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
+                    newID = tempCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
                     if (newID == Guid.Empty)
                     {
-                        newID = newCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
+                        newID = tempCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
                     }
                     tempMap.parentParameterID = newID;
                 }
             }
 
             //op het einde met setting new id's extra nodig omdaat CS data CCid weeggooid.
-            tmpArrayDS = newCC.arrayIFDS;
+            tmpArrayDS = tempCC.arrayIFDS;
             for (int i = 0; i < tmpArrayDS.Length; i++)
             {
                 DesignSpace ifds = tmpArrayDS[i];
-                ParameterMap[] maps = ifds.arrayParameterMaps;
-                for (int j = 0; j < maps.Length; j++)
+                ParameterMap[] tmpParameterMap = ifds.arrayParameterMaps;
+                for (int j = 0; j < tmpParameterMap.Length; j++)
                 {
                     Guid oldID, newID = new Guid();
-                    ParameterMap tempMap = maps[j];
+                    ParameterMap tempMap = tmpParameterMap[j];
                     Guid[] tmpArrGuidSelected = tempMap.arrayGuidSelectedParameters;
                     for (int k = 0; k < tmpArrGuidSelected.Length; k++)
                     {
                         oldID = tmpArrGuidSelected[k];
-                        newID = newCC.getNewParameterIDfromModelID(oldID);
+                        newID = tempCC.getNewParameterIDfromModelID(oldID);
                         if (newID == Guid.Empty)
                         {
-                            newID = newCC.getNewParameterIDfromCloneID(oldID);
+                            newID = tempCC.getNewParameterIDfromCloneID(oldID);
                             if (newID == Guid.Empty)
                             {
                                 newID = oldID;
@@ -628,19 +628,19 @@ using System.Windows.Forms;
                         tempMap.arrayGuidSelectedParameters[k] = newID;
                     }
                     //het ding is te weten vanuit parameterMap calculatie
-                    newID = newCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
+                    newID = tempCC.getNewParameterIDfromModelID(tempMap.parentParameterID);
                     if (newID == Guid.Empty)
                     {
-                        newID = newCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
+                        newID = tempCC.getNewParameterIDfromCloneID(tempMap.parentParameterID);
                     }
                     tempMap.parentParameterID = newID;
                 }
                 // For interface DS, the other components in arrayCCs are also given the new ID
                 // that replaces modelID.
-                updateArrayCCsWithNewParameterID(ref arrayCCs, ifds.modelID, ifds.ID, newCC);
+                updateArrayCCsWithNewParameterID(ref arrayCCs, ifds.modelID, ifds.ID, tempCC);
             }
 
-            DiagramRegion[] tmpArrayDR = newCC.arrayDR;
+            DiagramRegion[] tmpArrayDR = tempCC.arrayDR;
             for (int i = 0; i < tmpArrayDR.Length; i++)
             {
                 ParameterMap[] drConnections = tmpArrayDR[i].arrayDRconnections;
@@ -654,29 +654,29 @@ using System.Windows.Forms;
                         // DR connections are overwritten only when a new ID is found. Otherwise
                         // they keep their old value instead of becoming empty.
                         Guid oldID = tmpArrGuidSel[k];
-                        newID = newCC.getNewParameterIDfromModelID(oldID);
+                        newID = tempCC.getNewParameterIDfromModelID(oldID);
                         if (newID == Guid.Empty)
                         {
-                            newID = newCC.getNewParameterIDfromCloneID(oldID);
+                            newID = tempCC.getNewParameterIDfromCloneID(oldID);
                         }
                         if (newID != Guid.Empty)
                         {
                             drConnection.arrayGuidSelectedParameters[k] = newID;
                         }
                     }
-                    newID = newCC.getNewParameterIDfromModelID(drConnection.targetParameter);
+                    newID = tempCC.getNewParameterIDfromModelID(drConnection.targetParameter);
                     if (newID == Guid.Empty)
                     {
-                        newID = newCC.getNewParameterIDfromCloneID(drConnection.targetParameter);
+                        newID = tempCC.getNewParameterIDfromCloneID(drConnection.targetParameter);
                     }
                     if (newID != Guid.Empty)
                     {
                         drConnection.targetParameter = newID;
                     }
-                    newID = newCC.getNewParameterIDfromModelID(drConnection.parentParameterID);
+                    newID = tempCC.getNewParameterIDfromModelID(drConnection.parentParameterID);
                     if (newID == Guid.Empty)
                     {
-                        newID = newCC.getNewParameterIDfromCloneID(drConnection.parentParameterID);
+                        newID = tempCC.getNewParameterIDfromCloneID(drConnection.parentParameterID);
                     }
                     if (newID != Guid.Empty)
                     {
@@ -688,11 +688,11 @@ using System.Windows.Forms;
             // The array grows by one element per call. The ref parameter is needed because
             // Array.Resize replaces the array object.
             Array.Resize<Component>(ref arrayCCs, arrayCCs.Length + 1);
-            arrayCCs[arrayCCs.Length - 1] = newCC;
+            arrayCCs[arrayCCs.Length - 1] = tempCC;
 
-            Log(newCC.GetName() + " is instanciated");
+            Log(tempCC.GetName() + " is instanciated");
 
-            return newCC;
+            return tempCC;
 
         }
 
@@ -705,8 +705,8 @@ using System.Windows.Forms;
             int i, j, k, l;
             for (i = 0; i < arraytoCopy.Length; i++)
             {
-                Component sourceCC = arraytoCopy[i];
-                Component newCC = addInstance(ref copies, sourceCC, sourceCC.getX(), sourceCC.getY(), sourceCC.GetName(), Guid.Empty);
+                Component tempCC = arraytoCopy[i];
+                Component newCC = addInstance(ref copies, tempCC, tempCC.getX(), tempCC.getY(), tempCC.GetName(), Guid.Empty);
                 // All copies made so far are searched, including the new one. A CS that still
                 // points at the clone ID of the new copy is redirected to its new ID.
                 for (j = 0; j < copies.Length; j++)
@@ -714,13 +714,13 @@ using System.Windows.Forms;
                     DesignSpace[] compositionSpaces = copies[j].arrayCSDS;
                     for (k = 0; k < compositionSpaces.Length; k++)
                     {
-                        DesignSpace csds = compositionSpaces[k];
+                        DesignSpace tmpDS = compositionSpaces[k];
                         // A CS whose component is copied later is fixed when that component is
                         // added, so a reference is resolved whichever of the two is copied first.
-                        if (csds.CSID == newCC.GetCloneID())
+                        if (tmpDS.CSID == newCC.GetCloneID())
                         {
-                            csds.CSID = newCC.GetID();
-                            ParameterMap[] tmpArrayParameterMap = csds.arrayParameterMaps;
+                            tmpDS.CSID = newCC.GetID();
+                            ParameterMap[] tmpArrayParameterMap = tmpDS.arrayParameterMaps;
                             for (l = 0; l < tmpArrayParameterMap.Length; l++)
                             {
                                 ParameterMap tempMap = tmpArrayParameterMap[l];
@@ -780,10 +780,10 @@ using System.Windows.Forms;
         }
 
         /* Logs typed string into the buffer with different log levels*/
-        public void Log(String message, LogLevel logLevel)
+        public void Log(String message, LogLevel level)
         {
             // A message is buffered only when its level is at or above LogShowLevel.
-            if (LogShowLevel <= logLevel)
+            if (LogShowLevel <= level)
             {
                 // When the buffer exceeds logsize, the first logsize / 2 characters are dropped.
                 // With logsize 1000 and a buffer of 1001 characters, 501 remain, so the buffer can
@@ -813,9 +813,9 @@ using System.Windows.Forms;
         }
         
         /* Logs typed string into the Log-Frame with prospecting loglevels*/
-        public void iLog(String message, LogLevel logLevel)
+        public void iLog(String message, LogLevel level)
         {
-            if (LogShowLevel <= logLevel)
+            if (LogShowLevel <= level)
             {
                 if (LogText.TextLength > logsize)
                 {
