@@ -36,10 +36,10 @@ public partial class Model
                 }
                 // A composition space may also hold a composition rule map outside its map array.
                 // It is null when absent, so it is checked after the array and only when set.
-                ParameterMap ruleMap = ds.CompositionRuleMap;
-                if (ruleMap != null)
+                ParameterMap CRmap = ds.CompositionRuleMap;
+                if (CRmap != null)
                 {
-                    if (pID == ruleMap.GetParentParameterID())
+                    if (pID == CRmap.GetParentParameterID())
                     {
                         return ds.CompositionRuleMap;
                     }
@@ -119,20 +119,20 @@ public partial class Model
         {
             foreach (DesignSpace d in c.arrayDS)
             {
-                CCParameter[] parameters = d.arrayParameters;
-                for (int i = 0; i < parameters.Length; i++)
+                CCParameter[] Parameters = d.arrayParameters;
+                for (int i = 0; i < Parameters.Length; i++)
                 {
-                    CCParameter p = parameters[i];
+                    CCParameter p = Parameters[i];
                     if (g == p.GetID()) return p;
                 }
             }
             // compositionSpace
             foreach (DesignSpace ds in c.arrayCSDS)
             {
-                CCParameter[] parameters = ds.arrayParameters;
-                for (int i = 0; i < parameters.Length; i++)
+                CCParameter[] Parameters = ds.arrayParameters;
+                for (int i = 0; i < Parameters.Length; i++)
                 {
-                    CCParameter p = parameters[i];
+                    CCParameter p = Parameters[i];
                     if (g == p.GetID()) return p;
                 }
                 // The composition space's own parameter lives outside arrayParameters and may be
@@ -143,50 +143,50 @@ public partial class Model
             //IFDS
             foreach (DesignSpace ifds in c.arrayIFDS)
             {
-                CCParameter[] parameters = ifds.arrayParameters;
-                for (int i = 0; i < parameters.Length; i++)
+                CCParameter[] Parameters = ifds.arrayParameters;
+                for (int i = 0; i < Parameters.Length; i++)
                 {
-                    CCParameter p = parameters[i];
+                    CCParameter p = Parameters[i];
                     if (g == p.GetID()) return p;
                 }
             }
             //CIDS
             foreach (DesignSpace cids in c.arrayCIDS)
             {
-                CCParameter[] parameters = cids.arrayParameters;
-                for (int i = 0; i < parameters.Length; i++)
+                CCParameter[] Parameters = cids.arrayParameters;
+                for (int i = 0; i < Parameters.Length; i++)
                 {
-                    CCParameter p = parameters[i];
+                    CCParameter p = Parameters[i];
                     if (g == p.GetID()) return p;
                 }
             }
             //IADS
             foreach (DesignSpace iads in c.arrayIADS)
             {
-                CCParameter[] parameters = iads.arrayParameters;
-                for (int i = 0; i < parameters.Length; i++)
+                CCParameter[] Parameters = iads.arrayParameters;
+                for (int i = 0; i < Parameters.Length; i++)
                 {
-                    CCParameter p = parameters[i];
+                    CCParameter p = Parameters[i];
                     if (g == p.GetID()) return p;
                 }
             }
             // constraint
             foreach (DesignSpace d in c.arrayC)
             {
-                CCParameter[] parameters = d.arrayParameters;
-                for (int i = 0; i < parameters.Length; i++)
+                CCParameter[] Parameters = d.arrayParameters;
+                for (int i = 0; i < Parameters.Length; i++)
                 {
-                    CCParameter p = parameters[i];
+                    CCParameter p = Parameters[i];
                     if (g == p.GetID()) return p;
                 }
             }
             //functionRelation
             foreach (DesignSpace d in c.arrayFR)
             {
-                CCParameter[] parameters = d.arrayParameters;
-                for (int i = 0; i < parameters.Length; i++)
+                CCParameter[] Parameters = d.arrayParameters;
+                for (int i = 0; i < Parameters.Length; i++)
                 {
-                    CCParameter p = parameters[i];
+                    CCParameter p = Parameters[i];
                     if (g == p.GetID()) return p;
                 }
 
@@ -211,20 +211,20 @@ public partial class Model
         {
             foreach (DesignSpace d in c.arrayDS)
             {
-                CCParameter[] parameters = d.arrayParameters;
-                for (int i = 0; i < parameters.Length; i++)
+                CCParameter[] Parameters = d.arrayParameters;
+                for (int i = 0; i < Parameters.Length; i++)
                 {
-                    CCParameter p = parameters[i];
+                    CCParameter p = Parameters[i];
                     if (g == p.GetID()) return p;
                 }
             }
             // compositionSpace
             foreach (DesignSpace ds in c.arrayCSDS)
             {
-                CCParameter[] parameters = ds.arrayParameters;
-                for (int i = 0; i < parameters.Length; i++)
+                CCParameter[] Parameters = ds.arrayParameters;
+                for (int i = 0; i < Parameters.Length; i++)
                 {
-                    CCParameter p = parameters[i];
+                    CCParameter p = Parameters[i];
                     if (g == p.GetID()) return p;
                 }
                 // The composition space's own parameter lives outside arrayParameters and may be
@@ -238,50 +238,50 @@ public partial class Model
             //IFDS
             foreach (DesignSpace ifds in c.arrayIFDS)
             {
-                CCParameter[] parameters = ifds.arrayParameters;
-                for (int i = 0; i < parameters.Length; i++)
+                CCParameter[] Parameters = ifds.arrayParameters;
+                for (int i = 0; i < Parameters.Length; i++)
                 {
-                    CCParameter p = parameters[i];
+                    CCParameter p = Parameters[i];
                     if (g == p.GetID()) return p;
                 }
             }
             //CIDS
             foreach (DesignSpace cids in c.arrayCIDS)
             {
-                CCParameter[] parameters = cids.arrayParameters;
-                for (int i = 0; i < parameters.Length; i++)
+                CCParameter[] Parameters = cids.arrayParameters;
+                for (int i = 0; i < Parameters.Length; i++)
                 {
-                    CCParameter p = parameters[i];
+                    CCParameter p = Parameters[i];
                     if (g == p.GetID()) return p;
                 }
             }
             //IADS
             foreach (DesignSpace iads in c.arrayIADS)
             {
-                CCParameter[] parameters = iads.arrayParameters;
-                for (int i = 0; i < parameters.Length; i++)
+                CCParameter[] Parameters = iads.arrayParameters;
+                for (int i = 0; i < Parameters.Length; i++)
                 {
-                    CCParameter p = parameters[i];
+                    CCParameter p = Parameters[i];
                     if (g == p.GetID()) return p;
                 }
             }
             //functionRelation
             foreach (DesignSpace d in c.arrayFR)
             {
-                CCParameter[] parameters = d.arrayParameters;
-                for (int i = 0; i < parameters.Length; i++)
+                CCParameter[] Parameters = d.arrayParameters;
+                for (int i = 0; i < Parameters.Length; i++)
                 {
-                    CCParameter p = parameters[i];
+                    CCParameter p = Parameters[i];
                     if (g == p.GetID()) return p;
                 }
             }
             // constraint
             foreach (DesignSpace d in c.arrayC)
             {
-                CCParameter[] parameters = d.arrayParameters;
-                for (int i = 0; i < parameters.Length; i++)
+                CCParameter[] Parameters = d.arrayParameters;
+                for (int i = 0; i < Parameters.Length; i++)
                 {
-                    CCParameter p = parameters[i];
+                    CCParameter p = Parameters[i];
                     if (g == p.GetID()) return p;
                 }
             }
@@ -356,10 +356,10 @@ public partial class Model
                     ParameterMap map = arrayMaps[i];
                     if (pID == map.GetParentParameterID()) return true;
                 }
-                ParameterMap ruleMap = ds.CompositionRuleMap;
-                if (ruleMap != null)
+                ParameterMap CRmap = ds.CompositionRuleMap;
+                if (CRmap != null)
                 {
-                    if (pID == ruleMap.GetParentParameterID())
+                    if (pID == CRmap.GetParentParameterID())
                     {
                         return true;
                     }
