@@ -106,25 +106,25 @@ public partial class Model
         // tested, and the first region referring to ds wins.
         foreach (DiagramRegion dr in cc.arrayDR)
         {
-            foreach (DesignSpace usedDS in dr.arrayDRusesDS)
+            foreach (DesignSpace usesds in dr.arrayDRusesDS)
             {
                 // ds is dereferenced on every comparison; a null ds throws once any region has a
                 // use to compare.
-                if (usedDS.ID == ds.ID)
+                if (usesds.ID == ds.ID)
                 {
                     return dr;
                 }
             }
-            foreach (DesignSpace usedDS in dr.arrayDRusesFR)
+            foreach (DesignSpace usesds in dr.arrayDRusesFR)
             {
-                if (usedDS.ID == ds.ID)
+                if (usesds.ID == ds.ID)
                 {
                     return dr;
                 }
             }
-            foreach (DesignSpace usedDS in dr.arrayDRusesC)
+            foreach (DesignSpace usesds in dr.arrayDRusesC)
             {
-                if (usedDS.ID == ds.ID)
+                if (usesds.ID == ds.ID)
                 {
                     return dr;
                 }
