@@ -175,9 +175,9 @@ public partial class Model
             {
                 if (ds.CSID == cc.GetID())
                 {
-                    foreach (CCParameter p in ds.arrayParameters)
+                    foreach (CCParameter pa in ds.arrayParameters)
                     {
-                        addParametetToArray(arrayParameters, p);
+                        addParametetToArray(arrayParameters, pa);
                     }
                 }
             }
