@@ -185,30 +185,30 @@ public partial class Model
                                 {    
                                     
                                         excelSheet.Cells[z + 1, 1] = "Variable " + (z + 1).ToString() + ":" + GetInsParameter(selectedId[z]).GetName(); ;
-                                        String cellName = "B" + (z + 1).ToString();
+                                        String tempName = "B" + (z + 1).ToString();
                                         // A value is only needed if its cell name appears in the
                                         // formula, not followed by a digit, so "B1" does not
                                         // match inside "B10".
-                                        if (System.Text.RegularExpressions.Regex.IsMatch(formula, cellName + "(?![0-9])"))
+                                        if (System.Text.RegularExpressions.Regex.IsMatch(formula, tempName + "(?![0-9])"))
                                         {
-                                            CCParameter selectedParameter = GetInsParameter(selectedId[z]);
-                                            if (selectedParameter.GetStringValue() != null && selectedParameter.GetStringValue() != "")
+                                            CCParameter ccPtemp = GetInsParameter(selectedId[z]);
+                                            if (ccPtemp.GetStringValue() != null && ccPtemp.GetStringValue() != "")
                                             {
                                                 GetInsParameter(selectedId[z]).GetStringValue();
                                                 excelSheet.Cells[z + 1, 2] = GetInsParameter(selectedId[z]).GetStringValue();
                                                 Log(getParentCC(GetInsParameter(selectedId[z])).GetName() + " - " + GetInsParameter(selectedId[z]).GetName() + " is used. Value: " + GetInsParameter(selectedId[z]).GetStringValue(), LogLevel.INFORM);
                                             }
-                                            else if (selectedParameter.GetStringValue() == null && selectedParameter.GetName() == "##--DOES NOT EXIST--##")
+                                            else if (ccPtemp.GetStringValue() == null && ccPtemp.GetName() == "##--DOES NOT EXIST--##")
                                             {
                                                 excelSheet.Cells[z + 1, 2] = "0";
-                                                Log(getParentCC(selectedParameter).GetName() + " - " + selectedParameter.GetName() + " is used, but not foud. Set default value: 0");
+                                                Log(getParentCC(ccPtemp).GetName() + " - " + ccPtemp.GetName() + " is used, but not foud. Set default value: 0");
                                             }
                                             else
                                             {
                                                 // Any other null or empty input blocks this map for
                                                 // this pass and forces another pass.
-                                                String parCCName = getInsParentCC(selectedParameter).GetName();
-                                                Log(parCCName + " - " + selectedParameter.GetName() + " is used, but empty at this point", LogLevel.ERROR);
+                                                String parCCName = getInsParentCC(ccPtemp).GetName();
+                                                Log(parCCName + " - " + ccPtemp.GetName() + " is used, but empty at this point", LogLevel.ERROR);
                                                 anyEmptyUsedParameters = true;
                                                 emptyUsedParameter = true;
                                             }
@@ -349,12 +349,12 @@ public partial class Model
 
                                     for (int k = 1; k < Temp.arrayParameters.Length; k++)
                                     {
-                                        string value = Temp.arrayParameters[k].GetStringValue();
+                                        string val = Temp.arrayParameters[k].GetStringValue();
                                         string name = Temp.arrayParameters[k].GetName();
                                         if (File.Exists(newPath))
                                         {
                                             string text = File.ReadAllText(newPath);
-                                            File.WriteAllText(newPath, text.Replace(name, value));
+                                            File.WriteAllText(newPath, text.Replace(name, val));
                                         }
                                     }
 
@@ -671,9 +671,9 @@ public partial class Model
 
                             for (int b = 0; b < selectedId.Length; b++)
                             {
-                                String cellName = "B" + (b + 1).ToString();
+                                String tempName = "B" + (b + 1).ToString();
 
-                                if (formula != null && System.Text.RegularExpressions.Regex.IsMatch(formula, cellName + "(?![0-9])"))
+                                if (formula != null && System.Text.RegularExpressions.Regex.IsMatch(formula, tempName + "(?![0-9])"))
                                 {
                                     // Inputs are reported only if the formula refers to their
                                     // cell, using the same name test as the evaluation step.
