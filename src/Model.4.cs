@@ -787,8 +787,8 @@ public partial class Model
                                     {
                                         DeleteParameter(FMExec_iCCs, dsParameters[j]);
                                     }
-                                    string dsName = iCC.arrayDS[targetDSIndex].Name;
-                                    iLog("Design solution: " + dsName + " does not meet requirement: " + parameterMap.name + " and is ignored");
+                                    string name = iCC.arrayDS[targetDSIndex].Name;
+                                    iLog("Design solution: " + name + " does not meet requirement: " + parameterMap.name + " and is ignored");
                                     // The parameters are removed from all instance components
                                     // before the design space itself is deleted.
                                     iCC.DeleteDS(targetDSIndex);
