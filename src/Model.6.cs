@@ -39,10 +39,10 @@ public partial class Model
         components = this.InstanceComponents;
         bool hasCatiaExcel;
 
-        string workbookPath;
+        string tmpPath;
         hasCatiaExcel = false;
         // Default workbook for the output, used when no design space is of the CATIA_Excel kind.
-        workbookPath = this.pathData + @"\ParameterSheet.xlsx";
+        tmpPath = this.pathData + @"\ParameterSheet.xlsx";
 
         // First pass: only design spaces of the CATIA_Excel kind are handled here, each in its own
         // workbook.
@@ -61,11 +61,11 @@ public partial class Model
                     hasCatiaExcel = true;
                     if (System.IO.File.Exists(ds.CatiaExcelPath))
                     {
-                        // workbookPath keeps the last CATIA workbook path, which the file check
-                        // after the loop then tests.
-                        workbookPath =ds.CatiaExcelPath;
+                        // tmpPath keeps the last CATIA workbook path, which the file check after
+                        // the loop then tests.
+                        tmpPath =ds.CatiaExcelPath;
                         Log("Updating Catia Excel Parameter Sheet");
-                        Excel.Workbook tmpWb = exAppOutput.Workbooks.Open(workbookPath);
+                        Excel.Workbook tmpWb = exAppOutput.Workbooks.Open(tmpPath);
 
                         // A read-only workbook is still written to after this message; the message
                         // only warns that the save may not reach the file.
@@ -119,14 +119,14 @@ public partial class Model
 
         // When pathData is null the default path still ends in the file name, so the null check is
         // needed to keep a relative path from matching.
-        if (pathData != null && System.IO.File.Exists(workbookPath))
+        if (pathData != null && System.IO.File.Exists(tmpPath))
         {
             // Only without CATIA_Excel design spaces is the existing ParameterSheet.xlsx opened as
             // the output target.
             if (!hasCatiaExcel)
             {
                 Log("Found MELREREN-case Excel");
-                exAppOutput.Workbooks.Open(workbookPath);
+                exAppOutput.Workbooks.Open(tmpPath);
                 exWsOutput = (Excel.Worksheet)exAppOutput.Sheets[2];
 
             }
@@ -386,12 +386,12 @@ public partial class Model
 
             // Text gives the displayed string, so values keep the cell's number format rather than
             // the raw value.
-            string header = Convert.ToString(cell.Text);
+            string tmpStringName = Convert.ToString(cell.Text);
             foreach (CCParameter tmpParameter in ds.arrayParameters)
             {
                 // Names are compared exactly, case included. If two parameters share a name, both
                 // receive the value.
-                if (tmpParameter.GetName() == header)
+                if (tmpParameter.GetName() == tmpStringName)
                 {
                     cell = (Excel.Range)tmpWs.Cells[2, i];
                     string tmpValue;
@@ -828,7 +828,7 @@ public partial class Model
     /// </summary>
     public bool CheckAllMaps()
     {
-        DesignSpace[] designSpaces = null;
+        DesignSpace[] tmpDSs = null;
 
         foreach (Component c in this.InstanceComponents)
         {
@@ -838,42 +838,43 @@ public partial class Model
                 switch (i)
                 {
                     case 0:
-                        designSpaces = c.arrayCIDS;
+                        tmpDSs = c.arrayCIDS;
                         break;
 
                     case 1:
-                        designSpaces = c.arrayDS;
+                        tmpDSs = c.arrayDS;
                         break;
 
                     case 2:
-                        designSpaces = c.arrayCSDS;
+                        tmpDSs = c.arrayCSDS;
                         break;
 
                     case 3:
-                        designSpaces = c.arrayC;
+                        tmpDSs = c.arrayC;
                         break;
 
                     case 4:
-                        designSpaces = c.arrayFR;
+                        tmpDSs = c.arrayFR;
                         break;
 
                     case 5:
-                        designSpaces = c.arrayIFDS;
+                        tmpDSs = c.arrayIFDS;
                         break;
 
                     case 6:
-                        designSpaces = c.arrayIADS;
+                        tmpDSs = c.arrayIADS;
                         break;
                 }
 
-                for (int j = 0; j < designSpaces.Length; j++)
+                for (int j = 0; j < tmpDSs.Length; j++)
                 {
-                    ParameterMap[] maps;
-                    maps = designSpaces[j].arrayParameterMaps;
+                    ParameterMap[] tmpPMs;
+                    tmpPMs = tmpDSs[j].arrayParameterMaps;
 
-                    for (int k = 0; k < maps.Length; k++)
+                    for (int k = 0; k < tmpPMs.Length; k++)
                     {
-                        ParameterMap pm = maps[k];
+                        ParameterMap pm;
+                        pm = tmpPMs[k];
                         if (pm.mapDirection == MapDirection.ParentToDR || pm.mapDirection == MapDirection.Both)
                         {
 
