@@ -340,9 +340,9 @@ public partial class Model
 
                     if (drUsesDS.Length > 0)
                     {
-                        DesignSpace firstUsedDS = drUsesDS[0];
+                        DesignSpace dsUsedDS = drUsesDS[0];
 
-                        ParameterMap[] framePM2 = importedDR.rfPMconnectedToDS(firstUsedDS);
+                        ParameterMap[] framePM2 = importedDR.rfPMconnectedToDS(dsUsedDS);
 
                         foreach (var pm in framePM2)
                         {
@@ -744,7 +744,7 @@ public partial class Model
 	 * 
      *****/
 
-    /** Appends p to the shared arrayParameters buffer; the array argument is not read ***/
+    /** Add a parameter object reference to an arrya that can be written losses ***/
     private void addParametetToArray(CCParameter[] arrayParameters, CCParameter p)
     {
         Array.Resize<CCParameter>(ref this.arrayParameters, this.arrayParameters.Length + 1);
