@@ -363,7 +363,7 @@ public partial class Model
                 if (ds.Name == "CAD-model")
                 {
                     string name = "Part " + Convert.ToString(partNumber) + " - " + cc.GetName();
-                    StreamWriter writer = new StreamWriter(new FileStream(@"C:\CCM\" + name + ".txt", FileMode.Create, FileAccess.Write));
+                    StreamWriter Thewriter = new StreamWriter(new FileStream(@"C:\CCM\" + name + ".txt", FileMode.Create, FileAccess.Write));
                     string mirrorOffset = "0";
                     foreach (CCParameter p in ds.arrayParameters)
                     {
@@ -401,47 +401,47 @@ public partial class Model
                         }
                     }
 
-                    writer.WriteLine("Create_Part; " + name + ";" + "\r");
+                    Thewriter.WriteLine("Create_Part; " + name + ";" + "\r");
 
-                    string script;
+                    string aScript;
 
                     if (Profile == "L-profile")
                     {
                         string s = "Create_Geoprim_Box; " + name + "; Box01; " + mirrorOffset + "; 0; 0; " + Thickness + "; 1000; " + Height + "; 1; 0; 0; 0; 0; 1;";
-                        writer.WriteLine(s);
-                        script = s;
+                        Thewriter.WriteLine(s);
+                        aScript = s;
 
                         // The second leg of the L runs from Thickness to Width; e.g. Width 500 and
                         // Thickness 10 give a length of 490, negated when mirrorSign is "-".
                         s = "Create_Geoprim_Box; " + name + "; Box02; " + mirrorSign + Thickness + "; 0; 0; " + mirrorSign + (Convert.ToString(Convert.ToDouble(Width) - Convert.ToDouble(Thickness))) + "; 1000; " + Thickness + "; 1; 0; 0; 0; 0; 1;";
-                        script = script + "\n" + s;
-                        writer.WriteLine(s);
+                        aScript = aScript + "\n" + s;
+                        Thewriter.WriteLine(s);
                     }
                     else
                     {
 
                         string s = "Create_Geoprim_Box; " + name + "; Box01; 0; 0; 0; " + Thickness + "; 1000; " + Height + "; 1; 0; 0; 0; 0; 1;";
-                        writer.WriteLine(s);
+                        Thewriter.WriteLine(s);
 
-                        script = s;
+                        aScript = s;
 
                         s = "Create_Geoprim_Box; " + name + "; Box02; " + Convert.ToString(Convert.ToDouble(Width) - Convert.ToDouble(Thickness)) + "; 0; 0; " + Thickness + "; 1000; " + Height + "; 1; 0; 0; 0; 0; 1;";
 
-                        writer.WriteLine(s);
-                        script = script + "\n" + s;
+                        Thewriter.WriteLine(s);
+                        aScript = aScript + "\n" + s;
                         string s2 = "Create_Geoprim_Box; " + name + "; Box03; " + Thickness + "; 0; 0; " + Convert.ToString(Convert.ToDouble(Width) - Convert.ToDouble(Thickness) * 2) +
                             "; 1000; " + Thickness + "; 1; 0; 0; 0; 0; 1;";
-                        writer.WriteLine(s2);
-                        script = script + "\n" + s2;
+                        Thewriter.WriteLine(s2);
+                        aScript = aScript + "\n" + s2;
                     }
 
-                    writer.Close();
+                    Thewriter.Close();
 
                     foreach (CCParameter p in ds.arrayParameters)
                     {
                         if (p.GetName() == "RD&T Model Script")
                         {
-                            p.SetValue(script);
+                            p.SetValue(aScript);
                         }
                     }
 
@@ -699,12 +699,12 @@ public partial class Model
             {
                 if (ds.Name == "CAD-model")
                 {
-                    string script = null;
+                    string aScript = null;
                     foreach (CCParameter p in ds.arrayParameters)
                     {
                         if (p.GetName() == "RD&T Model Script")
                         {
-                            script = p.GetStringValue();
+                            aScript = p.GetStringValue();
                         }
                     }
 
@@ -724,21 +724,21 @@ public partial class Model
                     string fileName = "Done Part " + Convert.ToString(partNumber) + " - " + cc.GetName();
                     string partName = "Part " + Convert.ToString(partNumber) + " - " + cc.GetName();
 
-                    StreamWriter writer = new StreamWriter(new FileStream(@"C:\CCM\" + fileName + ".txt", FileMode.Create, FileAccess.Write));
+                    StreamWriter Thewriter = new StreamWriter(new FileStream(@"C:\CCM\" + fileName + ".txt", FileMode.Create, FileAccess.Write));
 
-                    writer.WriteLine("Create_Part; " + partName + ";" + "\r");
+                    Thewriter.WriteLine("Create_Part; " + partName + ";" + "\r");
 
-                    // script is whatever realizeDSCadmodel stored in "RD&T Model Script"; if that
+                    // aScript is whatever realizeDSCadmodel stored in "RD&T Model Script"; if that
                     // method has not run, it may be null and WriteLine then writes an empty line.
-                    writer.WriteLine(script);
+                    Thewriter.WriteLine(aScript);
 
                     // path stays null when the component has no "Locating Scheme" interface;
                     // File.Exists returns false for null, so the points section is simply skipped.
                     if (File.Exists(path))
                     {
-                        StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read));
+                        StreamReader sr = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read));
 
-                        string line = reader.ReadLine();
+                        string line = sr.ReadLine();
                         if (line != null)
                         {
                             do
@@ -749,22 +749,22 @@ public partial class Model
                                 // - X; A1; 0; 10; 5;".
                                 string pointLine = line.Insert(line.Length, ";");
 
-                                writer.WriteLine("Create_Point; " + partName + "; " + pointLine);
+                                Thewriter.WriteLine("Create_Point; " + partName + "; " + pointLine);
 
-                                line = reader.ReadLine();
+                                line = sr.ReadLine();
 
                             } while (line != null);
                         }
-                        reader.Close();
+                        sr.Close();
                     }
 
-                    writer.WriteLine("Create_Part; Fixture;");
+                    Thewriter.WriteLine("Create_Part; Fixture;");
                     // The six point names A1..C1 are fixed, so the locating-scheme file must
                     // define points with exactly these names for the positioning system to
                     // resolve.
-                    writer.WriteLine("Create_PosSys; " + partName + "; 3-2-1; DT; Fixture; A1; A2; A3; B1; B2; C1;");
+                    Thewriter.WriteLine("Create_PosSys; " + partName + "; 3-2-1; DT; Fixture; A1; A2; A3; B1; B2; C1;");
 
-                    writer.Close();
+                    Thewriter.Close();
 
                     iLog("Creates RD&T model Script with locating scheme for:" + partName);
                     partNumber++;
