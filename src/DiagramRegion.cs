@@ -449,32 +449,32 @@ public partial class DiagramRegion
 
 
     /// <summary>
-    /// ceIDChain is a chain of CE IDs, nearest first: ceIDChain[0] must be the direct CE and each
+    /// arrayGuid is a chain of CE IDs, nearest first: arrayGuid[0] must be the direct CE and each
     /// later entry the CE above the previous one. An empty chain returns null.
     /// </summary>
-    public DesignSpace getDSfromDRarrayModelID(Guid elementModelID, Guid[] ceIDChain)
+    public DesignSpace getDSfromDRarrayModelID(Guid elementModelID, Guid[] arrayGuid)
     {
-        if (ceIDChain.Length > 0)
+        if (arrayGuid.Length > 0)
         {
-            foreach (DesignSpace ds in getDSfromDRarrayModelID(elementModelID, ceIDChain[0], false))
+            foreach (DesignSpace ds in getDSfromDRarrayModelID(elementModelID, arrayGuid[0], false))
             {
                 DesignSpace dsCE = getCEforDS(ds);
                 // A candidate with no enclosing CE ends the whole search with null; later
                 // candidates are not tried.
                 if (dsCE == null)
                     return null;
-                bool chainMatches = true;
-                for (int i = 1; i < ceIDChain.Length; i++)
+                bool CEOK = true;
+                for (int i = 1; i < arrayGuid.Length; i++)
                 {
                     dsCE = getCEforDS(dsCE);
-                    if (dsCE == null || (dsCE.ID != ceIDChain[i] && dsCE.modelID != ceIDChain[i]))
+                    if (dsCE == null || (dsCE.ID != arrayGuid[i] && dsCE.modelID != arrayGuid[i]))
                     {
-                        chainMatches = false;
+                        CEOK = false;
                         // Pushing i past the end leaves the loop at the first mismatch.
-                        i = ceIDChain.Length;
+                        i = arrayGuid.Length;
                     }
                 }
-                if (chainMatches)
+                if (CEOK)
                 {
                     return ds;//ds passed all CE check
                 }                    
@@ -693,27 +693,27 @@ public partial class DiagramRegion
 
     /// <summary>
     /// Walks the CE chain starting at checkFromIndex. The candidate CE itself must match
-    /// ceIDChain[checkFromIndex], and each later entry must match the next CE up.
+    /// arrayGuid[checkFromIndex], and each later entry must match the next CE up.
     /// </summary>
-    public DesignSpace getImportedCEfromDRarrayModelID(Guid[] ceIDChain , int checkFromIndex)
+    public DesignSpace getImportedCEfromDRarrayModelID(Guid[] arrayGuid , int checkFromIndex)
     {
         
-        if (ceIDChain.Length > checkFromIndex)
+        if (arrayGuid.Length > checkFromIndex)
         {
-            foreach (DesignSpace ds in getPossibleCEs(ceIDChain[checkFromIndex]))
+            foreach (DesignSpace ds in getPossibleCEs(arrayGuid[checkFromIndex]))
             {
                 DesignSpace dsCE = ds;
-                bool chainMatches = true;
-                for (int i = checkFromIndex + 1; i < ceIDChain.Length; i++)
+                bool CEOK = true;
+                for (int i = checkFromIndex + 1; i < arrayGuid.Length; i++)
                 {
                     dsCE = getCEforDS(dsCE);
-                    if (dsCE == null || (dsCE.ID != ceIDChain[i] && dsCE.modelID != ceIDChain[i]))
+                    if (dsCE == null || (dsCE.ID != arrayGuid[i] && dsCE.modelID != arrayGuid[i]))
                     {
-                        chainMatches = false;
-                        i = ceIDChain.Length;
+                        CEOK = false;
+                        i = arrayGuid.Length;
                     }
                 }
-                if (chainMatches)
+                if (CEOK)
                 {
                     return ds;//ds passed all CE check
                 }
@@ -837,17 +837,17 @@ public partial class DiagramRegion
     /// </summary>
     public DesignSpace getVisibleParanetDS(DesignSpace dsChild)
     {
-        DesignSpace parent = null;
+        DesignSpace returnObject = null;
 
         DesignSpace fr = GetFRforDS(dsChild);
         if (fr != null)
         {
-            parent = GetDSforFR(fr);
-            if (parent != null && parent.hiddenDR)
-                parent = getVisibleParanetDS(parent);
+            returnObject = GetDSforFR(fr);
+            if (returnObject != null && returnObject.hiddenDR)
+                returnObject = getVisibleParanetDS(returnObject);
         }
 
-        return parent;
+        return returnObject;
     }
 
     public bool isFR(DesignSpace dsCheck)
@@ -895,13 +895,13 @@ public partial class DiagramRegion
     /// </summary>
     public DesignSpace getVisibleParanetFR(DesignSpace frChild)
     {
-        DesignSpace parentFR;
-        parentFR = GetFRforDS(GetDSforFR(frChild));
+        DesignSpace returnObject;
+        returnObject = GetFRforDS(GetDSforFR(frChild));
 
-        if (parentFR != null && parentFR.hiddenDR)
-            parentFR = getVisibleParanetFR(parentFR);
+        if (returnObject != null && returnObject.hiddenDR)
+            returnObject = getVisibleParanetFR(returnObject);
 
-        return parentFR;
+        return returnObject;
     }
 
 
@@ -1078,7 +1078,7 @@ public partial class DiagramRegion
     public void deleteImported(Guid gCE)
     {
         int indexdelds = 0;
-        List<Guid> importedIDs = new List<Guid>();
+        List<Guid> relatedModels = new List<Guid>();
 
         int i;
 
@@ -1087,7 +1087,7 @@ public partial class DiagramRegion
             if (arrayDRusesDS[indexdelds].importingCE == gCE)
             {
                 if (arrayDRusesDS[indexdelds].DRimported)
-                    importedIDs.Add(arrayDRusesDS[indexdelds].ID);
+                    relatedModels.Add(arrayDRusesDS[indexdelds].ID);
 
                 DeleteUsedDS(indexdelds);                    
             }
@@ -1131,8 +1131,8 @@ public partial class DiagramRegion
                 i++;
         }
 
-        foreach (Guid importedID in importedIDs)
-            deleteImported(importedID);
+        foreach (Guid check in relatedModels)
+            deleteImported(check);
     }
 
     public void unSelectedAll()
@@ -1355,25 +1355,25 @@ public partial class DiagramRegion
     /// named by iibID and couplediibID are then deleted recursively. A match in the last slot is
     /// only checked after the loop, where its links are collected.
     /// </summary>
-    public void DeleteUsedPM(Guid pmID)
+    public void DeleteUsedPM(Guid DeletepmID)
     {
 
         int i;
         bool found = false;
-        List<Guid> linkedIDs = new List<Guid>();
+        List<Guid> relatedModels = new List<Guid>();
             //find index
             for (i = 0; i <arrayDRconnections.Length - 1; i++)
             {
-                if (arrayDRconnections[i].ID == pmID)
+                if (arrayDRconnections[i].ID == DeletepmID)
                 {
                    if (arrayDRconnections[i].iibID != Guid.Empty)
-                       linkedIDs.Add(arrayDRconnections[i].iibID);
+                       relatedModels.Add(arrayDRconnections[i].iibID);
                    if (arrayDRconnections[i].couplediibID != Guid.Empty)
-                       linkedIDs.Add(arrayDRconnections[i].couplediibID);
+                       relatedModels.Add(arrayDRconnections[i].couplediibID);
 
                 }
 
-                if (arrayDRconnections[i].ID  == pmID || found == true)
+                if (arrayDRconnections[i].ID  == DeletepmID || found == true)
                 {
                     arrayDRconnections[i] = arrayDRconnections[i + 1];
 
@@ -1386,20 +1386,20 @@ public partial class DiagramRegion
             //delete last element
 
         if (arrayDRconnections.Length > 0)
-            if (found || arrayDRconnections[arrayDRconnections.Length - 1].ID == pmID )
+            if (found || arrayDRconnections[arrayDRconnections.Length - 1].ID == DeletepmID )
             {
                 if (!found)
                 {
                     if (arrayDRconnections[arrayDRconnections.Length - 1].iibID != Guid.Empty)
-                        linkedIDs.Add(arrayDRconnections[arrayDRconnections.Length - 1].iibID);
+                        relatedModels.Add(arrayDRconnections[arrayDRconnections.Length - 1].iibID);
                     if (arrayDRconnections[arrayDRconnections.Length - 1].couplediibID != Guid.Empty)
-                        linkedIDs.Add(arrayDRconnections[arrayDRconnections.Length - 1].couplediibID);
+                        relatedModels.Add(arrayDRconnections[arrayDRconnections.Length - 1].couplediibID);
                 }
                 Array.Resize<ParameterMap>(ref arrayDRconnections, arrayDRconnections.Length - 1);
             }
         
-        foreach (Guid linkedID in  linkedIDs)
-            DeleteUsedPM(linkedID);
+        foreach (Guid checkModel in  relatedModels)
+            DeleteUsedPM(checkModel);
 
                 
 
@@ -1418,7 +1418,7 @@ public partial class DiagramRegion
         int i;
         bool found = false;
 
-        List<Guid> linkedIDs = new List<Guid>();
+        List<Guid> relatedModels = new List<Guid>();
 
         if ((arrayDRconnections.Length >= 2))
         {
@@ -1431,9 +1431,9 @@ public partial class DiagramRegion
                 {
 
                     if (arrayDRconnections[i].iibID != Guid.Empty)
-                        linkedIDs.Add(arrayDRconnections[i].iibID);
+                        relatedModels.Add(arrayDRconnections[i].iibID);
                     if (arrayDRconnections[i].couplediibID != Guid.Empty)
-                        linkedIDs.Add(arrayDRconnections[i].couplediibID);
+                        relatedModels.Add(arrayDRconnections[i].couplediibID);
                 }
 
                 if (arrayDRconnections[i].ID == pm.ID || found == true)
@@ -1453,16 +1453,16 @@ public partial class DiagramRegion
                 if (!found)
                 {
                     if (arrayDRconnections[arrayDRconnections.Length - 1].iibID != Guid.Empty)
-                        linkedIDs.Add(arrayDRconnections[arrayDRconnections.Length - 1].iibID);
+                        relatedModels.Add(arrayDRconnections[arrayDRconnections.Length - 1].iibID);
                     if (arrayDRconnections[arrayDRconnections.Length - 1].couplediibID != Guid.Empty)
-                        linkedIDs.Add(arrayDRconnections[arrayDRconnections.Length - 1].couplediibID);
+                        relatedModels.Add(arrayDRconnections[arrayDRconnections.Length - 1].couplediibID);
                 }
                 Array.Resize<ParameterMap>(ref arrayDRconnections, arrayDRconnections.Length - 1);
             }
 
 
-        foreach (Guid linkedID in linkedIDs)
-            DeleteUsedPM(linkedID);
+        foreach (Guid checkModel in relatedModels)
+            DeleteUsedPM(checkModel);
 
 
 
@@ -1647,13 +1647,13 @@ public partial class DiagramRegion
 
     public DesignSpace[] getSelected()
     {
-        DesignSpace[] selected = new DesignSpace[0];
+        DesignSpace[] arrayAux = new DesignSpace[0];
         foreach (DesignSpace ds in arrayDRusesDS)
         {
             if (ds.DRselected)
             {
-                Array.Resize<DesignSpace>(ref selected, selected.Length + 1);
-                selected[selected.Length - 1] = ds;
+                Array.Resize<DesignSpace>(ref arrayAux, arrayAux.Length + 1);
+                arrayAux[arrayAux.Length - 1] = ds;
 
             }
         }
@@ -1661,31 +1661,31 @@ public partial class DiagramRegion
         {
             if (ds.DRselected)
             {
-                Array.Resize<DesignSpace>(ref selected, selected.Length + 1);
-                selected[selected.Length - 1] = ds;
+                Array.Resize<DesignSpace>(ref arrayAux, arrayAux.Length + 1);
+                arrayAux[arrayAux.Length - 1] = ds;
             }
         }
         foreach (DesignSpace ds in arrayDRusesC)
         {
             if (ds.DRselected)
             {
-                Array.Resize<DesignSpace>(ref selected, selected.Length + 1);
-                selected[selected.Length - 1] = ds;
+                Array.Resize<DesignSpace>(ref arrayAux, arrayAux.Length + 1);
+                arrayAux[arrayAux.Length - 1] = ds;
             }
         }
-        return selected;
+        return arrayAux;
     }
 
 
     public DesignSpace[] getSelectedNotCopy()
     {
-        DesignSpace[] selected = new DesignSpace[0];
+        DesignSpace[] arrayAux = new DesignSpace[0];
         foreach (DesignSpace ds in arrayDRusesDS)
         {
             if (ds.DRselected && !ds.DRcopy)
             {
-                Array.Resize<DesignSpace>(ref selected, selected.Length + 1);
-                selected[selected.Length - 1] = ds;
+                Array.Resize<DesignSpace>(ref arrayAux, arrayAux.Length + 1);
+                arrayAux[arrayAux.Length - 1] = ds;
 
             }
         }
@@ -1693,19 +1693,19 @@ public partial class DiagramRegion
         {
             if (ds.DRselected && !ds.DRcopy)
             {
-                Array.Resize<DesignSpace>(ref selected, selected.Length + 1);
-                selected[selected.Length - 1] = ds;
+                Array.Resize<DesignSpace>(ref arrayAux, arrayAux.Length + 1);
+                arrayAux[arrayAux.Length - 1] = ds;
             }
         }
         foreach (DesignSpace ds in arrayDRusesC)
         {
             if (ds.DRselected && !ds.DRcopy)
             {
-                Array.Resize<DesignSpace>(ref selected, selected.Length + 1);
-                selected[selected.Length - 1] = ds;
+                Array.Resize<DesignSpace>(ref arrayAux, arrayAux.Length + 1);
+                arrayAux[arrayAux.Length - 1] = ds;
             }
         }
-        return selected;
+        return arrayAux;
     }
 
 
@@ -1716,7 +1716,7 @@ public partial class DiagramRegion
     public ParameterMap[] PMconnectedtoSelectedDR()
     {
        
-        ParameterMap[] connected = new ParameterMap[0];
+        ParameterMap[] arrayAUX = new ParameterMap[0];
         foreach (ParameterMap pm in arrayDRconnections)
         {
             bool parentSelected = false;
@@ -1756,19 +1756,19 @@ public partial class DiagramRegion
 
             if (parentSelected && targetSelected)
             {
-                Array.Resize<ParameterMap>(ref connected, connected.Length + 1);
-                connected[connected.Length - 1] = pm;
+                Array.Resize<ParameterMap>(ref arrayAUX, arrayAUX.Length + 1);
+                arrayAUX[arrayAUX.Length - 1] = pm;
             }
             else if ((parentSelected || targetSelected) && pm.externalIA)
             {
-                Array.Resize<ParameterMap>(ref connected, connected.Length + 1);
-                connected[connected.Length - 1] = pm;
+                Array.Resize<ParameterMap>(ref arrayAUX, arrayAUX.Length + 1);
+                arrayAUX[arrayAUX.Length - 1] = pm;
             }
 
 
 
         }
-        return connected;
+        return arrayAUX;
 
     }
 
@@ -1776,7 +1776,7 @@ public partial class DiagramRegion
     public ParameterMap[] PMconnectedtoSelectedDRnotCopy()
     {
 
-        ParameterMap[] connected = new ParameterMap[0];
+        ParameterMap[] arrayAUX = new ParameterMap[0];
         foreach (ParameterMap pm in arrayDRconnections)
         {
             bool parentSelected = false;
@@ -1816,19 +1816,19 @@ public partial class DiagramRegion
 
             if (parentSelected && targetSelected)
             {
-                Array.Resize<ParameterMap>(ref connected, connected.Length + 1);
-                connected[connected.Length - 1] = pm;
+                Array.Resize<ParameterMap>(ref arrayAUX, arrayAUX.Length + 1);
+                arrayAUX[arrayAUX.Length - 1] = pm;
             }
             else if ((parentSelected || targetSelected) && pm.externalIA)
             {
-                Array.Resize<ParameterMap>(ref connected, connected.Length + 1);
-                connected[connected.Length - 1] = pm;
+                Array.Resize<ParameterMap>(ref arrayAUX, arrayAUX.Length + 1);
+                arrayAUX[arrayAUX.Length - 1] = pm;
             }
 
 
 
         }
-        return connected;
+        return arrayAUX;
 
     }
 
@@ -1856,13 +1856,13 @@ public partial class DiagramRegion
     {
         if (arrayDRusesDS != null)
             if (arrayDRusesDS.Length > 0)
-                foreach (DesignSpace ds in arrayCIDS )
+                foreach (DesignSpace dsAux in arrayCIDS )
                 {
-                    foreach (CCParameter property in ds.arrayParameters)
+                    foreach (CCParameter cpAux in dsAux.arrayParameters)
                     {
-                        if (property.isProperty() && property.GetName() == pChild.GetName() )
+                        if (cpAux.isProperty() && cpAux.GetName() == pChild.GetName() )
                         {
-                            double percentvalue = (pChild.GetDoubleValue() / property.GetDoubleValue()) * 100;
+                            double percentvalue = (pChild.GetDoubleValue() / cpAux.GetDoubleValue()) * 100;
                             return Math.Max(Math.Min(percentvalue, 100), 0);
                         }
                     }
