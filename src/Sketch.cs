@@ -494,13 +494,13 @@ public class Sketch
                     // The coloured base curve is always drawn first. The state-coloured curve is
                     // then drawn over the same points, so the colour shows as a wider band behind
                     // it. A copied connection gets a dash of 10 on, 10 off.
-                    Pen isiPen = new Pen(pm.getisiColor(), 2.5f);
+                    Pen tmpIsiPen = new Pen(pm.getisiColor(), 2.5f);
                     if (pm.DRcopy)
                     {
                         float[] dashVals = new float[2];
                         dashVals[0] = 10;
                         dashVals[1] = 10;
-                        isiPen.DashPattern = dashVals;
+                        tmpIsiPen.DashPattern = dashVals;
                     }
                     // These calls change the shared static extSuperPen, so every instance sees the
                     // round caps and dash-dot style from the first coupled draw onward.
@@ -508,7 +508,7 @@ public class Sketch
                     extSuperPen.DashStyle = DashStyle.DashDot;
 
                     // Ci to FO (and reverse for Co) coupling's conenction
-                    g.DrawBezier(isiPen, 
+                    g.DrawBezier(tmpIsiPen, 
                          (DSwidth - 10f) + (float)DSfrom.posX,
                          (DSheight * 0.3f) + (float)DSfrom.posY,
                          3f + (float)DSwidth + (float)DSfrom.posX + (150f - extraBulge),
@@ -517,7 +517,7 @@ public class Sketch
                          (DSheight * 0.3f) + (float)DSto.posY,
                          (DSwidth - 10f) + (float)DSto.posX, 
                          (DSheight * 0.3f) + (float)DSto.posY);
-                    isiPen.Dispose();
+                    tmpIsiPen.Dispose();
 
                     // Priority of curve pens: selected, then inactive, then copied, then
                     // superimposed (external or not), then external, then the default grey. Only
@@ -862,7 +862,7 @@ public class Sketch
 		        ParameterMap[] maps;
 		        DesignSpace[] arrayIADS;
 		        int instanceLinkCount;
-		        DesignSpace[] arrayCSDS;
+		        DesignSpace[] arrayDS;
 
 		        int sourceLinkCount = 0;
 		
@@ -872,10 +872,10 @@ public class Sketch
 		        {
 	
 			        // ** for CS arrays:
-                    arrayCSDS = cc.arrayCSDS;
-                    for (int k = 0; k < arrayCSDS.Length; k++)
+                    arrayDS = cc.arrayCSDS;
+                    for (int k = 0; k < arrayDS.Length; k++)
                     {
-                        DesignSpace ds = arrayCSDS[k];
+                        DesignSpace ds = arrayDS[k];
                         // A design space with an empty CSID has no source to link to and is
                         // skipped.
                         if (ds.CSID != Guid.Empty)
@@ -922,15 +922,15 @@ public class Sketch
 					        Guid ccID = maps[k].GetLinkedCCID();
 					        // Returns -1 if the linked id is not among arrayCCs; such a link is
 					        // not drawn.
-					        int linkedIndex = getCCIndexfromID(arrayCCs, ccID);
+					        int tempIn = getCCIndexfromID(arrayCCs, ccID);
 					         //convert the ID to the array location, a mini-switch...
 					
 					
-					        if(maps[k].GetType() == MapType.IA && linkedIndex >= 0) //The connection between from CCIA and CCIF
+					        if(maps[k].GetType() == MapType.IA && tempIn >= 0) //The connection between from CCIA and CCIF
 					        {
                                 if ((cc.cctype == showFilter || (showFilter == CCType.All)))
                                 {
-                                    DrawConnection(g, arrayCCs, i, ConnectionType.InstanceToArrow, linkedIndex, ConnectionType.InstanceToFrame, instanceLinkCount);
+                                    DrawConnection(g, arrayCCs, i, ConnectionType.InstanceToArrow, tempIn, ConnectionType.InstanceToFrame, instanceLinkCount);
 
                                     if (maps[k].externalIA == false)
                                     {
