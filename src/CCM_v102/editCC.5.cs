@@ -157,8 +157,8 @@ namespace CCM_v102
                 // depends on this order to turn a node index back into a clusters index.
                 for (int i = 0; i < clusters.Length; i++)
                 {
-                    Guid activeID = activeCluster.GetID();
-                    if (clusters[i].GetID() != activeID)
+                    Guid tmpID = activeCluster.GetID();
+                    if (clusters[i].GetID() != tmpID)
                     {
                         treeAvailableCCs.Nodes.Add(new TreeNode(clusters[i].GetName()));
 
@@ -550,23 +550,23 @@ namespace CCM_v102
             if (treeAvailableCCs.SelectedNode != null)
             {
 
-                int clusterIndex = treeAvailableCCs.SelectedNode.Index;
+                int tmp_index = treeAvailableCCs.SelectedNode.Index;
 
-                Guid activeID = activeCluster.GetID();
-                int activeIndex = getCCIndexfromID(activeID);
+                Guid tmpID = activeCluster.GetID();
+                int tmpInd = getCCIndexfromID(tmpID);
                 // The shift applies only when the active cluster was found. A result of -1 leaves
                 // the node index as it is.
-                if (clusterIndex >= activeIndex && activeIndex != -1)
+                if (tmp_index >= tmpInd && tmpInd != -1)
                 {
 
-                    clusterIndex = clusterIndex + 1;
+                    tmp_index = tmp_index + 1;
 
                 }
                 
-                Guid usedID = clusters[clusterIndex].GetID();
+                Guid usedID = clusters[tmp_index].GetID();
                 // The used component is recorded as a design solution that carries the other
                 // cluster's name and ID.
-                DesignSolution dstmp = new DesignSolution(clusters[clusterIndex].GetName(),usedID);
+                DesignSolution dstmp = new DesignSolution(clusters[tmp_index].GetName(),usedID);
 
                 activeCluster.AddCSDS(dstmp);
 
@@ -579,16 +579,16 @@ namespace CCM_v102
         /// Returns the position in clusters of the first cluster with this ID, or -1 when none has
         /// it.
         /// </summary>
-        private int getCCIndexfromID(Guid id)
+        private int getCCIndexfromID(Guid tmpID)
         {
-            int index = 0;
-            foreach (var cc in clusters)
+            int tmpInd = 0;
+            foreach (var cctmp in clusters)
             {
-                if (cc.GetID() == id)
+                if (cctmp.GetID() == tmpID)
                 {
-                    return index;
+                    return tmpInd;
                 }
-                index = index + 1;
+                tmpInd = tmpInd + 1;
                 
             }
             return -1;
@@ -660,11 +660,11 @@ namespace CCM_v102
             
                 int index = lvDS.SelectedIndices[0];
                 gbDesignSolution.Text = activeCluster.arrayDS[index].Name;
-                Bitmap image = activeCluster.arrayDS[index].imageDS;
-                if (image != null)
+                Bitmap bitmapT = activeCluster.arrayDS[index].imageDS;
+                if (bitmapT != null)
                 {
 
-                    pbDSpic.BackgroundImage = image;
+                    pbDSpic.BackgroundImage = bitmapT;
                 }
                 else
                 {
@@ -722,9 +722,9 @@ namespace CCM_v102
 
                 }  
                 
-                RealizationType realization = activeCluster.arrayDS[index].realizationType;
+                RealizationType realiztaionTmp = activeCluster.arrayDS[index].realizationType;
 
-                if (realization == RealizationType.CATIAVBA)
+                if (realiztaionTmp == RealizationType.CATIAVBA)
                 {
                     // CATIA VBA shows CatiaExcelPath. Every other path-based realization shows
                     // RealizationPath.
@@ -732,27 +732,27 @@ namespace CCM_v102
                     bnBrowsePath.Enabled = true;
                     lbPath.Text = activeCluster.arrayDS[index].CatiaExcelPath;
                 }
-                else if (realization == RealizationType.CATIAVBS)
+                else if (realiztaionTmp == RealizationType.CATIAVBS)
                 {
                     cbRealization.SelectedIndex = 3;
                     bnBrowsePath.Enabled = true;
                     lbPath.Text = activeCluster.arrayDS[index].RealizationPath;
                 }
-                else if (realization == RealizationType.JavaScript)
+                else if (realiztaionTmp == RealizationType.JavaScript)
                 {
                     cbRealization.SelectedIndex = 4;
                     bnBrowsePath.Enabled = true;
                     lbPath.Text = activeCluster.arrayDS[index].RealizationPath;
                     cbEraseAfterRead.Enabled = true;
                 }
-                else if (realization == RealizationType.Python)
+                else if (realiztaionTmp == RealizationType.Python)
                 {
                     cbRealization.SelectedIndex = 5;
                     bnBrowsePath.Enabled = true;
                     lbPath.Text = activeCluster.arrayDS[index].RealizationPath;
                     cbEraseAfterRead.Enabled = true;
                 }
-                else if (realization == RealizationType.SQLThread)
+                else if (realiztaionTmp == RealizationType.SQLThread)
                 {
                     cbRealization.SelectedIndex = 6;
                     bnBrowsePath.Enabled = true;
@@ -760,7 +760,7 @@ namespace CCM_v102
                 
                 
                 }
-                else if (realization != RealizationType.Spreadsheet)
+                else if (realiztaionTmp != RealizationType.Spreadsheet)
                 {
                     // Any other realization type leaves the combo with no selection.
                     cbRealization.SelectedIndex = -1;
