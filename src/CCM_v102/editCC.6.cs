@@ -822,9 +822,9 @@ namespace CCM_v102
                     bool compositionUsed = false;
                     foreach (DesignRepresentation dr in activeCluster.arrayDR)
                     {
-                        foreach (DesignSolution usedDS in dr.arrayDRusesDS)
+                        foreach (DesignSolution dr_ds in dr.arrayDRusesDS)
                         {
-                            if (usedDS.ID == activeCluster.arrayCSDS[index].ID)
+                            if (dr_ds.ID == activeCluster.arrayCSDS[index].ID)
                             {
                                 // The flag limits the warning to one message box, which names the
                                 // first representation found using the composition. The loops
@@ -878,9 +878,9 @@ namespace CCM_v102
                     }
                 }
 
-                foreach (DesignSolution usedFR in dr.arrayDRusesFR)
+                foreach (DesignSolution ds_fr in dr.arrayDRusesFR)
                 {
-                    if (usedFR.ID == ds.ID)
+                    if (ds_fr.ID == ds.ID)
                     {
                         return true;
                     }
