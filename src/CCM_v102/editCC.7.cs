@@ -1596,7 +1596,7 @@ namespace CCM_v102
         private void trackDR_Scroll(object sender, System.EventArgs e)
         {
             // The same scale rule as the wheel, scale = 200 / track value. Example: 50 gives 4.
-            float scale = Convert.ToSingle(200.0 / this.trackDR.Value);
+            float scale = Convert.ToSingle(200.0 / (float)this.trackDR.Value);
             this.scaleDR = scale;
             DesignRepresentation[] localDRs = activeCluster.arrayDR;
             if (localDRs != null)
