@@ -202,14 +202,14 @@ namespace CCM_v102
 					{
 						Component chosen = choices[nameDialog.cbDS.SelectedIndex];
 						Guid chosenID = chosen.GetID();
-						DesignSolution placeholder = new DesignSolution(chosen.GetName(), chosenID);
+						DesignSolution dS = new DesignSolution(chosen.GetName(), chosenID);
 						// Random.Next(10, 150) returns 10 to 149. Subtracting the pan offset
 						// places the element inside the visible area. For example, with
 						// translateDR_X = 40 the range becomes -30 to 109.
-						placeholder.posX = this.randObj.Next(10, 150) - (int)this.translateDR_X;
-						placeholder.posY = this.randObj.Next(10, 150) - (int)this.translateDR_Y;
-						this.activeCluster.AddCSDS(placeholder);
-						this.activeCluster.arrayDR[index].AddDRusesDS(placeholder);
+						dS.posX = this.randObj.Next(10, 150) - (int)this.translateDR_X;
+						dS.posY = this.randObj.Next(10, 150) - (int)this.translateDR_Y;
+						this.activeCluster.AddCSDS(dS);
+						this.activeCluster.arrayDR[index].AddDRusesDS(dS);
 					}
 				}
 			}
@@ -241,27 +241,27 @@ namespace CCM_v102
 					DesignSolution[] arrayDRusesDS = this.activeCluster.arrayDR[this.DR_Index].arrayDRusesDS;
 					for (int i = 0; i < arrayDRusesDS.Length; i++)
 					{
-						DesignSolution ds = arrayDRusesDS[i];
+						DesignSolution dS = arrayDRusesDS[i];
                         var ccForOuterCS = default(Component);
-						if (ds.CSID != Guid.Empty)
+						if (dS.CSID != Guid.Empty)
 						{
                             // With a single component tab, IDs are looked up among the instance
                             // components instead of the design components.
                             ccForOuterCS = (tbCC.TabCount == 1) ?
-                                model.getCCfromID(ds.CSID, model.InstanceComponents) : 
-                                model.getCCfromID(ds.CSID);
+                                model.getCCfromID(dS.CSID, model.InstanceComponents) : 
+                                model.getCCfromID(dS.CSID);
 						}
                         if (ccForOuterCS != null)
                         {
                             DesignRepresentation[] arrayDR = ccForOuterCS.arrayDR;
-                            if (arrayDR.Length > 0 && !ds.DRimported)
+                            if (arrayDR.Length > 0 && !dS.DRimported)
                             {
                                 // Only the first diagram of the referenced component is imported.
-                                this.importDRcopy(arrayDR[0], ds);
-                                ds.DRselected = false;
+                                this.importDRcopy(arrayDR[0], dS);
+                                dS.DRselected = false;
                                 this.DRDSMove = false;
                                 this.DRMultiAreSelected = true;
-                                ds.DRimported = true;
+                                dS.DRimported = true;
                                 imported = true;
                             }
                         }
@@ -510,47 +510,47 @@ namespace CCM_v102
 				bool copied = true;
 				for (int i = 0; i < this.model.selectedDS.Length; i++)
 				{
-					DesignSolution original = this.model.selectedDS[i];
+					DesignSolution dS = this.model.selectedDS[i];
 					// Each copy is offset by 100 px in each direction, so it does not hide its
 					// original. The selection array is overwritten with the copies. Later passes
 					// match against these copies.
-					var copy = new DesignSolution(original, true);
-					copy.posX += 100;
-					copy.posY += 100;
-					DSType dType = this.model.getDSType(original);
+					var dSCopy = new DesignSolution(dS, true);
+					dSCopy.posX += 100;
+					dSCopy.posY += 100;
+					DSType dType = this.model.getDSType(dS);
 					if (dType == DSType.DS || dType == DSType.InputTraining)
 					{
-						this.activeCluster.AddDS(copy);
-						this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(copy);
-						this.model.selectedDS[i] = copy;
+						this.activeCluster.AddDS(dSCopy);
+						this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(dSCopy);
+						this.model.selectedDS[i] = dSCopy;
 					}
 					else if (dType == DSType.IFDS)
 					{
-						this.activeCluster.AddIFDS(copy);
-						this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(copy);
-						this.model.selectedDS[i] = copy;
+						this.activeCluster.AddIFDS(dSCopy);
+						this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(dSCopy);
+						this.model.selectedDS[i] = dSCopy;
 					}
 					else if (dType == DSType.C)
 					{
 						// A constraint is added to the C list, and an FR (DRM) to the FR list,
 						// matching the kind stored for each.
-						this.activeCluster.AddC(copy);
-						this.activeCluster.arrayDR[this.DR_Index].AddDRusesC(copy);
-						this.model.selectedDS[i] = copy;
+						this.activeCluster.AddC(dSCopy);
+						this.activeCluster.arrayDR[this.DR_Index].AddDRusesC(dSCopy);
+						this.model.selectedDS[i] = dSCopy;
 					}
 					else if (dType == DSType.CSDS)
 					{
-						this.activeCluster.AddCSDS(copy);
-						this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(copy);
-						this.model.selectedDS[i] = copy;
+						this.activeCluster.AddCSDS(dSCopy);
+						this.activeCluster.arrayDR[this.DR_Index].AddDRusesDS(dSCopy);
+						this.model.selectedDS[i] = dSCopy;
 					}
 					else if (dType == DSType.DRM)
 					{
-						this.activeCluster.AddFR(copy);
-						this.activeCluster.arrayDR[this.DR_Index].AddDRusesFR(copy);
-						this.model.selectedDS[i] = copy;
+						this.activeCluster.AddFR(dSCopy);
+						this.activeCluster.arrayDR[this.DR_Index].AddDRusesFR(dSCopy);
+						this.model.selectedDS[i] = dSCopy;
 					}
-					copy.DRselected = true;
+					dSCopy.DRselected = true;
 				}
 				for (int i = 0; i < this.model.selectedPM.Length; i++)
 				{
@@ -654,15 +654,15 @@ namespace CCM_v102
 			{
 				// The layout root is always the first solution in the diagram. Only branches
 				// reachable from it get moved.
-				DesignRepresentation dr = this.activeCluster.arrayDR[this.DR_Index];
-				dr.levelX = 0;
-				dr.levelY = 0;
-				if (dr != null)
+				DesignRepresentation dR = this.activeCluster.arrayDR[this.DR_Index];
+				dR.levelX = 0;
+				dR.levelY = 0;
+				if (dR != null)
 				{
-					DesignSolution root = (dr.arrayDRusesDS.Length > 0) ? dr.arrayDRusesDS[0] : null;
+					DesignSolution root = (dR.arrayDRusesDS.Length > 0) ? dR.arrayDRusesDS[0] : null;
 					if (root != null)
 					{
-						ParameterMap[] rootMaps = dr.rfPMconnectedToDS(root);
+						ParameterMap[] rootMaps = dR.rfPMconnectedToDS(root);
 						int mapCount = rootMaps.Length;
 						if (mapCount != 0)
 						{
@@ -670,10 +670,10 @@ namespace CCM_v102
 							for (int i = 0; i < mapCount; i++)
 							{
 								ParameterMap map = rootMaps[i];
-								DesignSolution child = dr.getDSfromDRarray(map.targetParameter);
+								DesignSolution child = dR.getDSfromDRarray(map.targetParameter);
 								if (child != null && !child.hiddenDR)
 								{
-									levelY = this.arrangeBranch(dr, child, root.posX, root.posY, 0, levelY);
+									levelY = this.arrangeBranch(dR, child, root.posX, root.posY, 0, levelY);
 									// After each top-level branch, the next branch starts on the
 									// row below the last row that branch used.
 									levelY++;
@@ -690,18 +690,18 @@ namespace CCM_v102
 		{
 			if ((this.lvDR.SelectedItems != null) && (this.lvDR.SelectedItems.Count > 0))
 			{
-				DesignRepresentation dr = this.activeCluster.arrayDR[this.DR_Index];
-				if (dr != null)
+				DesignRepresentation dR = this.activeCluster.arrayDR[this.DR_Index];
+				if (dR != null)
 				{
 					if (this.cbAutoArrange.Checked)
 					{
 						// Manual positions are saved before the first arrange, so switching
 						// auto-arrange off can restore them. Copies are skipped both when saving
 						// and when restoring.
-						if (!dr.autoArrange)
+						if (!dR.autoArrange)
 						{
-							dr.autoArrange = true;
-							DesignSolution[] arrayDRusesDS = dr.arrayDRusesDS;
+							dR.autoArrange = true;
+							DesignSolution[] arrayDRusesDS = dR.arrayDRusesDS;
 							for (int i = 0; i < arrayDRusesDS.Length; i++)
 							{
 								DesignSolution ds = arrayDRusesDS[i];
@@ -711,7 +711,7 @@ namespace CCM_v102
 									ds.posManY = ds.posY;
 								}
 							}
-							DesignSolution[] arrayDRusesFR = dr.arrayDRusesFR;
+							DesignSolution[] arrayDRusesFR = dR.arrayDRusesFR;
 							for (int i = 0; i < arrayDRusesFR.Length; i++)
 							{
 								DesignSolution fr = arrayDRusesFR[i];
@@ -728,8 +728,8 @@ namespace CCM_v102
 					{
 						// Unchecking puts the saved manual positions back. A solution that was
 						// never saved gets whatever posManX and posManY hold.
-						dr.autoArrange = false;
-						DesignSolution[] arrayDRusesDS2 = dr.arrayDRusesDS;
+						dR.autoArrange = false;
+						DesignSolution[] arrayDRusesDS2 = dR.arrayDRusesDS;
 						for (int j = 0; j < arrayDRusesDS2.Length; j++)
 						{
 							DesignSolution ds = arrayDRusesDS2[j];
@@ -739,7 +739,7 @@ namespace CCM_v102
 								ds.posY = ds.posManY;
 							}
 						}
-						DesignSolution[] arrayDRusesFR2 = dr.arrayDRusesFR;
+						DesignSolution[] arrayDRusesFR2 = dR.arrayDRusesFR;
 						for (int j = 0; j < arrayDRusesFR2.Length; j++)
 						{
 							DesignSolution fr = arrayDRusesFR2[j];
