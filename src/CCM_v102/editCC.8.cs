@@ -831,10 +831,10 @@ namespace CCM_v102
                 ParameterMap[] connections = activeCluster.arrayDR[DR_Index].arrayDRconnections;
                 for (i = 0; i < connections.Length; i++)
                 {
-                    ParameterMap map = connections[i];
-                    Guid parentID = map.GetParentParameterID();
+                    ParameterMap PM = connections[i];
+                    Guid parentID = PM.GetParentParameterID();
                     model.iLog("Parent:" + Convert.ToString(parentID));
-                    Guid targetID = map.GetTargetParameter();
+                    Guid targetID = PM.GetTargetParameter();
                     model.iLog("Target: " + Convert.ToString(targetID));
                 }
                 bufferedPanel.Refresh();
