@@ -1043,16 +1043,16 @@ namespace CCM_v102
 				if (excel != null)
 				{
 					excel.Workbooks.Add();
-					int sheetCount = excel.ActiveWorkbook.Sheets.Count;
+					int count = excel.ActiveWorkbook.Sheets.Count;
 					// Removes sheets from the last one down until only the first remains.
-					if (sheetCount > 1)
+					if (count > 1)
 					{
 						do
 						{
-							((Microsoft.Office.Interop.Excel.Worksheet)excel.ActiveWorkbook.Sheets[sheetCount]).Delete();
-							sheetCount--;
+							((Microsoft.Office.Interop.Excel.Worksheet)excel.ActiveWorkbook.Sheets[count]).Delete();
+							count--;
 						}
-						while (sheetCount > 1);
+						while (count > 1);
 					}
 					Microsoft.Office.Interop.Excel.Worksheet worksheet = (Microsoft.Office.Interop.Excel.Worksheet)excel.ActiveSheet;
 
