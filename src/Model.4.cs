@@ -122,7 +122,7 @@ public partial class Model
                     {
                         continue;
                     }
-                    string stringValue = sweptParameter.GetStringValue();
+                    string stringValue2 = sweptParameter.GetStringValue();
                     Array.Resize(ref arrayInstance, arrayInstance.Length + 1);
                     arrayInstance[arrayInstance.Length - 1] = new string[0];
                     // listRow pins the row for this parameter; arrayInstance may be resized again
@@ -130,12 +130,12 @@ public partial class Model
                     int listRow = arrayInstance.Length - 1;
                     int itemStart = 0;
                     //Here we loop to save each instance into the arrayInstance.
-                    if (itemStart < stringValue.Length)
+                    if (itemStart < stringValue2.Length)
                     {
                         string item;
                         do
                         {
-                            int delimiterIndex = stringValue.IndexOf(";", itemStart);
+                            int delimiterIndex = stringValue2.IndexOf(";", itemStart);
                             // A ";" at position 0 can never reach here (the value was only
                             // collected when IndexOf(";") > 0), and later searches start at
                             // itemStart > 0, so a returned 0 cannot occur; -1 means no delimiter
@@ -144,18 +144,18 @@ public partial class Model
                             // item, but ";;" in the middle adds an empty one.
                             if (delimiterIndex > 0)
                             {
-                                item = stringValue.Substring(itemStart, delimiterIndex - itemStart);
+                                item = stringValue2.Substring(itemStart, delimiterIndex - itemStart);
                                 itemStart = delimiterIndex + 1;
                             }
                             else
                             {
-                                item = stringValue.Substring(itemStart, stringValue.Length - itemStart);
-                                itemStart = stringValue.Length;
+                                item = stringValue2.Substring(itemStart, stringValue2.Length - itemStart);
+                                itemStart = stringValue2.Length;
                             }
                             Array.Resize(ref arrayInstance[listRow], arrayInstance[listRow].Length + 1);
                             arrayInstance[listRow][arrayInstance[listRow].Length - 1] = item;
                         }
-                        while (itemStart < stringValue.Length);
+                        while (itemStart < stringValue2.Length);
                     }
                     //And here we save all defaults (Zero values) the start of CI parameter's range and its range and step.
                     Array.Resize(ref startInstance, startInstance.Length + 1);
@@ -165,7 +165,7 @@ public partial class Model
                     Array.Resize(ref stepInstance, stepInstance.Length + 1);
                     stepInstance[stepInstance.Length - 1] = 0.0;
                     Array.Resize(ref orginalString, orginalString.Length + 1);
-                    orginalString[orginalString.Length - 1] = stringValue;
+                    orginalString[orginalString.Length - 1] = stringValue2;
                 }
             }
             SetiCCs = new Component[0][];
@@ -418,28 +418,28 @@ public partial class Model
                     }
                 }
                 DesignSpace[] arrayDRusesFR = dR.arrayDRusesFR;
-                foreach (DesignSpace dS in arrayDRusesFR)
+                foreach (DesignSpace dS2 in arrayDRusesFR)
                 {
-                    if (dS.DRselected)
+                    if (dS2.DRselected)
                     {
-                        deletePMforIF(dS);
-                        dR.DeleteUsedDS(dS);
-                        dR.DeleteUsedFR(dS);
-                        dR.DeleteUsedC(dS);
-                        instanciateCC.DeleteFR(dS);
+                        deletePMforIF(dS2);
+                        dR.DeleteUsedDS(dS2);
+                        dR.DeleteUsedFR(dS2);
+                        dR.DeleteUsedC(dS2);
+                        instanciateCC.DeleteFR(dS2);
                         nothingDeleted = false;
                     }
                 }
                 DesignSpace[] arrayDRusesC = dR.arrayDRusesC;
-                foreach (DesignSpace dS in arrayDRusesC)
+                foreach (DesignSpace dS3 in arrayDRusesC)
                 {
-                    if (dS.DRselected)
+                    if (dS3.DRselected)
                     {
-                        deletePMforIF(dS);
-                        dR.DeleteUsedDS(dS);
-                        dR.DeleteUsedFR(dS);
-                        dR.DeleteUsedC(dS);
-                        instanciateCC.DeleteC(dS);
+                        deletePMforIF(dS3);
+                        dR.DeleteUsedDS(dS3);
+                        dR.DeleteUsedFR(dS3);
+                        dR.DeleteUsedC(dS3);
+                        instanciateCC.DeleteC(dS3);
                         nothingDeleted = false;
                     }
                 }

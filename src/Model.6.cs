@@ -423,7 +423,7 @@ public partial class Model
         {
             if (pm.mapDirection == MapDirection.ParentToDR || pm.mapDirection == MapDirection.Both)
             {
-                System.Guid[] selectedIDs = pm.GetSelectedID();
+                System.Guid[] tmpID = pm.GetSelectedID();
 
                 string tmpFormula;
 
@@ -475,10 +475,10 @@ public partial class Model
 
                 if (equalSelectedParam)
                 {
-                    if ((GetInsParameter(selectedIDs[0]).GetStringValue() != null) && (GetInsParameter(selectedIDs[0]).GetStringValue() != ""))
+                    if ((GetInsParameter(tmpID[0]).GetStringValue() != null) && (GetInsParameter(tmpID[0]).GetStringValue() != ""))
                     {
                         string tmpResultValue;
-                        tmpResultValue = GetInsParameter(selectedIDs[0]).GetStringValue();
+                        tmpResultValue = GetInsParameter(tmpID[0]).GetStringValue();
 
                         // A map of kind Both writes to the parent parameter; only ParentToDR
                         // writes to the target.
@@ -492,20 +492,20 @@ public partial class Model
                             GetInsParameter(pm.parentParameterID).SetValue(tmpResultValue);
                         }
 
-                        Log((getParentCC(GetInsParameter(selectedIDs[0])).GetName() + " - " + GetInsParameter(selectedIDs[0]).GetName()) + " is used. Value: " + GetInsParameter(selectedIDs[0]).GetStringValue(),LogLevel.CCMOnly);
+                        Log((getParentCC(GetInsParameter(tmpID[0])).GetName() + " - " + GetInsParameter(tmpID[0]).GetName()) + " is used. Value: " + GetInsParameter(tmpID[0]).GetStringValue(),LogLevel.CCMOnly);
                     }
                     else
                     {
-                        Log((getInsParentCC(GetInsParameter(selectedIDs[0])).GetName() + " - " + GetInsParameter(selectedIDs[0]).GetName()) + " is used, but empty at this point", LogLevel.ErrorFlag);
+                        Log((getInsParentCC(GetInsParameter(tmpID[0])).GetName() + " - " + GetInsParameter(tmpID[0]).GetName()) + " is used, but empty at this point", LogLevel.ErrorFlag);
                     }
 
 
                 }
                 else if (isMultiFactorFormula)
                 {
-                    if ((GetInsParameter(selectedIDs[0]).GetStringValue() != null) && (GetInsParameter(selectedIDs[0]).GetStringValue() != ""))
+                    if ((GetInsParameter(tmpID[0]).GetStringValue() != null) && (GetInsParameter(tmpID[0]).GetStringValue() != ""))
                     {
-                        string inputValue = GetInsParameter(selectedIDs[0]).GetStringValue();
+                        string inputValue = GetInsParameter(tmpID[0]).GetStringValue();
                         // Commas become dots so values entered with comma decimals parse under the
                         // en-US culture set elsewhere.
                         inputValue = inputValue.Replace(",", ".");
@@ -520,11 +520,11 @@ public partial class Model
                             GetInsParameter(pm.parentParameterID).SetValue(tmpResultValue);
                         }
 
-                        Log((getParentCC(GetInsParameter(selectedIDs[0])).GetName() + " - " + GetInsParameter(selectedIDs[0]).GetName()) + " is used. Value: " + GetInsParameter(selectedIDs[0]).GetStringValue(), LogLevel.CCMOnly);
+                        Log((getParentCC(GetInsParameter(tmpID[0])).GetName() + " - " + GetInsParameter(tmpID[0]).GetName()) + " is used. Value: " + GetInsParameter(tmpID[0]).GetStringValue(), LogLevel.CCMOnly);
                     }
                     else
                     {
-                        Log((getInsParentCC(GetInsParameter(selectedIDs[0])).GetName() + " - " + GetInsParameter(selectedIDs[0]).GetName()) + " is used, but empty at this point", LogLevel.ErrorFlag);
+                        Log((getInsParentCC(GetInsParameter(tmpID[0])).GetName() + " - " + GetInsParameter(tmpID[0]).GetName()) + " is used, but empty at this point", LogLevel.ErrorFlag);
                     }
                 
                 
@@ -534,12 +534,12 @@ public partial class Model
                     //check is all used values are set
                     bool anyEmpty;
                     anyEmpty = false;
-                    for (int i = 0; i < selectedIDs.Length; i++)
+                    for (int i = 0; i < tmpID.Length; i++)
                     {
 
                         // Any empty selected parameter stops the map, even one the formula does
                         // not reference.
-                        if (GetInsParameter(selectedIDs[i]).GetStringValue() == null || GetInsParameter(selectedIDs[i]).GetStringValue() == "")
+                        if (GetInsParameter(tmpID[i]).GetStringValue() == null || GetInsParameter(tmpID[i]).GetStringValue() == "")
                         {
                             anyEmpty = true;
                             break;
@@ -549,18 +549,18 @@ public partial class Model
 
                     if (!anyEmpty)
                     {
-                        for (int i = 0; i < selectedIDs.Length; i++)
+                        for (int i = 0; i < tmpID.Length; i++)
                         {
-                            string cellName ;
+                            string tmpExString ;
                             CCParameter selectedParam;
-                            selectedParam = GetInsParameter(selectedIDs[i]);
+                            selectedParam = GetInsParameter(tmpID[i]);
                             // Selected parameter i is placed in cell B(i+1), matching the names Bn
                             // in the formula text.
-                            cellName = "B" + Convert.ToString(i + 1);
+                            tmpExString = "B" + Convert.ToString(i + 1);
 
                             // A name followed by a digit is another name, so "B1" does not match
                             // inside "B10".
-                            if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, cellName + "(?![0-9])"))
+                            if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, tmpExString + "(?![0-9])"))
                             {
                                 if (selectedParam.GetStringValue() != null && selectedParam.GetStringValue() != "")
                                 {
@@ -588,24 +588,24 @@ public partial class Model
 
                     if (!anyEmpty)
                     {
-                        string result;
+                        string tmpParam;
                         // The formula is evaluated in E2, and the displayed result is read back as
                         // text.
                         excelSheet.Cells[2, 5] = pm.GetFormula();
                         Excel.Range tmpRange;
                         tmpRange = excelSheet.get_Range("E2:E2", Missing.Value);
-                        result = Convert.ToString(tmpRange.Text);
+                        tmpParam = Convert.ToString(tmpRange.Text);
 
                         if (pm.mapDirection == MapDirection.ParentToDR)
                         {
-                            GetInsParameter(pm.targetParameter).SetValue(result);
+                            GetInsParameter(pm.targetParameter).SetValue(tmpParam);
                         }
 
 
 
                         else
                         {
-                            GetInsParameter(pm.parentParameterID).SetValue(result);
+                            GetInsParameter(pm.parentParameterID).SetValue(tmpParam);
                         }
                         Log("Parameter map: " + pm.name + " is finished");
 
@@ -633,7 +633,7 @@ public partial class Model
         if (pm.mapDirection == MapDirection.ParentToDR || pm.mapDirection == MapDirection.Both || pm.mapDirection == MapDirection.DRToModelSelf)
         {
 
-                System.Guid[] selectedIDs = pm.GetSelectedID();
+                System.Guid[] tmpID = pm.GetSelectedID();
 
                 string tmpFormula;
 
@@ -644,9 +644,9 @@ public partial class Model
                 
                 //check if any used value has changed
                 bool anyChanged = false;
-                for (int i = 0; i < selectedIDs.Length; i++)
+                for (int i = 0; i < tmpID.Length; i++)
                 {
-                    if (GetInsParameter(selectedIDs[i]).changeFlag == true)
+                    if (GetInsParameter(tmpID[i]).changeFlag == true)
                     {
                         anyChanged = true;
                         break;
@@ -659,23 +659,23 @@ public partial class Model
                     return;
                 }
 
-                for (int i = 0; i < selectedIDs.Length; i++)
+                for (int i = 0; i < tmpID.Length; i++)
                 {
-                    string cellName;
-                    cellName = "B" + Convert.ToString(i + 1);
+                    string tmpExString;
+                    tmpExString = "B" + Convert.ToString(i + 1);
 
 
                     CCParameter selectedParam; 
                     selectedParam = null;
 
-                    if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, cellName + "(?![0-9])"))
+                    if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, tmpExString + "(?![0-9])"))
                     {
-                        selectedParam = GetInsParameter(selectedIDs[i]);
+                        selectedParam = GetInsParameter(tmpID[i]);
                         if (selectedParam.GetStringValue() != null && selectedParam.GetStringValue() != "")
                         {
 
 
-                            excelSheet.Cells[(i + 1), 2] = GetInsParameter(selectedIDs[i]).GetStringValue();
+                            excelSheet.Cells[(i + 1), 2] = GetInsParameter(tmpID[i]).GetStringValue();
 
                             // Cleared only once the value has been sent, so an input left empty
                             // still counts as changed next time.
@@ -704,24 +704,24 @@ public partial class Model
 
                 if (!emptyUsedParameter)
                 {
-                    string result;
+                    string tmpParam;
                     excelSheet.Cells[2, 5] = pm.GetFormula();
                     Excel.Range tmpRange;
                     tmpRange = excelSheet.get_Range("E2:E2", Missing.Value);
-                    result = Convert.ToString(tmpRange.Text);
+                    tmpParam = Convert.ToString(tmpRange.Text);
                     // Results are stored with a dot as decimal separator, whatever the displayed
                     // format gives.
-                    result = result.Replace(",", ".");
+                    tmpParam = tmpParam.Replace(",", ".");
 
                     if (pm.mapDirection == MapDirection.ParentToDR)
                     {
-                        GetInsParameter(pm.targetParameter).SetValue(result);
+                        GetInsParameter(pm.targetParameter).SetValue(tmpParam);
                     }
 
                     else if (pm.mapDirection == MapDirection.DRToModelSelf)
                     {
 
-                        pm.CompositionParameter.SetValue(result);
+                        pm.CompositionParameter.SetValue(tmpParam);
 
                     }
 
@@ -729,7 +729,7 @@ public partial class Model
 
                     else
                     {
-                        GetInsParameter(pm.parentParameterID).SetValue(result);
+                        GetInsParameter(pm.parentParameterID).SetValue(tmpParam);
                     }
 
                     // The empty result is still stored above before being reported; pm.calculated
@@ -776,25 +776,25 @@ public partial class Model
         {
             if (exApp != null)
             {
-                System.Guid[] selectedIDs = pm.GetSelectedID();
+                System.Guid[] tmpID = pm.GetSelectedID();
 
                 string tmpFormula;
 
                 tmpFormula = pm.GetFormula();
 
                 emptyUsedParameter = false;
-                for (int i = 0; i < selectedIDs.Length; i++)
+                for (int i = 0; i < tmpID.Length; i++)
                 {
-                    string cellName;
-                    cellName = "B" + Convert.ToString(i + 1);
+                    string tmpExString;
+                    tmpExString = "B" + Convert.ToString(i + 1);
 
-                    if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, cellName + "(?![0-9])"))
+                    if (tmpFormula != null && System.Text.RegularExpressions.Regex.IsMatch(tmpFormula, tmpExString + "(?![0-9])"))
                     {
                         CCParameter selectedParam;
-                        selectedParam = GetParameter(selectedIDs[i]);
+                        selectedParam = GetParameter(tmpID[i]);
                         if (selectedParam.GetStringValue() != null && selectedParam.GetStringValue() != "")
                         {
-                            excelSheet.Cells[(i + 1), 2] = GetParameter(selectedIDs[i]).GetStringValue();
+                            excelSheet.Cells[(i + 1), 2] = GetParameter(tmpID[i]).GetStringValue();
                         }
                         else
                         {

@@ -178,33 +178,33 @@ public partial class Model
 
         foreach (var cc in InstanceComponents)
         {
-            foreach (DesignSpace ds in cc.arrayDS)
+            foreach (DesignSpace ds1 in cc.arrayDS)
             {
-                this.printAllDSParameterstoExcel(ds);
+                this.printAllDSParameterstoExcel(ds1);
             }
-            foreach (DesignSpace ds in cc.arrayCIDS)
+            foreach (DesignSpace ds1 in cc.arrayCIDS)
             {
-                this.printAllDSParameterstoExcel(ds);
+                this.printAllDSParameterstoExcel(ds1);
             }
-            foreach (DesignSpace ds in cc.arrayIFDS)
+            foreach (DesignSpace ds1 in cc.arrayIFDS)
             {
-                this.printAllDSParameterstoExcel(ds);
+                this.printAllDSParameterstoExcel(ds1);
             }
-            foreach (DesignSpace ds in cc.arrayIADS)
+            foreach (DesignSpace ds1 in cc.arrayIADS)
             {
-                this.printAllDSParameterstoExcel(ds);
+                this.printAllDSParameterstoExcel(ds1);
             }
-            foreach (DesignSpace ds in cc.arrayFR)
+            foreach (DesignSpace ds1 in cc.arrayFR)
             {
-                this.printAllDSParameterstoExcel(ds);
+                this.printAllDSParameterstoExcel(ds1);
             }
-            foreach (DesignSpace ds in cc.arrayC)
+            foreach (DesignSpace ds1 in cc.arrayC)
             {
-                this.printAllDSParameterstoExcel(ds);
+                this.printAllDSParameterstoExcel(ds1);
             }
-            foreach (DesignSpace ds in cc.arrayCSDS)
+            foreach (DesignSpace ds1 in cc.arrayCSDS)
             {
-                this.printAllDSParameterstoExcel(ds);
+                this.printAllDSParameterstoExcel(ds1);
             }
 
         }
@@ -212,33 +212,33 @@ public partial class Model
         foreach (var cc in InstanceComponents)
         {
 
-            foreach (DesignSpace ds in cc.arrayDS)
+            foreach (DesignSpace ds2 in cc.arrayDS)
             {
-                this.printAllDSParameterMapstoExcel(ds);
+                this.printAllDSParameterMapstoExcel(ds2);
             }
-            foreach (DesignSpace ds in cc.arrayCIDS)
+            foreach (DesignSpace ds2 in cc.arrayCIDS)
             {
-                this.printAllDSParameterMapstoExcel(ds);
+                this.printAllDSParameterMapstoExcel(ds2);
             }
-            foreach (DesignSpace ds in cc.arrayIFDS)
+            foreach (DesignSpace ds2 in cc.arrayIFDS)
             {
-                this.printAllDSParameterMapstoExcel(ds);
+                this.printAllDSParameterMapstoExcel(ds2);
             }
-            foreach (DesignSpace ds in cc.arrayIADS)
+            foreach (DesignSpace ds2 in cc.arrayIADS)
             {
-                this.printAllDSParameterMapstoExcel(ds);
+                this.printAllDSParameterMapstoExcel(ds2);
             }
-            foreach (DesignSpace ds in cc.arrayC)
+            foreach (DesignSpace ds2 in cc.arrayC)
             {
-                this.printAllDSParameterMapstoExcel(ds);
+                this.printAllDSParameterMapstoExcel(ds2);
             }
-            foreach (DesignSpace ds in cc.arrayFR)
+            foreach (DesignSpace ds2 in cc.arrayFR)
             {
-                this.printAllDSParameterMapstoExcel(ds);
+                this.printAllDSParameterMapstoExcel(ds2);
             }
-            foreach (DesignSpace ds in cc.arrayCSDS)
+            foreach (DesignSpace ds2 in cc.arrayCSDS)
             {
-                this.printAllDSParameterMapstoExcel(ds);
+                this.printAllDSParameterMapstoExcel(ds2);
             }
         }
         // printAll* calls are expected to raise numOutputParameters. When nothing was written, the
@@ -346,10 +346,10 @@ public partial class Model
 
                         foreach (var pm in framePM2)
                         {
-                            uint frVariants = countFRforMultiDS(importedDR.getDSfromDRarray(pm.targetParameter), importedDR);
-                            if (pm.doesExist() && frVariants > 0)
+                            uint numberOfFR = countFRforMultiDS(importedDR.getDSfromDRarray(pm.targetParameter), importedDR);
+                            if (pm.doesExist() && numberOfFR > 0)
                             {
-                                product = product * frVariants;
+                                product = product * numberOfFR;
                             }
                         }
                     }

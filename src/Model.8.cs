@@ -20,16 +20,16 @@ public partial class Model
     {
         foreach (Component cc in InstanceComponents)
         {
-            foreach (DesignSpace iads in cc.arrayIADS)
+            foreach (DesignSpace iada in cc.arrayIADS)
             {
                 bool connected = false;
                 bool typeTest = false;
                 bool localMatch = false;
-                bool IAmultiple = iads.IAMultiple;
+                bool IAmultiple = iada.IAMultiple;
 
-                if (!iads.IAExternal)
+                if (!iada.IAExternal)
                 {
-                    foreach (CCParameter iaParam in iads.arrayParameters)
+                    foreach (CCParameter iaParam in iada.arrayParameters)
                     {
                         if (iaParam.GetName() == "Type")
                         {
@@ -78,9 +78,9 @@ public partial class Model
                                                             pm.SetLocalIFParameter(ifParam.GetID());
                                                             pm.SetTargetParameter(remoteIFParam.GetID());
 
-                                                            iads.AddParameterMap(pm);
+                                                            iada.AddParameterMap(pm);
 
-                                                            Log(cc.GetName() + " IA: " + iads.Name + " connects " + cc.GetName() + " IF: " + ifParam.GetValue().ToString() + " to " + remoteCC.GetName() + " IF: " + remoteIFParam.GetValue().ToString());
+                                                            Log(cc.GetName() + " IA: " + iada.Name + " connects " + cc.GetName() + " IF: " + ifParam.GetValue().ToString() + " to " + remoteCC.GetName() + " IF: " + remoteIFParam.GetValue().ToString());
                                                             connected = true;
                                                         }
                                                     }
@@ -101,15 +101,15 @@ public partial class Model
 
                 if (!typeTest)
                 {
-                    Log(cc.GetName() + " - Interaction: " + iads.Name + " has no Type-parameter declaring the interaction type.", LogLevel.warning);
+                    Log(cc.GetName() + " - Interaction: " + iada.Name + " has no Type-parameter declaring the interaction type.", LogLevel.warning);
                 }
                 else if (!localMatch)
                 {
-                    Log(cc.GetName() + " - Interaction: " + iads.Name + " cannot find any matching and unconnected local Interface to the Interaction", LogLevel.warning);
+                    Log(cc.GetName() + " - Interaction: " + iada.Name + " cannot find any matching and unconnected local Interface to the Interaction", LogLevel.warning);
                 }
                 else
                 {
-                    Log(cc.GetName() + " - Interaction: " + iads.Name + " cannot find any matching and unconnected global Interface to the Interaction", LogLevel.warning);
+                    Log(cc.GetName() + " - Interaction: " + iada.Name + " cannot find any matching and unconnected global Interface to the Interaction", LogLevel.warning);
                 }
             }
         }

@@ -553,12 +553,12 @@ public partial class Model
                 ParameterMap pm = arrayPM[k];
                 if (pm.doesExist())
                 {
-                    double pathSum = sumFRPropertyInDR(dr.getDSfromDRarray(pm.targetParameter), dr, propertyName);
+                    double summ = sumFRPropertyInDR(dr.getDSfromDRarray(pm.targetParameter), dr, propertyName);
                     // Paths that produced only a sentinel are skipped, so a path with no value
                     // does not add initValueMin or initValueMax to the total.
-                    if (pathSum != initValueMin && pathSum != initValueMax)
+                    if (summ != initValueMin && summ != initValueMax)
                     {
-                        sum += pathSum;
+                        sum += summ;
                     }
                 }
             }
@@ -583,7 +583,7 @@ public partial class Model
     /// </summary>
     private double sumFRPropertyInDR(DesignSpace fr, DiagramRegion dr, string propertyName)
     {
-        double result = 0.0;
+        double summ = 0.0;
 
         ParameterMap[] arrayPM = dr.isbPMconnectedToFR(fr);
 
@@ -591,11 +591,11 @@ public partial class Model
         // other name.
         if (propertyName.EndsWith("_max"))
         {
-            result = initValueMax;
+            summ = initValueMax;
         }
         else if (propertyName.EndsWith("_min"))
         {
-            result = initValueMin;
+            summ = initValueMin;
         }
         bool firstPath = true;
         for (int i = 0; i < arrayPM.Length; i++)
@@ -603,39 +603,39 @@ public partial class Model
             ParameterMap currentPM = arrayPM[i];
             if (currentPM.doesExist())
             {
-                double pathSum = sumDSPropertyInDR(dr.getDSfromDRarray(currentPM.targetParameter), dr, propertyName);
+                double currentsumm = sumDSPropertyInDR(dr.getDSfromDRarray(currentPM.targetParameter), dr, propertyName);
 
                 // The first existing path seeds the result, so the sentinel is never compared
                 // against a real value.
                 if (firstPath)
                 {
-                    result = pathSum;
+                    summ = currentsumm;
                     firstPath = false;
                 }
                 else
                 {
                     if (propertyName.EndsWith("_max"))
                     {
-                        if (pathSum > result)
+                        if (currentsumm > summ)
                         {
-                            result = pathSum;
+                            summ = currentsumm;
                         }
                     }
                     else if (propertyName.EndsWith("_min"))
                     {
-                        if (pathSum < result)
+                        if (currentsumm < summ)
                         {
-                            result = pathSum;
+                            summ = currentsumm;
                         }
                     }
                     else
                     {
-                        result += pathSum;
+                        summ += currentsumm;
                     }
                 }
             }
         }
-        return result;
+        return summ;
     }
 
     /// <summary>

@@ -247,10 +247,10 @@ namespace CCM_v102
 			{
 				DesignSolution ds = this.dr.arrayDRusesDS[i];
 				bool hasChildren = false;
-				foreach (ParameterMap connection in this.dr.arrayDRconnections)
+				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
 				{
-					Guid parentID = connection.GetParentParameterID();
-					if (ds.ID.Equals(parentID) && connection.DRconnection == DRConnectionType.TO)
+					Guid parentID = parameterMap.GetParentParameterID();
+					if (ds.ID.Equals(parentID) && parameterMap.DRconnection == DRConnectionType.TO)
 					{
 						hasChildren = true;
 					}
@@ -336,32 +336,32 @@ namespace CCM_v102
 				this.tbLayout.Controls.Add(rotatedLabel, i + 1, 0);
 			}
 			// Only XFORM connections become cells. A cell is indexed [source column, target row].
-			foreach (ParameterMap connection in this.dr.arrayDRconnections)
+			foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
 			{
-				if (connection.DRconnection == DRConnectionType.XFORM)
+				if (parameterMap.DRconnection == DRConnectionType.XFORM)
 				{
-					Guid parentID = connection.GetParentParameterID();
+					Guid parentID = parameterMap.GetParentParameterID();
 					DesignSolution source = this.dr.getDSfromDRarray(parentID);
-					Guid targetID = connection.GetTargetParameter();
+					Guid targetID = parameterMap.GetTargetParameter();
 					DesignSolution target = this.dr.getDSfromDRarray(targetID);
 					// External interactions may point at the other model. Each end is looked up in
 					// this order: by ID, then by model ID, then through the imported CE IDs. The
 					// first non-null hit wins.
-					if (connection.externalIA)
+					if (parameterMap.externalIA)
 					{
 						if (source == null)
 						{
-							source = this.dr.getDSfromDRarrayModelID(connection.GetParentParameterID());
+							source = this.dr.getDSfromDRarrayModelID(parameterMap.GetParentParameterID());
 						}
 						if (target == null)
 						{
-							target = this.dr.getDSfromDRarrayModelID(connection.GetTargetParameter());
+							target = this.dr.getDSfromDRarrayModelID(parameterMap.GetTargetParameter());
 						}
 						if (source == null)
 						{
-							for (int i = 0; i < connection.arrayParentParameterCEID.Length; i++)
+							for (int i = 0; i < parameterMap.arrayParentParameterCEID.Length; i++)
 							{
-								source = this.dr.getImportedCEfromDRarrayModelID(connection.arrayParentParameterCEID, i);
+								source = this.dr.getImportedCEfromDRarrayModelID(parameterMap.arrayParentParameterCEID, i);
 								if (source != null)
 								{
 									break;
@@ -370,9 +370,9 @@ namespace CCM_v102
 						}
 						if (target == null)
 						{
-							for (int i = 0; i < connection.arrayTargetParameterCEID.Length; i++)
+							for (int i = 0; i < parameterMap.arrayTargetParameterCEID.Length; i++)
 							{
-								target = this.dr.getImportedCEfromDRarrayModelID(connection.arrayTargetParameterCEID, i);
+								target = this.dr.getImportedCEfromDRarrayModelID(parameterMap.arrayTargetParameterCEID, i);
 								if (target != null)
 								{
 									break;
@@ -410,25 +410,25 @@ namespace CCM_v102
 						}
 						if (sourceListed && targetListed)
 						{
-							connection.matrixDuplicate = false;
+							parameterMap.matrixDuplicate = false;
 							// The first map to reach a cell is stored with matrixDuplicate false.
 							// A later map for the same cell replaces it and is marked as a
 							// duplicate, so the cell shows the orange "M".
 							if (this.matrixDSM[source.DSMcol, target.DSMrow] == null)
 							{
-								this.matrixDSM[source.DSMcol, target.DSMrow] = connection;
+								this.matrixDSM[source.DSMcol, target.DSMrow] = parameterMap;
 							}
 							else
 							{
-								connection.matrixDuplicate = true;
-								this.matrixDSM[source.DSMcol, target.DSMrow] = connection;
+								parameterMap.matrixDuplicate = true;
+								this.matrixDSM[source.DSMcol, target.DSMrow] = parameterMap;
 							}
 							// A coupled interaction also fills the mirrored cell. Rows and columns
 							// share indices, so [target.DSMrow, source.DSMcol] is the transposed
 							// position.
-							if (connection.coupledIW)
+							if (parameterMap.coupledIW)
 							{
-								this.matrixDSM[target.DSMrow, source.DSMcol] = connection;
+								this.matrixDSM[target.DSMrow, source.DSMcol] = parameterMap;
 							}
 						}
 					}
@@ -611,9 +611,9 @@ namespace CCM_v102
 		/// </summary>
 		private void findCOstoDS(Guid coID)
 		{
-			foreach (ParameterMap connection in this.dr.arrayDRconnections)
+			foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
 			{
-				Guid other = connection.GetParentParameterID() == coID ? connection.GetTargetParameter() : (connection.GetTargetParameter() == coID ? connection.GetParentParameterID() : Guid.Empty);
+				Guid other = parameterMap.GetParentParameterID() == coID ? parameterMap.GetTargetParameter() : (parameterMap.GetTargetParameter() == coID ? parameterMap.GetParentParameterID() : Guid.Empty);
 				DesignSolution ds = this.getDS(other);
 				if (ds != null && !ds.isCO)
 				{
@@ -639,22 +639,22 @@ namespace CCM_v102
 		{
 			if (!this.isDS(nodeID))
 			{
-				foreach (ParameterMap connection in this.dr.arrayDRconnections)
+				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
 				{
-					if (connection.GetTargetParameter() == nodeID && connection.DRconnection == DRConnectionType.TO)
+					if (parameterMap.GetTargetParameter() == nodeID && parameterMap.DRconnection == DRConnectionType.TO)
 					{
-						Guid parentID = connection.GetParentParameterID();
+						Guid parentID = parameterMap.GetParentParameterID();
 						return this.isConnectedToActiveTopFR(parentID);
 					}
 				}
 			}
 			else
 			{
-				foreach (ParameterMap connection in this.dr.arrayDRconnections)
+				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
 				{
-					if (connection.GetTargetParameter() == nodeID && connection.DRconnection == DRConnectionType.isb)
+					if (parameterMap.GetTargetParameter() == nodeID && parameterMap.DRconnection == DRConnectionType.isb)
 					{
-						Guid parentID = connection.GetParentParameterID();
+						Guid parentID = parameterMap.GetParentParameterID();
 						return this.isConnectedToActiveTopFR(parentID);
 					}
 				}
@@ -673,11 +673,11 @@ namespace CCM_v102
 		{
 			if (!this.isDS(nodeID))
 			{
-				foreach (ParameterMap connection in this.dr.arrayDRconnections)
+				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
 				{
-					if (connection.GetTargetParameter() == nodeID && connection.DRconnection == DRConnectionType.TO && connection.doesExist())
+					if (parameterMap.GetTargetParameter() == nodeID && parameterMap.DRconnection == DRConnectionType.TO && parameterMap.doesExist())
 					{
-						Guid parentID = connection.GetParentParameterID();
+						Guid parentID = parameterMap.GetParentParameterID();
 						return this.isConnectedToActiveTopDS(parentID);
 					}
 				}
@@ -688,11 +688,11 @@ namespace CCM_v102
 				{
 					return true;
 				}
-				foreach (ParameterMap connection in this.dr.arrayDRconnections)
+				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
 				{
-					if (connection.GetTargetParameter() == nodeID && connection.DRconnection == DRConnectionType.isb && connection.doesExist())
+					if (parameterMap.GetTargetParameter() == nodeID && parameterMap.DRconnection == DRConnectionType.isb && parameterMap.doesExist())
 					{
-						Guid parentID = connection.GetParentParameterID();
+						Guid parentID = parameterMap.GetParentParameterID();
 						return this.isConnectedToActiveTopDS(parentID);
 					}
 				}
@@ -730,10 +730,10 @@ namespace CCM_v102
 			{
 				DesignSolution ds = this.dr.arrayDRusesDS[i];
 				bool hasChildren = false;
-				foreach (ParameterMap connection in this.dr.arrayDRconnections)
+				foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
 				{
-					Guid parentID = connection.GetParentParameterID();
-					if (ds.ID.Equals(parentID) && connection.DRconnection == DRConnectionType.TO)
+					Guid parentID = parameterMap.GetParentParameterID();
+					if (ds.ID.Equals(parentID) && parameterMap.DRconnection == DRConnectionType.TO)
 					{
 						hasChildren = true;
 					}
@@ -848,24 +848,24 @@ namespace CCM_v102
 				this.matrixDSM[ds.DSMcol, requirement.DSMrow] = isb;
 			}
 			int failedCount = 0;
-			foreach (ParameterMap connection in this.dr.arrayDRconnections)
+			foreach (ParameterMap parameterMap in this.dr.arrayDRconnections)
 			{
 				// An iib connection may run either way between a DS and an FR. Whichever end is a
 				// DS supplies the column and the other end supplies the row.
-				if (connection.DRconnection == DRConnectionType.iib)
+				if (parameterMap.DRconnection == DRConnectionType.iib)
 				{
-					Guid parentID = connection.GetParentParameterID();
+					Guid parentID = parameterMap.GetParentParameterID();
 					DesignSolution source = this.dr.getDSfromDRarray(parentID);
-					Guid targetID = connection.GetTargetParameter();
+					Guid targetID = parameterMap.GetTargetParameter();
 					DesignSolution target = this.dr.getDSfromDRarray(targetID);
 					if (source == null)
 					{
-						source = this.dr.getDSfromDRarrayModelID(connection.GetParentParameterID());
+						source = this.dr.getDSfromDRarrayModelID(parameterMap.GetParentParameterID());
 						if (source == null)
 						{
-							for (int i = 0; i < connection.arrayParentParameterCEID.Length; i++)
+							for (int i = 0; i < parameterMap.arrayParentParameterCEID.Length; i++)
 							{
-								source = this.dr.getImportedCEfromDRarrayModelID(connection.arrayParentParameterCEID, i);
+								source = this.dr.getImportedCEfromDRarrayModelID(parameterMap.arrayParentParameterCEID, i);
 								if (source != null)
 								{
 									break;
@@ -875,12 +875,12 @@ namespace CCM_v102
 					}
 					if (target == null)
 					{
-						target = this.dr.getDSfromDRarrayModelID(connection.GetTargetParameter());
+						target = this.dr.getDSfromDRarrayModelID(parameterMap.GetTargetParameter());
 						if (target == null)
 						{
-							for (int i = 0; i < connection.arrayTargetParameterCEID.Length; i++)
+							for (int i = 0; i < parameterMap.arrayTargetParameterCEID.Length; i++)
 							{
-								target = this.dr.getImportedCEfromDRarrayModelID(connection.arrayTargetParameterCEID, i);
+								target = this.dr.getImportedCEfromDRarrayModelID(parameterMap.arrayTargetParameterCEID, i);
 								if (target != null)
 								{
 									break;
@@ -943,11 +943,11 @@ namespace CCM_v102
 						{
 							if (this.isDS(source.ID))
 							{
-								this.matrixDSM[source.DSMcol, target.DSMrow] = connection;
+								this.matrixDSM[source.DSMcol, target.DSMrow] = parameterMap;
 							}
 							else
 							{
-								this.matrixDSM[target.DSMcol, source.DSMrow] = connection;
+								this.matrixDSM[target.DSMcol, source.DSMrow] = parameterMap;
 							}
 						}
 						else
@@ -965,8 +965,8 @@ namespace CCM_v102
 							MessageBox.Show("Failed to connect iib!", "Failed to connect iib!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							this.dr.unSelectedAll();
 						}
-						connection.DRselected = true;
-						string text = "Failed to connect iib! ID: " + connection.ID;
+						parameterMap.DRselected = true;
+						string text = "Failed to connect iib! ID: " + parameterMap.ID;
 						if (source == null || target == null)
 						{
 							text += " Couldn't find outgoing nor incoming DS! ";

@@ -1453,26 +1453,26 @@ namespace CCM_v102
                 {
                     if (DR_Index < localDRs.Length)
                     {
-                        bool copied = false;
+                        bool copy = false;
                         DesignSolution[] localUseDS = localDRs[DR_Index].arrayDRusesDS;
                         int j = 0;
                         if (0 < localUseDS.Length)
                         {
                             do
                             {
-                                DesignSolution original = localUseDS[j];
-                                if (original.DRselected == true)
+                                DesignSolution ds2 = localUseDS[j];
+                                if (ds2.DRselected == true)
                                 {
                                     // A copy is registered on the cluster with AddDS (an FR copy
                                     // below with AddFR), and the original is deselected so only
                                     // the copy moves.
-                                    DesignSolution copy = new DesignSolution(original, true);           // true makes a copy
-                                    copy.posX = copy.posX + 100;
-                                    copy.posY = copy.posY + 100;
-                                    activeCluster.AddDS(copy);
-                                    activeCluster.arrayDR[DR_Index].AddDRusesDS(copy);
-                                    original.DRselected = false;
-                                    copied = true;
+                                    DesignSolution ds = new DesignSolution(ds2, true);           // true makes a copy
+                                    ds.posX = ds.posX + 100;
+                                    ds.posY = ds.posY + 100;
+                                    activeCluster.AddDS(ds);
+                                    activeCluster.arrayDR[DR_Index].AddDRusesDS(ds);
+                                    ds2.DRselected = false;
+                                    copy = true;
                                 }
                                 j++;
                             } while (j < localUseDS.Length);
@@ -1483,21 +1483,21 @@ namespace CCM_v102
                         {
                             do
                             {
-                                DesignSolution original = localUseFR[i];
-                                if (original.DRselected == true)
+                                DesignSolution ds2 = localUseFR[i];
+                                if (ds2.DRselected == true)
                                 {
-                                    DesignSolution copy = new DesignSolution(original, true);           // true makes a copy
-                                    copy.posX = copy.posX + 100;
-                                    copy.posY = copy.posY + 100;
-                                    activeCluster.AddFR(copy);
-                                    activeCluster.arrayDR[DR_Index].AddDRusesFR(copy);
-                                    original.DRselected = false;
-                                    copied = true;
+                                    DesignSolution ds = new DesignSolution(ds2, true);           // true makes a copy
+                                    ds.posX = ds.posX + 100;
+                                    ds.posY = ds.posY + 100;
+                                    activeCluster.AddFR(ds);
+                                    activeCluster.arrayDR[DR_Index].AddDRusesFR(ds);
+                                    ds2.DRselected = false;
+                                    copy = true;
                                 }
                                 i++;
                             } while (i < localUseFR.Length);
                         }
-                        if (copied)
+                        if (copy)
                         {
                             // These flags make the next drag move the copies; the next mouse press
                             // clears DRcopy.

@@ -780,7 +780,7 @@ using System.Windows.Forms;
         }
 
         /* Logs typed string into the buffer with different log levels*/
-        public void Log(String message, LogLevel level)
+        public void Log(String s, LogLevel level)
         {
             // A message is buffered only when its level is at or above LogShowLevel.
             if (LogShowLevel <= level)
@@ -794,12 +794,12 @@ using System.Windows.Forms;
                 }
                 // If bufferLog is null, string concatenation treats it as empty, so the message is
                 // still stored.
-                bufferLog = bufferLog + message + "\n";
+                bufferLog = bufferLog + s + "\n";
             }
         }
 
         /* Logs typed string into the buffer with the log level: 0*/
-        public void Log(String message)
+        public void Log(String s)
         {
             // Messages without a level are logged as DEBUG.
             if (LogShowLevel <= LogLevel.DEBUG)
@@ -808,12 +808,12 @@ using System.Windows.Forms;
                 {
                     bufferLog = bufferLog.Substring(logsize / 2);
                 }
-                bufferLog = bufferLog + message + "\n";
+                bufferLog = bufferLog + s + "\n";
             }
         }
         
         /* Logs typed string into the Log-Frame with prospecting loglevels*/
-        public void iLog(String message, LogLevel level)
+        public void iLog(String s, LogLevel level)
         {
             if (LogShowLevel <= level)
             {
@@ -821,14 +821,14 @@ using System.Windows.Forms;
                 {
                     LogText.Text = LogText.Text.Substring(LogText.TextLength - logsize);
                 }
-                this.LogText.Text += message + "\n";
+                this.LogText.Text += s + "\n";
                 this.LogText.SelectionStart = LogText.TextLength;
                 this.LogText.ScrollToCaret();
             }
         }
 
         /* Logs typed string into the Log-Frame with the log level: 0*/
-        public void iLog(String message)
+        public void iLog(String s)
         {
             if (LogShowLevel <= LogLevel.DEBUG)
             {
@@ -836,7 +836,7 @@ using System.Windows.Forms;
                 {
                     LogText.Text = LogText.Text.Substring(LogText.TextLength - logsize);
                 }
-                this.LogText.Text += message + "\n";
+                this.LogText.Text += s + "\n";
                 this.LogText.SelectionStart = LogText.TextLength;
                 this.LogText.ScrollToCaret();
             }
