@@ -24,8 +24,8 @@ namespace CCM_v102
             DRcopy = false;
             if (lvDR.SelectedItems != null && lvDR.SelectedItems.Count > 0)
             {
-                // point1 keeps the press position for the later drag.
-                point1 = e.Location;
+                // pressPoint keeps the press position for the later drag.
+                pressPoint = e.Location;
                 ds = findDR(e.Location);
                 if (ds != null)
                 {
@@ -115,7 +115,7 @@ namespace CCM_v102
         }        
 
         // The last mouse position a drag, pan, shift-zoom or rubber band has been carried to, in
-        // panel coordinates; null between gestures. The rubber band runs from point1 to here.
+        // panel coordinates; null between gestures. The rubber band runs from pressPoint to here.
         private Point? DRlastMouse;
 
         /// <summary>
@@ -243,9 +243,9 @@ namespace CCM_v102
             }
             drawDR(g, localDR, scaleDR, translateDR_X, translateDR_Y);
             // The rubber band is drawn in panel coordinates, on top of the tree.
-            if (DRMultiSelect && DRlastMouse.HasValue && point1 != null)
+            if (DRMultiSelect && DRlastMouse.HasValue && pressPoint != null)
             {
-                Point a = (Point)point1;
+                Point a = pressPoint.Value;
                 Point b = DRlastMouse.Value;
                 Rectangle band = Rectangle.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
                 using (Pen bandPen = new Pen(Color.Gray))
@@ -264,9 +264,9 @@ namespace CCM_v102
         {
             // Sketch records a label marker for every connection it draws.
             sketch.ClearAllElements();
-            g.InterpolationMode = InterpolationMode ? System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic : System.Drawing.Drawing2D.InterpolationMode.Default;
-            g.PixelOffsetMode = PixelOffsetMode ? System.Drawing.Drawing2D.PixelOffsetMode.HighQuality : System.Drawing.Drawing2D.PixelOffsetMode.Default;
-            g.SmoothingMode = SmoothingMode ? System.Drawing.Drawing2D.SmoothingMode.AntiAlias : System.Drawing.Drawing2D.SmoothingMode.Default;
+            g.InterpolationMode = highQualityInterpolation ? InterpolationMode.HighQualityBicubic : InterpolationMode.Default;
+            g.PixelOffsetMode = highQualityPixelOffset ? PixelOffsetMode.HighQuality : PixelOffsetMode.Default;
+            g.SmoothingMode = antiAliasing ? SmoothingMode.AntiAlias : SmoothingMode.Default;
             GraphicsState state = g.Save();
             g.ScaleTransform(scale, scale);
             g.TranslateTransform(dx, dy);
@@ -365,7 +365,7 @@ namespace CCM_v102
                 }
                 // A gesture starts at the press. A move set up without a press (imported items
                 // following the mouse) starts where the mouse is.
-                DRlastMouse = (e.Button != MouseButtons.None && point1 != null) ? (Point)point1 : p;
+                DRlastMouse = (e.Button != MouseButtons.None && pressPoint != null) ? pressPoint.Value : p;
             }
             Point last = DRlastMouse.Value;
             if (p == last)
@@ -402,9 +402,9 @@ namespace CCM_v102
                 translateDR_X += (p.X - last.X) / scaleDR;
                 translateDR_Y += (p.Y - last.Y) / scaleDR;
             }
-            else if (ShiftLMBZoom && point1 != null)
+            else if (ShiftLMBZoom && pressPoint != null)
             {
-                Point anchor = (Point)point1;
+                Point anchor = pressPoint.Value;
                 tbDR_MouseWheel(sender, new MouseEventArgs(MouseButtons.None, 0, anchor.X, anchor.Y, (last.Y - p.Y) * 10));
             }
             DRlastMouse = p;
@@ -426,9 +426,9 @@ namespace CCM_v102
             bool moved = DRMoved;
             if (localDR != null)
             {
-                if (DRMultiSelect && point1 != null)
+                if (DRMultiSelect && pressPoint != null)
                 {
-                    Point a = (Point)point1;
+                    Point a = pressPoint.Value;
                     float left = Math.Min(a.X, e.X) / scaleDR - translateDR_X;
                     float right = Math.Max(a.X, e.X) / scaleDR - translateDR_X;
                     float top = Math.Min(a.Y, e.Y) / scaleDR - translateDR_Y;

@@ -806,20 +806,20 @@ namespace CCM_v102
 
                 // F1, F2 and F3 toggle rendering-quality flags that the paint code reads, then
                 // force a repaint.
-                InterpolationMode = !InterpolationMode;
+                highQualityInterpolation = !highQualityInterpolation;
                 bufferedPanel.Refresh();
             }
 
             if (e.KeyCode == Keys.F2)
             {
-                PixelOffsetMode = !PixelOffsetMode;
+                highQualityPixelOffset = !highQualityPixelOffset;
                 bufferedPanel.Refresh();
             }
 
             if (e.KeyCode == Keys.F3)
             {
 
-                SmoothingMode = !SmoothingMode;
+                antiAliasing = !antiAliasing;
                 bufferedPanel.Refresh();
             }
 

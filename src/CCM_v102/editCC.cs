@@ -36,11 +36,10 @@ namespace CCM_v102
 		private System.Random randObj;
 		private bool DRformulasValid;
 
-		// Rendering quality toggles (F1-F3 on the DR page). The names hide the
-		// System.Drawing.Drawing2D enum types of the same name inside this class.
-		private bool InterpolationMode;
-		private bool PixelOffsetMode;
-		private bool SmoothingMode;
+		// Rendering quality toggles (F1-F3 on the DR page).
+		private bool highQualityInterpolation;
+		private bool highQualityPixelOffset;
+		private bool antiAliasing;
 
 		// Snapshot of the diagram taken by the copy-to-clipboard code.
 		private bool takeSnap;
@@ -50,7 +49,7 @@ namespace CCM_v102
 
 		// Mouse gesture state on the DR page, set in tbDR_MouseDown.
 		private DesignSolution dsMove;
-		private ValueType point1;
+		private Point? pressPoint;
 		private bool DRcopy;
 		private bool DRDSMove;
 		private bool DRDSMoveTentative;
@@ -122,9 +121,9 @@ namespace CCM_v102
 				}
 
 				this.bnName.Text = activeCluster.GetName();
-				this.InterpolationMode = false;
-				this.PixelOffsetMode = true;
-				this.SmoothingMode = true;
+				this.highQualityInterpolation = false;
+				this.highQualityPixelOffset = true;
+				this.antiAliasing = true;
 				this.DRformulasValid = false;
 
 				switch (this.activeCluster.cctype)
