@@ -312,7 +312,7 @@ public partial class Model
     }
 
     /// <summary>
-    /// Splits the diagram region at a flow reverser with several live outgoing paths into separate
+    /// Splits the diagram region at a requirement (FR) with several live outgoing paths into separate
     /// instance copies, one per path. The original region keeps the first path. Each extra path
     /// gets a copy of InstanceComponents in which every other path is deleted.
     /// </summary>
@@ -442,7 +442,7 @@ public partial class Model
     }
 
     /// <summary>
-    /// Follows each map leaving this design space to its flow reverser. Together with
+    /// Follows each map leaving this design space to its requirement (FR). Together with
     /// checkFRforMultiDS this recurses down the whole tree.
     /// </summary>
     private void checkDSforMultiDS(DesignSpace ds, DiagramRegion dr, Component currentCC)
@@ -577,7 +577,7 @@ public partial class Model
     }
 
     /// <summary>
-    /// Combines the paths below a flow reverser. For a name ending in _max it keeps the largest
+    /// Combines the paths below a requirement (FR). For a name ending in _max it keeps the largest
     /// result, for _min the smallest, and otherwise it adds them up. With paths giving 2, 5 and 3
     /// the results are 5, 2 and 10.
     /// </summary>

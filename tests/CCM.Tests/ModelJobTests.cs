@@ -141,7 +141,7 @@ public class ModelJobTests : IDisposable
     }
 
     [Fact]
-    public void CreateInstances_with_multiple_instances_splits_a_flow_reverser_below_a_later_path_in_that_paths_copy()
+    public void CreateInstances_with_multiple_instances_splits_a_requirement_below_a_later_path_in_that_paths_copy()
     {
         Component gear = m.AddNewCC("Gear");
         DiagramRegion tree = new DiagramRegion("Main");
