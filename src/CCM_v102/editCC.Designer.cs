@@ -1,1178 +1,1568 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.ComponentModel;
-using System.Drawing.Drawing2D;
-using System.Resources;
-using System.Drawing.Printing;
-using System.IO;
-using System.Media;
-using Excel = Microsoft.Office.Interop.Excel;
-
 namespace CCM_v102
 {
-	public partial class editCC
+	partial class editCC
 	{
-		private void InitializeComponentPart2()
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		#region Windows Form Designer generated code
+
+		/// <summary>
+		/// Creates every control and component of the form, suspends the layout of the containers
+		/// that InitializeFormSetup resumes, lays out the General, CI and IF pages and the
+		/// parent links that no part sets, and then runs the five designer parts in order.
+		/// </summary>
+		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(editCC));
-			#region Design IF
-			gbIFParameters.Controls.Add(this.bnEditIFMap);
-			gbIFParameters.Controls.Add(this.bnEditIFParaName);
-			gbIFParameters.Controls.Add(this.bnDeleteIFParameter);
-			gbIFParameters.Controls.Add(this.bnNewIFParameter);
-			gbIFParameters.Controls.Add(this.groupBox25);
-			this.gbIFParameters.Location = new System.Drawing.Point(500, 56);
-			this.gbIFParameters.Margin = new System.Windows.Forms.Padding(6);
-			this.gbIFParameters.Name = "gbIFParameters";
-			this.gbIFParameters.Padding = new System.Windows.Forms.Padding(6);
-			this.gbIFParameters.Size = new System.Drawing.Size(1118, 685);
-			this.gbIFParameters.TabIndex = 47;
-			this.gbIFParameters.TabStop = false;
-			this.gbIFParameters.Text = "%Name Interface%";
-			// 
-			// bnEditIFMap
-			// 
-			this.bnEditIFMap.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.bnEditIFMap.Location = new System.Drawing.Point(604, 587);
-			this.bnEditIFMap.Margin = new System.Windows.Forms.Padding(4);
-			this.bnEditIFMap.Name = "bnEditIFMap";
-			this.bnEditIFMap.Size = new System.Drawing.Size(168, 42);
-			this.bnEditIFMap.TabIndex = 38;
-			this.bnEditIFMap.Text = "Edit Map";
-			this.bnEditIFMap.UseVisualStyleBackColor = true;
-			this.bnEditIFMap.Click += new System.EventHandler(this.bnEditIFMap_Click);
-			// 
-			// bnEditIFParaName
-			// 
-			this.bnEditIFParaName.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.bnEditIFParaName.Location = new System.Drawing.Point(152, 610);
-			this.bnEditIFParaName.Margin = new System.Windows.Forms.Padding(4);
-			this.bnEditIFParaName.Name = "bnEditIFParaName";
-			this.bnEditIFParaName.Size = new System.Drawing.Size(128, 42);
-			this.bnEditIFParaName.TabIndex = 37;
-			this.bnEditIFParaName.Text = "Edit";
-			this.bnEditIFParaName.UseVisualStyleBackColor = true;
-			this.bnEditIFParaName.Click += new System.EventHandler(this.bnEditIFParaName_Click);
-			// 
-			// bnDeleteIFParameter
-			// 
-			this.bnDeleteIFParameter.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.bnDeleteIFParameter.Location = new System.Drawing.Point(316, 610);
-			this.bnDeleteIFParameter.Margin = new System.Windows.Forms.Padding(4);
-			this.bnDeleteIFParameter.Name = "bnDeleteIFParameter";
-			this.bnDeleteIFParameter.Size = new System.Drawing.Size(128, 42);
-			this.bnDeleteIFParameter.TabIndex = 36;
-			this.bnDeleteIFParameter.Text = "Delete";
-			this.bnDeleteIFParameter.UseVisualStyleBackColor = true;
-			this.bnDeleteIFParameter.Click += new System.EventHandler(this.bnDeleteIFParameter_Click);
-			// 
-			// bnNewIFParameter
-			// 
-			this.bnNewIFParameter.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.bnNewIFParameter.Location = new System.Drawing.Point(152, 563);
-			this.bnNewIFParameter.Margin = new System.Windows.Forms.Padding(4);
-			this.bnNewIFParameter.Name = "bnNewIFParameter";
-			this.bnNewIFParameter.Size = new System.Drawing.Size(292, 42);
-			this.bnNewIFParameter.TabIndex = 35;
-			this.bnNewIFParameter.Text = "New";
-			this.bnNewIFParameter.UseVisualStyleBackColor = true;
-			this.bnNewIFParameter.Click += new System.EventHandler(this.bnNewIFParameter_Click);
-			// 
-			// groupBox25
-			// 
-			this.groupBox25.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.groupBox25.Controls.Add(this.lvIFParameters);
-			this.groupBox25.Location = new System.Drawing.Point(10, 35);
-			this.groupBox25.Margin = new System.Windows.Forms.Padding(4);
-			this.groupBox25.Name = "groupBox25";
-			this.groupBox25.Padding = new System.Windows.Forms.Padding(4);
-			this.groupBox25.Size = new System.Drawing.Size(1080, 527);
-			this.groupBox25.TabIndex = 29;
-			this.groupBox25.TabStop = false;
-			this.groupBox25.Text = "Parameter Set";
-			// 
-			// lvIFParameters
-			// 
-			this.lvIFParameters.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader58,
-            this.columnHeader59,
-            this.columnHeader60,
-            this.columnHeader61,
-            this.columnHeader4});
-			this.lvIFParameters.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.lvIFParameters.FullRowSelect = true;
-			this.lvIFParameters.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
-			this.lvIFParameters.HideSelection = false;
-			this.lvIFParameters.LabelWrap = false;
-			this.lvIFParameters.Location = new System.Drawing.Point(4, 28);
-			this.lvIFParameters.Margin = new System.Windows.Forms.Padding(4);
-			this.lvIFParameters.MultiSelect = false;
-			this.lvIFParameters.Name = "lvIFParameters";
-			this.lvIFParameters.Size = new System.Drawing.Size(1072, 495);
-			this.lvIFParameters.TabIndex = 0;
-			this.lvIFParameters.UseCompatibleStateImageBehavior = false;
-			this.lvIFParameters.View = System.Windows.Forms.View.Details;
-			this.lvIFParameters.SelectedIndexChanged += new System.EventHandler(this.listView12_SelectedIndexChanged);
-			// 
-			// columnHeader58
-			// 
-			this.columnHeader58.Text = "Name";
-			this.columnHeader58.Width = 118;
-			// 
-			// columnHeader59
-			// 
-			this.columnHeader59.Text = "Variable Type";
-			this.columnHeader59.Width = 84;
-			// 
-			// columnHeader60
-			// 
-			this.columnHeader60.Text = "Parameter Map";
-			this.columnHeader60.Width = 100;
-			// 
-			// columnHeader61
-			// 
-			this.columnHeader61.Text = "Map Type";
-			this.columnHeader61.Width = 84;
-			// 
-			// columnHeader4
-			// 
-			this.columnHeader4.Text = "Parameter Value";
-			this.columnHeader4.Width = 122;
-			// 
-			// bnDeleteIF
-			// 
-			this.bnDeleteIF.Location = new System.Drawing.Point(218, 992);
-			this.bnDeleteIF.Margin = new System.Windows.Forms.Padding(4);
-			this.bnDeleteIF.Name = "bnDeleteIF";
-			this.bnDeleteIF.Size = new System.Drawing.Size(142, 42);
-			this.bnDeleteIF.TabIndex = 46;
-			this.bnDeleteIF.Text = "Delete";
-			this.bnDeleteIF.UseVisualStyleBackColor = true;
-			this.bnDeleteIF.Click += new System.EventHandler(this.bnDeleteIF_Click);
-			// 
-			// bnNewIF
-			// 
-			this.bnNewIF.Location = new System.Drawing.Point(68, 948);
-			this.bnNewIF.Margin = new System.Windows.Forms.Padding(4);
-			this.bnNewIF.Name = "bnNewIF";
-			this.bnNewIF.Size = new System.Drawing.Size(292, 42);
-			this.bnNewIF.TabIndex = 45;
-			this.bnNewIF.Text = "New";
-			this.bnNewIF.UseVisualStyleBackColor = true;
-			this.bnNewIF.Click += new System.EventHandler(this.bnNewIF_Click);
-			// 
-			// groupBox28
-			// 
-			this.groupBox28.Controls.Add(this.lvInterface);
-			this.groupBox28.Location = new System.Drawing.Point(6, 56);
-			this.groupBox28.Margin = new System.Windows.Forms.Padding(4);
-			this.groupBox28.Name = "groupBox28";
-			this.groupBox28.Padding = new System.Windows.Forms.Padding(4);
-			this.groupBox28.Size = new System.Drawing.Size(416, 888);
-			this.groupBox28.TabIndex = 44;
-			this.groupBox28.TabStop = false;
-			this.groupBox28.Text = "Interfaces";
-			// 
-			// lvInterface
-			// 
-			this.lvInterface.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader62});
-			this.lvInterface.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.lvInterface.FullRowSelect = true;
-			this.lvInterface.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
-			this.lvInterface.HideSelection = false;
-			this.lvInterface.LabelWrap = false;
-			this.lvInterface.Location = new System.Drawing.Point(4, 28);
-			this.lvInterface.Margin = new System.Windows.Forms.Padding(4);
-			this.lvInterface.MultiSelect = false;
-			this.lvInterface.Name = "lvInterface";
-			this.lvInterface.Size = new System.Drawing.Size(408, 856);
-			this.lvInterface.TabIndex = 0;
-			this.lvInterface.UseCompatibleStateImageBehavior = false;
-			this.lvInterface.View = System.Windows.Forms.View.Details;
-			this.lvInterface.SelectedIndexChanged += new System.EventHandler(this.lvInterface_SelectedIndexChanged);
-			// 
-			// columnHeader62
-			// 
-			this.columnHeader62.Text = "Name";
-			this.columnHeader62.Width = 114;
-			#endregion
-			#region Design tbIAOlder
-			this.tbIAOlder.Controls.Add(this.groupBox40);
-			this.tbIAOlder.Controls.Add(this.groupBox41);
-			this.tbIAOlder.Controls.Add(this.bnRenameInterface);
-			this.tbIAOlder.Controls.Add(this.label21);
-			this.tbIAOlder.Controls.Add(this.gbIADSParameters);
-			this.tbIAOlder.Controls.Add(this.bnDeleteIA);
-			this.tbIAOlder.Controls.Add(this.bnNewIA);
-			this.tbIAOlder.Controls.Add(this.groupBox35);
-			this.tbIAOlder.Location = new System.Drawing.Point(8, 26);
-			this.tbIAOlder.Margin = new System.Windows.Forms.Padding(6);
-			this.tbIAOlder.Name = "tbIAOlder";
-			this.tbIAOlder.Size = new System.Drawing.Size(2178, 1110);
-			this.tbIAOlder.TabIndex = 10;
-			this.tbIAOlder.Text = "IA";
-			this.tbIAOlder.UseVisualStyleBackColor = true;
-			this.tbIAOlder.Click += new System.EventHandler(this.tbIAOlder_Click);
-			// 
-			// groupBox40
-			// 
-			this.groupBox40.Controls.Add(this.cbMultipleIA);
-			this.groupBox40.Controls.Add(this.cbExternalIA);
-			this.groupBox40.Location = new System.Drawing.Point(956, 773);
-			this.groupBox40.Margin = new System.Windows.Forms.Padding(6);
-			this.groupBox40.Name = "groupBox40";
-			this.groupBox40.Padding = new System.Windows.Forms.Padding(6);
-			this.groupBox40.Size = new System.Drawing.Size(466, 225);
-			this.groupBox40.TabIndex = 60;
-			this.groupBox40.TabStop = false;
-			this.groupBox40.Text = "Connections";
-			// 
-			// cbMultipleIA
-			// 
-			this.cbMultipleIA.AutoSize = true;
-			this.cbMultipleIA.Location = new System.Drawing.Point(36, 92);
-			this.cbMultipleIA.Margin = new System.Windows.Forms.Padding(6);
-			this.cbMultipleIA.Name = "cbMultipleIA";
-			this.cbMultipleIA.Size = new System.Drawing.Size(245, 29);
-			this.cbMultipleIA.TabIndex = 2;
-			this.cbMultipleIA.Text = "Multiple Connections";
-			this.cbMultipleIA.UseVisualStyleBackColor = true;
-			this.cbMultipleIA.CheckedChanged += new System.EventHandler(this.cbMultipleIA_CheckedChanged);
-			// 
-			// cbExternalIA
-			// 
-			this.cbExternalIA.AutoSize = true;
-			this.cbExternalIA.Location = new System.Drawing.Point(36, 48);
-			this.cbExternalIA.Margin = new System.Windows.Forms.Padding(6);
-			this.cbExternalIA.Name = "cbExternalIA";
-			this.cbExternalIA.Size = new System.Drawing.Size(299, 29);
-			this.cbExternalIA.TabIndex = 0;
-			this.cbExternalIA.Text = "Only External Connections";
-			this.cbExternalIA.UseVisualStyleBackColor = true;
-			this.cbExternalIA.CheckedChanged += new System.EventHandler(this.cbExternalIA_CheckedChanged);
-			// 
-			// groupBox41
-			// 
-			this.groupBox41.Controls.Add(this.tbAddIAType);
-			this.groupBox41.Controls.Add(this.bnAddIAtype);
-			this.groupBox41.Controls.Add(this.label25);
-			this.groupBox41.Controls.Add(this.cbIAType);
-			this.groupBox41.Location = new System.Drawing.Point(500, 773);
-			this.groupBox41.Margin = new System.Windows.Forms.Padding(6);
-			this.groupBox41.Name = "groupBox41";
-			this.groupBox41.Padding = new System.Windows.Forms.Padding(6);
-			this.groupBox41.Size = new System.Drawing.Size(444, 225);
-			this.groupBox41.TabIndex = 59;
-			this.groupBox41.TabStop = false;
-			this.groupBox41.Text = "Type of Interaction";
-			// 
-			// tbAddIAType
-			// 
-			this.tbAddIAType.Location = new System.Drawing.Point(22, 162);
-			this.tbAddIAType.Margin = new System.Windows.Forms.Padding(6);
-			this.tbAddIAType.Name = "tbAddIAType";
-			this.tbAddIAType.Size = new System.Drawing.Size(264, 31);
-			this.tbAddIAType.TabIndex = 60;
-			// 
-			// bnAddIAtype
-			// 
-			this.bnAddIAtype.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.bnAddIAtype.Location = new System.Drawing.Point(300, 158);
-			this.bnAddIAtype.Margin = new System.Windows.Forms.Padding(4);
-			this.bnAddIAtype.Name = "bnAddIAtype";
-			this.bnAddIAtype.Size = new System.Drawing.Size(128, 42);
-			this.bnAddIAtype.TabIndex = 59;
-			this.bnAddIAtype.Text = "Add";
-			this.bnAddIAtype.UseVisualStyleBackColor = true;
-			this.bnAddIAtype.Click += new System.EventHandler(this.bnAddIAtype_Click);
-			// 
-			// label25
-			// 
-			this.label25.AutoSize = true;
-			this.label25.Location = new System.Drawing.Point(16, 48);
-			this.label25.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
-			this.label25.Name = "label25";
-			this.label25.Size = new System.Drawing.Size(158, 25);
-			this.label25.TabIndex = 57;
-			this.label25.Text = "Available types";
-			// 
-			// cbIAType
-			// 
-			this.cbIAType.FormattingEnabled = true;
-			this.cbIAType.Items.AddRange(new object[] {
-            "A",
-            "B",
-            "C"});
-			this.cbIAType.Location = new System.Drawing.Point(22, 79);
-			this.cbIAType.Margin = new System.Windows.Forms.Padding(6);
-			this.cbIAType.Name = "cbIAType";
-			this.cbIAType.Size = new System.Drawing.Size(364, 33);
-			this.cbIAType.TabIndex = 56;
-			this.cbIAType.SelectedIndexChanged += new System.EventHandler(this.cbIAType_SelectedIndexChanged);
-			// 
-			// bnRenameInterface
-			// 
-			this.bnRenameInterface.Location = new System.Drawing.Point(52, 935);
-			this.bnRenameInterface.Margin = new System.Windows.Forms.Padding(4);
-			this.bnRenameInterface.Name = "bnRenameInterface";
-			this.bnRenameInterface.Size = new System.Drawing.Size(142, 42);
-			this.bnRenameInterface.TabIndex = 51;
-			this.bnRenameInterface.Text = "Edit Name";
-			this.bnRenameInterface.UseVisualStyleBackColor = true;
-			this.bnRenameInterface.Click += new System.EventHandler(this.bnRenameInterface_Click);
-			// 
-			// label21
-			// 
-			this.label21.AutoSize = true;
-			this.label21.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.label21.Location = new System.Drawing.Point(6, 6);
-			this.label21.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
-			this.label21.Name = "label21";
-			this.label21.Size = new System.Drawing.Size(142, 31);
-			this.label21.TabIndex = 49;
-			this.label21.Text = "Interaction";
-			// 
-			// gbIADSParameters
-			// 
-			this.gbIADSParameters.Controls.Add(this.bnEditIADSmap);
-			this.gbIADSParameters.Controls.Add(this.bnEditIAParaName);
-			this.gbIADSParameters.Controls.Add(this.bnDeleteIAParameter);
-			this.gbIADSParameters.Controls.Add(this.bnNewIADSparameter);
-			this.gbIADSParameters.Controls.Add(this.groupBox34);
-			this.gbIADSParameters.Location = new System.Drawing.Point(502, 54);
-			this.gbIADSParameters.Margin = new System.Windows.Forms.Padding(6);
-			this.gbIADSParameters.Name = "gbIADSParameters";
-			this.gbIADSParameters.Padding = new System.Windows.Forms.Padding(6);
-			this.gbIADSParameters.Size = new System.Drawing.Size(920, 675);
-			this.gbIADSParameters.TabIndex = 47;
-			this.gbIADSParameters.TabStop = false;
-			this.gbIADSParameters.Text = "%Name Interaction%";
-			// 
-			// bnEditIADSmap
-			// 
-			this.bnEditIADSmap.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.bnEditIADSmap.Location = new System.Drawing.Point(604, 577);
-			this.bnEditIADSmap.Margin = new System.Windows.Forms.Padding(4);
-			this.bnEditIADSmap.Name = "bnEditIADSmap";
-			this.bnEditIADSmap.Size = new System.Drawing.Size(168, 42);
-			this.bnEditIADSmap.TabIndex = 38;
-			this.bnEditIADSmap.Text = "Edit Map";
-			this.bnEditIADSmap.UseVisualStyleBackColor = true;
-			this.bnEditIADSmap.Click += new System.EventHandler(this.bnEditIADSmap_Click);
-			// 
-			// bnEditIAParaName
-			// 
-			this.bnEditIAParaName.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.bnEditIAParaName.Location = new System.Drawing.Point(152, 600);
-			this.bnEditIAParaName.Margin = new System.Windows.Forms.Padding(4);
-			this.bnEditIAParaName.Name = "bnEditIAParaName";
-			this.bnEditIAParaName.Size = new System.Drawing.Size(128, 42);
-			this.bnEditIAParaName.TabIndex = 37;
-			this.bnEditIAParaName.Text = "Edit";
-			this.bnEditIAParaName.UseVisualStyleBackColor = true;
-			this.bnEditIAParaName.Click += new System.EventHandler(this.bnEditIAParaName_Click);
-			// 
-			// bnDeleteIAParameter
-			// 
-			this.bnDeleteIAParameter.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.bnDeleteIAParameter.Location = new System.Drawing.Point(316, 600);
-			this.bnDeleteIAParameter.Margin = new System.Windows.Forms.Padding(4);
-			this.bnDeleteIAParameter.Name = "bnDeleteIAParameter";
-			this.bnDeleteIAParameter.Size = new System.Drawing.Size(128, 42);
-			this.bnDeleteIAParameter.TabIndex = 36;
-			this.bnDeleteIAParameter.Text = "Delete";
-			this.bnDeleteIAParameter.UseVisualStyleBackColor = true;
-			this.bnDeleteIAParameter.Click += new System.EventHandler(this.bnDeleteIAParameter_Click);
-			// 
-			// bnNewIADSparameter
-			// 
-			this.bnNewIADSparameter.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.bnNewIADSparameter.Location = new System.Drawing.Point(152, 554);
-			this.bnNewIADSparameter.Margin = new System.Windows.Forms.Padding(4);
-			this.bnNewIADSparameter.Name = "bnNewIADSparameter";
-			this.bnNewIADSparameter.Size = new System.Drawing.Size(292, 42);
-			this.bnNewIADSparameter.TabIndex = 35;
-			this.bnNewIADSparameter.Text = "New";
-			this.bnNewIADSparameter.UseVisualStyleBackColor = true;
-			this.bnNewIADSparameter.Click += new System.EventHandler(this.bnNewIADSparameter_Click);
-			// 
-			// groupBox34
-			// 
-			this.groupBox34.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.groupBox34.Controls.Add(this.lvIADSParameters);
-			this.groupBox34.Location = new System.Drawing.Point(10, 37);
-			this.groupBox34.Margin = new System.Windows.Forms.Padding(4);
-			this.groupBox34.Name = "groupBox34";
-			this.groupBox34.Padding = new System.Windows.Forms.Padding(4);
-			this.groupBox34.Size = new System.Drawing.Size(900, 512);
-			this.groupBox34.TabIndex = 29;
-			this.groupBox34.TabStop = false;
-			this.groupBox34.Text = "Parameter Set";
-			// 
-			// lvIADSParameters
-			// 
-			this.lvIADSParameters.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader71,
-            this.columnHeader72,
-            this.columnHeader73,
-            this.columnHeader74,
-            this.columnHeader101});
-			this.lvIADSParameters.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.lvIADSParameters.FullRowSelect = true;
-			this.lvIADSParameters.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
-			this.lvIADSParameters.HideSelection = false;
-			this.lvIADSParameters.LabelWrap = false;
-			this.lvIADSParameters.Location = new System.Drawing.Point(4, 28);
-			this.lvIADSParameters.Margin = new System.Windows.Forms.Padding(4);
-			this.lvIADSParameters.MultiSelect = false;
-			this.lvIADSParameters.Name = "lvIADSParameters";
-			this.lvIADSParameters.Size = new System.Drawing.Size(892, 480);
-			this.lvIADSParameters.TabIndex = 0;
-			this.lvIADSParameters.UseCompatibleStateImageBehavior = false;
-			this.lvIADSParameters.View = System.Windows.Forms.View.Details;
-			this.lvIADSParameters.SelectedIndexChanged += new System.EventHandler(this.lvIADSParameters_SelectedIndexChanged);
-			// 
-			// columnHeader71
-			// 
-			this.columnHeader71.Text = "Name";
-			this.columnHeader71.Width = 118;
-			// 
-			// columnHeader72
-			// 
-			this.columnHeader72.Text = "Type";
-			this.columnHeader72.Width = 66;
-			// 
-			// columnHeader73
-			// 
-			this.columnHeader73.Text = "Parameter Map";
-			this.columnHeader73.Width = 84;
-			// 
-			// columnHeader74
-			// 
-			this.columnHeader74.Text = "Map Type";
-			// 
-			// columnHeader101
-			// 
-			this.columnHeader101.Text = "Parameter Value";
-			this.columnHeader101.Width = 71;
-			// 
-			// bnDeleteIA
-			// 
-			this.bnDeleteIA.Location = new System.Drawing.Point(200, 935);
-			this.bnDeleteIA.Margin = new System.Windows.Forms.Padding(4);
-			this.bnDeleteIA.Name = "bnDeleteIA";
-			this.bnDeleteIA.Size = new System.Drawing.Size(142, 42);
-			this.bnDeleteIA.TabIndex = 46;
-			this.bnDeleteIA.Text = "Delete";
-			this.bnDeleteIA.UseVisualStyleBackColor = true;
-			this.bnDeleteIA.Click += new System.EventHandler(this.bnDeleteIA_Click);
-			// 
-			// bnNewIA
-			// 
-			this.bnNewIA.Location = new System.Drawing.Point(52, 888);
-			this.bnNewIA.Margin = new System.Windows.Forms.Padding(4);
-			this.bnNewIA.Name = "bnNewIA";
-			this.bnNewIA.Size = new System.Drawing.Size(292, 42);
-			this.bnNewIA.TabIndex = 45;
-			this.bnNewIA.Text = "New";
-			this.bnNewIA.UseVisualStyleBackColor = true;
-			this.bnNewIA.Click += new System.EventHandler(this.bnNewIA_Click);
-			// 
-			// groupBox35
-			// 
-			this.groupBox35.Controls.Add(this.lvIADS);
-			this.groupBox35.Location = new System.Drawing.Point(6, 56);
-			this.groupBox35.Margin = new System.Windows.Forms.Padding(4);
-			this.groupBox35.Name = "groupBox35";
-			this.groupBox35.Padding = new System.Windows.Forms.Padding(4);
-			this.groupBox35.Size = new System.Drawing.Size(430, 812);
-			this.groupBox35.TabIndex = 44;
-			this.groupBox35.TabStop = false;
-			this.groupBox35.Text = "Interactions";
-			// 
-			// lvIADS
-			// 
-			this.lvIADS.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader75});
-			this.lvIADS.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.lvIADS.FullRowSelect = true;
-			this.lvIADS.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
-			this.lvIADS.HideSelection = false;
-			this.lvIADS.LabelWrap = false;
-			this.lvIADS.Location = new System.Drawing.Point(4, 28);
-			this.lvIADS.Margin = new System.Windows.Forms.Padding(4);
-			this.lvIADS.MultiSelect = false;
-			this.lvIADS.Name = "lvIADS";
-			this.lvIADS.Size = new System.Drawing.Size(422, 780);
-			this.lvIADS.TabIndex = 0;
-			this.lvIADS.UseCompatibleStateImageBehavior = false;
-			this.lvIADS.View = System.Windows.Forms.View.Details;
-			this.lvIADS.SelectedIndexChanged += new System.EventHandler(this.lvIADS_SelectedIndexChanged);
-			// 
-			// columnHeader75
-			// 
-			this.columnHeader75.Text = "Name";
-			this.columnHeader75.Width = 114;
-			#endregion
-			#region Design tbDS
-			this.tbDS.Controls.Add(this.bnNewDS);
-			this.tbDS.Controls.Add(this.bnEditDSname);
-			this.tbDS.Controls.Add(this.bnDeletePic);
-			this.tbDS.Controls.Add(this.bnDeleteDS);
-			this.tbDS.Controls.Add(this.bnDSpic);
-			this.tbDS.Controls.Add(this.groupBox53);
-			this.tbDS.Controls.Add(this.groupBox38);
-			this.tbDS.Controls.Add(this.groupBox37);
-			this.tbDS.Controls.Add(this.pictureBox7);
-			this.tbDS.Controls.Add(this.label17);
-			this.tbDS.Controls.Add(this.gbDesignSolution);
-			this.tbDS.Controls.Add(this.groupBox57);
-			this.tbDS.Controls.Add(this.groupBox5);
-			this.tbDS.Location = new System.Drawing.Point(8, 26);
-			this.tbDS.Margin = new System.Windows.Forms.Padding(6);
-			this.tbDS.Name = "tbDS";
-			this.tbDS.Padding = new System.Windows.Forms.Padding(6);
-			this.tbDS.Size = new System.Drawing.Size(2178, 1110);
-			this.tbDS.TabIndex = 6;
-			this.tbDS.Text = "DS";
-			this.tbDS.UseVisualStyleBackColor = true;
-			// 
-			// bnNewDS
-			// 
-			this.bnNewDS.Location = new System.Drawing.Point(62, 956);
-			this.bnNewDS.Margin = new System.Windows.Forms.Padding(4);
-			this.bnNewDS.Name = "bnNewDS";
-			this.bnNewDS.Size = new System.Drawing.Size(286, 38);
-			this.bnNewDS.TabIndex = 59;
-			this.bnNewDS.Text = "New";
-			this.bnNewDS.Click += new System.EventHandler(this.bnNewDS_Click);
-			// 
-			// bnEditDSname
-			// 
-			this.bnEditDSname.Location = new System.Drawing.Point(62, 1000);
-			this.bnEditDSname.Margin = new System.Windows.Forms.Padding(4);
-			this.bnEditDSname.Name = "bnEditDSname";
-			this.bnEditDSname.Size = new System.Drawing.Size(142, 42);
-			this.bnEditDSname.TabIndex = 58;
-			this.bnEditDSname.Text = "Edit Name";
-			this.bnEditDSname.UseVisualStyleBackColor = true;
-			this.bnEditDSname.Click += new System.EventHandler(this.bnEditDSname_Click);
-			// 
-			// bnDeletePic
-			// 
-			this.bnDeletePic.Location = new System.Drawing.Point(1868, 1081);
-			this.bnDeletePic.Margin = new System.Windows.Forms.Padding(6);
-			this.bnDeletePic.Name = "bnDeletePic";
-			this.bnDeletePic.Size = new System.Drawing.Size(206, 44);
-			this.bnDeletePic.TabIndex = 63;
-			this.bnDeletePic.Text = "Delete Illustration";
-			this.bnDeletePic.UseVisualStyleBackColor = true;
-			this.bnDeletePic.Click += new System.EventHandler(this.bnDeletePic_Click);
-			// 
-			// bnDeleteDS
-			// 
-			this.bnDeleteDS.Location = new System.Drawing.Point(206, 1000);
-			this.bnDeleteDS.Margin = new System.Windows.Forms.Padding(4);
-			this.bnDeleteDS.Name = "bnDeleteDS";
-			this.bnDeleteDS.Size = new System.Drawing.Size(142, 42);
-			this.bnDeleteDS.TabIndex = 54;
-			this.bnDeleteDS.Text = "Delete";
-			this.bnDeleteDS.UseVisualStyleBackColor = true;
-			this.bnDeleteDS.Click += new System.EventHandler(this.button3_Click);
-			// 
-			// bnDSpic
-			// 
-			this.bnDSpic.Location = new System.Drawing.Point(1536, 1081);
-			this.bnDSpic.Margin = new System.Windows.Forms.Padding(6);
-			this.bnDSpic.Name = "bnDSpic";
-			this.bnDSpic.Size = new System.Drawing.Size(320, 44);
-			this.bnDSpic.TabIndex = 61;
-			this.bnDSpic.Text = "Browse DS Illustration";
-			this.bnDSpic.UseVisualStyleBackColor = true;
-			this.bnDSpic.Click += new System.EventHandler(this.bnDSpic_Click);
-			// 
-			// groupBox53
-			// 
-			this.groupBox53.Controls.Add(this.cbEraseAfterRead);
-			this.groupBox53.Controls.Add(this.lbPath);
-			this.groupBox53.Controls.Add(this.label34);
-			this.groupBox53.Controls.Add(this.bnBrowsePath);
-			this.groupBox53.Controls.Add(this.label33);
-			this.groupBox53.Controls.Add(this.cbRealization);
-			this.groupBox53.Location = new System.Drawing.Point(448, 800);
-			this.groupBox53.Margin = new System.Windows.Forms.Padding(6);
-			this.groupBox53.Name = "groupBox53";
-			this.groupBox53.Padding = new System.Windows.Forms.Padding(6);
-			this.groupBox53.Size = new System.Drawing.Size(828, 173);
-			this.groupBox53.TabIndex = 58;
-			this.groupBox53.TabStop = false;
-			this.groupBox53.Text = "Realization";
-			// 
-			// cbEraseAfterRead
-			// 
-			this.cbEraseAfterRead.AutoSize = true;
-			this.cbEraseAfterRead.Location = new System.Drawing.Point(372, 131);
-			this.cbEraseAfterRead.Margin = new System.Windows.Forms.Padding(6);
-			this.cbEraseAfterRead.Name = "cbEraseAfterRead";
-			this.cbEraseAfterRead.Size = new System.Drawing.Size(208, 29);
-			this.cbEraseAfterRead.TabIndex = 64;
-			this.cbEraseAfterRead.Text = "Erase After Read";
-			this.cbEraseAfterRead.UseVisualStyleBackColor = true;
-			this.cbEraseAfterRead.CheckedChanged += new System.EventHandler(this.cbEraseAfterRead_CheckedChanged);
-			// 
-			// lbPath
-			// 
-			this.lbPath.AutoSize = true;
-			this.lbPath.Location = new System.Drawing.Point(104, 92);
-			this.lbPath.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
-			this.lbPath.Name = "lbPath";
-			this.lbPath.Size = new System.Drawing.Size(19, 25);
-			this.lbPath.TabIndex = 65;
-			this.lbPath.Text = "-";
-			// 
-			// label34
-			// 
-			this.label34.AutoSize = true;
-			this.label34.Location = new System.Drawing.Point(36, 90);
-			this.label34.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
-			this.label34.Name = "label34";
-			this.label34.Size = new System.Drawing.Size(62, 25);
-			this.label34.TabIndex = 64;
-			this.label34.Text = "Path:";
-			// 
-			// bnBrowsePath
-			// 
-			this.bnBrowsePath.Location = new System.Drawing.Point(140, 123);
-			this.bnBrowsePath.Margin = new System.Windows.Forms.Padding(6);
-			this.bnBrowsePath.Name = "bnBrowsePath";
-			this.bnBrowsePath.Size = new System.Drawing.Size(220, 44);
-			this.bnBrowsePath.TabIndex = 64;
-			this.bnBrowsePath.Text = "Browse path";
-			this.bnBrowsePath.UseVisualStyleBackColor = true;
-			this.bnBrowsePath.Click += new System.EventHandler(this.bnBrowsePath_Click);
-			// 
-			// label33
-			// 
-			this.label33.AutoSize = true;
-			this.label33.Location = new System.Drawing.Point(36, 37);
-			this.label33.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
-			this.label33.Name = "label33";
-			this.label33.Size = new System.Drawing.Size(60, 25);
-			this.label33.TabIndex = 57;
-			this.label33.Text = "Type";
-			// 
-			// cbRealization
-			// 
-			this.cbRealization.FormattingEnabled = true;
-			this.cbRealization.Items.AddRange(new object[] {
-            "None",
-            "FreeCAD",
-            "Catia Excel Parameter Sheet",
-            "Execute Script, e.g. .vbs",
-            "Wait and Read Excel Sheet (if exists)",
-            "Wait for file, reads if .csv ",
-            "IPS LUA-script"});
-			this.cbRealization.Location = new System.Drawing.Point(108, 31);
-			this.cbRealization.Margin = new System.Windows.Forms.Padding(6);
-			this.cbRealization.Name = "cbRealization";
-			this.cbRealization.Size = new System.Drawing.Size(406, 33);
-			this.cbRealization.TabIndex = 56;
-			this.cbRealization.SelectedIndexChanged += new System.EventHandler(this.cbRealization_SelectedIndexChanged);
-			// 
-			// groupBox38
-			// 
-			this.groupBox38.Controls.Add(this.cbExecutable);
-			this.groupBox38.Location = new System.Drawing.Point(904, 712);
-			this.groupBox38.Margin = new System.Windows.Forms.Padding(6);
-			this.groupBox38.Name = "groupBox38";
-			this.groupBox38.Padding = new System.Windows.Forms.Padding(6);
-			this.groupBox38.Size = new System.Drawing.Size(372, 83);
-			this.groupBox38.TabIndex = 58;
-			this.groupBox38.TabStop = false;
-			this.groupBox38.Text = "Executable";
-			// 
-			// cbExecutable
-			// 
-			this.cbExecutable.AutoSize = true;
-			this.cbExecutable.Location = new System.Drawing.Point(98, 31);
-			this.cbExecutable.Margin = new System.Windows.Forms.Padding(6);
-			this.cbExecutable.Name = "cbExecutable";
-			this.cbExecutable.Size = new System.Drawing.Size(151, 29);
-			this.cbExecutable.TabIndex = 0;
-			this.cbExecutable.Text = "Executable";
-			this.cbExecutable.UseVisualStyleBackColor = true;
-			this.cbExecutable.CheckedChanged += new System.EventHandler(this.cbExecutable_CheckedChanged);
-			// 
-			// groupBox37
-			// 
-			this.groupBox37.Controls.Add(this.label23);
-			this.groupBox37.Controls.Add(this.cbTRL);
-			this.groupBox37.Location = new System.Drawing.Point(448, 712);
-			this.groupBox37.Margin = new System.Windows.Forms.Padding(6);
-			this.groupBox37.Name = "groupBox37";
-			this.groupBox37.Padding = new System.Windows.Forms.Padding(6);
-			this.groupBox37.Size = new System.Drawing.Size(444, 83);
-			this.groupBox37.TabIndex = 56;
-			this.groupBox37.TabStop = false;
-			this.groupBox37.Text = "Technical Readiness Level";
-			// 
-			// label23
-			// 
-			this.label23.AutoSize = true;
-			this.label23.Location = new System.Drawing.Point(34, 35);
-			this.label23.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
-			this.label23.Name = "label23";
-			this.label23.Size = new System.Drawing.Size(52, 25);
-			this.label23.TabIndex = 57;
-			this.label23.Text = "TRL";
-			// 
-			// cbTRL
-			// 
-			this.cbTRL.FormattingEnabled = true;
-			this.cbTRL.Items.AddRange(new object[] {
-            "1",
-            "2",
-            "3",
-            "4",
-            "5",
-            "6",
-            "7",
-            "8",
-            "9"});
-			this.cbTRL.Location = new System.Drawing.Point(110, 31);
-			this.cbTRL.Margin = new System.Windows.Forms.Padding(6);
-			this.cbTRL.Name = "cbTRL";
-			this.cbTRL.Size = new System.Drawing.Size(288, 33);
-			this.cbTRL.TabIndex = 56;
-			this.cbTRL.SelectedIndexChanged += new System.EventHandler(this.cbTRL_SelectedIndexChanged);
-			// 
-			// pictureBox7
-			// 
-			this.pictureBox7.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.pictureBox7.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pictureBox7.BackgroundImage")));
-			this.pictureBox7.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-			this.pictureBox7.InitialImage = ((System.Drawing.Image)(resources.GetObject("pictureBox7.InitialImage")));
-			this.pictureBox7.Location = new System.Drawing.Point(1608, 1201);
-			this.pictureBox7.Margin = new System.Windows.Forms.Padding(6);
-			this.pictureBox7.Name = "pictureBox7";
-			this.pictureBox7.Size = new System.Drawing.Size(388, 263);
-			this.pictureBox7.TabIndex = 53;
-			this.pictureBox7.TabStop = false;
-			// 
-			// label17
-			// 
-			this.label17.AutoSize = true;
-			this.label17.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.label17.Location = new System.Drawing.Point(6, 6);
-			this.label17.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
-			this.label17.Name = "label17";
-			this.label17.Size = new System.Drawing.Size(204, 31);
-			this.label17.TabIndex = 38;
-			this.label17.Text = "Design Solution";
-			// 
-			// gbDesignSolution
-			// 
-			this.gbDesignSolution.Controls.Add(this.groupBox60);
-			this.gbDesignSolution.Controls.Add(this.groupBox61);
-			this.gbDesignSolution.Controls.Add(this.bnEditDSMap);
-			this.gbDesignSolution.Controls.Add(this.bnEditDSParaName);
-			this.gbDesignSolution.Controls.Add(this.bnDeleteParameter);
-			this.gbDesignSolution.Controls.Add(this.bnNewParameter);
-			this.gbDesignSolution.Controls.Add(this.groupBox7);
-			this.gbDesignSolution.Location = new System.Drawing.Point(448, 56);
-			this.gbDesignSolution.Margin = new System.Windows.Forms.Padding(6);
-			this.gbDesignSolution.Name = "gbDesignSolution";
-			this.gbDesignSolution.Padding = new System.Windows.Forms.Padding(6);
-			this.gbDesignSolution.Size = new System.Drawing.Size(828, 652);
-			this.gbDesignSolution.TabIndex = 19;
-			this.gbDesignSolution.TabStop = false;
-			this.gbDesignSolution.Text = "%Name Design Solution%";
-			// 
-			// groupBox60
-			// 
-			this.groupBox60.Controls.Add(this.rtbDSDescription);
-			this.groupBox60.Location = new System.Drawing.Point(12, 335);
-			this.groupBox60.Margin = new System.Windows.Forms.Padding(6);
-			this.groupBox60.Name = "groupBox60";
-			this.groupBox60.Padding = new System.Windows.Forms.Padding(6);
-			this.groupBox60.Size = new System.Drawing.Size(800, 119);
-			this.groupBox60.TabIndex = 42;
-			this.groupBox60.TabStop = false;
-			this.groupBox60.Text = "Description";
-			// 
-			// rtbDSDescription
-			// 
-			this.rtbDSDescription.Location = new System.Drawing.Point(12, 25);
-			this.rtbDSDescription.Margin = new System.Windows.Forms.Padding(6);
-			this.rtbDSDescription.Name = "rtbDSDescription";
-			this.rtbDSDescription.Size = new System.Drawing.Size(772, 81);
-			this.rtbDSDescription.TabIndex = 0;
-			this.rtbDSDescription.Text = "";
-			this.rtbDSDescription.TextChanged += new System.EventHandler(this.rtbDSDescription_TextChanged);
-			// 
-			// groupBox61
-			// 
-			this.groupBox61.Controls.Add(this.labelFormula);
-			this.groupBox61.Location = new System.Drawing.Point(14, 460);
-			this.groupBox61.Margin = new System.Windows.Forms.Padding(6);
-			this.groupBox61.Name = "groupBox61";
-			this.groupBox61.Padding = new System.Windows.Forms.Padding(6);
-			this.groupBox61.Size = new System.Drawing.Size(800, 83);
-			this.groupBox61.TabIndex = 40;
-			this.groupBox61.TabStop = false;
-			this.groupBox61.Text = "Formula";
-			// 
-			// labelFormula
-			// 
-			this.labelFormula.AutoSize = true;
-			this.labelFormula.Dock = System.Windows.Forms.DockStyle.Left;
-			this.labelFormula.ForeColor = System.Drawing.SystemColors.ControlText;
-			this.labelFormula.Location = new System.Drawing.Point(6, 30);
-			this.labelFormula.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
-			this.labelFormula.Name = "labelFormula";
-			this.labelFormula.Size = new System.Drawing.Size(24, 25);
-			this.labelFormula.TabIndex = 31;
-			this.labelFormula.Text = "=";
-			// 
-			// bnEditDSMap
-			// 
-			this.bnEditDSMap.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.bnEditDSMap.Location = new System.Drawing.Point(592, 575);
-			this.bnEditDSMap.Margin = new System.Windows.Forms.Padding(4);
-			this.bnEditDSMap.Name = "bnEditDSMap";
-			this.bnEditDSMap.Size = new System.Drawing.Size(168, 42);
-			this.bnEditDSMap.TabIndex = 38;
-			this.bnEditDSMap.Text = "Edit Map";
-			this.bnEditDSMap.UseVisualStyleBackColor = true;
-			this.bnEditDSMap.Click += new System.EventHandler(this.bnEditDSMap_Click);
-			// 
-			// bnEditDSParaName
-			// 
-			this.bnEditDSParaName.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.bnEditDSParaName.Location = new System.Drawing.Point(140, 598);
-			this.bnEditDSParaName.Margin = new System.Windows.Forms.Padding(4);
-			this.bnEditDSParaName.Name = "bnEditDSParaName";
-			this.bnEditDSParaName.Size = new System.Drawing.Size(128, 42);
-			this.bnEditDSParaName.TabIndex = 37;
-			this.bnEditDSParaName.Text = "Edit";
-			this.bnEditDSParaName.UseVisualStyleBackColor = true;
-			this.bnEditDSParaName.Click += new System.EventHandler(this.bnEditDSParaName_Click);
-			// 
-			// bnDeleteParameter
-			// 
-			this.bnDeleteParameter.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.bnDeleteParameter.Location = new System.Drawing.Point(304, 598);
-			this.bnDeleteParameter.Margin = new System.Windows.Forms.Padding(4);
-			this.bnDeleteParameter.Name = "bnDeleteParameter";
-			this.bnDeleteParameter.Size = new System.Drawing.Size(128, 42);
-			this.bnDeleteParameter.TabIndex = 36;
-			this.bnDeleteParameter.Text = "Delete";
-			this.bnDeleteParameter.UseVisualStyleBackColor = true;
-			this.bnDeleteParameter.Click += new System.EventHandler(this.bnDeleteParameter_Click);
-			// 
-			// bnNewParameter
-			// 
-			this.bnNewParameter.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.bnNewParameter.Location = new System.Drawing.Point(140, 552);
-			this.bnNewParameter.Margin = new System.Windows.Forms.Padding(4);
-			this.bnNewParameter.Name = "bnNewParameter";
-			this.bnNewParameter.Size = new System.Drawing.Size(292, 42);
-			this.bnNewParameter.TabIndex = 35;
-			this.bnNewParameter.Text = "New";
-			this.bnNewParameter.UseVisualStyleBackColor = true;
-			this.bnNewParameter.Click += new System.EventHandler(this.bnNewParameter_Click);
-			// 
-			// groupBox7
-			// 
-			this.groupBox7.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.groupBox7.Controls.Add(this.lvParameterSet);
-			this.groupBox7.Location = new System.Drawing.Point(10, 35);
-			this.groupBox7.Margin = new System.Windows.Forms.Padding(4);
-			this.groupBox7.Name = "groupBox7";
-			this.groupBox7.Padding = new System.Windows.Forms.Padding(4);
-			this.groupBox7.Size = new System.Drawing.Size(806, 294);
-			this.groupBox7.TabIndex = 29;
-			this.groupBox7.TabStop = false;
-			this.groupBox7.Text = "Parameter Set";
-			// 
-			// lvParameterSet
-			// 
-			this.lvParameterSet.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader6,
-            this.columnHeader7,
-            this.columnHeader10,
-            this.columnHeader11});
-			this.lvParameterSet.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.lvParameterSet.FullRowSelect = true;
-			this.lvParameterSet.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
-			this.lvParameterSet.HideSelection = false;
-			this.lvParameterSet.LabelWrap = false;
-			this.lvParameterSet.Location = new System.Drawing.Point(4, 28);
-			this.lvParameterSet.Margin = new System.Windows.Forms.Padding(4);
-			this.lvParameterSet.MultiSelect = false;
-			this.lvParameterSet.Name = "lvParameterSet";
-			this.lvParameterSet.Size = new System.Drawing.Size(798, 262);
-			this.lvParameterSet.TabIndex = 0;
-			this.lvParameterSet.UseCompatibleStateImageBehavior = false;
-			this.lvParameterSet.View = System.Windows.Forms.View.Details;
-			this.lvParameterSet.SelectedIndexChanged += new System.EventHandler(this.lvParameterSet_SelectedIndexChanged);
-			// 
-			// columnHeader6
-			// 
-			this.columnHeader6.Text = "Name";
-			this.columnHeader6.Width = 118;
-			// 
-			// columnHeader7
-			// 
-			this.columnHeader7.Text = "Type";
-			this.columnHeader7.Width = 74;
-			// 
-			// columnHeader10
-			// 
-			this.columnHeader10.Text = "Output";
-			this.columnHeader10.Width = 49;
-			// 
-			// columnHeader11
-			// 
-			this.columnHeader11.Text = "Map Type";
-			this.columnHeader11.Width = 84;
-			// 
-			// groupBox57
-			// 
-			this.groupBox57.Controls.Add(this.pbDSpic);
-			this.groupBox57.Location = new System.Drawing.Point(1288, 56);
-			this.groupBox57.Margin = new System.Windows.Forms.Padding(6);
-			this.groupBox57.Name = "groupBox57";
-			this.groupBox57.Padding = new System.Windows.Forms.Padding(6);
-			this.groupBox57.Size = new System.Drawing.Size(1030, 1015);
-			this.groupBox57.TabIndex = 60;
-			this.groupBox57.TabStop = false;
-			this.groupBox57.Text = "DS Illustration";
-			// 
-			// pbDSpic
-			// 
-			this.pbDSpic.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-			this.pbDSpic.Location = new System.Drawing.Point(16, 37);
-			this.pbDSpic.Margin = new System.Windows.Forms.Padding(6);
-			this.pbDSpic.Name = "pbDSpic";
-			this.pbDSpic.Size = new System.Drawing.Size(1000, 962);
-			this.pbDSpic.TabIndex = 60;
-			this.pbDSpic.TabStop = false;
-			// 
-			// groupBox5
-			// 
-			this.groupBox5.Controls.Add(this.lvDS);
-			this.groupBox5.Location = new System.Drawing.Point(6, 56);
-			this.groupBox5.Margin = new System.Windows.Forms.Padding(4);
-			this.groupBox5.Name = "groupBox5";
-			this.groupBox5.Padding = new System.Windows.Forms.Padding(4);
-			this.groupBox5.Size = new System.Drawing.Size(426, 888);
-			this.groupBox5.TabIndex = 16;
-			this.groupBox5.TabStop = false;
-			this.groupBox5.Text = "Design Solutions";
-			// 
-			// lvDS
-			// 
-			this.lvDS.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader5});
-			this.lvDS.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.lvDS.FullRowSelect = true;
-			this.lvDS.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
-			this.lvDS.HideSelection = false;
-			this.lvDS.LabelWrap = false;
-			this.lvDS.Location = new System.Drawing.Point(4, 28);
-			this.lvDS.Margin = new System.Windows.Forms.Padding(4);
-			this.lvDS.MultiSelect = false;
-			this.lvDS.Name = "lvDS";
-			this.lvDS.Size = new System.Drawing.Size(418, 856);
-			this.lvDS.TabIndex = 55;
-			this.lvDS.UseCompatibleStateImageBehavior = false;
-			this.lvDS.View = System.Windows.Forms.View.Details;
-			this.lvDS.SelectedIndexChanged += new System.EventHandler(this.lvDS_SelectedIndexChanged);
-			// 
-			// columnHeader5
-			// 
-			this.columnHeader5.Text = "Name";
-			this.columnHeader5.Width = 114;
-			#endregion
-			#region Design tbDR
-			this.tbDR.AllowDrop = true;
-			this.tbDR.Controls.Add(this.bnAutoArrange);
-			this.tbDR.Controls.Add(this.label6);
-			this.tbDR.Controls.Add(this.cbInterfaces);
-			this.tbDR.Controls.Add(this.lbHelp);
-			this.tbDR.Controls.Add(this.label8);
-			this.tbDR.Controls.Add(this.lbDRName);
-			this.tbDR.Controls.Add(this.bnZoomOut);
-			this.tbDR.Controls.Add(this.bnZoomIn);
-			this.tbDR.Controls.Add(this.groupBox39);
-			this.tbDR.Controls.Add(this.groupBox36);
-			this.tbDR.Controls.Add(this.lbDebug);
-			this.tbDR.Controls.Add(this.groupBox33);
-			this.tbDR.Controls.Add(this.groupBox22);
-			this.tbDR.Location = new System.Drawing.Point(8, 26);
-			this.tbDR.Margin = new System.Windows.Forms.Padding(6);
-			this.tbDR.Name = "tbDR";
-			this.tbDR.Size = new System.Drawing.Size(2178, 1110);
-			this.tbDR.TabIndex = 5;
-			this.tbDR.Text = "DR";
-			this.tbDR.UseVisualStyleBackColor = true;
-			this.tbDR.Scroll += new System.Windows.Forms.ScrollEventHandler(this.tbDR_Scroll);
-			this.tbDR.Click += new System.EventHandler(this.tbDR_Click);
-			this.tbDR.DragEnter += new System.Windows.Forms.DragEventHandler(this.tbDR_DragEnter);
-			this.tbDR.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.tbDR_PreviewKeyDown);
-			this.tbDR.Resize += new System.EventHandler(this.tbDR_Resize);
-			// 
-			// bnAutoArrange
-			// 
-			this.bnAutoArrange.Enabled = false;
-			this.bnAutoArrange.Location = new System.Drawing.Point(1909, 762);
-			this.bnAutoArrange.Margin = new System.Windows.Forms.Padding(6);
-			this.bnAutoArrange.Name = "bnAutoArrange";
-			this.bnAutoArrange.Size = new System.Drawing.Size(154, 48);
-			this.bnAutoArrange.TabIndex = 71;
-			this.bnAutoArrange.Text = "Auto Arrange";
-			this.bnAutoArrange.UseVisualStyleBackColor = true;
-			this.bnAutoArrange.Visible = false;
-			this.bnAutoArrange.Click += new System.EventHandler(this.bnAutoArrange_Click);
-			// 
-			// label6
-			// 
-			this.label6.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.label6.AutoSize = true;
-			this.label6.Location = new System.Drawing.Point(1344, 1037);
-			this.label6.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
-			this.label6.Name = "label6";
-			this.label6.Size = new System.Drawing.Size(142, 25);
-			this.label6.TabIndex = 70;
-			this.label6.Text = "Interface filter";
-			// 
-			// cbInterfaces
-			// 
-			this.cbInterfaces.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.cbInterfaces.FormattingEnabled = true;
-			this.cbInterfaces.Location = new System.Drawing.Point(1346, 1064);
-			this.cbInterfaces.Margin = new System.Windows.Forms.Padding(4);
-			this.cbInterfaces.Name = "cbInterfaces";
-			this.cbInterfaces.Size = new System.Drawing.Size(206, 33);
-			this.cbInterfaces.TabIndex = 69;
-			this.cbInterfaces.SelectedIndexChanged += new System.EventHandler(this.cbInterfaces_SelectedIndexChanged);
-			// 
-			// lbHelp
-			// 
-			this.lbHelp.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			this.lbHelp.AutoSize = true;
-			this.lbHelp.Location = new System.Drawing.Point(0, 1080);
-			this.lbHelp.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
-			this.lbHelp.Name = "lbHelp";
-			this.lbHelp.Size = new System.Drawing.Size(56, 25);
-			this.lbHelp.TabIndex = 68;
-			this.lbHelp.Text = "Help";
-			// 
-			// label8
-			// 
-			this.label8.AutoSize = true;
-			this.label8.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.label8.Location = new System.Drawing.Point(6, 6);
-			this.label8.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
-			this.label8.Name = "label8";
-			this.label8.Size = new System.Drawing.Size(221, 31);
-			this.label8.TabIndex = 67;
-			this.label8.Text = "Design Rationale";
-			// 
-			// lbDRName
-			// 
-			this.lbDRName.AutoSize = true;
-			this.lbDRName.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lbDRName.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
-			this.lbDRName.Location = new System.Drawing.Point(234, 6);
-			this.lbDRName.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
-			this.lbDRName.Name = "lbDRName";
-			this.lbDRName.Size = new System.Drawing.Size(133, 31);
-			this.lbDRName.TabIndex = 60;
-			this.lbDRName.Text = "DR Name";
-			// 
-			// bnZoomOut
-			// 
-			this.bnZoomOut.Font = new System.Drawing.Font("Microsoft Sans Serif", 20F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.bnZoomOut.Location = new System.Drawing.Point(2256, 1438);
-			this.bnZoomOut.Margin = new System.Windows.Forms.Padding(6);
-			this.bnZoomOut.Name = "bnZoomOut";
-			this.bnZoomOut.Size = new System.Drawing.Size(80, 85);
-			this.bnZoomOut.TabIndex = 65;
-			this.bnZoomOut.Text = "-";
-			this.bnZoomOut.UseVisualStyleBackColor = true;
-			this.bnZoomOut.Visible = false;
-			this.bnZoomOut.Click += new System.EventHandler(this.bnZoomOut_Click);
-			// 
-			// bnZoomIn
-			// 
-			this.bnZoomIn.Font = new System.Drawing.Font("Microsoft Sans Serif", 20F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.bnZoomIn.Location = new System.Drawing.Point(2164, 1438);
-			this.bnZoomIn.Margin = new System.Windows.Forms.Padding(6);
-			this.bnZoomIn.Name = "bnZoomIn";
-			this.bnZoomIn.Size = new System.Drawing.Size(80, 85);
-			this.bnZoomIn.TabIndex = 64;
-			this.bnZoomIn.Text = "+";
-			this.bnZoomIn.UseVisualStyleBackColor = true;
-			this.bnZoomIn.Visible = false;
-			this.bnZoomIn.Click += new System.EventHandler(this.bnZoomIn_Click);
-			// 
-			// groupBox39
-			// 
-			this.groupBox39.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.groupBox39.Controls.Add(this.cbShowTRL);
-			this.groupBox39.Controls.Add(this.cbAutoArrange);
-			this.groupBox39.Controls.Add(this.bnToClipboard);
-			this.groupBox39.Controls.Add(this.bnExpandAll);
-			this.groupBox39.Controls.Add(this.bnClear);
-			this.groupBox39.Controls.Add(this.bnFit);
-			this.groupBox39.Controls.Add(this.cbShowShadowsDR);
-			this.groupBox39.Controls.Add(this.cbShowContraints);
-			this.groupBox39.Controls.Add(this.bnPrintDR);
-			this.groupBox39.Controls.Add(this.tbScale);
-			this.groupBox39.Controls.Add(this.bnResetScale);
-			this.groupBox39.Controls.Add(this.trackDR);
-			this.groupBox39.Location = new System.Drawing.Point(1792, 912);
-			this.groupBox39.Margin = new System.Windows.Forms.Padding(6);
-			this.groupBox39.Name = "groupBox39";
-			this.groupBox39.Padding = new System.Windows.Forms.Padding(6);
-			this.groupBox39.Size = new System.Drawing.Size(358, 204);
-			this.groupBox39.TabIndex = 66;
-			this.groupBox39.TabStop = false;
-			this.groupBox39.Text = "View";
-			// 
-			// cbShowTRL
-			// 
-			this.cbShowTRL.AutoSize = true;
-			this.cbShowTRL.Location = new System.Drawing.Point(275, 165);
-			this.cbShowTRL.Margin = new System.Windows.Forms.Padding(6);
-			this.cbShowTRL.Name = "cbShowTRL";
-			this.cbShowTRL.Size = new System.Drawing.Size(84, 29);
-			this.cbShowTRL.TabIndex = 75;
-			this.cbShowTRL.Text = "TRL";
-			this.cbShowTRL.UseVisualStyleBackColor = true;
-			this.cbShowTRL.CheckedChanged += new System.EventHandler(this.cbShowTRL_CheckedChanged);
-			// 
-			// cbAutoArrange
-			// 
-			this.cbAutoArrange.AutoSize = true;
-			this.cbAutoArrange.Location = new System.Drawing.Point(158, 165);
-			this.cbAutoArrange.Margin = new System.Windows.Forms.Padding(6);
-			this.cbAutoArrange.Name = "cbAutoArrange";
-			this.cbAutoArrange.Size = new System.Drawing.Size(120, 29);
-			this.cbAutoArrange.TabIndex = 79;
-			this.cbAutoArrange.Text = "Arrange";
-			this.cbAutoArrange.UseVisualStyleBackColor = true;
-			this.cbAutoArrange.CheckedChanged += new System.EventHandler(this.cbAutoArrange_CheckedChanged);
-			// 
-			// bnToClipboard
-			// 
-			this.bnToClipboard.Location = new System.Drawing.Point(12, 113);
-			this.bnToClipboard.Margin = new System.Windows.Forms.Padding(6);
-			#endregion
+			this.components = new System.ComponentModel.Container();
+			this.bnAddCE = new System.Windows.Forms.Button();
+			this.bnAddIAtype = new System.Windows.Forms.Button();
+			this.bnAutoArrange = new System.Windows.Forms.Button();
+			this.bnBrowsePath = new System.Windows.Forms.Button();
+			this.bnCancel = new System.Windows.Forms.Button();
+			this.bnClear = new System.Windows.Forms.Button();
+			this.bnCondition = new System.Windows.Forms.Button();
+			this.bnDeleteConst = new System.Windows.Forms.Button();
+			this.bnDeleteCParameter = new System.Windows.Forms.Button();
+			this.bnDeleteCS = new System.Windows.Forms.Button();
+			this.bnDeleteCSParameter = new System.Windows.Forms.Button();
+			this.bnDeleteDR = new System.Windows.Forms.Button();
+			this.bnDeleteDRitem = new System.Windows.Forms.Button();
+			this.bnDeleteDS = new System.Windows.Forms.Button();
+			this.bnDeleteFR = new System.Windows.Forms.Button();
+			this.bnDeleteFRParameter = new System.Windows.Forms.Button();
+			this.bnDeleteIA = new System.Windows.Forms.Button();
+			this.bnDeleteIAParameter = new System.Windows.Forms.Button();
+			this.bnDeleteIF = new System.Windows.Forms.Button();
+			this.bnDeleteIFParameter = new System.Windows.Forms.Button();
+			this.bnDeleteParameter = new System.Windows.Forms.Button();
+			this.bnDeletePic = new System.Windows.Forms.Button();
+			this.bnDone = new System.Windows.Forms.Button();
+			this.bnDRnewDS = new System.Windows.Forms.Button();
+			this.bnDSMdsToCO = new System.Windows.Forms.Button();
+			this.bnDSMdsTods = new System.Windows.Forms.Button();
+			this.bnDSMdsTofr = new System.Windows.Forms.Button();
+			this.bnDSnew = new System.Windows.Forms.Button();
+			this.bnDSpic = new System.Windows.Forms.Button();
+			this.bnEditCompositionRule = new System.Windows.Forms.Button();
+			this.bnEditConst = new System.Windows.Forms.Button();
+			this.bnEditCParameter = new System.Windows.Forms.Button();
+			this.bnEditCParameterMap = new System.Windows.Forms.Button();
+			this.bnEditCSParameter = new System.Windows.Forms.Button();
+			this.bnEditCSParameterMap = new System.Windows.Forms.Button();
+			this.bnEditDRName = new System.Windows.Forms.Button();
+			this.bnEditDSMap = new System.Windows.Forms.Button();
+			this.bnEditDSname = new System.Windows.Forms.Button();
+			this.bnEditDSParaName = new System.Windows.Forms.Button();
+			this.bnEditFR = new System.Windows.Forms.Button();
+			this.bnEditFRParameter = new System.Windows.Forms.Button();
+			this.bnEditFRParameterMap = new System.Windows.Forms.Button();
+			this.bnEditIADSmap = new System.Windows.Forms.Button();
+			this.bnEditIAParaName = new System.Windows.Forms.Button();
+			this.bnEditIFMap = new System.Windows.Forms.Button();
+			this.bnEditIFParaName = new System.Windows.Forms.Button();
+			this.bnExpandAll = new System.Windows.Forms.Button();
+			this.bnFetchC = new System.Windows.Forms.Button();
+			this.bnFetchFR = new System.Windows.Forms.Button();
+			this.bnFetchIA = new System.Windows.Forms.Button();
+			this.bnFetchIF = new System.Windows.Forms.Button();
+			this.bnFit = new System.Windows.Forms.Button();
+			this.bnFRnew = new System.Windows.Forms.Button();
+			this.bnMove = new System.Windows.Forms.Button();
+			this.bnMoveToCC = new System.Windows.Forms.Button();
+			this.bnName = new System.Windows.Forms.TextBox();
+			this.bnNewCEfromDR = new System.Windows.Forms.Button();
+			this.bnNewCO = new System.Windows.Forms.Button();
+			this.bnNewConst = new System.Windows.Forms.Button();
+			this.bnNewConstraint = new System.Windows.Forms.Button();
+			this.bnNewCParameter = new System.Windows.Forms.Button();
+			this.bnNewCSParameter = new System.Windows.Forms.Button();
+			this.bnNewDR = new System.Windows.Forms.Button();
+			this.bnNewDS = new System.Windows.Forms.Button();
+			this.bnNewFRParameter = new System.Windows.Forms.Button();
+			this.bnNewIA = new System.Windows.Forms.Button();
+			this.bnNewIADSparameter = new System.Windows.Forms.Button();
+			this.bnNewIAfromDR = new System.Windows.Forms.Button();
+			this.bnNewIF = new System.Windows.Forms.Button();
+			this.bnNewIFfromDR = new System.Windows.Forms.Button();
+			this.bnNewIFParameter = new System.Windows.Forms.Button();
+			this.bnNewParameter = new System.Windows.Forms.Button();
+			this.bnNewReq = new System.Windows.Forms.Button();
+			this.bnOK = new System.Windows.Forms.Button();
+			this.bnPartiotion = new System.Windows.Forms.Button();
+			this.bnPrintDR = new System.Windows.Forms.Button();
+			this.bnRenameInterface = new System.Windows.Forms.Button();
+			this.bnResetCompositionRule = new System.Windows.Forms.Button();
+			this.bnResetScale = new System.Windows.Forms.Button();
+			this.bnToClipboard = new System.Windows.Forms.Button();
+			this.bnUseCC = new System.Windows.Forms.Button();
+			this.bnZoomIn = new System.Windows.Forms.Button();
+			this.bnZoomOut = new System.Windows.Forms.Button();
+			this.button1 = new System.Windows.Forms.Button();
+			this.button10 = new System.Windows.Forms.Button();
+			this.button11 = new System.Windows.Forms.Button();
+			this.button12 = new System.Windows.Forms.Button();
+			this.button13 = new System.Windows.Forms.Button();
+			this.button14 = new System.Windows.Forms.Button();
+			this.button15 = new System.Windows.Forms.Button();
+			this.button16 = new System.Windows.Forms.Button();
+			this.button17 = new System.Windows.Forms.Button();
+			this.button18 = new System.Windows.Forms.Button();
+			this.button19 = new System.Windows.Forms.Button();
+			this.button2 = new System.Windows.Forms.Button();
+			this.button20 = new System.Windows.Forms.Button();
+			this.button21 = new System.Windows.Forms.Button();
+			this.button22 = new System.Windows.Forms.Button();
+			this.button23 = new System.Windows.Forms.Button();
+			this.button24 = new System.Windows.Forms.Button();
+			this.button25 = new System.Windows.Forms.Button();
+			this.button26 = new System.Windows.Forms.Button();
+			this.button27 = new System.Windows.Forms.Button();
+			this.button28 = new System.Windows.Forms.Button();
+			this.button29 = new System.Windows.Forms.Button();
+			this.button3 = new System.Windows.Forms.Button();
+			this.button30 = new System.Windows.Forms.Button();
+			this.button31 = new System.Windows.Forms.Button();
+			this.button32 = new System.Windows.Forms.Button();
+			this.button33 = new System.Windows.Forms.Button();
+			this.button34 = new System.Windows.Forms.Button();
+			this.button35 = new System.Windows.Forms.Button();
+			this.button36 = new System.Windows.Forms.Button();
+			this.button37 = new System.Windows.Forms.Button();
+			this.button38 = new System.Windows.Forms.Button();
+			this.button39 = new System.Windows.Forms.Button();
+			this.button4 = new System.Windows.Forms.Button();
+			this.button40 = new System.Windows.Forms.Button();
+			this.button41 = new System.Windows.Forms.Button();
+			this.button42 = new System.Windows.Forms.Button();
+			this.button43 = new System.Windows.Forms.Button();
+			this.button44 = new System.Windows.Forms.Button();
+			this.button45 = new System.Windows.Forms.Button();
+			this.button46 = new System.Windows.Forms.Button();
+			this.button47 = new System.Windows.Forms.Button();
+			this.button48 = new System.Windows.Forms.Button();
+			this.button49 = new System.Windows.Forms.Button();
+			this.button5 = new System.Windows.Forms.Button();
+			this.button50 = new System.Windows.Forms.Button();
+			this.button51 = new System.Windows.Forms.Button();
+			this.button52 = new System.Windows.Forms.Button();
+			this.button53 = new System.Windows.Forms.Button();
+			this.button54 = new System.Windows.Forms.Button();
+			this.button58 = new System.Windows.Forms.Button();
+			this.button6 = new System.Windows.Forms.Button();
+			this.button60 = new System.Windows.Forms.Button();
+			this.button61 = new System.Windows.Forms.Button();
+			this.button62 = new System.Windows.Forms.Button();
+			this.button63 = new System.Windows.Forms.Button();
+			this.button64 = new System.Windows.Forms.Button();
+			this.button65 = new System.Windows.Forms.Button();
+			this.button68 = new System.Windows.Forms.Button();
+			this.button7 = new System.Windows.Forms.Button();
+			this.button70 = new System.Windows.Forms.Button();
+			this.button71 = new System.Windows.Forms.Button();
+			this.button72 = new System.Windows.Forms.Button();
+			this.button73 = new System.Windows.Forms.Button();
+			this.button74 = new System.Windows.Forms.Button();
+			this.button75 = new System.Windows.Forms.Button();
+			this.button76 = new System.Windows.Forms.Button();
+			this.button77 = new System.Windows.Forms.Button();
+			this.button78 = new System.Windows.Forms.Button();
+			this.button79 = new System.Windows.Forms.Button();
+			this.button8 = new System.Windows.Forms.Button();
+			this.button9 = new System.Windows.Forms.Button();
+			this.cbAutoArrange = new System.Windows.Forms.CheckBox();
+			this.cbConfigPath = new System.Windows.Forms.ComboBox();
+			this.cbEraseAfterRead = new System.Windows.Forms.CheckBox();
+			this.cbExecutable = new System.Windows.Forms.CheckBox();
+			this.cbExternalIA = new System.Windows.Forms.CheckBox();
+			this.cbIAType = new System.Windows.Forms.ComboBox();
+			this.cbIFType = new System.Windows.Forms.ComboBox();
+			this.cbInterfaces = new System.Windows.Forms.ComboBox();
+			this.cbMultipleIA = new System.Windows.Forms.CheckBox();
+			this.cbRealization = new System.Windows.Forms.ComboBox();
+			this.cbShowContraints = new System.Windows.Forms.CheckBox();
+			this.cbShowShadowsDR = new System.Windows.Forms.CheckBox();
+			this.cbShowTRL = new System.Windows.Forms.CheckBox();
+			this.cbTRL = new System.Windows.Forms.ComboBox();
+			this.cbType = new System.Windows.Forms.ComboBox();
+			this.checkBox1 = new System.Windows.Forms.CheckBox();
+			this.checkBox2 = new System.Windows.Forms.Button();
+			this.checkBox3 = new System.Windows.Forms.Button();
+			this.columnHeader10 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader100 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader101 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader11 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader12 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader13 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader14 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader15 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader16 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader17 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader18 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader19 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader20 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader21 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader22 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader23 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader24 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader25 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader26 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader27 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader28 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader29 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader30 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader31 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader32 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader33 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader39 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader40 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader41 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader42 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader43 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader45 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader46 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader47 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader48 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader49 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader5 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader50 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader51 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader52 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader53 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader54 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader55 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader56 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader58 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader59 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader6 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader60 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader61 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader62 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader63 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader64 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader65 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader66 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader7 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader71 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader72 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader73 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader74 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader75 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader76 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader77 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader78 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader79 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader8 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader80 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader81 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader82 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader83 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader84 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader85 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader86 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader87 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader88 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader89 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader9 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader90 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader91 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader92 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader93 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader94 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader95 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader96 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader97 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader98 = new System.Windows.Forms.ColumnHeader();
+			this.columnHeader99 = new System.Windows.Forms.ColumnHeader();
+			this.comboBox1 = new System.Windows.Forms.ComboBox();
+			this.comboBox2 = new System.Windows.Forms.ComboBox();
+			this.comboBox3 = new System.Windows.Forms.ComboBox();
+			this.comboBox4 = new System.Windows.Forms.ComboBox();
+			this.comboBox5 = new System.Windows.Forms.ComboBox();
+			this.ComboBoxCCType = new System.Windows.Forms.ComboBox();
+			this.folderBrowserCC = new System.Windows.Forms.FolderBrowserDialog();
+			this.gbAvailableCC = new System.Windows.Forms.GroupBox();
+			this.gbCName = new System.Windows.Forms.GroupBox();
+			this.gbControlInterface = new System.Windows.Forms.GroupBox();
+			this.gbCSinstancename = new System.Windows.Forms.GroupBox();
+			this.gbCSParameter = new System.Windows.Forms.GroupBox();
+			this.gbDesignSolution = new System.Windows.Forms.GroupBox();
+			this.gbIADSParameters = new System.Windows.Forms.GroupBox();
+			this.gbIFParameters = new System.Windows.Forms.GroupBox();
+			this.gbUses = new System.Windows.Forms.GroupBox();
+			this.groupBox1 = new System.Windows.Forms.GroupBox();
+			this.groupBox10 = new System.Windows.Forms.GroupBox();
+			this.groupBox11 = new System.Windows.Forms.GroupBox();
+			this.groupBox12 = new System.Windows.Forms.GroupBox();
+			this.groupBox13 = new System.Windows.Forms.GroupBox();
+			this.groupBox14 = new System.Windows.Forms.GroupBox();
+			this.groupBox15 = new System.Windows.Forms.GroupBox();
+			this.groupBox16 = new System.Windows.Forms.GroupBox();
+			this.groupBox17 = new System.Windows.Forms.GroupBox();
+			this.groupBox18 = new System.Windows.Forms.GroupBox();
+			this.groupBox19 = new System.Windows.Forms.GroupBox();
+			this.groupBox20 = new System.Windows.Forms.GroupBox();
+			this.groupBox21 = new System.Windows.Forms.GroupBox();
+			this.groupBox22 = new System.Windows.Forms.GroupBox();
+			this.groupBox23 = new System.Windows.Forms.GroupBox();
+			this.groupBox24 = new System.Windows.Forms.GroupBox();
+			this.groupBox25 = new System.Windows.Forms.GroupBox();
+			this.groupBox26 = new System.Windows.Forms.GroupBox();
+			this.groupBox28 = new System.Windows.Forms.GroupBox();
+			this.groupBox29 = new System.Windows.Forms.GroupBox();
+			this.groupBox3 = new System.Windows.Forms.GroupBox();
+			this.groupBox33 = new System.Windows.Forms.GroupBox();
+			this.groupBox34 = new System.Windows.Forms.GroupBox();
+			this.groupBox35 = new System.Windows.Forms.GroupBox();
+			this.groupBox36 = new System.Windows.Forms.GroupBox();
+			this.groupBox37 = new System.Windows.Forms.GroupBox();
+			this.groupBox38 = new System.Windows.Forms.GroupBox();
+			this.groupBox39 = new System.Windows.Forms.GroupBox();
+			this.groupBox40 = new System.Windows.Forms.GroupBox();
+			this.groupBox41 = new System.Windows.Forms.GroupBox();
+			this.groupBox42 = new System.Windows.Forms.GroupBox();
+			this.groupBox43 = new System.Windows.Forms.GroupBox();
+			this.groupBox44 = new System.Windows.Forms.GroupBox();
+			this.groupBox45 = new System.Windows.Forms.GroupBox();
+			this.groupBox46 = new System.Windows.Forms.GroupBox();
+			this.groupBox47 = new System.Windows.Forms.GroupBox();
+			this.groupBox48 = new System.Windows.Forms.GroupBox();
+			this.groupBox49 = new System.Windows.Forms.GroupBox();
+			this.groupBox5 = new System.Windows.Forms.GroupBox();
+			this.groupBox50 = new System.Windows.Forms.GroupBox();
+			this.groupBox51 = new System.Windows.Forms.GroupBox();
+			this.groupBox52 = new System.Windows.Forms.GroupBox();
+			this.groupBox53 = new System.Windows.Forms.GroupBox();
+			this.groupBox54 = new System.Windows.Forms.GroupBox();
+			this.groupBox55 = new System.Windows.Forms.GroupBox();
+			this.groupBox56 = new System.Windows.Forms.GroupBox();
+			this.groupBox57 = new System.Windows.Forms.GroupBox();
+			this.groupBox58 = new System.Windows.Forms.GroupBox();
+			this.groupBox59 = new System.Windows.Forms.GroupBox();
+			this.groupBox6 = new System.Windows.Forms.GroupBox();
+			this.groupBox60 = new System.Windows.Forms.GroupBox();
+			this.groupBox61 = new System.Windows.Forms.GroupBox();
+			this.groupBox62 = new System.Windows.Forms.GroupBox();
+			this.groupBox7 = new System.Windows.Forms.GroupBox();
+			this.groupBox8 = new System.Windows.Forms.GroupBox();
+			this.groupBox9 = new System.Windows.Forms.GroupBox();
+			this.label10 = new System.Windows.Forms.Label();
+			this.label11 = new System.Windows.Forms.Label();
+			this.label12 = new System.Windows.Forms.Label();
+			this.label13 = new System.Windows.Forms.Label();
+			this.label14 = new System.Windows.Forms.Label();
+			this.label15 = new System.Windows.Forms.Label();
+			this.label16 = new System.Windows.Forms.Label();
+			this.label17 = new System.Windows.Forms.Label();
+			this.label21 = new System.Windows.Forms.Label();
+			this.label23 = new System.Windows.Forms.Label();
+			this.label24 = new System.Windows.Forms.Label();
+			this.label25 = new System.Windows.Forms.Label();
+			this.label27 = new System.Windows.Forms.Label();
+			this.label28 = new System.Windows.Forms.Label();
+			this.label29 = new System.Windows.Forms.Label();
+			this.label30 = new System.Windows.Forms.Label();
+			this.label31 = new System.Windows.Forms.Label();
+			this.label32 = new System.Windows.Forms.Label();
+			this.label33 = new System.Windows.Forms.Label();
+			this.label34 = new System.Windows.Forms.Label();
+			this.label35 = new System.Windows.Forms.Label();
+			this.label36 = new System.Windows.Forms.Label();
+			this.label37 = new System.Windows.Forms.Label();
+			this.label5 = new System.Windows.Forms.Label();
+			this.label6 = new System.Windows.Forms.Label();
+			this.label8 = new System.Windows.Forms.Label();
+			this.label9 = new System.Windows.Forms.Label();
+			this.labelFormula = new System.Windows.Forms.Label();
+			this.lbDebug = new System.Windows.Forms.Label();
+			this.lbDRName = new System.Windows.Forms.Label();
+			this.lbHelp = new System.Windows.Forms.Label();
+			this.lbPath = new System.Windows.Forms.Label();
+			this.lbReq = new System.Windows.Forms.GroupBox();
+			this.listBox1 = new System.Windows.Forms.ListBox();
+			this.listView1 = new System.Windows.Forms.ListView();
+			this.listView10 = new System.Windows.Forms.ListView();
+			this.listView11 = new System.Windows.Forms.ListView();
+			this.listView12 = new System.Windows.Forms.ListView();
+			this.listView13 = new System.Windows.Forms.ListView();
+			this.listView14 = new System.Windows.Forms.ListView();
+			this.listView15 = new System.Windows.Forms.ListView();
+			this.listView16 = new System.Windows.Forms.ListView();
+			this.listView17 = new System.Windows.Forms.ListView();
+			this.listView18 = new System.Windows.Forms.ListView();
+			this.listView19 = new System.Windows.Forms.ListView();
+			this.listView2 = new System.Windows.Forms.ListView();
+			this.listView20 = new System.Windows.Forms.ListView();
+			this.listView21 = new System.Windows.Forms.ListView();
+			this.listView3 = new System.Windows.Forms.ListView();
+			this.listView4 = new System.Windows.Forms.ListView();
+			this.listView5 = new System.Windows.Forms.ListView();
+			this.listView6 = new System.Windows.Forms.ListView();
+			this.listView7 = new System.Windows.Forms.ListView();
+			this.listView8 = new System.Windows.Forms.ListView();
+			this.listView9 = new System.Windows.Forms.ListView();
+			this.lvC = new System.Windows.Forms.ListView();
+			this.lvCI = new System.Windows.Forms.ListView();
+			this.lvControlInterfaces = new System.Windows.Forms.ListView();
+			this.lvCParameters = new System.Windows.Forms.ListView();
+			this.lvCSParameters = new System.Windows.Forms.ListView();
+			this.lvDR = new System.Windows.Forms.ListView();
+			this.lvDS = new System.Windows.Forms.ListView();
+			this.lvIADS = new System.Windows.Forms.ListView();
+			this.lvIADSParameters = new System.Windows.Forms.ListView();
+			this.lvIFParameters = new System.Windows.Forms.ListView();
+			this.lvInterface = new System.Windows.Forms.ListView();
+			this.lvParameterSet = new System.Windows.Forms.ListView();
+			this.lvParameterSetCI = new System.Windows.Forms.ListView();
+			this.lvReq = new System.Windows.Forms.ListView();
+			this.lvReqParameters = new System.Windows.Forms.ListView();
+			this.lvUsesCC = new System.Windows.Forms.ListView();
+			this.openFileDialogEditCC = new System.Windows.Forms.OpenFileDialog();
+			this.pbDSpic = new System.Windows.Forms.PictureBox();
+			this.picCC = new System.Windows.Forms.PictureBox();
+			this.pictureBox10 = new System.Windows.Forms.PictureBox();
+			this.pictureBox11 = new System.Windows.Forms.PictureBox();
+			this.pictureBox12 = new System.Windows.Forms.PictureBox();
+			this.pictureBox13 = new System.Windows.Forms.PictureBox();
+			this.pictureBox14 = new System.Windows.Forms.PictureBox();
+			this.pictureBox15 = new System.Windows.Forms.PictureBox();
+			this.pictureBox20 = new System.Windows.Forms.PictureBox();
+			this.pictureBox6 = new System.Windows.Forms.PictureBox();
+			this.pictureBox7 = new System.Windows.Forms.PictureBox();
+			this.pictureBox8 = new System.Windows.Forms.PictureBox();
+			this.pictureBox9 = new System.Windows.Forms.PictureBox();
+			this.printDocumentDR = new System.Drawing.Printing.PrintDocument();
+			this.rtbDSDescription = new System.Windows.Forms.RichTextBox();
+			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
+			this.tabPage1 = new System.Windows.Forms.TabPage();
+			this.tabPage2 = new System.Windows.Forms.TabPage();
+			this.tabPage3 = new System.Windows.Forms.TabPage();
+			this.tabPage4 = new System.Windows.Forms.TabPage();
+			this.tabPage5 = new System.Windows.Forms.TabPage();
+			this.tabPage6 = new System.Windows.Forms.TabPage();
+			this.tabPage7 = new System.Windows.Forms.TabPage();
+			this.tabPage8 = new System.Windows.Forms.TabPage();
+			this.tbAddIAType = new System.Windows.Forms.TextBox();
+			this.tbAddIF = new System.Windows.Forms.TextBox();
+			this.tbC = new System.Windows.Forms.TabPage();
+			this.tbCC = new System.Windows.Forms.TabControl();
+			this.tbCI = new System.Windows.Forms.TabPage();
+			this.tbCS = new System.Windows.Forms.TabPage();
+			this.tbDR = new System.Windows.Forms.TabPage();
+			this.tbDS = new System.Windows.Forms.TabPage();
+			this.tbFR = new System.Windows.Forms.TabPage();
+			this.tbGeneral = new System.Windows.Forms.TabPage();
+			this.tbIAOlder = new System.Windows.Forms.TabPage();
+			this.tbIF = new System.Windows.Forms.TabPage();
+			this.tbInstanceName = new System.Windows.Forms.TextBox();
+			this.tbScale = new System.Windows.Forms.Label();
+			this.textBox1 = new System.Windows.Forms.TextBox();
+			this.timerForcedUpdate = new System.Windows.Forms.Timer(this.components);
+			this.trackDR = new System.Windows.Forms.TrackBar();
+			this.treeAvailableCCs = new System.Windows.Forms.TreeView();
+			this.treeView1 = new System.Windows.Forms.TreeView();
+			this.treeView2 = new System.Windows.Forms.TreeView();
+			this.treeView3 = new System.Windows.Forms.TreeView();
+			this.lbGeneralTitle = new System.Windows.Forms.Label();
+			this.lbCCName = new System.Windows.Forms.Label();
+			this.lbCCType = new System.Windows.Forms.Label();
+			this.lbType = new System.Windows.Forms.Label();
+			this.lbConfigPath = new System.Windows.Forms.Label();
+			this.bnCCpic = new System.Windows.Forms.Button();
+			this.bnDeleteCCpic = new System.Windows.Forms.Button();
+			this.lbCITitle = new System.Windows.Forms.Label();
+			this.columnHeaderCIName = new System.Windows.Forms.ColumnHeader();
+			this.bnNewCI = new System.Windows.Forms.Button();
+			this.bnEditCIset = new System.Windows.Forms.Button();
+			this.bnDeleteCIset = new System.Windows.Forms.Button();
+			this.bnNewCIPara = new System.Windows.Forms.Button();
+			this.bnEditCIParaName = new System.Windows.Forms.Button();
+			this.bnDeleteCIParameter = new System.Windows.Forms.Button();
+			this.bnEditMapCI = new System.Windows.Forms.Button();
+			this.lbIFTitle = new System.Windows.Forms.Label();
+			this.lbIFTypes = new System.Windows.Forms.Label();
+			this.bnAddIF = new System.Windows.Forms.Button();
+			this.bnRenameIF = new System.Windows.Forms.Button();
+			((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).BeginInit();
+			this.splitContainer1.Panel1.SuspendLayout();
+			this.splitContainer1.Panel2.SuspendLayout();
+			this.splitContainer1.SuspendLayout();
+			this.tbCC.SuspendLayout();
+			this.tbGeneral.SuspendLayout();
+			this.groupBox1.SuspendLayout();
+			this.groupBox62.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.picCC)).BeginInit();
+			this.tbCI.SuspendLayout();
+			this.gbControlInterface.SuspendLayout();
+			this.groupBox23.SuspendLayout();
+			this.lvControlInterfaces.SuspendLayout();
+			this.tbIF.SuspendLayout();
+			this.groupBox42.SuspendLayout();
+			this.gbIFParameters.SuspendLayout();
+			this.groupBox25.SuspendLayout();
+			this.groupBox28.SuspendLayout();
+			this.tbIAOlder.SuspendLayout();
+			this.groupBox40.SuspendLayout();
+			this.groupBox41.SuspendLayout();
+			this.gbIADSParameters.SuspendLayout();
+			this.groupBox34.SuspendLayout();
+			this.groupBox35.SuspendLayout();
+			this.tbDS.SuspendLayout();
+			this.groupBox53.SuspendLayout();
+			this.groupBox38.SuspendLayout();
+			this.groupBox37.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox7)).BeginInit();
+			this.gbDesignSolution.SuspendLayout();
+			this.groupBox60.SuspendLayout();
+			this.groupBox61.SuspendLayout();
+			this.groupBox7.SuspendLayout();
+			this.groupBox57.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.pbDSpic)).BeginInit();
+			this.groupBox5.SuspendLayout();
+			this.tbDR.SuspendLayout();
+			this.groupBox39.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.trackDR)).BeginInit();
+			this.groupBox36.SuspendLayout();
+			this.groupBox33.SuspendLayout();
+			this.groupBox22.SuspendLayout();
+			this.tbCS.SuspendLayout();
+			this.gbCSParameter.SuspendLayout();
+			this.gbCSinstancename.SuspendLayout();
+			this.groupBox3.SuspendLayout();
+			this.groupBox8.SuspendLayout();
+			this.gbUses.SuspendLayout();
+			this.gbAvailableCC.SuspendLayout();
+			this.tbFR.SuspendLayout();
+			this.lbReq.SuspendLayout();
+			this.groupBox55.SuspendLayout();
+			this.groupBox56.SuspendLayout();
+			this.tbC.SuspendLayout();
+			this.gbCName.SuspendLayout();
+			this.groupBox58.SuspendLayout();
+			this.groupBox59.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox8)).BeginInit();
+			this.groupBox6.SuspendLayout();
+			this.groupBox9.SuspendLayout();
+			this.groupBox10.SuspendLayout();
+			this.tabPage1.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox9)).BeginInit();
+			this.tabPage2.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox10)).BeginInit();
+			this.groupBox11.SuspendLayout();
+			this.groupBox12.SuspendLayout();
+			this.tabPage4.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox11)).BeginInit();
+			this.groupBox13.SuspendLayout();
+			this.groupBox14.SuspendLayout();
+			this.groupBox15.SuspendLayout();
+			this.tabPage5.SuspendLayout();
+			this.groupBox16.SuspendLayout();
+			this.groupBox17.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox12)).BeginInit();
+			this.groupBox18.SuspendLayout();
+			this.groupBox19.SuspendLayout();
+			this.groupBox20.SuspendLayout();
+			this.tabPage6.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox13)).BeginInit();
+			this.groupBox21.SuspendLayout();
+			this.tabPage7.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox14)).BeginInit();
+			this.tabPage8.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox15)).BeginInit();
+			this.groupBox24.SuspendLayout();
+			this.groupBox26.SuspendLayout();
+			this.groupBox29.SuspendLayout();
+			this.groupBox43.SuspendLayout();
+			this.groupBox44.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox6)).BeginInit();
+			this.groupBox45.SuspendLayout();
+			this.groupBox46.SuspendLayout();
+			this.groupBox47.SuspendLayout();
+			this.groupBox48.SuspendLayout();
+			this.groupBox49.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox20)).BeginInit();
+			this.groupBox50.SuspendLayout();
+			this.groupBox51.SuspendLayout();
+			this.groupBox52.SuspendLayout();
+			this.groupBox54.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// splitContainer1
+			// 
+			this.splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.splitContainer1.FixedPanel = System.Windows.Forms.FixedPanel.Panel2;
+			this.splitContainer1.Location = new System.Drawing.Point(0, 0);
+			this.splitContainer1.Margin = new System.Windows.Forms.Padding(6);
+			this.splitContainer1.Name = "splitContainer1";
+			this.splitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
+			// 
+			// splitContainer1.Panel1
+			// 
+			this.splitContainer1.Panel1.Controls.Add(this.tbCC);
+			// 
+			// splitContainer1.Panel2
+			// 
+			this.splitContainer1.Panel2.Controls.Add(this.bnDone);
+			this.splitContainer1.Panel2.Controls.Add(this.bnOK);
+			this.splitContainer1.Panel2.Controls.Add(this.bnCancel);
+			this.splitContainer1.Size = new System.Drawing.Size(2194, 1227);
+			this.splitContainer1.SplitterDistance = 1173;
+			this.splitContainer1.TabIndex = 0;
+			// 
+			// tbCC
+			// 
+			this.tbCC.Controls.Add(this.tbGeneral);
+			this.tbCC.Controls.Add(this.tbCI);
+			this.tbCC.Controls.Add(this.tbIF);
+			this.tbCC.Controls.Add(this.tbIAOlder);
+			this.tbCC.Controls.Add(this.tbDS);
+			this.tbCC.Controls.Add(this.tbDR);
+			this.tbCC.Controls.Add(this.tbCS);
+			this.tbCC.Controls.Add(this.tbFR);
+			this.tbCC.Controls.Add(this.tbC);
+			this.tbCC.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.tbCC.Location = new System.Drawing.Point(0, 0);
+			this.tbCC.Margin = new System.Windows.Forms.Padding(6);
+			this.tbCC.Name = "tbCC";
+			this.tbCC.SelectedIndex = 0;
+			this.tbCC.Size = new System.Drawing.Size(2194, 1173);
+			this.tbCC.TabIndex = 0;
+			this.tbCC.SelectedIndexChanged += new System.EventHandler(this.tbCC_SelectedIndexChanged);
+			this.tbCC.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbCC_KeyPress);
+			// 
+			// tbGeneral
+			// 
+			this.tbGeneral.Controls.Add(this.lbGeneralTitle);
+			this.tbGeneral.Controls.Add(this.groupBox1);
+			this.tbGeneral.Controls.Add(this.groupBox62);
+			this.tbGeneral.Location = new System.Drawing.Point(8, 26);
+			this.tbGeneral.Margin = new System.Windows.Forms.Padding(6);
+			this.tbGeneral.Name = "tbGeneral";
+			this.tbGeneral.Padding = new System.Windows.Forms.Padding(6);
+			this.tbGeneral.Size = new System.Drawing.Size(2178, 1110);
+			this.tbGeneral.TabIndex = 0;
+			this.tbGeneral.Text = "General";
+			this.tbGeneral.UseVisualStyleBackColor = true;
+			// 
+			// lbGeneralTitle
+			// 
+			this.lbGeneralTitle.AutoSize = true;
+			this.lbGeneralTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lbGeneralTitle.Location = new System.Drawing.Point(6, 6);
+			this.lbGeneralTitle.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
+			this.lbGeneralTitle.Name = "lbGeneralTitle";
+			this.lbGeneralTitle.Size = new System.Drawing.Size(108, 31);
+			this.lbGeneralTitle.TabIndex = 0;
+			this.lbGeneralTitle.Text = "General";
+			// 
+			// groupBox1
+			// 
+			this.groupBox1.Controls.Add(this.lbCCName);
+			this.groupBox1.Controls.Add(this.bnName);
+			this.groupBox1.Controls.Add(this.lbCCType);
+			this.groupBox1.Controls.Add(this.ComboBoxCCType);
+			this.groupBox1.Controls.Add(this.lbType);
+			this.groupBox1.Controls.Add(this.cbType);
+			this.groupBox1.Controls.Add(this.lbConfigPath);
+			this.groupBox1.Controls.Add(this.cbConfigPath);
+			this.groupBox1.Location = new System.Drawing.Point(14, 56);
+			this.groupBox1.Margin = new System.Windows.Forms.Padding(6);
+			this.groupBox1.Name = "groupBox1";
+			this.groupBox1.Padding = new System.Windows.Forms.Padding(6);
+			this.groupBox1.Size = new System.Drawing.Size(900, 290);
+			this.groupBox1.TabIndex = 1;
+			this.groupBox1.TabStop = false;
+			this.groupBox1.Text = "Component";
+			// 
+			// lbCCName
+			// 
+			this.lbCCName.AutoSize = true;
+			this.lbCCName.Location = new System.Drawing.Point(16, 53);
+			this.lbCCName.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
+			this.lbCCName.Name = "lbCCName";
+			this.lbCCName.Size = new System.Drawing.Size(74, 25);
+			this.lbCCName.TabIndex = 0;
+			this.lbCCName.Text = "Name:";
+			// 
+			// bnName
+			// 
+			this.bnName.Location = new System.Drawing.Point(370, 48);
+			this.bnName.Margin = new System.Windows.Forms.Padding(6);
+			this.bnName.Name = "bnName";
+			this.bnName.Size = new System.Drawing.Size(500, 31);
+			this.bnName.TabIndex = 1;
+			this.bnName.TextChanged += new System.EventHandler(this.bnName_TextChanged);
+			// 
+			// lbCCType
+			// 
+			this.lbCCType.AutoSize = true;
+			this.lbCCType.Location = new System.Drawing.Point(16, 108);
+			this.lbCCType.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
+			this.lbCCType.Name = "lbCCType";
+			this.lbCCType.Size = new System.Drawing.Size(176, 25);
+			this.lbCCType.TabIndex = 2;
+			this.lbCCType.Text = "Component type:";
+			// 
+			// ComboBoxCCType
+			// 
+			this.ComboBoxCCType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.ComboBoxCCType.FormattingEnabled = true;
+			this.ComboBoxCCType.Items.AddRange(new object[] { "Normal", "Template", "Body", "Group" });
+			this.ComboBoxCCType.Location = new System.Drawing.Point(370, 103);
+			this.ComboBoxCCType.Margin = new System.Windows.Forms.Padding(6);
+			this.ComboBoxCCType.Name = "ComboBoxCCType";
+			this.ComboBoxCCType.Size = new System.Drawing.Size(500, 33);
+			this.ComboBoxCCType.TabIndex = 3;
+			// 
+			// lbType
+			// 
+			this.lbType.AutoSize = true;
+			this.lbType.Location = new System.Drawing.Point(16, 163);
+			this.lbType.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
+			this.lbType.Name = "lbType";
+			this.lbType.Size = new System.Drawing.Size(66, 25);
+			this.lbType.TabIndex = 4;
+			this.lbType.Text = "Type:";
+			// 
+			// cbType
+			// 
+			this.cbType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cbType.FormattingEnabled = true;
+			this.cbType.Items.AddRange(new object[] { "", "Single", "Group", "Support" });
+			this.cbType.Location = new System.Drawing.Point(370, 158);
+			this.cbType.Margin = new System.Windows.Forms.Padding(6);
+			this.cbType.Name = "cbType";
+			this.cbType.Size = new System.Drawing.Size(500, 33);
+			this.cbType.TabIndex = 5;
+			this.cbType.SelectedIndexChanged += new System.EventHandler(this.cb_Type_SelectedIndexChanged);
+			// 
+			// lbConfigPath
+			// 
+			this.lbConfigPath.AutoSize = true;
+			this.lbConfigPath.Location = new System.Drawing.Point(16, 218);
+			this.lbConfigPath.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
+			this.lbConfigPath.Name = "lbConfigPath";
+			this.lbConfigPath.Size = new System.Drawing.Size(316, 25);
+			this.lbConfigPath.TabIndex = 6;
+			this.lbConfigPath.Text = "Configuration path parameter:";
+			// 
+			// cbConfigPath
+			// 
+			this.cbConfigPath.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cbConfigPath.FormattingEnabled = true;
+			this.cbConfigPath.Location = new System.Drawing.Point(370, 213);
+			this.cbConfigPath.Margin = new System.Windows.Forms.Padding(6);
+			this.cbConfigPath.Name = "cbConfigPath";
+			this.cbConfigPath.Size = new System.Drawing.Size(500, 33);
+			this.cbConfigPath.TabIndex = 7;
+			this.cbConfigPath.SelectionChangeCommitted += new System.EventHandler(this.cbConfigPath_SelectionChangeCommitted);
+			// 
+			// groupBox62
+			// 
+			this.groupBox62.Controls.Add(this.picCC);
+			this.groupBox62.Controls.Add(this.bnCCpic);
+			this.groupBox62.Controls.Add(this.bnDeleteCCpic);
+			this.groupBox62.Location = new System.Drawing.Point(940, 56);
+			this.groupBox62.Margin = new System.Windows.Forms.Padding(6);
+			this.groupBox62.Name = "groupBox62";
+			this.groupBox62.Padding = new System.Windows.Forms.Padding(6);
+			this.groupBox62.Size = new System.Drawing.Size(460, 420);
+			this.groupBox62.TabIndex = 2;
+			this.groupBox62.TabStop = false;
+			this.groupBox62.Text = "Image";
+			// 
+			// picCC
+			// 
+			this.picCC.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
+			this.picCC.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.picCC.Location = new System.Drawing.Point(20, 40);
+			this.picCC.Margin = new System.Windows.Forms.Padding(6);
+			this.picCC.Name = "picCC";
+			this.picCC.Size = new System.Drawing.Size(420, 300);
+			this.picCC.TabIndex = 0;
+			this.picCC.TabStop = false;
+			this.picCC.Click += new System.EventHandler(this.picCC_Click);
+			// 
+			// bnCCpic
+			// 
+			this.bnCCpic.Location = new System.Drawing.Point(20, 356);
+			this.bnCCpic.Margin = new System.Windows.Forms.Padding(4);
+			this.bnCCpic.Name = "bnCCpic";
+			this.bnCCpic.Size = new System.Drawing.Size(204, 42);
+			this.bnCCpic.TabIndex = 1;
+			this.bnCCpic.Text = "Add Image";
+			this.bnCCpic.UseVisualStyleBackColor = true;
+			this.bnCCpic.Click += new System.EventHandler(this.bnCCpic_Click);
+			// 
+			// bnDeleteCCpic
+			// 
+			this.bnDeleteCCpic.Location = new System.Drawing.Point(236, 356);
+			this.bnDeleteCCpic.Margin = new System.Windows.Forms.Padding(4);
+			this.bnDeleteCCpic.Name = "bnDeleteCCpic";
+			this.bnDeleteCCpic.Size = new System.Drawing.Size(204, 42);
+			this.bnDeleteCCpic.TabIndex = 2;
+			this.bnDeleteCCpic.Text = "Delete Image";
+			this.bnDeleteCCpic.UseVisualStyleBackColor = true;
+			this.bnDeleteCCpic.Click += new System.EventHandler(this.bnDeleteCCpic_Click);
+			// 
+			// tbCI
+			// 
+			this.tbCI.Controls.Add(this.lbCITitle);
+			this.tbCI.Controls.Add(this.lvCI);
+			this.tbCI.Controls.Add(this.bnNewCI);
+			this.tbCI.Controls.Add(this.bnEditCIset);
+			this.tbCI.Controls.Add(this.bnDeleteCIset);
+			this.tbCI.Controls.Add(this.gbControlInterface);
+			this.tbCI.Location = new System.Drawing.Point(8, 26);
+			this.tbCI.Margin = new System.Windows.Forms.Padding(6);
+			this.tbCI.Name = "tbCI";
+			this.tbCI.Padding = new System.Windows.Forms.Padding(6);
+			this.tbCI.Size = new System.Drawing.Size(2178, 1110);
+			this.tbCI.TabIndex = 1;
+			this.tbCI.Text = "CI";
+			this.tbCI.UseVisualStyleBackColor = true;
+			// 
+			// lbCITitle
+			// 
+			this.lbCITitle.AutoSize = true;
+			this.lbCITitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lbCITitle.Location = new System.Drawing.Point(6, 6);
+			this.lbCITitle.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
+			this.lbCITitle.Name = "lbCITitle";
+			this.lbCITitle.Size = new System.Drawing.Size(222, 31);
+			this.lbCITitle.TabIndex = 0;
+			this.lbCITitle.Text = "Control Interface";
+			// 
+			// lvCI
+			// 
+			this.lvCI.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.columnHeaderCIName });
+			this.lvCI.FullRowSelect = true;
+			this.lvCI.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
+			this.lvCI.HideSelection = false;
+			this.lvCI.LabelWrap = false;
+			this.lvCI.Location = new System.Drawing.Point(6, 56);
+			this.lvCI.Margin = new System.Windows.Forms.Padding(4);
+			this.lvCI.MultiSelect = false;
+			this.lvCI.Name = "lvCI";
+			this.lvCI.Size = new System.Drawing.Size(416, 888);
+			this.lvCI.TabIndex = 1;
+			this.lvCI.UseCompatibleStateImageBehavior = false;
+			this.lvCI.View = System.Windows.Forms.View.Details;
+			this.lvCI.SelectedIndexChanged += new System.EventHandler(this.lvCIDS_SelectedIndexChanged);
+			this.lvCI.Leave += new System.EventHandler(this.lvCI_Leave);
+			// 
+			// columnHeaderCIName
+			// 
+			this.columnHeaderCIName.Text = "Control Interfaces";
+			this.columnHeaderCIName.Width = 200;
+			// 
+			// bnNewCI
+			// 
+			this.bnNewCI.Location = new System.Drawing.Point(68, 948);
+			this.bnNewCI.Margin = new System.Windows.Forms.Padding(4);
+			this.bnNewCI.Name = "bnNewCI";
+			this.bnNewCI.Size = new System.Drawing.Size(292, 42);
+			this.bnNewCI.TabIndex = 2;
+			this.bnNewCI.Text = "New";
+			this.bnNewCI.UseVisualStyleBackColor = true;
+			this.bnNewCI.Click += new System.EventHandler(this.bnNewCI_Click);
+			// 
+			// bnEditCIset
+			// 
+			this.bnEditCIset.Location = new System.Drawing.Point(68, 992);
+			this.bnEditCIset.Margin = new System.Windows.Forms.Padding(4);
+			this.bnEditCIset.Name = "bnEditCIset";
+			this.bnEditCIset.Size = new System.Drawing.Size(142, 42);
+			this.bnEditCIset.TabIndex = 3;
+			this.bnEditCIset.Text = "Rename";
+			this.bnEditCIset.UseVisualStyleBackColor = true;
+			this.bnEditCIset.Click += new System.EventHandler(this.bnEditCIset_Click);
+			// 
+			// bnDeleteCIset
+			// 
+			this.bnDeleteCIset.Location = new System.Drawing.Point(218, 992);
+			this.bnDeleteCIset.Margin = new System.Windows.Forms.Padding(4);
+			this.bnDeleteCIset.Name = "bnDeleteCIset";
+			this.bnDeleteCIset.Size = new System.Drawing.Size(142, 42);
+			this.bnDeleteCIset.TabIndex = 4;
+			this.bnDeleteCIset.Text = "Delete";
+			this.bnDeleteCIset.UseVisualStyleBackColor = true;
+			this.bnDeleteCIset.Click += new System.EventHandler(this.bnDeleteCIset_Click);
+			// 
+			// gbControlInterface
+			// 
+			this.gbControlInterface.Controls.Add(this.bnEditMapCI);
+			this.gbControlInterface.Controls.Add(this.bnEditCIParaName);
+			this.gbControlInterface.Controls.Add(this.bnDeleteCIParameter);
+			this.gbControlInterface.Controls.Add(this.bnNewCIPara);
+			this.gbControlInterface.Controls.Add(this.groupBox23);
+			this.gbControlInterface.Location = new System.Drawing.Point(500, 56);
+			this.gbControlInterface.Margin = new System.Windows.Forms.Padding(6);
+			this.gbControlInterface.Name = "gbControlInterface";
+			this.gbControlInterface.Padding = new System.Windows.Forms.Padding(6);
+			this.gbControlInterface.Size = new System.Drawing.Size(1118, 685);
+			this.gbControlInterface.TabIndex = 5;
+			this.gbControlInterface.TabStop = false;
+			this.gbControlInterface.Text = "%Name Control Interface%";
+			// 
+			// bnEditMapCI
+			// 
+			this.bnEditMapCI.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+			this.bnEditMapCI.Location = new System.Drawing.Point(604, 587);
+			this.bnEditMapCI.Margin = new System.Windows.Forms.Padding(4);
+			this.bnEditMapCI.Name = "bnEditMapCI";
+			this.bnEditMapCI.Size = new System.Drawing.Size(168, 42);
+			this.bnEditMapCI.TabIndex = 4;
+			this.bnEditMapCI.Text = "Edit Map";
+			this.bnEditMapCI.UseVisualStyleBackColor = true;
+			this.bnEditMapCI.Click += new System.EventHandler(this.bnEditMapCI_Click);
+			// 
+			// bnEditCIParaName
+			// 
+			this.bnEditCIParaName.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+			this.bnEditCIParaName.Location = new System.Drawing.Point(152, 610);
+			this.bnEditCIParaName.Margin = new System.Windows.Forms.Padding(4);
+			this.bnEditCIParaName.Name = "bnEditCIParaName";
+			this.bnEditCIParaName.Size = new System.Drawing.Size(128, 42);
+			this.bnEditCIParaName.TabIndex = 2;
+			this.bnEditCIParaName.Text = "Edit";
+			this.bnEditCIParaName.UseVisualStyleBackColor = true;
+			this.bnEditCIParaName.Click += new System.EventHandler(this.bnEditCIParaName_Click);
+			// 
+			// bnDeleteCIParameter
+			// 
+			this.bnDeleteCIParameter.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+			this.bnDeleteCIParameter.Location = new System.Drawing.Point(316, 610);
+			this.bnDeleteCIParameter.Margin = new System.Windows.Forms.Padding(4);
+			this.bnDeleteCIParameter.Name = "bnDeleteCIParameter";
+			this.bnDeleteCIParameter.Size = new System.Drawing.Size(128, 42);
+			this.bnDeleteCIParameter.TabIndex = 3;
+			this.bnDeleteCIParameter.Text = "Delete";
+			this.bnDeleteCIParameter.UseVisualStyleBackColor = true;
+			this.bnDeleteCIParameter.Click += new System.EventHandler(this.bnDeleteCIParameter_Click);
+			// 
+			// bnNewCIPara
+			// 
+			this.bnNewCIPara.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+			this.bnNewCIPara.Location = new System.Drawing.Point(152, 563);
+			this.bnNewCIPara.Margin = new System.Windows.Forms.Padding(4);
+			this.bnNewCIPara.Name = "bnNewCIPara";
+			this.bnNewCIPara.Size = new System.Drawing.Size(292, 42);
+			this.bnNewCIPara.TabIndex = 1;
+			this.bnNewCIPara.Text = "New";
+			this.bnNewCIPara.UseVisualStyleBackColor = true;
+			this.bnNewCIPara.Click += new System.EventHandler(this.bnNewCIPara_Click);
+			// 
+			// groupBox23
+			// 
+			this.groupBox23.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+			this.groupBox23.Controls.Add(this.lvParameterSetCI);
+			this.groupBox23.Location = new System.Drawing.Point(10, 35);
+			this.groupBox23.Margin = new System.Windows.Forms.Padding(4);
+			this.groupBox23.Name = "groupBox23";
+			this.groupBox23.Padding = new System.Windows.Forms.Padding(4);
+			this.groupBox23.Size = new System.Drawing.Size(1080, 527);
+			this.groupBox23.TabIndex = 0;
+			this.groupBox23.TabStop = false;
+			this.groupBox23.Text = "Parameter Set";
+			// 
+			// lvParameterSetCI
+			// 
+			// columnHeader53-56 ("Name", "Type", "Parameter Map", "Map Type") get their Text and Width in InitializeUnusedControls.
+			this.lvParameterSetCI.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.columnHeader53, this.columnHeader54, this.columnHeader55, this.columnHeader56 });
+			this.lvParameterSetCI.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.lvParameterSetCI.FullRowSelect = true;
+			this.lvParameterSetCI.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
+			this.lvParameterSetCI.HideSelection = false;
+			this.lvParameterSetCI.LabelWrap = false;
+			this.lvParameterSetCI.Location = new System.Drawing.Point(4, 28);
+			this.lvParameterSetCI.Margin = new System.Windows.Forms.Padding(4);
+			this.lvParameterSetCI.MultiSelect = false;
+			this.lvParameterSetCI.Name = "lvParameterSetCI";
+			this.lvParameterSetCI.Size = new System.Drawing.Size(1072, 495);
+			this.lvParameterSetCI.TabIndex = 0;
+			this.lvParameterSetCI.UseCompatibleStateImageBehavior = false;
+			this.lvParameterSetCI.View = System.Windows.Forms.View.Details;
+			// 
+			// tbIF
+			// 
+			this.tbIF.Controls.Add(this.lbIFTitle);
+			this.tbIF.Controls.Add(this.groupBox42);
+			this.tbIF.Controls.Add(this.gbIFParameters);
+			this.tbIF.Controls.Add(this.bnRenameIF);
+			this.tbIF.Controls.Add(this.bnDeleteIF);
+			this.tbIF.Controls.Add(this.bnNewIF);
+			this.tbIF.Controls.Add(this.groupBox28);
+			this.tbIF.Location = new System.Drawing.Point(8, 26);
+			this.tbIF.Margin = new System.Windows.Forms.Padding(6);
+			this.tbIF.Name = "tbIF";
+			this.tbIF.Padding = new System.Windows.Forms.Padding(6);
+			this.tbIF.Size = new System.Drawing.Size(2178, 1110);
+			this.tbIF.TabIndex = 2;
+			this.tbIF.Text = "IF";
+			this.tbIF.UseVisualStyleBackColor = true;
+			// 
+			// lbIFTitle
+			// 
+			this.lbIFTitle.AutoSize = true;
+			this.lbIFTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lbIFTitle.Location = new System.Drawing.Point(6, 6);
+			this.lbIFTitle.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
+			this.lbIFTitle.Name = "lbIFTitle";
+			this.lbIFTitle.Size = new System.Drawing.Size(118, 31);
+			this.lbIFTitle.TabIndex = 0;
+			this.lbIFTitle.Text = "Interface";
+			// 
+			// groupBox42
+			// 
+			this.groupBox42.Controls.Add(this.tbAddIF);
+			this.groupBox42.Controls.Add(this.bnAddIF);
+			this.groupBox42.Controls.Add(this.lbIFTypes);
+			this.groupBox42.Controls.Add(this.cbIFType);
+			this.groupBox42.Location = new System.Drawing.Point(500, 773);
+			this.groupBox42.Margin = new System.Windows.Forms.Padding(6);
+			this.groupBox42.Name = "groupBox42";
+			this.groupBox42.Padding = new System.Windows.Forms.Padding(6);
+			this.groupBox42.Size = new System.Drawing.Size(444, 225);
+			this.groupBox42.TabIndex = 48;
+			this.groupBox42.TabStop = false;
+			this.groupBox42.Text = "Type of Interface";
+			// 
+			// tbAddIF
+			// 
+			this.tbAddIF.Location = new System.Drawing.Point(22, 162);
+			this.tbAddIF.Margin = new System.Windows.Forms.Padding(6);
+			this.tbAddIF.Name = "tbAddIF";
+			this.tbAddIF.Size = new System.Drawing.Size(264, 31);
+			this.tbAddIF.TabIndex = 2;
+			// 
+			// bnAddIF
+			// 
+			this.bnAddIF.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+			this.bnAddIF.Location = new System.Drawing.Point(300, 158);
+			this.bnAddIF.Margin = new System.Windows.Forms.Padding(4);
+			this.bnAddIF.Name = "bnAddIF";
+			this.bnAddIF.Size = new System.Drawing.Size(128, 42);
+			this.bnAddIF.TabIndex = 3;
+			this.bnAddIF.Text = "Add";
+			this.bnAddIF.UseVisualStyleBackColor = true;
+			this.bnAddIF.Click += new System.EventHandler(this.bnAddIF_Click);
+			// 
+			// lbIFTypes
+			// 
+			this.lbIFTypes.AutoSize = true;
+			this.lbIFTypes.Location = new System.Drawing.Point(16, 48);
+			this.lbIFTypes.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
+			this.lbIFTypes.Name = "lbIFTypes";
+			this.lbIFTypes.Size = new System.Drawing.Size(158, 25);
+			this.lbIFTypes.TabIndex = 0;
+			this.lbIFTypes.Text = "Available types";
+			// 
+			// cbIFType
+			// 
+			this.cbIFType.FormattingEnabled = true;
+			this.cbIFType.Location = new System.Drawing.Point(22, 79);
+			this.cbIFType.Margin = new System.Windows.Forms.Padding(6);
+			this.cbIFType.Name = "cbIFType";
+			this.cbIFType.Size = new System.Drawing.Size(364, 33);
+			this.cbIFType.TabIndex = 1;
+			this.cbIFType.SelectedIndexChanged += new System.EventHandler(this.cbIFType_SelectedIndexChanged);
+			// 
+			// bnRenameIF
+			// 
+			this.bnRenameIF.Location = new System.Drawing.Point(68, 992);
+			this.bnRenameIF.Margin = new System.Windows.Forms.Padding(4);
+			this.bnRenameIF.Name = "bnRenameIF";
+			this.bnRenameIF.Size = new System.Drawing.Size(142, 42);
+			this.bnRenameIF.TabIndex = 49;
+			this.bnRenameIF.Text = "Rename";
+			this.bnRenameIF.UseVisualStyleBackColor = true;
+			this.bnRenameIF.Click += new System.EventHandler(this.bnRenameIF_Click);
+
+			// The rest of the designer code, in order; InitializeFormSetup ends with the form
+			// settings and the ResumeLayout/EndInit calls matching the SuspendLayout/BeginInit calls above.
+			this.InitializeIFtoDSPages();
+			this.InitializeDRtoCPages();
+			this.InitializeFormButtonsAndOldPages();
+			this.InitializeUnusedControls();
+			this.InitializeFormSetup();
 		}
+
+		#endregion
+
+		private System.Windows.Forms.Button bnAddCE;
+		private System.Windows.Forms.Button bnAddIAtype;
+		private System.Windows.Forms.Button bnAutoArrange;
+		private System.Windows.Forms.Button bnBrowsePath;
+		private System.Windows.Forms.Button bnCancel;
+		private System.Windows.Forms.Button bnClear;
+		private System.Windows.Forms.Button bnCondition;
+		private System.Windows.Forms.Button bnDeleteConst;
+		private System.Windows.Forms.Button bnDeleteCParameter;
+		private System.Windows.Forms.Button bnDeleteCS;
+		private System.Windows.Forms.Button bnDeleteCSParameter;
+		private System.Windows.Forms.Button bnDeleteDR;
+		private System.Windows.Forms.Button bnDeleteDRitem;
+		private System.Windows.Forms.Button bnDeleteDS;
+		private System.Windows.Forms.Button bnDeleteFR;
+		private System.Windows.Forms.Button bnDeleteFRParameter;
+		private System.Windows.Forms.Button bnDeleteIA;
+		private System.Windows.Forms.Button bnDeleteIAParameter;
+		private System.Windows.Forms.Button bnDeleteIF;
+		private System.Windows.Forms.Button bnDeleteIFParameter;
+		private System.Windows.Forms.Button bnDeleteParameter;
+		private System.Windows.Forms.Button bnDeletePic;
+		private System.Windows.Forms.Button bnDone;
+		private System.Windows.Forms.Button bnDRnewDS;
+		private System.Windows.Forms.Button bnDSMdsToCO;
+		private System.Windows.Forms.Button bnDSMdsTods;
+		private System.Windows.Forms.Button bnDSMdsTofr;
+		private System.Windows.Forms.Button bnDSnew;
+		private System.Windows.Forms.Button bnDSpic;
+		private System.Windows.Forms.Button bnEditCompositionRule;
+		private System.Windows.Forms.Button bnEditConst;
+		private System.Windows.Forms.Button bnEditCParameter;
+		private System.Windows.Forms.Button bnEditCParameterMap;
+		private System.Windows.Forms.Button bnEditCSParameter;
+		private System.Windows.Forms.Button bnEditCSParameterMap;
+		private System.Windows.Forms.Button bnEditDRName;
+		private System.Windows.Forms.Button bnEditDSMap;
+		private System.Windows.Forms.Button bnEditDSname;
+		private System.Windows.Forms.Button bnEditDSParaName;
+		private System.Windows.Forms.Button bnEditFR;
+		private System.Windows.Forms.Button bnEditFRParameter;
+		private System.Windows.Forms.Button bnEditFRParameterMap;
+		private System.Windows.Forms.Button bnEditIADSmap;
+		private System.Windows.Forms.Button bnEditIAParaName;
+		private System.Windows.Forms.Button bnEditIFMap;
+		private System.Windows.Forms.Button bnEditIFParaName;
+		private System.Windows.Forms.Button bnExpandAll;
+		private System.Windows.Forms.Button bnFetchC;
+		private System.Windows.Forms.Button bnFetchFR;
+		private System.Windows.Forms.Button bnFetchIA;
+		private System.Windows.Forms.Button bnFetchIF;
+		private System.Windows.Forms.Button bnFit;
+		private System.Windows.Forms.Button bnFRnew;
+		private System.Windows.Forms.Button bnMove;
+		private System.Windows.Forms.Button bnMoveToCC;
+		private System.Windows.Forms.TextBox bnName;
+		private System.Windows.Forms.Button bnNewCEfromDR;
+		private System.Windows.Forms.Button bnNewCO;
+		private System.Windows.Forms.Button bnNewConst;
+		private System.Windows.Forms.Button bnNewConstraint;
+		private System.Windows.Forms.Button bnNewCParameter;
+		private System.Windows.Forms.Button bnNewCSParameter;
+		private System.Windows.Forms.Button bnNewDR;
+		private System.Windows.Forms.Button bnNewDS;
+		private System.Windows.Forms.Button bnNewFRParameter;
+		private System.Windows.Forms.Button bnNewIA;
+		private System.Windows.Forms.Button bnNewIADSparameter;
+		private System.Windows.Forms.Button bnNewIAfromDR;
+		private System.Windows.Forms.Button bnNewIF;
+		private System.Windows.Forms.Button bnNewIFfromDR;
+		private System.Windows.Forms.Button bnNewIFParameter;
+		private System.Windows.Forms.Button bnNewParameter;
+		private System.Windows.Forms.Button bnNewReq;
+		private System.Windows.Forms.Button bnOK;
+		private System.Windows.Forms.Button bnPartiotion;
+		private System.Windows.Forms.Button bnPrintDR;
+		private System.Windows.Forms.Button bnRenameInterface;
+		private System.Windows.Forms.Button bnResetCompositionRule;
+		private System.Windows.Forms.Button bnResetScale;
+		private System.Windows.Forms.Button bnToClipboard;
+		private System.Windows.Forms.Button bnUseCC;
+		private System.Windows.Forms.Button bnZoomIn;
+		private System.Windows.Forms.Button bnZoomOut;
+		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button button10;
+		private System.Windows.Forms.Button button11;
+		private System.Windows.Forms.Button button12;
+		private System.Windows.Forms.Button button13;
+		private System.Windows.Forms.Button button14;
+		private System.Windows.Forms.Button button15;
+		private System.Windows.Forms.Button button16;
+		private System.Windows.Forms.Button button17;
+		private System.Windows.Forms.Button button18;
+		private System.Windows.Forms.Button button19;
+		private System.Windows.Forms.Button button2;
+		private System.Windows.Forms.Button button20;
+		private System.Windows.Forms.Button button21;
+		private System.Windows.Forms.Button button22;
+		private System.Windows.Forms.Button button23;
+		private System.Windows.Forms.Button button24;
+		private System.Windows.Forms.Button button25;
+		private System.Windows.Forms.Button button26;
+		private System.Windows.Forms.Button button27;
+		private System.Windows.Forms.Button button28;
+		private System.Windows.Forms.Button button29;
+		private System.Windows.Forms.Button button3;
+		private System.Windows.Forms.Button button30;
+		private System.Windows.Forms.Button button31;
+		private System.Windows.Forms.Button button32;
+		private System.Windows.Forms.Button button33;
+		private System.Windows.Forms.Button button34;
+		private System.Windows.Forms.Button button35;
+		private System.Windows.Forms.Button button36;
+		private System.Windows.Forms.Button button37;
+		private System.Windows.Forms.Button button38;
+		private System.Windows.Forms.Button button39;
+		private System.Windows.Forms.Button button4;
+		private System.Windows.Forms.Button button40;
+		private System.Windows.Forms.Button button41;
+		private System.Windows.Forms.Button button42;
+		private System.Windows.Forms.Button button43;
+		private System.Windows.Forms.Button button44;
+		private System.Windows.Forms.Button button45;
+		private System.Windows.Forms.Button button46;
+		private System.Windows.Forms.Button button47;
+		private System.Windows.Forms.Button button48;
+		private System.Windows.Forms.Button button49;
+		private System.Windows.Forms.Button button5;
+		private System.Windows.Forms.Button button50;
+		private System.Windows.Forms.Button button51;
+		private System.Windows.Forms.Button button52;
+		private System.Windows.Forms.Button button53;
+		private System.Windows.Forms.Button button54;
+		private System.Windows.Forms.Button button58;
+		private System.Windows.Forms.Button button6;
+		private System.Windows.Forms.Button button60;
+		private System.Windows.Forms.Button button61;
+		private System.Windows.Forms.Button button62;
+		private System.Windows.Forms.Button button63;
+		private System.Windows.Forms.Button button64;
+		private System.Windows.Forms.Button button65;
+		private System.Windows.Forms.Button button68;
+		private System.Windows.Forms.Button button7;
+		private System.Windows.Forms.Button button70;
+		private System.Windows.Forms.Button button71;
+		private System.Windows.Forms.Button button72;
+		private System.Windows.Forms.Button button73;
+		private System.Windows.Forms.Button button74;
+		private System.Windows.Forms.Button button75;
+		private System.Windows.Forms.Button button76;
+		private System.Windows.Forms.Button button77;
+		private System.Windows.Forms.Button button78;
+		private System.Windows.Forms.Button button79;
+		private System.Windows.Forms.Button button8;
+		private System.Windows.Forms.Button button9;
+		private System.Windows.Forms.CheckBox cbAutoArrange;
+		private System.Windows.Forms.ComboBox cbConfigPath;
+		private System.Windows.Forms.CheckBox cbEraseAfterRead;
+		private System.Windows.Forms.CheckBox cbExecutable;
+		private System.Windows.Forms.CheckBox cbExternalIA;
+		private System.Windows.Forms.ComboBox cbIAType;
+		private System.Windows.Forms.ComboBox cbIFType;
+		private System.Windows.Forms.ComboBox cbInterfaces;
+		private System.Windows.Forms.CheckBox cbMultipleIA;
+		private System.Windows.Forms.ComboBox cbRealization;
+		private System.Windows.Forms.CheckBox cbShowContraints;
+		private System.Windows.Forms.CheckBox cbShowShadowsDR;
+		private System.Windows.Forms.CheckBox cbShowTRL;
+		private System.Windows.Forms.ComboBox cbTRL;
+		private System.Windows.Forms.ComboBox cbType;
+		private System.Windows.Forms.CheckBox checkBox1;
+		private System.Windows.Forms.Button checkBox2;
+		private System.Windows.Forms.Button checkBox3;
+		private System.Windows.Forms.ColumnHeader columnHeader10;
+		private System.Windows.Forms.ColumnHeader columnHeader100;
+		private System.Windows.Forms.ColumnHeader columnHeader101;
+		private System.Windows.Forms.ColumnHeader columnHeader11;
+		private System.Windows.Forms.ColumnHeader columnHeader12;
+		private System.Windows.Forms.ColumnHeader columnHeader13;
+		private System.Windows.Forms.ColumnHeader columnHeader14;
+		private System.Windows.Forms.ColumnHeader columnHeader15;
+		private System.Windows.Forms.ColumnHeader columnHeader16;
+		private System.Windows.Forms.ColumnHeader columnHeader17;
+		private System.Windows.Forms.ColumnHeader columnHeader18;
+		private System.Windows.Forms.ColumnHeader columnHeader19;
+		private System.Windows.Forms.ColumnHeader columnHeader20;
+		private System.Windows.Forms.ColumnHeader columnHeader21;
+		private System.Windows.Forms.ColumnHeader columnHeader22;
+		private System.Windows.Forms.ColumnHeader columnHeader23;
+		private System.Windows.Forms.ColumnHeader columnHeader24;
+		private System.Windows.Forms.ColumnHeader columnHeader25;
+		private System.Windows.Forms.ColumnHeader columnHeader26;
+		private System.Windows.Forms.ColumnHeader columnHeader27;
+		private System.Windows.Forms.ColumnHeader columnHeader28;
+		private System.Windows.Forms.ColumnHeader columnHeader29;
+		private System.Windows.Forms.ColumnHeader columnHeader3;
+		private System.Windows.Forms.ColumnHeader columnHeader30;
+		private System.Windows.Forms.ColumnHeader columnHeader31;
+		private System.Windows.Forms.ColumnHeader columnHeader32;
+		private System.Windows.Forms.ColumnHeader columnHeader33;
+		private System.Windows.Forms.ColumnHeader columnHeader39;
+		private System.Windows.Forms.ColumnHeader columnHeader4;
+		private System.Windows.Forms.ColumnHeader columnHeader40;
+		private System.Windows.Forms.ColumnHeader columnHeader41;
+		private System.Windows.Forms.ColumnHeader columnHeader42;
+		private System.Windows.Forms.ColumnHeader columnHeader43;
+		private System.Windows.Forms.ColumnHeader columnHeader45;
+		private System.Windows.Forms.ColumnHeader columnHeader46;
+		private System.Windows.Forms.ColumnHeader columnHeader47;
+		private System.Windows.Forms.ColumnHeader columnHeader48;
+		private System.Windows.Forms.ColumnHeader columnHeader49;
+		private System.Windows.Forms.ColumnHeader columnHeader5;
+		private System.Windows.Forms.ColumnHeader columnHeader50;
+		private System.Windows.Forms.ColumnHeader columnHeader51;
+		private System.Windows.Forms.ColumnHeader columnHeader52;
+		private System.Windows.Forms.ColumnHeader columnHeader53;
+		private System.Windows.Forms.ColumnHeader columnHeader54;
+		private System.Windows.Forms.ColumnHeader columnHeader55;
+		private System.Windows.Forms.ColumnHeader columnHeader56;
+		private System.Windows.Forms.ColumnHeader columnHeader58;
+		private System.Windows.Forms.ColumnHeader columnHeader59;
+		private System.Windows.Forms.ColumnHeader columnHeader6;
+		private System.Windows.Forms.ColumnHeader columnHeader60;
+		private System.Windows.Forms.ColumnHeader columnHeader61;
+		private System.Windows.Forms.ColumnHeader columnHeader62;
+		private System.Windows.Forms.ColumnHeader columnHeader63;
+		private System.Windows.Forms.ColumnHeader columnHeader64;
+		private System.Windows.Forms.ColumnHeader columnHeader65;
+		private System.Windows.Forms.ColumnHeader columnHeader66;
+		private System.Windows.Forms.ColumnHeader columnHeader7;
+		private System.Windows.Forms.ColumnHeader columnHeader71;
+		private System.Windows.Forms.ColumnHeader columnHeader72;
+		private System.Windows.Forms.ColumnHeader columnHeader73;
+		private System.Windows.Forms.ColumnHeader columnHeader74;
+		private System.Windows.Forms.ColumnHeader columnHeader75;
+		private System.Windows.Forms.ColumnHeader columnHeader76;
+		private System.Windows.Forms.ColumnHeader columnHeader77;
+		private System.Windows.Forms.ColumnHeader columnHeader78;
+		private System.Windows.Forms.ColumnHeader columnHeader79;
+		private System.Windows.Forms.ColumnHeader columnHeader8;
+		private System.Windows.Forms.ColumnHeader columnHeader80;
+		private System.Windows.Forms.ColumnHeader columnHeader81;
+		private System.Windows.Forms.ColumnHeader columnHeader82;
+		private System.Windows.Forms.ColumnHeader columnHeader83;
+		private System.Windows.Forms.ColumnHeader columnHeader84;
+		private System.Windows.Forms.ColumnHeader columnHeader85;
+		private System.Windows.Forms.ColumnHeader columnHeader86;
+		private System.Windows.Forms.ColumnHeader columnHeader87;
+		private System.Windows.Forms.ColumnHeader columnHeader88;
+		private System.Windows.Forms.ColumnHeader columnHeader89;
+		private System.Windows.Forms.ColumnHeader columnHeader9;
+		private System.Windows.Forms.ColumnHeader columnHeader90;
+		private System.Windows.Forms.ColumnHeader columnHeader91;
+		private System.Windows.Forms.ColumnHeader columnHeader92;
+		private System.Windows.Forms.ColumnHeader columnHeader93;
+		private System.Windows.Forms.ColumnHeader columnHeader94;
+		private System.Windows.Forms.ColumnHeader columnHeader95;
+		private System.Windows.Forms.ColumnHeader columnHeader96;
+		private System.Windows.Forms.ColumnHeader columnHeader97;
+		private System.Windows.Forms.ColumnHeader columnHeader98;
+		private System.Windows.Forms.ColumnHeader columnHeader99;
+		private System.Windows.Forms.ComboBox comboBox1;
+		private System.Windows.Forms.ComboBox comboBox2;
+		private System.Windows.Forms.ComboBox comboBox3;
+		private System.Windows.Forms.ComboBox comboBox4;
+		private System.Windows.Forms.ComboBox comboBox5;
+		private System.Windows.Forms.ComboBox ComboBoxCCType;
+		private System.Windows.Forms.FolderBrowserDialog folderBrowserCC;
+		private System.Windows.Forms.GroupBox gbAvailableCC;
+		private System.Windows.Forms.GroupBox gbCName;
+		private System.Windows.Forms.GroupBox gbControlInterface;
+		private System.Windows.Forms.GroupBox gbCSinstancename;
+		private System.Windows.Forms.GroupBox gbCSParameter;
+		private System.Windows.Forms.GroupBox gbDesignSolution;
+		private System.Windows.Forms.GroupBox gbIADSParameters;
+		private System.Windows.Forms.GroupBox gbIFParameters;
+		private System.Windows.Forms.GroupBox gbUses;
+		private System.Windows.Forms.GroupBox groupBox1;
+		private System.Windows.Forms.GroupBox groupBox10;
+		private System.Windows.Forms.GroupBox groupBox11;
+		private System.Windows.Forms.GroupBox groupBox12;
+		private System.Windows.Forms.GroupBox groupBox13;
+		private System.Windows.Forms.GroupBox groupBox14;
+		private System.Windows.Forms.GroupBox groupBox15;
+		private System.Windows.Forms.GroupBox groupBox16;
+		private System.Windows.Forms.GroupBox groupBox17;
+		private System.Windows.Forms.GroupBox groupBox18;
+		private System.Windows.Forms.GroupBox groupBox19;
+		private System.Windows.Forms.GroupBox groupBox20;
+		private System.Windows.Forms.GroupBox groupBox21;
+		private System.Windows.Forms.GroupBox groupBox22;
+		private System.Windows.Forms.GroupBox groupBox23;
+		private System.Windows.Forms.GroupBox groupBox24;
+		private System.Windows.Forms.GroupBox groupBox25;
+		private System.Windows.Forms.GroupBox groupBox26;
+		private System.Windows.Forms.GroupBox groupBox28;
+		private System.Windows.Forms.GroupBox groupBox29;
+		private System.Windows.Forms.GroupBox groupBox3;
+		private System.Windows.Forms.GroupBox groupBox33;
+		private System.Windows.Forms.GroupBox groupBox34;
+		private System.Windows.Forms.GroupBox groupBox35;
+		private System.Windows.Forms.GroupBox groupBox36;
+		private System.Windows.Forms.GroupBox groupBox37;
+		private System.Windows.Forms.GroupBox groupBox38;
+		private System.Windows.Forms.GroupBox groupBox39;
+		private System.Windows.Forms.GroupBox groupBox40;
+		private System.Windows.Forms.GroupBox groupBox41;
+		private System.Windows.Forms.GroupBox groupBox42;
+		private System.Windows.Forms.GroupBox groupBox43;
+		private System.Windows.Forms.GroupBox groupBox44;
+		private System.Windows.Forms.GroupBox groupBox45;
+		private System.Windows.Forms.GroupBox groupBox46;
+		private System.Windows.Forms.GroupBox groupBox47;
+		private System.Windows.Forms.GroupBox groupBox48;
+		private System.Windows.Forms.GroupBox groupBox49;
+		private System.Windows.Forms.GroupBox groupBox5;
+		private System.Windows.Forms.GroupBox groupBox50;
+		private System.Windows.Forms.GroupBox groupBox51;
+		private System.Windows.Forms.GroupBox groupBox52;
+		private System.Windows.Forms.GroupBox groupBox53;
+		private System.Windows.Forms.GroupBox groupBox54;
+		private System.Windows.Forms.GroupBox groupBox55;
+		private System.Windows.Forms.GroupBox groupBox56;
+		private System.Windows.Forms.GroupBox groupBox57;
+		private System.Windows.Forms.GroupBox groupBox58;
+		private System.Windows.Forms.GroupBox groupBox59;
+		private System.Windows.Forms.GroupBox groupBox6;
+		private System.Windows.Forms.GroupBox groupBox60;
+		private System.Windows.Forms.GroupBox groupBox61;
+		private System.Windows.Forms.GroupBox groupBox62;
+		private System.Windows.Forms.GroupBox groupBox7;
+		private System.Windows.Forms.GroupBox groupBox8;
+		private System.Windows.Forms.GroupBox groupBox9;
+		private System.Windows.Forms.Label label10;
+		private System.Windows.Forms.Label label11;
+		private System.Windows.Forms.Label label12;
+		private System.Windows.Forms.Label label13;
+		private System.Windows.Forms.Label label14;
+		private System.Windows.Forms.Label label15;
+		private System.Windows.Forms.Label label16;
+		private System.Windows.Forms.Label label17;
+		private System.Windows.Forms.Label label21;
+		private System.Windows.Forms.Label label23;
+		private System.Windows.Forms.Label label24;
+		private System.Windows.Forms.Label label25;
+		private System.Windows.Forms.Label label27;
+		private System.Windows.Forms.Label label28;
+		private System.Windows.Forms.Label label29;
+		private System.Windows.Forms.Label label30;
+		private System.Windows.Forms.Label label31;
+		private System.Windows.Forms.Label label32;
+		private System.Windows.Forms.Label label33;
+		private System.Windows.Forms.Label label34;
+		private System.Windows.Forms.Label label35;
+		private System.Windows.Forms.Label label36;
+		private System.Windows.Forms.Label label37;
+		private System.Windows.Forms.Label label5;
+		private System.Windows.Forms.Label label6;
+		private System.Windows.Forms.Label label8;
+		private System.Windows.Forms.Label label9;
+		private System.Windows.Forms.Label labelFormula;
+		private System.Windows.Forms.Label lbDebug;
+		private System.Windows.Forms.Label lbDRName;
+		private System.Windows.Forms.Label lbHelp;
+		private System.Windows.Forms.Label lbPath;
+		private System.Windows.Forms.GroupBox lbReq;
+		private System.Windows.Forms.ListBox listBox1;
+		private System.Windows.Forms.ListView listView1;
+		private System.Windows.Forms.ListView listView10;
+		private System.Windows.Forms.ListView listView11;
+		private System.Windows.Forms.ListView listView12;
+		private System.Windows.Forms.ListView listView13;
+		private System.Windows.Forms.ListView listView14;
+		private System.Windows.Forms.ListView listView15;
+		private System.Windows.Forms.ListView listView16;
+		private System.Windows.Forms.ListView listView17;
+		private System.Windows.Forms.ListView listView18;
+		private System.Windows.Forms.ListView listView19;
+		private System.Windows.Forms.ListView listView2;
+		private System.Windows.Forms.ListView listView20;
+		private System.Windows.Forms.ListView listView21;
+		private System.Windows.Forms.ListView listView3;
+		private System.Windows.Forms.ListView listView4;
+		private System.Windows.Forms.ListView listView5;
+		private System.Windows.Forms.ListView listView6;
+		private System.Windows.Forms.ListView listView7;
+		private System.Windows.Forms.ListView listView8;
+		private System.Windows.Forms.ListView listView9;
+		private System.Windows.Forms.ListView lvC;
+		private System.Windows.Forms.ListView lvCI;
+		private System.Windows.Forms.ListView lvControlInterfaces;
+		private System.Windows.Forms.ListView lvCParameters;
+		private System.Windows.Forms.ListView lvCSParameters;
+		private System.Windows.Forms.ListView lvDR;
+		private System.Windows.Forms.ListView lvDS;
+		private System.Windows.Forms.ListView lvIADS;
+		private System.Windows.Forms.ListView lvIADSParameters;
+		private System.Windows.Forms.ListView lvIFParameters;
+		private System.Windows.Forms.ListView lvInterface;
+		private System.Windows.Forms.ListView lvParameterSet;
+		private System.Windows.Forms.ListView lvParameterSetCI;
+		private System.Windows.Forms.ListView lvReq;
+		private System.Windows.Forms.ListView lvReqParameters;
+		private System.Windows.Forms.ListView lvUsesCC;
+		private System.Windows.Forms.OpenFileDialog openFileDialogEditCC;
+		private System.Windows.Forms.PictureBox pbDSpic;
+		private System.Windows.Forms.PictureBox picCC;
+		private System.Windows.Forms.PictureBox pictureBox10;
+		private System.Windows.Forms.PictureBox pictureBox11;
+		private System.Windows.Forms.PictureBox pictureBox12;
+		private System.Windows.Forms.PictureBox pictureBox13;
+		private System.Windows.Forms.PictureBox pictureBox14;
+		private System.Windows.Forms.PictureBox pictureBox15;
+		private System.Windows.Forms.PictureBox pictureBox20;
+		private System.Windows.Forms.PictureBox pictureBox6;
+		private System.Windows.Forms.PictureBox pictureBox7;
+		private System.Windows.Forms.PictureBox pictureBox8;
+		private System.Windows.Forms.PictureBox pictureBox9;
+		private System.Drawing.Printing.PrintDocument printDocumentDR;
+		private System.Windows.Forms.RichTextBox rtbDSDescription;
+		private System.Windows.Forms.SplitContainer splitContainer1;
+		private System.Windows.Forms.TabPage tabPage1;
+		private System.Windows.Forms.TabPage tabPage2;
+		private System.Windows.Forms.TabPage tabPage3;
+		private System.Windows.Forms.TabPage tabPage4;
+		private System.Windows.Forms.TabPage tabPage5;
+		private System.Windows.Forms.TabPage tabPage6;
+		private System.Windows.Forms.TabPage tabPage7;
+		private System.Windows.Forms.TabPage tabPage8;
+		private System.Windows.Forms.TextBox tbAddIAType;
+		private System.Windows.Forms.TextBox tbAddIF;
+		private System.Windows.Forms.TabPage tbC;
+		private System.Windows.Forms.TabControl tbCC;
+		private System.Windows.Forms.TabPage tbCI;
+		private System.Windows.Forms.TabPage tbCS;
+		private System.Windows.Forms.TabPage tbDR;
+		private System.Windows.Forms.TabPage tbDS;
+		private System.Windows.Forms.TabPage tbFR;
+		private System.Windows.Forms.TabPage tbGeneral;
+		private System.Windows.Forms.TabPage tbIAOlder;
+		private System.Windows.Forms.TabPage tbIF;
+		private System.Windows.Forms.TextBox tbInstanceName;
+		private System.Windows.Forms.Label tbScale;
+		private System.Windows.Forms.TextBox textBox1;
+		private System.Windows.Forms.Timer timerForcedUpdate;
+		private System.Windows.Forms.TrackBar trackDR;
+		private System.Windows.Forms.TreeView treeAvailableCCs;
+		private System.Windows.Forms.TreeView treeView1;
+		private System.Windows.Forms.TreeView treeView2;
+		private System.Windows.Forms.TreeView treeView3;
+		private System.Windows.Forms.Label lbGeneralTitle;
+		private System.Windows.Forms.Label lbCCName;
+		private System.Windows.Forms.Label lbCCType;
+		private System.Windows.Forms.Label lbType;
+		private System.Windows.Forms.Label lbConfigPath;
+		private System.Windows.Forms.Button bnCCpic;
+		private System.Windows.Forms.Button bnDeleteCCpic;
+		private System.Windows.Forms.Label lbCITitle;
+		private System.Windows.Forms.ColumnHeader columnHeaderCIName;
+		private System.Windows.Forms.Button bnNewCI;
+		private System.Windows.Forms.Button bnEditCIset;
+		private System.Windows.Forms.Button bnDeleteCIset;
+		private System.Windows.Forms.Button bnNewCIPara;
+		private System.Windows.Forms.Button bnEditCIParaName;
+		private System.Windows.Forms.Button bnDeleteCIParameter;
+		private System.Windows.Forms.Button bnEditMapCI;
+		private System.Windows.Forms.Label lbIFTitle;
+		private System.Windows.Forms.Label lbIFTypes;
+		private System.Windows.Forms.Button bnAddIF;
+		private System.Windows.Forms.Button bnRenameIF;
 	}
 }

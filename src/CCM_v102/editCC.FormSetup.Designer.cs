@@ -10,7 +10,7 @@ namespace CCM_v102
         /// <summary>
         /// Closes setup with EndInit and ResumeLayout, so call it after all other control setup.
         /// </summary>
-        private void InitializeComponentPart6()
+        private void InitializeFormSetup()
         {
             ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(editCC));
             this.button72.Margin = new System.Windows.Forms.Padding(2);

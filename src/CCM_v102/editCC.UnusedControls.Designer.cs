@@ -7,7 +7,7 @@ namespace CCM_v102
 {
 	public partial class editCC : Form
 	{
-		private void InitializeComponentPart5()
+		private void InitializeUnusedControls()
 		{
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(editCC));
 			this.button39.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);

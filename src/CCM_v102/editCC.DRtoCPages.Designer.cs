@@ -15,7 +15,7 @@ namespace CCM_v102
         /// Every control field must be constructed before this runs, else it throws
         /// NullReferenceException.
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializeDRtoCPages()
         {
             this.bnToClipboard.Margin = new System.Windows.Forms.Padding(6);
             this.bnToClipboard.Name = "bnToClipboard";

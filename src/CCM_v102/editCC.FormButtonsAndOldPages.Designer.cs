@@ -9,7 +9,7 @@ namespace CCM_v102
         /// <summary>
         /// Builds the constraint-set and tab page controls; images load from editCC's resources.
         /// </summary>
-        private void InitializeComponentPart4()
+        private void InitializeFormButtonsAndOldPages()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(editCC));
 
